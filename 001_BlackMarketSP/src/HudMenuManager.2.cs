@@ -1,0 +1,756 @@
+using sollatix;
+using NativeUI;
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Dynamic;
+using System.Linq;
+
+public partial class HudMenuManager
+{
+    /// <summary>
+    /// Builds the stress bar submenu: a step selector plus width and height lists, each writing
+    /// straight into _vHudMod when changed.
+    /// </summary>
+    private UIMenu CreateStressMenu()
+    {
+        // Each menu is added to _menuPool when it is created. The pool processes and draws the
+        // menus it holds.
+        var stressMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.stressBarText); _menuPool.Add(stressMenu);
+        SetMenuBanner(stressMenu);
+        List<float> stepValues = new List<float> { 1.0f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
+
+        // The list shows stepValues in order, so an index from it maps straight back to
+        // stepValues. The starting index 3 makes 0.001 the initial step.
+        UIMenuListItem stepListStress = new UIMenuListItem("", stepValues.Select(it => (object)it).ToList(), 3, ModText.adjustPositionText);
+        stressMenu.AddItem(stepListStress);
+
+        // Read only once while building, so both lists start at the default step of 0.001. Later
+        // step changes go through the handler below.
+        float selectedStepStress = stepValues[stepListStress.Index];
+        // Width runs from 0.001 to 0.1, which is about 100 choices at the default step. The
+        // current setting picks the starting entry.
+        UIMenuListItem barWidth = CreateStepListMenuItem(sollatix.ModText.stressBarWidth, 0.001f, 0.1f, selectedStepStress, _vHudMod.stressBarWidth);
+        stressMenu.AddItem(barWidth);
+
+        UIMenuListItem barLength = CreateStepListMenuItem(sollatix.ModText.stressBarHeight, 0.001f, 0.1f, selectedStepStress, _vHudMod.stressBarHeight);
+        stressMenu.AddItem(barLength);
+
+        stepListStress.OnListChanged += (menu, item, index) =>
+        {
+            // stepValues has the same order as the step list, so index selects the step the player
+            // just chose.
+            float selectedStep = stepValues[index];
+
+            float minValueWidth = 0.001f;
+            float maxValueWidth = 0.1f;
+
+            int closestIndexWidth = FindClosestIndex(barWidth.Items, _vHudMod.stressBarWidth);
+            // The existing item keeps its identity and only its Collection is swapped. The
+            // OnListChanged handlers below therefore stay attached, and because they read
+            // barWidth.Items when they fire, they index into the new list.
+            barWidth.Collection = CreateStepListMenuItem(sollatix.ModText.stressBarWidth, minValueWidth, maxValueWidth, selectedStep, _vHudMod.stressBarWidth).Items;
+            barWidth.Index = closestIndexWidth;
+
+            float minValueHeight = 0.001f;
+            float maxValueHeight = 0.1f;
+
+            int closestIndexHeight = FindClosestIndex(barLength.Items, _vHudMod.stressBarHeight);
+            barLength.Collection = CreateStepListMenuItem(sollatix.ModText.stressBarHeight, minValueHeight, maxValueHeight, selectedStep, _vHudMod.stressBarHeight).Items;
+            barLength.Index = closestIndexHeight;
+        };
+
+        barWidth.OnListChanged += (menu, item, index) =>
+        {
+            // index refers to barWidth.Items as it is when the event fires, which may be a list
+            // the step handler rebuilt. The unbox needs the entries to be boxed floats.
+            _vHudMod.stressBarWidth = (float)barWidth.Items[index];
+        };
+
+        barLength.OnListChanged += (menu, item, index) =>
+        {
+            _vHudMod.stressBarHeight = (float)barLength.Items[index];
+        };
+
+        return stressMenu;
+    }
+
+    /// <summary>
+    /// Same layout as the stress menu, for the fuel bar's width and height.
+    /// </summary>
+    private UIMenu CreateFuelMenu()
+    {
+        var fuelMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.fuelBarText); _menuPool.Add(fuelMenu);
+        SetMenuBanner(fuelMenu);
+        List<float> stepValues = new List<float> { 1.0f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
+
+        UIMenuListItem stepList = new UIMenuListItem("", stepValues.Select(it => (object)it).ToList(), 3, ModText.adjustPositionText);
+        fuelMenu.AddItem(stepList);
+
+        float selectedStep = stepValues[stepList.Index];
+        UIMenuListItem barWidth = CreateStepListMenuItem(sollatix.ModText.fuelBarWidth, 0.001f, 0.1f, selectedStep, _vHudMod.fuelBarWidth);
+        fuelMenu.AddItem(barWidth);
+
+        UIMenuListItem barLength = CreateStepListMenuItem(sollatix.ModText.fuelBarHeight, 0.001f, 0.1f, selectedStep, _vHudMod.fuelBarHeight);
+        fuelMenu.AddItem(barLength);
+
+        stepList.OnListChanged += (menu, item, index) =>
+        {
+            float selectedStepF = stepValues[index];
+
+            float minValueWidth = 0.001f;
+            float maxValueWidth = 0.1f;
+
+            int closestIndexWidth = FindClosestIndex(barWidth.Items, _vHudMod.fuelBarWidth);
+            barWidth.Collection = CreateStepListMenuItem(sollatix.ModText.fuelBarWidth, minValueWidth, maxValueWidth, selectedStepF, _vHudMod.fuelBarWidth).Items;
+            barWidth.Index = closestIndexWidth;
+
+            float minValueHeight = 0.001f;
+            float maxValueHeight = 0.1f;
+
+            int closestIndexHeight = FindClosestIndex(barLength.Items, _vHudMod.fuelBarHeight);
+            barLength.Collection = CreateStepListMenuItem(sollatix.ModText.fuelBarHeight, minValueHeight, maxValueHeight, selectedStepF, _vHudMod.fuelBarHeight).Items;
+            barLength.Index = closestIndexHeight;
+        };
+
+        barWidth.OnListChanged += (menu, item, index) =>
+        {
+            _vHudMod.fuelBarWidth = (float)barWidth.Items[index];
+        };
+
+        barLength.OnListChanged += (menu, item, index) =>
+        {
+            _vHudMod.fuelBarHeight = (float)barLength.Items[index];
+        };
+
+        return fuelMenu;
+    }
+    /// <summary>
+    /// Same layout as the stress menu, for the battery bar.
+    /// </summary>
+    private UIMenu CreateBatteryMenu()
+    {
+        var batteryMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.batteryBarText); _menuPool.Add(batteryMenu);
+        SetMenuBanner(batteryMenu);
+        List<float> stepValues = new List<float> { 1.0f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
+
+        UIMenuListItem stepList = new UIMenuListItem("", stepValues.Select(it => (object)it).ToList(), 3, ModText.adjustPositionText);
+        batteryMenu.AddItem(stepList);
+
+        float selectedStep = stepValues[stepList.Index];
+        UIMenuListItem barWidth = CreateStepListMenuItem(sollatix.ModText.batteryBarWidth, 0.001f, 0.1f, selectedStep, _vHudMod.batteryBarWidth);
+        batteryMenu.AddItem(barWidth);
+
+        UIMenuListItem barLength = CreateStepListMenuItem(sollatix.ModText.batteryBarHeight, 0.001f, 0.1f, selectedStep, _vHudMod.batteryBarHeight);
+        batteryMenu.AddItem(barLength);
+
+        stepList.OnListChanged += (menu, item, index) =>
+        {
+            float selectedStepF = stepValues[index];
+
+            float minValueWidth = 0.001f;
+            float maxValueWidth = 0.1f;
+
+            int closestIndexWidth = FindClosestIndex(barWidth.Items, _vHudMod.batteryBarWidth);
+            barWidth.Collection = CreateStepListMenuItem(sollatix.ModText.batteryBarWidth, minValueWidth, maxValueWidth, selectedStepF, _vHudMod.batteryBarWidth).Items;
+            barWidth.Index = closestIndexWidth;
+
+            float minValueHeight = 0.001f;
+            float maxValueHeight = 0.1f;
+
+            int closestIndexHeight = FindClosestIndex(barLength.Items, _vHudMod.batteryBarHeight);
+            barLength.Collection = CreateStepListMenuItem(sollatix.ModText.batteryBarHeight, minValueHeight, maxValueHeight, selectedStepF, _vHudMod.batteryBarHeight).Items;
+            barLength.Index = closestIndexHeight;
+        };
+
+        barWidth.OnListChanged += (menu, item, index) =>
+        {
+            _vHudMod.batteryBarWidth = (float)barWidth.Items[index];
+        };
+
+        barLength.OnListChanged += (menu, item, index) =>
+        {
+            _vHudMod.batteryBarHeight = (float)barLength.Items[index];
+        };
+
+        return batteryMenu;
+    }
+
+    /// <summary>
+    /// Same layout as the stress menu, for the seat belt bar.
+    /// </summary>
+    private UIMenu CreateSeatBeltMenu()
+    {
+        var seatBeltMenuMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.seatBeltText); _menuPool.Add(seatBeltMenuMenu);
+        SetMenuBanner(seatBeltMenuMenu);
+        List<float> stepValues = new List<float> { 1.0f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
+
+        UIMenuListItem stepList = new UIMenuListItem("", stepValues.Select(it => (object)it).ToList(), 3, ModText.adjustPositionText);
+        seatBeltMenuMenu.AddItem(stepList);
+
+        float selectedStep = stepValues[stepList.Index];
+        UIMenuListItem barWidth = CreateStepListMenuItem(sollatix.ModText.seatBeltBarWidth, 0.001f, 0.1f, selectedStep, _vHudMod.seatBeltBarWidth);
+        seatBeltMenuMenu.AddItem(barWidth);
+
+        UIMenuListItem barLength = CreateStepListMenuItem(sollatix.ModText.seatBeltBarHeight, 0.001f, 0.1f, selectedStep, _vHudMod.seatBeltBarHeight);
+        seatBeltMenuMenu.AddItem(barLength);
+
+        stepList.OnListChanged += (menu, item, index) =>
+        {
+            float selectedStepF = stepValues[index];
+
+            float minValueWidth = 0.001f;
+            float maxValueWidth = 0.1f;
+
+            int closestIndexWidth = FindClosestIndex(barWidth.Items, _vHudMod.seatBeltBarWidth);
+            barWidth.Collection = CreateStepListMenuItem(sollatix.ModText.seatBeltBarWidth, minValueWidth, maxValueWidth, selectedStepF, _vHudMod.seatBeltBarWidth).Items;
+            barWidth.Index = closestIndexWidth;
+
+            float minValueHeight = 0.001f;
+            float maxValueHeight = 0.1f;
+
+            int closestIndexHeight = FindClosestIndex(barLength.Items, _vHudMod.seatBeltBarHeight);
+            barLength.Collection = CreateStepListMenuItem(sollatix.ModText.seatBeltBarHeight, minValueHeight, maxValueHeight, selectedStepF, _vHudMod.seatBeltBarHeight).Items;
+            barLength.Index = closestIndexHeight;
+        };
+
+        barWidth.OnListChanged += (menu, item, index) =>
+        {
+            _vHudMod.seatBeltBarWidth = (float)barWidth.Items[index];
+        };
+
+        barLength.OnListChanged += (menu, item, index) =>
+        {
+            _vHudMod.seatBeltBarHeight = (float)barLength.Items[index];
+        };
+
+        return seatBeltMenuMenu;
+    }
+
+    /// <summary>
+    /// Same layout as the stress menu, for the engine bar.
+    /// </summary>
+    private UIMenu CreateEngineHealthMenu()
+    {
+        var engineMenuMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.engineBarText); _menuPool.Add(engineMenuMenu);
+        SetMenuBanner(engineMenuMenu);
+        List<float> stepValues = new List<float> { 1.0f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
+
+        UIMenuListItem stepList = new UIMenuListItem("", stepValues.Select(it => (object)it).ToList(), 3, ModText.adjustPositionText);
+        engineMenuMenu.AddItem(stepList);
+
+        float selectedStep = stepValues[stepList.Index];
+        UIMenuListItem barWidth = CreateStepListMenuItem(sollatix.ModText.engineBarWidth, 0.001f, 0.1f, selectedStep, _vHudMod.engineBarWidth);
+        engineMenuMenu.AddItem(barWidth);
+
+        UIMenuListItem barLength = CreateStepListMenuItem(sollatix.ModText.engineBarHeight, 0.001f, 0.1f, selectedStep, _vHudMod.engineBarHeight);
+        engineMenuMenu.AddItem(barLength);
+
+        stepList.OnListChanged += (menu, item, index) =>
+        {
+            float selectedStepF = stepValues[index];
+
+            float minValueWidth = 0.001f;
+            float maxValueWidth = 0.1f;
+
+            int closestIndexWidth = FindClosestIndex(barWidth.Items, _vHudMod.engineBarWidth);
+            barWidth.Collection = CreateStepListMenuItem(sollatix.ModText.engineBarWidth, minValueWidth, maxValueWidth, selectedStepF, _vHudMod.engineBarWidth).Items;
+            barWidth.Index = closestIndexWidth;
+
+            float minValueHeight = 0.001f;
+            float maxValueHeight = 0.1f;
+
+            int closestIndexHeight = FindClosestIndex(barLength.Items, _vHudMod.engineBarHeight);
+            barLength.Collection = CreateStepListMenuItem(sollatix.ModText.engineBarHeight, minValueHeight, maxValueHeight, selectedStepF, _vHudMod.engineBarHeight).Items;
+            barLength.Index = closestIndexHeight;
+        };
+
+        barWidth.OnListChanged += (menu, item, index) =>
+        {
+            _vHudMod.engineBarWidth = (float)barWidth.Items[index];
+        };
+
+        barLength.OnListChanged += (menu, item, index) =>
+        {
+            _vHudMod.engineBarHeight = (float)barLength.Items[index];
+        };
+
+        return engineMenuMenu;
+    }
+
+    /// <summary>
+    /// Same layout as the stress menu, for the body health bar.
+    /// </summary>
+    private UIMenu CreateBodyHealthMenu()
+    {
+        var bodyHealthMenuMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.bodyHealthBarText); _menuPool.Add(bodyHealthMenuMenu);
+        SetMenuBanner(bodyHealthMenuMenu);
+        List<float> stepValues = new List<float> { 1.0f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
+
+        UIMenuListItem stepList = new UIMenuListItem("", stepValues.Select(it => (object)it).ToList(), 3, ModText.adjustPositionText);
+        bodyHealthMenuMenu.AddItem(stepList);
+
+        float selectedStep = stepValues[stepList.Index];
+        UIMenuListItem barWidth = CreateStepListMenuItem(sollatix.ModText.bodyhealthBarWidth, 0.001f, 0.1f, selectedStep, _vHudMod.bodyhealthBarWidth);
+        bodyHealthMenuMenu.AddItem(barWidth);
+
+        UIMenuListItem barLength = CreateStepListMenuItem(sollatix.ModText.bodyhealthBarHeight, 0.001f, 0.1f, selectedStep, _vHudMod.bodyhealthBarHeight);
+        bodyHealthMenuMenu.AddItem(barLength);
+
+        stepList.OnListChanged += (menu, item, index) =>
+        {
+            float selectedStepF = stepValues[index];
+            float minValueWidth = 0.001f;
+            float maxValueWidth = 0.1f;
+            int closestIndexWidth = FindClosestIndex(barWidth.Items, _vHudMod.bodyhealthBarWidth);
+            barWidth.Collection = CreateStepListMenuItem(sollatix.ModText.bodyhealthBarWidth, minValueWidth, maxValueWidth, selectedStepF, _vHudMod.bodyhealthBarWidth).Items;
+            barWidth.Index = closestIndexWidth;
+
+            float minValueHeight = 0.001f;
+            float maxValueHeight = 0.1f;
+
+            int closestIndexHeight = FindClosestIndex(barLength.Items, _vHudMod.bodyhealthBarHeight);
+            barLength.Collection = CreateStepListMenuItem(sollatix.ModText.bodyhealthBarHeight, minValueHeight, maxValueHeight, selectedStepF, _vHudMod.bodyhealthBarHeight).Items;
+            barLength.Index = closestIndexHeight;
+        };
+
+        barWidth.OnListChanged += (menu, item, index) =>
+        {
+            _vHudMod.bodyhealthBarWidth = (float)barWidth.Items[index];
+        };
+
+        barLength.OnListChanged += (menu, item, index) =>
+        {
+            _vHudMod.bodyhealthBarHeight = (float)barLength.Items[index];
+        };
+
+        return bodyHealthMenuMenu;
+    }
+
+    /// <summary>
+    /// Same layout as the stress menu, for the lights bar.
+    /// </summary>
+    private UIMenu CreateLightsMenu()
+    {
+        var bodyHealthMenuMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.lightsBarText); _menuPool.Add(bodyHealthMenuMenu);
+        SetMenuBanner(bodyHealthMenuMenu);
+        List<float> stepValues = new List<float> { 1.0f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
+
+        UIMenuListItem stepList = new UIMenuListItem("", stepValues.Select(it => (object)it).ToList(), 3, ModText.adjustPositionText);
+        bodyHealthMenuMenu.AddItem(stepList);
+
+        float selectedStep = stepValues[stepList.Index];
+        UIMenuListItem barWidth = CreateStepListMenuItem(sollatix.ModText.lightsBarWidth, 0.001f, 0.1f, selectedStep, _vHudMod.lightBarWidth);
+        bodyHealthMenuMenu.AddItem(barWidth);
+
+        UIMenuListItem barLength = CreateStepListMenuItem(sollatix.ModText.lightsBarHeight, 0.001f, 0.1f, selectedStep, _vHudMod.lightBarHeight);
+        bodyHealthMenuMenu.AddItem(barLength);
+
+        stepList.OnListChanged += (menu, item, index) =>
+        {
+            float selectedStepF = stepValues[index];
+            float minValueWidth = 0.001f;
+            float maxValueWidth = 0.1f;
+            int closestIndexWidth = FindClosestIndex(barWidth.Items, _vHudMod.lightBarWidth);
+            barWidth.Collection = CreateStepListMenuItem(sollatix.ModText.lightsBarWidth, minValueWidth, maxValueWidth, selectedStepF, _vHudMod.lightBarWidth).Items;
+            barWidth.Index = closestIndexWidth;
+
+            float minValueHeight = 0.001f;
+            float maxValueHeight = 0.1f;
+
+            int closestIndexHeight = FindClosestIndex(barLength.Items, _vHudMod.lightBarHeight);
+            barLength.Collection = CreateStepListMenuItem(sollatix.ModText.lightsBarHeight, minValueHeight, maxValueHeight, selectedStepF, _vHudMod.lightBarHeight).Items;
+            barLength.Index = closestIndexHeight;
+        };
+
+        barWidth.OnListChanged += (menu, item, index) =>
+        {
+            _vHudMod.lightBarWidth = (float)barWidth.Items[index];
+        };
+
+        barLength.OnListChanged += (menu, item, index) =>
+        {
+            _vHudMod.lightBarHeight = (float)barLength.Items[index];
+        };
+
+        return bodyHealthMenuMenu;
+    }
+
+    /// <summary>
+    /// Same layout as the stress menu, for the main bar.
+    /// </summary>
+    private UIMenu CreateMainBarMenu()
+    {
+        var result = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.mainBarText); _menuPool.Add(result);
+        SetMenuBanner(result);
+        List<float> stepValues = new List<float> { 1.0f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
+
+        UIMenuListItem stepList = new UIMenuListItem("", stepValues.Select(it => (object)it).ToList(), 3, ModText.adjustPositionText);
+        result.AddItem(stepList);
+
+        float selectedStep = stepValues[stepList.Index];
+        // r300 holds the main bar width and r310 its height, with the same 0.001 to 0.1 range as
+        // the other bars.
+        UIMenuListItem r300 = CreateStepListMenuItem(sollatix.ModText.mainBarWidth, 0.001f, 0.1f, selectedStep, _vHudMod.mainBarWidth);
+        result.AddItem(r300);
+
+        UIMenuListItem r310 = CreateStepListMenuItem(sollatix.ModText.mainBarHeight, 0.001f, 0.1f, selectedStep, _vHudMod.mainBarHeight);
+        result.AddItem(r310);
+
+        stepList.OnListChanged += (menu, item, index) =>
+        {
+            float selectedStepF = stepValues[index];
+
+            float minValueWidth = 0.001f;
+            float maxValueWidth = 0.1f;
+
+            int closestIndexWidth = FindClosestIndex(r300.Items, _vHudMod.mainBarWidth);
+            r300.Collection = CreateStepListMenuItem(sollatix.ModText.mainBarWidth, minValueWidth, maxValueWidth, selectedStepF, _vHudMod.mainBarWidth).Items;
+            r300.Index = closestIndexWidth;
+
+            float minValueHeight = 0.001f;
+            float maxValueHeight = 0.1f;
+
+            int closestIndexHeight = FindClosestIndex(r310.Items, _vHudMod.mainBarHeight);
+            r310.Collection = CreateStepListMenuItem(sollatix.ModText.mainBarHeight, minValueHeight, maxValueHeight, selectedStepF, _vHudMod.mainBarHeight).Items;
+            r310.Index = closestIndexHeight;
+        };
+
+        r300.OnListChanged += (menu, item, index) =>
+        {
+            _vHudMod.mainBarWidth = (float)r300.Items[index];
+        };
+
+        r310.OnListChanged += (menu, item, index) =>
+        {
+            _vHudMod.mainBarHeight = (float)r310.Items[index];
+        };
+
+        return result;
+    }
+
+    private void SetMenuBanner(UIMenu menu)
+    {
+        // Each menu gets its own Sprite instance, placed at the banner's top-left with a fixed 431
+        // by 107 size.
+        var banner = new Sprite(sollatix.ModText.banner_V, sollatix.ModText.banner_V_Text, new Point(0, 0), new Size(431, 107));
+        menu.SetBannerType(banner);
+    }
+
+    /// <summary>
+    /// Builds a list item whose entries run from min upward by step, with the entry nearest value
+    /// preselected. The entries are boxed floats, which the (float) casts in the change handlers
+    /// rely on.
+    /// </summary>
+    private UIMenuListItem CreateStepListMenuItem(string name, float min, float max, float step, float value)
+    {
+        var values = new List<object>();
+        // Values come from repeated float addition, so each one carries accumulated rounding and
+        // need not equal min + k*step exactly. Lookups therefore go by nearest distance, never by
+        // equality. step must be positive or the loop never ends. For the range 0.001 to 0.1: step
+        // 0.001 gives about 100 entries, step 0.01 gives 10, step 0.00001 gives about 9,901. Step
+        // 1.0 or 0.1 gives only the single entry 0.001, because the first addition already passes
+        // max.
+        for (float val = min; val <= max; val += step)
+        {
+            values.Add(val);
+        }
+
+        return new UIMenuListItem(name, values, FindClosestIndex(values, value));
+    }
+
+    /// <summary>
+    /// Returns the index of the option nearest to value. An empty list returns 0, which is not a
+    /// valid index for that list. On a tie the earlier option wins, because only a strictly smaller
+    /// difference replaces the best one. If value is NaN, every difference is NaN, no comparison
+    /// succeeds, and 0 is returned.
+    /// </summary>
+    private int FindClosestIndex(List<object> options, float value)
+    {
+        int closestIndex = 0;
+        // Starting at float.MaxValue lets the first finite difference always become the best so
+        // far.
+        float closestDifference = float.MaxValue;
+
+        for (int i = 0; i < options.Count; i++)
+        {
+            // Options hold boxed numbers. Going through dynamic converts them at run time, so a
+            // boxed double or int also works here, where a plain (float) unbox of a non-float
+            // would throw.
+            float itemValue = (float)(dynamic)options[i];
+            float difference = Math.Abs(itemValue - value);
+
+            if (difference < closestDifference)
+            {
+                closestDifference = difference;
+                closestIndex = i;
+            }
+        }
+
+        return closestIndex;
+    }
+
+    private UIMenu CreateModOptionsMenu()
+    {
+        var modOptions = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.modOptionsText); _menuPool.Add(modOptions);
+        SetMenuBanner(modOptions);
+
+        (string, Func<UIMenu>)[] menuItems = {
+        (sollatix.ModText.cashPositionText, CreateCashMenu),
+        (sollatix.ModText.transparencyText, CreateAlphaMenu),
+        (sollatix.ModText.colorOptionsText, CreateColorOptionsMenu),
+        (sollatix.ModText.healthBarText, CreateHealthMenu),
+        (sollatix.ModText.armourBarText, CreateArmourMenu),
+        (sollatix.ModText.hungerBarText, CreateHungerMenu),
+        (sollatix.ModText.thirstBarText, CreateThirstMenu),
+        (sollatix.ModText.runningBarText, CreateRunningMenu),
+        (sollatix.ModText.lungBarText, CreateLungMenu),
+        (sollatix.ModText.stressBarText, CreateTextOptionsMenu),
+        (sollatix.ModText.fuelBarText, CreateFuelPositionMenu),
+        (sollatix.ModText.batteryBarText, CreateBatteryPositionMenu),
+        (sollatix.ModText.seatBeltText, CreateSeatBeltPositionMenu),
+        (sollatix.ModText.engineBarText, CreateEngineHealthPositionMenu),
+        (sollatix.ModText.bodyHealthBarText, CreateBodyHealthPositionMenu),
+        (sollatix.ModText.lightsBarText, CreateLightsPositionMenu),
+        (sollatix.ModText.barPosOptionsText, CreateMainBarPositionMenu),
+    };
+
+        foreach ((string itemText, Func<UIMenu> submenuFunction) in menuItems)
+        {
+            UIMenuItem item = new UIMenuItem(itemText);
+            // The arrow label marks entries that open a submenu.
+            item.SetRightLabel($"→>>");
+            modOptions.AddItem(item);
+            // submenuFunction() runs right here. Every submenu is therefore built, and added to
+            // _menuPool, as soon as this menu is built, not when the player opens it. The order of
+            // menuItems is the order shown.
+            modOptions.BindMenuToItem(submenuFunction(), item);
+        }
+
+        return modOptions;
+    }
+    /// <summary>
+    /// Builds an X and a Y position list for each entry in menuItems, plus a step selector that
+    /// rebuilds all of them.
+    /// </summary>
+    private UIMenu CreateColorOptionsMenu()
+    {
+        var colorOptionsMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.colorOptionsText); _menuPool.Add(colorOptionsMenu);
+        SetMenuBanner(colorOptionsMenu);
+
+        List<float> stepValues = new List<float> { 1.0f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
+        UIMenuListItem stepList = new UIMenuListItem("", stepValues.Select(it => (object)it).ToList(), 3, ModText.adjustPositionText);
+        colorOptionsMenu.AddItem(stepList);
+        float selectedStep = stepValues[stepList.Index];
+
+        (string, float, float, Action<float, float>)[] menuItems = { 
+            (sollatix.ModText.healthBarText, _vHudMod.healthTextPosX, _vHudMod.healthTextPosY, (val, index) => _vHudMod.healthTextPosX = val), 
+            (sollatix.ModText.armourBarText, _vHudMod.armourTextPosX, _vHudMod.armourTextPosY, (val, index) => _vHudMod.armourTextPosX = val),
+            (sollatix.ModText.hungerBarText, _vHudMod.hungerTextPosX, _vHudMod.hungerTextPosY, (val, index) => _vHudMod.hungerTextPosY = val),
+            (sollatix.ModText.thirstBarText, _vHudMod.thirstTextPosX, _vHudMod.thirstTextPosY, (val, index) => _vHudMod.thirstTextPosX = val), 
+            (sollatix.ModText.fuelBarText, _vHudMod.fuelTextPosX, _vHudMod.fuelTextPosY, (val, index) => _vHudMod.fuelTextPosX = val),
+            (sollatix.ModText.batteryBarText, _vHudMod.batteryTextPosX, _vHudMod.batteryTextPosY, (val, index) => _vHudMod.batteryTextPosX = val),
+            (sollatix.ModText.runningBarText, _vHudMod.runningTextPosX, _vHudMod.runningTextPosY, (val, index) => _vHudMod.runningTextPosX = val),
+            (sollatix.ModText.lungBarText, _vHudMod.lungTextPosX, _vHudMod.lungTextPosY, (val, index) => _vHudMod.lungTextPosX = val),
+            (sollatix.ModText.stressBarText, _vHudMod.stressTextPosX, _vHudMod.stressTextPosY, (val, index) => _vHudMod.stressTextPosX = val),
+        };
+
+        // Kept so that a step change can rebuild every X and Y list in this menu at once.
+        List<UIMenuListItem> colorItems = new List<UIMenuListItem>();
+        // Each pass gets its own deconstructed variables. The handlers below therefore capture
+        // this entry's setValue, lastValue1 and lastValue2, not those of the last entry.
+        foreach ((string itemText, float posX, float posY, Action<float, float> setValue) in menuItems)
+        {
+            // Position lists run from 0 to 1, about 1,001 entries per list at the default step of
+            // 0.001.
+            var item1 = CreateStepListMenuItem(itemText + sollatix.ModText.colorOptionsPosXText, 0f, 1f, selectedStep, posX);
+            var item2 = CreateStepListMenuItem(itemText + sollatix.ModText.colorOptionsPosYText, 0f, 1f, selectedStep, posY);
+            float lastValue1 = posX;
+            float lastValue2 = posY;
+
+            item1.OnListChanged += (sender, selectedItem, index) =>
+            {
+                // selectedItem is the item that raised the event, so this reads that item's
+                // current list.
+                lastValue1 = (float)selectedItem.Items[index];
+                setValue(lastValue1, index);
+            };
+            item2.OnListChanged += (sender, selectedItem, index) =>
+            {
+                lastValue2 = (float)selectedItem.Items[index];
+                setValue(lastValue2, index);
+            };
+
+            colorItems.Add(item1);
+            colorItems.Add(item2);
+
+            colorOptionsMenu.AddItem(item1);
+            colorOptionsMenu.AddItem(item2);
+        }
+
+        stepList.OnListChanged += (menu, item, index) =>
+        {
+            float selectedStepF = stepValues[index];
+            colorItems.ForEach(colorItem => colorItem.Collection = CreateStepListMenuItem(colorItem.Text, 0f, 1f, selectedStepF, _vHudMod.healthTextPosY).Items);
+        };
+        return colorOptionsMenu;
+    }
+
+    /// <summary>
+    /// Stress bar position menu: a step selector and X and Y lists tied to stressBarPosX and
+    /// stressBarPosY.
+    /// </summary>
+    private UIMenu CreateTextOptionsMenu()
+    {
+        var textOptionsMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.uiPositionText); _menuPool.Add(textOptionsMenu);
+        SetMenuBanner(textOptionsMenu);
+        List<float> stepValues = new List<float> { 1.0f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
+
+        UIMenuListItem stepList = new UIMenuListItem("", stepValues.Select(it => (object)it).ToList(), 3, ModText.adjustPositionText);
+        textOptionsMenu.AddItem(stepList);
+
+        float selectedStep = stepValues[stepList.Index];
+        UIMenuListItem r300 = CreatePositionListMenuItem(sollatix.ModText.stressBarText + sollatix.ModText.textOptionsPosX, 0.01f, 1f, selectedStep, _vHudMod.stressBarPosX);
+        UIMenuListItem r310 = CreatePositionListMenuItem(sollatix.ModText.stressBarText + sollatix.ModText.textOptionsPosY, 0.01f, 1f, selectedStep, _vHudMod.stressBarPosY);
+
+        textOptionsMenu.AddItem(r300);
+        textOptionsMenu.AddItem(r310);
+
+        stepList.OnListChanged += (menu, item, index) =>
+        {
+            float selectedStep = stepValues[index];
+            r300.Collection = CreateStepListMenuItem(sollatix.ModText.stressBarText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, _vHudMod.stressBarPosX).Items;
+            r310.Collection = CreateStepListMenuItem(sollatix.ModText.stressBarText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, _vHudMod.stressBarPosY).Items;
+        };
+
+        // The handlers read r300.Items and r310.Items when the event fires, so after a step change
+        // they index into the rebuilt lists.
+        r300.OnListChanged += (menu, item, index) => { _vHudMod.stressBarPosX = (float)r300.Items[index]; };
+        r310.OnListChanged += (menu, item, index) => { _vHudMod.stressBarPosY = (float)r310.Items[index]; };
+        return textOptionsMenu;
+    }
+    /// <summary>
+    /// Same layout as the stress position menu, for runningBarPosX and runningBarPosY.
+    /// </summary>
+    private UIMenu CreateRunningMenu()
+    {
+        var textOptionsMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.runningBarText); _menuPool.Add(textOptionsMenu);
+        SetMenuBanner(textOptionsMenu);
+        List<float> stepValues = new List<float> { 1.0f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
+
+        UIMenuListItem stepList = new UIMenuListItem("", stepValues.Select(it => (object)it).ToList(), 3, ModText.adjustPositionText);
+        textOptionsMenu.AddItem(stepList);
+
+        float selectedStep = stepValues[stepList.Index];
+        UIMenuListItem r300 = CreatePositionListMenuItem(sollatix.ModText.runningBarText + sollatix.ModText.textOptionsPosX, 0.01f, 1f, selectedStep, _vHudMod.runningBarPosX);
+        UIMenuListItem r310 = CreatePositionListMenuItem(sollatix.ModText.runningBarText + sollatix.ModText.textOptionsPosY, 0.01f, 1f, selectedStep, _vHudMod.runningBarPosY);
+
+        textOptionsMenu.AddItem(r300);
+        textOptionsMenu.AddItem(r310);
+
+        stepList.OnListChanged += (menu, item, index) =>
+        {
+            float selectedStep = stepValues[index];
+            r300.Collection = CreateStepListMenuItem(sollatix.ModText.runningBarText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, _vHudMod.runningBarPosX).Items;
+            r310.Collection = CreateStepListMenuItem(sollatix.ModText.runningBarText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, _vHudMod.runningBarPosY).Items;
+        };
+
+        r300.OnListChanged += (menu, item, index) => { _vHudMod.runningBarPosX = (float)r300.Items[index]; };
+        r310.OnListChanged += (menu, item, index) => { _vHudMod.runningBarPosY = (float)r310.Items[index]; };
+        return textOptionsMenu;
+    }
+    /// <summary>
+    /// Same layout as the stress position menu, for lungBarPosX and lungBarPosY.
+    /// </summary>
+    private UIMenu CreateLungMenu()
+    {
+        var textOptionsMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.lungBarText); _menuPool.Add(textOptionsMenu);
+        SetMenuBanner(textOptionsMenu);
+        List<float> stepValues = new List<float> { 1.0f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
+
+        UIMenuListItem stepList = new UIMenuListItem("", stepValues.Select(it => (object)it).ToList(), 3, ModText.adjustPositionText);
+        textOptionsMenu.AddItem(stepList);
+
+        float selectedStep = stepValues[stepList.Index];
+        UIMenuListItem r300 = CreatePositionListMenuItem(sollatix.ModText.lungBarText + sollatix.ModText.textOptionsPosX, 0.01f, 1f, selectedStep, _vHudMod.lungBarPosX);
+        UIMenuListItem r310 = CreatePositionListMenuItem(sollatix.ModText.lungBarText + sollatix.ModText.textOptionsPosY, 0.01f, 1f, selectedStep, _vHudMod.lungBarPosY);
+
+        textOptionsMenu.AddItem(r300);
+        textOptionsMenu.AddItem(r310);
+
+        stepList.OnListChanged += (menu, item, index) =>
+        {
+            float selectedStep = stepValues[index];
+            r300.Collection = CreateStepListMenuItem(sollatix.ModText.lungBarText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, _vHudMod.lungBarPosX).Items;
+            r310.Collection = CreateStepListMenuItem(sollatix.ModText.lungBarText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, _vHudMod.lungBarPosY).Items;
+        };
+
+        r300.OnListChanged += (menu, item, index) => { _vHudMod.lungBarPosX = (float)r300.Items[index]; };
+        r310.OnListChanged += (menu, item, index) => { _vHudMod.lungBarPosY = (float)r310.Items[index]; };
+        return textOptionsMenu;
+    }
+    /// <summary>
+    /// Cash and bank position menu. Every list spans 0 to 1.
+    /// </summary>
+    private UIMenu CreateCashMenu()
+    {
+        var textOptionsMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.cashPositionText); _menuPool.Add(textOptionsMenu);
+        SetMenuBanner(textOptionsMenu);
+        List<float> stepValues = new List<float> { 1.0f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
+
+        UIMenuListItem stepList = new UIMenuListItem("", stepValues.Select(it => (object)it).ToList(), 3, ModText.adjustPositionText);
+        textOptionsMenu.AddItem(stepList);
+
+        float selectedStep = stepValues[stepList.Index];
+        // Eight position items: X and Y for the cash text, the bank text, and each of their
+        // backgrounds. They appear in the menu in the order they are added below.
+        UIMenuListItem r300 = CreatePositionListMenuItem(sollatix.ModText.moneyImageText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, _vHudMod.cashPosX);
+        UIMenuListItem r310 = CreatePositionListMenuItem(sollatix.ModText.moneyImageText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, _vHudMod.cashPosY);
+        UIMenuListItem r320 = CreatePositionListMenuItem(sollatix.ModText.uiBankText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, _vHudMod.bankcashPosX);
+        UIMenuListItem r330 = CreatePositionListMenuItem(sollatix.ModText.uiBankText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, _vHudMod.bankcashPosY);
+
+
+        UIMenuListItem r340 = CreatePositionListMenuItem(sollatix.ModText.moneyImageText + " " +sollatix.ModText.backgroundText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, _vHudMod.cashBgPosX);
+        UIMenuListItem r350 = CreatePositionListMenuItem(sollatix.ModText.moneyImageText + " " + sollatix.ModText.backgroundText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, _vHudMod.cashBgPosY);
+        UIMenuListItem r360 = CreatePositionListMenuItem(sollatix.ModText.uiBankText + " " + sollatix.ModText.backgroundText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, _vHudMod.bankBgPosX);
+        UIMenuListItem r370 = CreatePositionListMenuItem(sollatix.ModText.uiBankText + " " + sollatix.ModText.backgroundText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, _vHudMod.bankBgPosY);
+        textOptionsMenu.AddItem(r300);
+        textOptionsMenu.AddItem(r310);
+        textOptionsMenu.AddItem(r320);
+        textOptionsMenu.AddItem(r330);
+
+        textOptionsMenu.AddItem(r340);
+        textOptionsMenu.AddItem(r350);
+        textOptionsMenu.AddItem(r360);
+        textOptionsMenu.AddItem(r370);
+
+        // Rebuilds all eight lists from 0 to 1 with the new step. Only the Items of each newly
+        // built item are used.
+        stepList.OnListChanged += (menu, item, index) =>
+        {
+            float selectedStep = stepValues[index];
+            r300.Collection = CreateStepListMenuItem(sollatix.ModText.moneyImageText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, _vHudMod.cashPosX).Items;
+            r310.Collection = CreateStepListMenuItem(sollatix.ModText.moneyImageText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, _vHudMod.cashPosY).Items;
+
+            r320.Collection = CreateStepListMenuItem(sollatix.ModText.uiBankText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, _vHudMod.bankcashPosX).Items;
+            r330.Collection = CreateStepListMenuItem(sollatix.ModText.uiBankText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, _vHudMod.bankcashPosY).Items;
+
+            r340.Collection = CreateStepListMenuItem(sollatix.ModText.moneyImageText + " " + sollatix.ModText.backgroundText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, _vHudMod.cashBgPosX).Items;
+            r350.Collection = CreateStepListMenuItem(sollatix.ModText.moneyImageText + " " + sollatix.ModText.backgroundText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, _vHudMod.cashBgPosY).Items;
+
+            r360.Collection = CreateStepListMenuItem(sollatix.ModText.uiBankText + " " + sollatix.ModText.backgroundText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, _vHudMod.bankBgPosX).Items;
+            r370.Collection = CreateStepListMenuItem(sollatix.ModText.uiBankText + " " + sollatix.ModText.backgroundText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, _vHudMod.bankBgPosY).Items;
+        };
+
+        r300.OnListChanged += (menu, item, index) => { _vHudMod.cashPosX = (float)r300.Items[index]; };
+        r310.OnListChanged += (menu, item, index) => { _vHudMod.cashPosY = (float)r310.Items[index]; };
+        r320.OnListChanged += (menu, item, index) => { _vHudMod.bankcashPosX = (float)r320.Items[index]; };
+        r330.OnListChanged += (menu, item, index) => { _vHudMod.bankcashPosY = (float)r330.Items[index]; };
+
+        r340.OnListChanged += (menu, item, index) => { _vHudMod.cashBgPosX = (float)r340.Items[index]; };
+        r350.OnListChanged += (menu, item, index) => { _vHudMod.cashBgPosY = (float)r350.Items[index]; };
+        r360.OnListChanged += (menu, item, index) => { _vHudMod.bankBgPosX = (float)r360.Items[index]; };
+        r370.OnListChanged += (menu, item, index) => { _vHudMod.bankBgPosY = (float)r370.Items[index]; };
+        return textOptionsMenu;
+    }
+}

@@ -1,0 +1,703 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using NativeUI;
+
+public partial class HudMenuManager
+{
+    /// <summary>
+    /// Builds the gear submenu: a step list plus scale and X/Y items, each of which calls
+    /// UpdateGear() on change.
+    /// </summary>
+    private UIMenu CreateGearSubMenu()
+    {
+        var gearMenu = new UIMenu(language.Gear(), language.SelectDigits());
+        pool.Add(gearMenu);
+        BindItem(gearMenu);
+
+        // Each step is a tenth of the one before it, from 1 at index 0 down to 0.00001 at index 5.
+        var gearStepValues = new List<float> { 1f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
+        var gearStepList = new UIMenuListItem(language.NumMove(), gearStepValues.Select(v => (object)v).ToList(), 3, language.NumMoveInfo());
+        gearMenu.AddItem(gearStepList);
+
+        // selectedStep is read once, while the step list still sits at its starting index 3, so
+        // the scale and position items are built with a step of 0.001. The float is passed by
+        // value, so moving the step list later does not change the step these three items already
+        // received; that move only calls UpdateGear().
+        float selectedStep = gearStepValues[gearStepList.Index];
+        // Scale is bounded to 0.1 through 2 and both positions to 0 through 1. The same bounds are
+        // used for unit, speed number and mileage.
+        var gearScaleItem   = BindGenericItem(language.GearScale(), 0.1f,  2f, selectedStep, vHud_Mod.gearScale);
+        var gearPosXItem    = BindPositionItem(language.GearMove_X(),  0f,    1f, selectedStep, vHud_Mod.gearPosX);
+        var gearPosYItem    = BindPositionItem(language.GearMove_Y(),  0f,    1f, selectedStep, vHud_Mod.gearPosY);
+
+        gearMenu.AddItem(gearScaleItem);
+        gearMenu.AddItem(gearPosXItem);
+        gearMenu.AddItem(gearPosYItem);
+
+        gearStepList.OnListChanged       += (_, __) => UpdateGear();
+        gearScaleItem.OnListChanged      += (_, __) => UpdateGear();
+        gearPosXItem.OnListChanged       += (_, __) => UpdateGear();
+        gearPosYItem.OnListChanged       += (_, __) => UpdateGear();
+
+        // do not call UpdateGear() here
+        return gearMenu;
+    }
+
+    /// <summary>
+    /// Builds the speed unit submenu, with the same step, scale and position layout as the gear
+    /// submenu plus an MPH/km/h choice.
+    /// </summary>
+    private UIMenu CreateUnitSubMenu()
+    {
+        var unitMenu = new UIMenu(language.Unit(), language.UnitSelectDigits());
+        pool.Add(unitMenu);
+        BindItem(unitMenu);
+
+        var stepValues = new List<float> { 1f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
+        var stepList = new UIMenuListItem(language.NumMove(), stepValues.Select(v => (object)v).ToList(), 3, language.NumMoveInfo());
+        unitMenu.AddItem(stepList);
+
+        float selectedStep = stepValues[stepList.Index];
+        var scaleItem   = BindGenericItem(language.UnitScale(), 0.1f, 2f,   selectedStep, vHud_Mod.unitScale);
+        var posXItem    = BindPositionItem(language.UnitMove_X(),  0f,   1f,   selectedStep, vHud_Mod.unitPosX);
+        var posYItem    = BindPositionItem(language.UnitMove_Y(),  0f,   1f,   selectedStep, vHud_Mod.unitPosY);
+
+        unitMenu.AddItem(scaleItem);
+        unitMenu.AddItem(posXItem);
+        unitMenu.AddItem(posYItem);
+            
+        // Attach the event handlers so changes can update the value universally
+        stepList.OnListChanged += (_, __) => UpdateUnit();
+        scaleItem.OnListChanged += (_, __) => UpdateUnit();
+        posXItem.OnListChanged  += (_, __) => UpdateUnit();
+        posYItem.OnListChanged  += (_, __) => UpdateUnit();
+
+
+        // isUnitKmph true selects index 0 and false selects index 1. The handler does not read the
+        // new index; it only calls UpdateUnit().
+        var kmphOrMphList = new UIMenuListItem(
+            language.UnitType(),
+            new List<object> { language.MPH(), language.Kmph() },
+            vHud_Mod.isUnitKmph ? 0 : 1
+        );
+        kmphOrMphList.OnListChanged += (_, __) => { UpdateUnit(); };
+        unitMenu.AddItem(kmphOrMphList);
+
+        return unitMenu;
+        // no UpdateUnit() call here
+    }
+    /// <summary>
+    /// Builds the speed readout submenu: step list, scale and X/Y position, each calling
+    /// UpdateSpeedNumber().
+    /// </summary>
+    private UIMenu CreateSpeedometerNumberSubMenu()
+    {
+        var speedNumberMenu = new UIMenu(language.SpeedometerNumber(), language.NumSelectDigits());
+        pool.Add(speedNumberMenu);
+        BindItem(speedNumberMenu);
+
+        var stepValues = new List<float> { 1f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
+        var stepList = new UIMenuListItem(language.NumMove(), stepValues.Select(v => (object)v).ToList(), 3, language.NumMoveInfo());
+        speedNumberMenu.AddItem(stepList);
+
+        float selectedStep = stepValues[stepList.Index];
+        var numScaleItem = BindGenericItem(language.NumScale(), 0.1f, 2f, selectedStep, vHud_Mod.speedNumberScale);
+        var numPosXItem  = BindPositionItem(language.NumMove_X(),  0f,   1f, selectedStep, vHud_Mod.speedNumberPosX);
+        var numPosYItem  = BindPositionItem(language.NumMove_Y(),  0f,   1f, selectedStep, vHud_Mod.speedNumberPosY);
+
+        speedNumberMenu.AddItem(numScaleItem);
+        speedNumberMenu.AddItem(numPosXItem);
+        speedNumberMenu.AddItem(numPosYItem);
+
+        stepList.OnListChanged       += (_, __) => UpdateSpeedNumber();
+        numScaleItem.OnListChanged   += (_, __) => UpdateSpeedNumber();
+        numPosXItem.OnListChanged    += (_, __) => UpdateSpeedNumber();
+        numPosYItem.OnListChanged    += (_, __) => UpdateSpeedNumber();
+
+        return speedNumberMenu;
+    }
+
+    /// <summary>
+    /// Builds the speed bar submenu, where width and height take the place of a single scale.
+    /// </summary>
+    private UIMenu CreateSpeedometerBarSubMenu()
+    {
+        var speedBarMenu = new UIMenu(language.SpeedometerBar(), language.BarSelectDigits());
+        pool.Add(speedBarMenu);
+        BindItem(speedBarMenu);
+
+        var stepValues = new List<float> { 1f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
+        var stepList = new UIMenuListItem(language.NumMove(), stepValues.Select(v => (object)v).ToList(), 3, language.NumMoveInfo());
+        speedBarMenu.AddItem(stepList);
+
+        float selectedStep = stepValues[stepList.Index];
+        // Width is bounded to 0.001 through 0.3 and height to 0.001 through 0.1, far narrower than
+        // the 0 to 1 position range.
+        var barWidthItem  = BindGenericItem(language.BarWidth(),  0.001f, 0.3f, selectedStep, vHud_Mod.speedBarWidth);
+        var barHeightItem = BindGenericItem(language.BarHeight(), 0.001f, 0.1f,  selectedStep, vHud_Mod.speedBarHeight);
+        var barPosXItem   = BindPositionItem(language.Move_X(),   0f,    1f,     selectedStep, vHud_Mod.speedBarPosX);
+        var barPosYItem   = BindPositionItem(language.Move_Y(),   0f,    1f,     selectedStep, vHud_Mod.speedBarPosY);
+
+        speedBarMenu.AddItem(barWidthItem);
+        speedBarMenu.AddItem(barHeightItem);
+        speedBarMenu.AddItem(barPosXItem);
+        speedBarMenu.AddItem(barPosYItem);
+
+        stepList.OnListChanged += (_, __) => UpdateSpeedBar();
+        barWidthItem.OnListChanged += (_, __) => UpdateSpeedBar();
+        barHeightItem.OnListChanged += (_, __) => UpdateSpeedBar();
+        barPosXItem.OnListChanged  += (_, __) => UpdateSpeedBar();
+        barPosYItem.OnListChanged  += (_, __) => UpdateSpeedBar();
+
+        return speedBarMenu;
+    }
+    private UIMenu CreateColorSubMenu()
+    {
+        // This menu sets a custom banner sprite of 431 by 107 pixels at the origin and does not go
+        // through BindItem, unlike the other submenus.
+        UIMenu ColorMenu = new UIMenu(language.Themes(), language.SelectColor());
+        pool.Add(ColorMenu);
+
+        Sprite customHeader = new Sprite(language.HudHeader(), language.DefBgName(), new Point(0, 0), new Size(431, 107));
+        ColorMenu.SetBannerType(customHeader);
+
+        // Each bar list copies colorNames into its own list, so GetColorIndex must return a
+        // position in colorNames for the stored colour to show as selected.
+        UIMenuListItem healthColorItem = new UIMenuListItem(
+            language.HealthBar(),
+            colorNames.Select(color => (object)color).ToList(),
+            GetColorIndex(vHud_Mod.healthBarColor)
+        );
+        healthColorItem.OnListChanged += new ItemListEvent(healthColorChange);
+        ColorMenu.AddItem(healthColorItem);
+
+        UIMenuListItem armourColorItem = new UIMenuListItem(
+            language.ArmourBar(),
+            colorNames.Select(color => (object)color).ToList(),
+            GetColorIndex(vHud_Mod.armourBarColor)
+        );
+        armourColorItem.OnListChanged += new ItemListEvent(armourColorChange);
+        ColorMenu.AddItem(armourColorItem);
+
+        UIMenuListItem hungerColorItem = new UIMenuListItem(
+            language.HungerBar(),
+            colorNames.Select(color => (object)color).ToList(),
+            GetColorIndex(vHud_Mod.hungerBarColor)
+        );
+        hungerColorItem.OnListChanged += new ItemListEvent(hungerColorChange);
+        ColorMenu.AddItem(hungerColorItem);
+
+        UIMenuListItem thirstColorItem = new UIMenuListItem(
+            language.ThirstBar(),
+            colorNames.Select(color => (object)color).ToList(),
+            GetColorIndex(vHud_Mod.thirstBarColor)
+        );
+        thirstColorItem.OnListChanged += new ItemListEvent(thirstColorChange);
+        ColorMenu.AddItem(thirstColorItem);
+
+        UIMenuListItem staminaColorItem = new UIMenuListItem(
+            language.StaminaColor(),
+            colorNames.Select(color => (object)color).ToList(),
+            GetColorIndex(vHud_Mod.staminaBarColor)
+        );
+        staminaColorItem.OnListChanged += new ItemListEvent(staminaColorChange);
+        ColorMenu.AddItem(staminaColorItem);
+
+        UIMenuListItem oxygenColorItem = new UIMenuListItem(
+            language.OxygenBar(),
+            colorNames.Select(color => (object)color).ToList(),
+            GetColorIndex(vHud_Mod.lungBarColor)
+        );
+        oxygenColorItem.OnListChanged += new ItemListEvent(lungBarColorChange);
+        ColorMenu.AddItem(oxygenColorItem);
+
+        UIMenuListItem stressColorItem = new UIMenuListItem(
+            language.StressBar(),
+            colorNames.Select(color => (object)color).ToList(),
+            GetColorIndex(vHud_Mod.stressBarColor)
+        );
+        stressColorItem.OnListChanged += new ItemListEvent(stressColorChange);
+        ColorMenu.AddItem(stressColorItem);
+
+        UIMenuListItem fuelColorItem = new UIMenuListItem(
+            language.FuelBar(),
+            colorNames.Select(color => (object)color).ToList(),
+            GetColorIndex(vHud_Mod.fuelBarColor)
+        );
+        fuelColorItem.OnListChanged += new ItemListEvent(fuelColorChange);
+        ColorMenu.AddItem(fuelColorItem);
+
+        UIMenuListItem batteryColorItem = new UIMenuListItem(
+            language.BatteryBar(),
+            colorNames.Select(color => (object)color).ToList(),
+            GetColorIndex(vHud_Mod.batteryBarColor)
+        );
+        batteryColorItem.OnListChanged += new ItemListEvent(batteryColorChange);
+        ColorMenu.AddItem(batteryColorItem);
+
+        return ColorMenu;
+    }
+    /// <summary>
+    /// Builds the mileage submenu. Here position comes before scale, so both the creation order and
+    /// the menu order differ from the other submenus.
+    /// </summary>
+    private UIMenu CreateMileageSubMenu()
+    {
+        var mileageMenu = new UIMenu(language.MileageConfiguration(), language.MileageSelectDigits());
+        pool.Add(mileageMenu);
+        BindItem(mileageMenu);
+
+        var stepValues = new List<float> { 1f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
+        var stepList = new UIMenuListItem(language.NumMove(), stepValues.Select(v => (object)v).ToList(), 3, language.NumMoveInfo());
+        mileageMenu.AddItem(stepList);
+
+        float selectedStep = stepValues[stepList.Index];
+
+        // create items
+        var posXItem   = BindPositionItem(language.Move_X(),    0f,  1f, selectedStep, vHud_Mod.MileageHeaderPosX);
+        var posYItem   = BindPositionItem(language.Move_Y(),    0f,  1f, selectedStep, vHud_Mod.MileageHeaderPosY);
+        var scaleItem  = BindGenericItem(language.MileageScale(), 0.1f, 2f, selectedStep, vHud_Mod.MileageHeaderScale);
+
+
+        mileageMenu.AddItem(posXItem);
+        mileageMenu.AddItem(posYItem);
+        mileageMenu.AddItem(scaleItem);
+
+        // Attach the event handlers so changes can update the value universally
+        stepList.OnListChanged += (_, __) => UpdateMileage();
+        posXItem.OnListChanged   += (_, __) => UpdateMileage();
+        posYItem.OnListChanged   += (_, __) => UpdateMileage();
+        scaleItem.OnListChanged  += (_, __) => UpdateMileage();
+
+        return mileageMenu;
+    }
+    /// <summary>
+    /// Builds the minimap border submenu: visibility, style, step list, position and size.
+    /// </summary>
+    private UIMenu CreateMinimapSubMenu()
+    {
+        var MinimapMenu = new UIMenu(language.MinimapBorder(), language.MinimapSelectDigits());
+        pool.Add(MinimapMenu);
+        BindItem(MinimapMenu);
+
+        // The checkbox starts from isMinimapBorderVisible. Its handler does not read the new
+        // state; it leaves the change to UpdateMinimap().
+        var isMinimapBorderVisibleItem = new UIMenuCheckboxItem(language.Show(), vHud_Mod.isMinimapBorderVisible);
+        isMinimapBorderVisibleItem.CheckboxEvent += (_, __) =>  UpdateMinimap();
+        MinimapMenu.AddItem(isMinimapBorderVisibleItem);
+        
+
+        var borderStyle = new UIMenuListItem(language.WebsiteStyle(), vHud_Mod.minimapBorderStyles.Select(v => (object)v).ToList(), vHud_Mod.minimapBorderStyles.IndexOf(vHud_Mod.minimapBorderStyle));
+        borderStyle.OnListChanged += (_, __) =>
+        {
+            UpdateMinimap();            
+        };
+        MinimapMenu.AddItem(borderStyle);
+
+        var stepValues = new List<float> { 1f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f,0.000001f };
+        var stepList = new UIMenuListItem(language.NumMove(), stepValues.Select(v => (object)v).ToList(),2);
+        MinimapMenu.AddItem(stepList);
+
+        // The minimap step list has a seventh, finer entry and starts at index 2, so these items
+        // are built with a step of 0.01 instead of the 0.001 the other submenus use.
+        float selectedStep = stepValues[stepList.Index];
+
+        // create items
+        var posXItem   = BindPositionItem(language.Move_X(),      0f, 1f, selectedStep, vHud_Mod.minimapBorderPosX);
+        var posYItem   = BindPositionItem(language.Move_Y(),      0f, 1f, selectedStep, vHud_Mod.minimapBorderPosY);
+        // Border width and height share the bounds 0.1 through 0.5.
+        var widthItem  = BindGenericItem(language.BarWidth(),  0.1f, 0.5f, selectedStep, vHud_Mod.minimapBorderWidth);
+        var heightItem = BindGenericItem(language.BarHeight(), 0.1f, 0.5f, selectedStep, vHud_Mod.minimapBorderHeight);
+
+        stepList.OnListChanged  += (_, __) => UpdateMinimap();
+        posXItem.OnListChanged  += (_, __) => UpdateMinimap();
+        posYItem.OnListChanged  += (_, __) => UpdateMinimap();
+        widthItem.OnListChanged += (_, __) => UpdateMinimap();
+        heightItem.OnListChanged+= (_, __) => UpdateMinimap();
+
+        MinimapMenu.AddItem(posXItem);
+        MinimapMenu.AddItem(posYItem);
+        MinimapMenu.AddItem(widthItem);
+        MinimapMenu.AddItem(heightItem);
+
+
+        return MinimapMenu;
+    }
+
+    /// <summary>
+    /// Builds the misc submenu. Every list and checkbox here saves to misc_Settings.ini right after
+    /// changing its setting.
+    /// </summary>
+    private UIMenu CreateMiscSubMenu()
+    {
+        var miscMenu = new UIMenu(language.Misc(), language.ChoiceWords());
+        pool.Add(miscMenu);
+        BindItem(miscMenu);
+
+        // seatBeltType is one-based here: type 1 selects index 0 (Toggle) and type 2 selects index
+        // 1 (Hold).
+        UIMenuListItem seatBeltList = new UIMenuListItem(language.SeatBelt(), new List<object>() { language.Toggle(), language.Hold() }, vHud_Mod.seatBeltType - 1, language.Seatbeltinfo());
+        // The new index is ignored and ToggleSeatBeltType() flips the stored type on every change.
+        // This stays in step with the list only while it has exactly two entries, because then any
+        // move left or right lands on the other entry.
+        seatBeltList.OnListChanged += (_, __) => 
+        { 
+            vHud_Mod.ToggleSeatBeltType(); 
+            vHud_Mod.SaveConfig($"{vHud_Mod.vHudMenyooDirectory}/misc_Settings.ini", "ALL_TOGGLES");
+        };
+
+        miscMenu.AddItem(seatBeltList);
+
+        // showTextPercentage true selects index 1 and false selects index 0. The handler flips the
+        // flag without reading the index, so the list must keep two entries.
+        UIMenuListItem showTextPercentageItem = new UIMenuListItem(language.play_Text(), new List<object>() { language.percentage(), language.value() }, vHud_Mod.showTextPercentage ? 1 : 0);
+        showTextPercentageItem.OnListChanged += (_, __) => 
+        { 
+            vHud_Mod.TogglePlayTextPercentage(); 
+            vHud_Mod.SaveConfig($"{vHud_Mod.vHudMenyooDirectory}/misc_Settings.ini", "ALL_TOGGLES");
+        };
+
+        miscMenu.AddItem(showTextPercentageItem);
+
+        // selectedBarDirection is used directly as the list index: 0 is horizontal and 1 is
+        // vertical. The handler flips the state without reading the index.
+        UIMenuListItem directionListItem = new UIMenuListItem(language.BarDir(),new List<object>() { language.horizontal(), language.vertical() }, vHud_Mod.selectedBarDirection);
+        directionListItem.OnListChanged += (_, __) => 
+        {
+            vHud_Mod.SelectedBarDirection();
+            vHud_Mod.SaveConfig($"{vHud_Mod.vHudMenyooDirectory}/misc_Settings.ini", "ALL_TOGGLES"); 
+        };
+
+        miscMenu.AddItem(directionListItem);
+
+        // selectedfbBarDirection uses the same 0 = horizontal, 1 = vertical indexing. It is a
+        // separate setting from the bar direction above.
+        UIMenuListItem directionFBItem = new UIMenuListItem(language.SpeedoBarDir(), new List<object>() { language.horizontal(), language.vertical() }, vHud_Mod.selectedfbBarDirection);
+        directionFBItem.OnListChanged += (_, __) => 
+        { 
+            vHud_Mod.SelectedFuelBarDirection(); 
+            vHud_Mod.SaveConfig($"{vHud_Mod.vHudMenyooDirectory}/misc_Settings.ini", "ALL_TOGGLES");
+        };
+
+        miscMenu.AddItem(directionFBItem);
+
+
+        // The field is set before BindMiscCheckbox saves, so the written file holds the new value.
+        var enableNPCInteractItem = BindMiscCheckbox(language.Enable_NPC_Interact(), vHud_Mod.enableNPCInteract, (val) =>
+        {
+            vHud_Mod.enableNPCInteract = val;
+        });
+        miscMenu.AddItem(enableNPCInteractItem);
+
+                    // 1) Create a checkbox bound to whether GYM is enabled.
+                // 2) Toggle it and disable or enable your custom module accordingly.
+        var enableGymItem = BindMiscCheckbox(language.Gym(), GymMod.IsGymEnabled(), (val) =>
+        {
+            // Unlike the mileage item, this handler acts on the checkbox's new state rather than
+            // flipping. Enabling goes through TryEnablePlayerCompanion(), and disabling goes
+            // through DisablePlayerCompanionMod().
+            if (val)
+            {
+                GymMod.TryEnablePlayerCompanion();
+            }
+            else
+            {
+                GymMod.DisablePlayerCompanionMod();
+            }
+        });
+        miscMenu.AddItem(enableGymItem);
+
+        // val is not used. ToggleMileageSystem() flips enableMileageSystem on each event, so the
+        // checkbox and the field agree only while both start from the same value, which the
+        // constructor argument above ensures.
+        var mileageEnableItem = BindMiscCheckbox(language.Enable_Mile(), vHud_Mod.enableMileageSystem, (val) =>
+        {
+            vHud_Mod.ToggleMileageSystem(); // This toggles the mod & UI showing/hiding
+        });
+
+        miscMenu.AddItem(mileageEnableItem);
+
+        // Blip lists start at index 0 (Show) when the flag is true and index 1 (Hide) when it is
+        // false. Each handler flips its flag and saves, so these lists must stay two entries long.
+        var showShopBlipsItem = new UIMenuListItem(language.Shop_Show(), new List<object> {language.Show(), language.Hide() }, vHud_Mod.showShopBlips ? 0 : 1);
+        showShopBlipsItem.OnListChanged += (_, __) => 
+        { 
+            vHud_Mod.ShowShopBlips(); 
+            vHud_Mod.SaveConfig($"{vHud_Mod.vHudMenyooDirectory}/misc_Settings.ini", "ALL_TOGGLES");
+        };
+
+        miscMenu.AddItem(showShopBlipsItem);
+
+        var showFruitStandBlipsItem = new UIMenuListItem(language.FruitStand(), new List<object> { language.Show(), language.Hide() }, vHud_Mod.showFruitStandBlips ? 0 : 1);
+        showFruitStandBlipsItem.OnListChanged += (_, __) => 
+        { 
+            vHud_Mod.ShowFruitBlips(); 
+            vHud_Mod.SaveConfig($"{vHud_Mod.vHudMenyooDirectory}/misc_Settings.ini", "ALL_TOGGLES");
+        };
+
+        miscMenu.AddItem(showFruitStandBlipsItem);
+
+        var showFuelBlipsItem = new UIMenuListItem(language.Fuel(), new List<object> { language.Show(), language.Hide() }, vHud_Mod.showFuelBlips ? 0 : 1);
+        showFuelBlipsItem.OnListChanged += (_, __) => 
+        { 
+            vHud_Mod.ShowFuelBlips(); 
+            vHud_Mod.SaveConfig($"{vHud_Mod.vHudMenyooDirectory}/misc_Settings.ini", "ALL_TOGGLES");
+        };
+
+        // Created here but added to the menu further down, after the charger item.
+        var showmFuelBlipsItem = new UIMenuListItem(language.mFuel(), new List<object> { language.Show(), language.Hide() }, vHud_Mod.showmFuelBlips ? 0 : 1);
+        showmFuelBlipsItem.OnListChanged += (_, __) => 
+        { 
+            vHud_Mod.ShowmFuelBlips(); 
+            vHud_Mod.SaveConfig($"{vHud_Mod.vHudMenyooDirectory}/misc_Settings.ini", "ALL_TOGGLES");
+        };
+
+        var showChargerBlipsItem = new UIMenuListItem(language.Charger(), new List<object> { language.Show(), language.Hide() }, vHud_Mod.showChargerBlips ? 0 : 1);
+        showChargerBlipsItem.OnListChanged += (_, __) => 
+        { 
+            vHud_Mod.ShowChargerBlips(); 
+            vHud_Mod.SaveConfig($"{vHud_Mod.vHudMenyooDirectory}/misc_Settings.ini", "ALL_TOGGLES");
+        };
+
+        // Items are shown in AddItem order, not creation order, so the menu lists Charger, then
+        // Fuel, then mFuel. Reorder these three calls to change the on-screen order.
+        miscMenu.AddItem(showChargerBlipsItem);
+        miscMenu.AddItem(showFuelBlipsItem);
+        miscMenu.AddItem(showmFuelBlipsItem);
+
+        var showPharmacyBlips = new UIMenuListItem(language.Pharmacy(), new List<object> { language.Show(), language.Hide() }, vHud_Mod.showPharmacyBlips ? 0 : 1);
+        showPharmacyBlips.OnListChanged += (_, __) => 
+        { 
+            vHud_Mod.ShowPharmacyBlips(); 
+            vHud_Mod.SaveConfig($"{vHud_Mod.vHudMenyooDirectory}/misc_Settings.ini", "ALL_TOGGLES");
+        };
+
+        miscMenu.AddItem(showPharmacyBlips);
+
+        var showMotelBlipsItem = new UIMenuListItem(language.Motel(), new List<object> { language.Show(), language.Hide() }, vHud_Mod.showMotelBlips ? 0 : 1);
+        showMotelBlipsItem.OnListChanged += (_, __) => 
+        { 
+            vHud_Mod.ShowMotelBlips(); 
+            vHud_Mod.SaveConfig($"{vHud_Mod.vHudMenyooDirectory}/misc_Settings.ini", "ALL_TOGGLES");
+        };
+
+        miscMenu.AddItem(showMotelBlipsItem);
+
+        var showBankBlipsItem = new UIMenuListItem(language.banksAtms(), new List<object> { language.Show(), language.Hide() }, vHud_Mod.showBankBlips ? 0 : 1);
+        showBankBlipsItem.OnListChanged += (_, __) => 
+        { 
+            vHud_Mod.ShowBankBlips(); 
+            vHud_Mod.SaveConfig($"{vHud_Mod.vHudMenyooDirectory}/misc_Settings.ini", "ALL_TOGGLES");
+        };
+
+        miscMenu.AddItem(showBankBlipsItem);
+
+        return miscMenu;
+    }
+
+    /// <summary>
+    /// Shared by the misc, HUD toggle and icon toggle menus. The callback runs before SaveConfig so
+    /// the file gets the new value, and every checkbox built here writes the whole ALL_TOGGLES
+    /// section of misc_Settings.ini.
+    /// </summary>
+    private UIMenuCheckboxItem BindMiscCheckbox(string text, bool currentValue, Action<bool> onToggle)
+    {
+        var item = new UIMenuCheckboxItem(text, currentValue);
+        item.CheckboxEvent += (_, isChecked) =>
+        {
+            onToggle(isChecked);
+            vHud_Mod.SaveConfig($"{vHud_Mod.vHudMenyooDirectory}/misc_Settings.ini", "ALL_TOGGLES");
+        };
+        return item;
+    }
+    /// <summary>
+    /// Builds one checkbox per HUD element, each bound through BindMiscCheckbox, plus an item that
+    /// opens the icon submenu.
+    /// </summary>
+    private UIMenu CreateHudToggleSubMenu()
+    {
+        var HudToggleMenu = new UIMenu(language.HudToggles(), language.IconSettings());
+        pool.Add(HudToggleMenu);
+        BindItem(HudToggleMenu);
+
+        var cashToggleItem = BindMiscCheckbox(language.Cash(), vHud_Mod.isCashVisible, new Action<bool>(ToggleCashVisible));
+        HudToggleMenu.AddItem(cashToggleItem);
+
+        var mainHealthToggleItem = BindMiscCheckbox(language.HealthBar(), vHud_Mod.isHealthBarVisible, new Action<bool>(ToggleHealthBarVisible));
+        HudToggleMenu.AddItem(mainHealthToggleItem);
+
+        var mainArmourToggleItem = BindMiscCheckbox(language.ArmourBar(), vHud_Mod.isArmourBarVisible, new Action<bool>(ToggleArmourBarVisible));
+        HudToggleMenu.AddItem(mainArmourToggleItem);
+
+        var mainHungerToggleItem = BindMiscCheckbox(language.HungerBar(), vHud_Mod.isHungerBarVisible, new Action<bool>(ToggleHungerBarVisible));
+        HudToggleMenu.AddItem(mainHungerToggleItem);
+
+        var mainThirstToggleItem = BindMiscCheckbox(language.ThirstBar(), vHud_Mod.isThirstBarVisible, new Action<bool>(ToggleThirstBarVisible));
+        HudToggleMenu.AddItem(mainThirstToggleItem);
+        
+        var mainRunningToggleItem = BindMiscCheckbox(language.RunningBar(), vHud_Mod.isRunningBarVisible, new Action<bool>(ToggleRunningBarVisible));
+        HudToggleMenu.AddItem(mainRunningToggleItem);
+
+        var mainLungToggleItem = BindMiscCheckbox(language.OxygenBar(), vHud_Mod.isLungBarVisible, new Action<bool>(ToggleLungBarVisible));
+        HudToggleMenu.AddItem(mainLungToggleItem);
+
+        var mainStressToggleItem = BindMiscCheckbox(language.StressBar(), vHud_Mod.isStressBarVisible, new Action<bool>(ToggleStressBarVisible));
+        HudToggleMenu.AddItem(mainStressToggleItem);
+
+        var speedFuelToggleItem = BindMiscCheckbox(language.FuelBar(), vHud_Mod.isFuelBarVisible, new Action<bool>(ToggleFuelBarVisible));
+        HudToggleMenu.AddItem(speedFuelToggleItem);
+
+        var speedBatteryToggleItem = BindMiscCheckbox(language.BatteryBar(), vHud_Mod.isBatteryBarVisible, new Action<bool>(ToggleBatteryBarVisible));
+        HudToggleMenu.AddItem(speedBatteryToggleItem);
+
+        var speedSeatBeltToggleItem = BindMiscCheckbox(language.SeatBeltStatus(), vHud_Mod.isSeatBeltVisible, new Action<bool>(ToggleSeatBeltVisible));
+        HudToggleMenu.AddItem(speedSeatBeltToggleItem);
+
+        var speedEngineToggleItem = BindMiscCheckbox(language.Engine(), vHud_Mod.isEngineVisible, new Action<bool>(ToggleEngineBarVisible));
+        HudToggleMenu.AddItem(speedEngineToggleItem);
+
+        var speedBodyHealthToggleItem = BindMiscCheckbox(language.BodyHealth(), vHud_Mod.isBodyHealthVisible, new Action<bool>(ToggleBodyHealthVisible));
+        HudToggleMenu.AddItem(speedBodyHealthToggleItem);
+
+        var speedMainToggleItem = BindMiscCheckbox(language.MainLights(), vHud_Mod.isMainVisible, new Action<bool>(ToggleMainVisible));
+        HudToggleMenu.AddItem(speedMainToggleItem);
+
+        var speedLightToggleItem = BindMiscCheckbox(language.HighBeam(), vHud_Mod.isLightVisible, new Action<bool>(ToggleLightVisible));
+        HudToggleMenu.AddItem(speedLightToggleItem);
+
+        var speedometerToggleItem = BindMiscCheckbox(language.Speedometer(), vHud_Mod.isSpeedometerVisible, new Action<bool>(ToggleSpeedometerVisible));
+        HudToggleMenu.AddItem(speedometerToggleItem);
+
+        var speedometerBarToggleItem = BindMiscCheckbox(language.SpeedBar(), vHud_Mod.isSpeedometerBarVisible, new Action<bool>(ToggleSpeedBarVisible));
+        HudToggleMenu.AddItem(speedometerBarToggleItem);
+
+        var gearToggleItem = BindMiscCheckbox(language.GearIndicator(), vHud_Mod.isGearVisible, new Action<bool>(ToggleGearVisible));
+        HudToggleMenu.AddItem(gearToggleItem);
+
+
+        // Create a UIMenuItem that will open the icon submenu when activated.
+        var hudToggleMenuItem = new UIMenuItem(language.IconHud());
+        hudToggleMenuItem.SetRightLabel(language.OpenMenu());
+        HudToggleMenu.AddItem(hudToggleMenuItem);
+
+        // The icon submenu is built and added to the pool each time this menu is built, and it
+        // opens when hudToggleMenuItem is activated.
+        HudToggleMenu.BindMenuToItem(CreateIconHudSubMenu(), hudToggleMenuItem);
+
+        return HudToggleMenu;
+    }
+
+    /// <summary>
+    /// Builds the icon visibility checkboxes. They persist the same way as the bar toggles.
+    /// </summary>
+    private UIMenu CreateIconHudSubMenu()
+    {
+        var IconToggleMenu = new UIMenu(language.IconHudToggles(), language.IconStatusSettings());
+        pool.Add(IconToggleMenu);
+        BindItem(IconToggleMenu);
+
+        // Create toggles and add to the menu
+        var iconHealthToggleItem = BindMiscCheckbox(language.HealthIcon(), vHud_Mod.isHealthIconVisible, new Action<bool>(ToggleHealthIconVisible));
+        IconToggleMenu.AddItem(iconHealthToggleItem);
+
+        var iconArmourToggleItem = BindMiscCheckbox(language.ArmourIcon(), vHud_Mod.isArmourIconVisible, new Action<bool>(ToggleArmourIconVisible));
+        IconToggleMenu.AddItem(iconArmourToggleItem);
+
+        var iconHungerToggleItem = BindMiscCheckbox(language.HungerIcon(), vHud_Mod.isHungerIconVisible, new Action<bool>(ToggleHungerIconVisible));
+        IconToggleMenu.AddItem(iconHungerToggleItem);
+
+        var iconThirstToggleItem = BindMiscCheckbox(language.ThirstIcon(), vHud_Mod.isThirstIconVisible, new Action<bool>(ToggleThirstIconVisible));
+        IconToggleMenu.AddItem(iconThirstToggleItem);
+
+        var iconFuelToggleItem = BindMiscCheckbox(language.FuelIcon(), vHud_Mod.isFuelIconVisible, new Action<bool>(ToggleFuelIconVisible));
+        IconToggleMenu.AddItem(iconFuelToggleItem);
+
+        var iconBatteryToggleItem = BindMiscCheckbox(language.mFuelIcon(), vHud_Mod.isBatteryIconVisible, new Action<bool>(ToggleBatteryIconVisible));
+        IconToggleMenu.AddItem(iconBatteryToggleItem);
+
+        var iconSeatBeltToggleItem = BindMiscCheckbox(language.SeatBeltIcon(), vHud_Mod.isSeatBeltIconVisible, new Action<bool>(ToggleSeatBeltIconVisible));
+        IconToggleMenu.AddItem(iconSeatBeltToggleItem);
+
+        var iconEngineToggleItem = BindMiscCheckbox(language.EngineIcon(), vHud_Mod.isEngineIconVisible, new Action<bool>(ToggleEngineIconVisible));
+        IconToggleMenu.AddItem(iconEngineToggleItem);
+
+        var iconBodyHealthToggleItem = BindMiscCheckbox(language.BodyHealthIcon(), vHud_Mod.isBodyHealthIconVisible, new Action<bool>(ToggleBodyHealthIconVisible));
+        IconToggleMenu.AddItem(iconBodyHealthToggleItem);
+
+        var iconLightToggleItem = BindMiscCheckbox(language.LightsIcon(), vHud_Mod.isLightIconVisible, new Action<bool>(ToggleLightIconVisible));
+        IconToggleMenu.AddItem(iconLightToggleItem);
+
+        var iconMainToggleItem = BindMiscCheckbox(language.MainLightsIcon(), vHud_Mod.isMainIconVisible, new Action<bool>(ToggleMainIconVisible));
+        IconToggleMenu.AddItem(iconMainToggleItem);
+
+        var iconRunningToggleItem = BindMiscCheckbox(language.RunningIcon(), vHud_Mod.isRunningIconVisible, new Action<bool>(ToggleRunningIconVisible));
+        IconToggleMenu.AddItem(iconRunningToggleItem);
+
+        var iconLungToggleItem = BindMiscCheckbox(language.LungIcon(), vHud_Mod.isLungIconVisible, new Action<bool>(ToggleLungIconVisible));
+        IconToggleMenu.AddItem(iconLungToggleItem);
+
+        var iconStressToggleItem = BindMiscCheckbox(language.StressIcon(), vHud_Mod.isStressIconVisible, new Action<bool>(ToggleStressIconVisible));
+        IconToggleMenu.AddItem(iconStressToggleItem);
+
+        return IconToggleMenu;
+
+    }
+    /// <summary>
+    /// Persists through the parameterless SaveConfig(), not through the misc_Settings.ini path that
+    /// BindMiscCheckbox uses.
+    /// </summary>
+    void Toggle(ref bool value)
+    {
+        value = !value;
+        vHud_Mod.SaveConfig();
+    }
+
+    private void UpdateListLabel(UIMenuListItem item, bool isVisible)
+    {
+        // Keeps the text before the first '[' and trims it, so "Health [On]" becomes "Health".
+        // Text with no '[' is kept whole.
+        string baseLabel = item.Text.Split(new[] { '[' })[0].Trim();
+        item.Text = baseLabel ?? language.StatusBar();
+    }
+
+    public bool IsAnyMenuOpen()
+    {
+        return pool.IsAnyMenuOpen();
+    }
+
+    public void ToggleHudMenu()
+    {
+        // Flips only the main menu's visibility; any submenu open at the time is left as it is.
+        mainMenu.Visible = !mainMenu.Visible;
+    }
+
+    /// <summary>
+    /// Applies the first cash preset. The two methods below apply the second and the combined
+    /// preset.
+    /// </summary>
+    void DoCashReset()
+    {
+        vHud_Mod.ApplyCashPreset(VHud_Mod.CashPresetType.PreCashOne);
+    }
+
+    void DoCashReset2()
+    {
+        vHud_Mod.ApplyCashPreset(VHud_Mod.CashPresetType.PreCashTwo);
+    }
+
+    void DoCashResetAll()
+    {
+        vHud_Mod.ApplyCashPreset(VHud_Mod.CashPresetType.PreCashCombined);
+    }
+
+    /// <summary>
+    /// Applies the first layout preset.
+    /// </summary>
+    void DoLoadConfigOne()
+    {
+        vHud_Mod.ApplyPreset(VHud_Mod.PresetType.PreOne);
+    }
+  
+}

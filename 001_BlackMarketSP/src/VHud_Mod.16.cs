@@ -1,0 +1,789 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Threading.Tasks;
+using GTA;
+using GTA.Native;
+
+public partial class VHud_Mod : Script
+{
+    private void HandleBankMenuInput()
+    {
+        if (!ak)
+            return;
+
+        // The cursor position comes back normalised to 0 to 1, the same space as the button boxes.
+        float mouseX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorX);
+        float mouseY = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorY);
+        bool isClicked = Function.Call<bool>(Hash.IS_DISABLED_CONTROL_JUST_PRESSED, 0, 24);
+
+        float startX = 0.423f;
+        float startY = 0.425f;
+
+        // Buttons sit in a 3 x 2 grid numbered row by row. Centres are at x 0.423 and 0.573 and at
+        // y 0.425, 0.505 and 0.585, and each box is 0.12 wide and 0.05 tall.
+        for (int row = 0; row < 3; row++)
+        {
+            for (int col = 0; col < 2; col++)
+            {
+                int option = row * 2 + col;
+                if (option >= 6) break;
+
+                float buttonX = startX + col * 0.15f;
+                float buttonY = startY + row * 0.08f;
+
+                // Once the blueprint is bought, its button takes no clicks at all.
+                if (option == 2 && w)
+                {
+                    continue;
+                }
+                // Define button's bounding box
+                float buttonX1 = buttonX - 0.06f;
+                float buttonX2 = buttonX + 0.06f;
+                float buttonY1 = buttonY - 0.025f;
+                float buttonY2 = buttonY + 0.025f;
+
+                if (isClicked && IsPointInRect(mouseX, mouseY, buttonX1, buttonY1, buttonX2, buttonY2))
+                {
+                    switch (option)
+                    {
+                        case 0: // Withdraw Money
+                            HandleWithdrawTransaction();
+                            break;
+
+                        case 1: // Deposit Money
+                            HandleDepositTransaction();
+                            break;
+
+                        case 2: // Handle Bank Blueprint
+                            if (!w)
+                            {
+                                // Check if the player can afford the bank blueprint
+                                if (GTA.Game.Player.Money >= 500)
+                                {
+                                    // The 500 is taken from cash before the item is granted, and
+                                    // only when cash covers it.
+                                    GTA.Game.Player.Money -= 500;
+                                    playerInventory.AddItem(I.bv.vP(), 1);
+
+                                    // Mark the bank as purchased
+                                    w = true;
+
+                                    // Save inventory and bank configuration
+                                    SaveInventory(lastPlayerSection);
+                                    SaveBank(lastPlayerSection);
+
+                                    // Immediately apply the changes to the inventory
+                                    LoadInventoryItems();
+
+                                    GTA.UI.Notification.Show(I.bv.aHW(), false);
+                                }
+                                else
+                                {
+                                    GTA.UI.Notification.Show(I.bv.aHw(), false);
+                                }
+                            }
+                            else
+                            {
+                                // No need to buy or load inventory
+                                GTA.UI.Notification.Show(I.bv.aHX(), false);
+                            }
+                            break;
+
+                        case 3: // Debt Info
+                            GTA.UI.Notification.Show(String.Format(I.bv.aHx(), cvw), false);
+                            break;
+
+                        case 4:
+                            HandleLoanOption();
+                            break;
+                        case 5: // Exit
+                            // Closing the menu also stops the lG screen effect, the same one the
+                            // fish market overlay plays.
+                            ak = false;
+                            GTA.Native.Function.Call(GTA.Native.Hash.ANIMPOSTFX_STOP, I.bv.lG());
+                            break;
+                    }
+                }
+            }
+        }
+    }
+
+    private void DrawATMMenu()
+    {
+        if (!aL)
+            return;
+
+
+        DrawFullbankscreenOverlay();
+
+        if (Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, I.bv.q()))
+        {
+            Function.Call(Hash.DRAW_SPRITE, I.bv.q(), I.bv.bD(), 0.5f, 0.45f, 0.35f, 0.3f, 0f, 255, 255, 255, 255);
+
+        }
+        else
+        {
+           
+            Function.Call(Hash.REQUEST_STREAMED_TEXTURE_DICT, I.bv.q(), false);
+            Function.Call(Hash.DRAW_RECT, 0.5f, 0.45f, 0.35f, 0.3f, 0, 0, 0, 200, false);
+        }
+
+        const float sliderHeight = 0.05f;
+
+        Function.Call(Hash.DRAW_SPRITE, I.bv.q(), I.bv.bD(), 0.5f, 0.275f + sliderHeight / 2, 0.35f, sliderHeight, 0f, 255, 255, 255, 255);
+
+        if (Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, I.bv.q()))
+        {
+
+            Function.Call(Hash.DRAW_SPRITE, I.bv.q(), I.bv.aHP(), 0.5f, 0.275f + sliderHeight / 2, 0.35f, sliderHeight, 0f, 255, 255, 255, 255);
+
+        }
+        else
+        {
+            Function.Call(Hash.REQUEST_STREAMED_TEXTURE_DICT, I.bv.q(), false);
+            Function.Call(Hash.DRAW_RECT, 0.5f, 0.275f + sliderHeight / 2, 0.35f, sliderHeight, 255, 255, 255, 255, false);
+        }
+
+        DrawText(I.bv.aHY(), new PointF(425, 205), 0.4f, Color.Black);
+
+        string playerName = GetCurrentPedDisplayName();
+
+        // Add notification about current player
+        string currentPlayerInfo = I.bv.aHQ() + playerName + I.bv.OC();
+        string infoMoney = String.Format(I.bv.aHq(), cvw);
+        DrawText(currentPlayerInfo, new PointF(668, 203), 0.25f, Color.Black);
+        DrawText(infoMoney, new PointF(668, 214), 0.28f, Color.DarkRed);
+        if (!string.IsNullOrEmpty(daj))
+        {
+            // If it's a streamed texture, draw that.
+            if (!Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, daj))
+            {
+                Function.Call(Hash.REQUEST_STREAMED_TEXTURE_DICT, daj, false);
+                // This returns before the option buttons are drawn, so no buttons appear until
+                // this dictionary has loaded.
+                return;
+            }
+            if (Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, daj))
+            {
+                // Draw the texture content in the center of the button
+                float buttonX = 0.615f;
+                // Half the slider height puts the centre at 0.3, which lines the picture up with
+                // the slider band whose top is at 0.275.
+                float buttonY = 0.275f + sliderHeight / 2;
+                // The backing rect is 0.005 wider and 0.004 taller than the picture, leaving a
+                // thin black edge around it centred at x 0.6575.
+                float textureWidth = 0.03f; // Adjust as needed
+                float textureHeight = 0.05f; // Adjust as needed
+
+                // Draw a background for the texture
+                Function.Call(Hash.DRAW_RECT,
+                    buttonX + 0.0425f,
+                    buttonY,
+                    textureWidth + 0.005f,
+                    textureHeight + 0.004f,
+                    0, 0, 0, 255, false);
+
+                // Draw the actual texture
+                Function.Call(Hash.DRAW_SPRITE,
+                    daj,
+                    daj,
+                    buttonX + 0.0425f,
+                    buttonY,
+                    textureWidth,
+                    textureHeight,
+                    0f,
+                    255, 255, 255, 255);
+            }
+        }
+        else if (Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, I.bv.aHR()))
+        {
+            string textureName = GetCurrentPlayerSection();
+
+            string scsAmulance = I.bv.A();
+
+            // Each known player section maps to its own picture name. Any other section keeps the
+            // A() value.
+            if (textureName == I.bv.aQ())
+                scsAmulance = I.bv.aHr();
+            else if (textureName == I.bv.aR())
+                scsAmulance = I.bv.aHS();
+            else if (textureName == I.bv.aS())
+                scsAmulance = I.bv.aHs();
+
+
+            if (!string.IsNullOrEmpty(scsAmulance))
+            {
+                // Draw the texture content in the center of the button
+                float buttonX = 0.615f;
+                float buttonY = 0.275f + sliderHeight / 2;
+                float textureWidth = 0.03f; // Adjust as needed
+                float textureHeight = 0.05f; // Adjust as needed
+
+                // Draw a background for the texture
+                Function.Call(Hash.DRAW_RECT,
+                    buttonX + 0.0425f,
+                    buttonY,
+                    textureWidth + 0.005f,
+                    textureHeight + 0.004f,
+                    0, 0, 0, 255, false);
+
+                // Draw the actual texture
+                Function.Call(Hash.DRAW_SPRITE,
+                    I.bv.aHR(),
+                    scsAmulance,
+                    buttonX + 0.0425f,
+                    buttonY,
+                    textureWidth,
+                    textureHeight,
+                    0f,
+                    255, 255, 255, 255);
+            }
+        }
+        else
+        {
+            Function.Call(Hash.REQUEST_STREAMED_TEXTURE_DICT, I.bv.aHR(), false);
+        }
+
+        // Draw ATM button options
+        string[] atmOptions = new string[] { I.bv.aHU(), I.bv.aHu(), I.bv.agL(), I.bv.aHv() };
+        float startX = 0.423f;
+        float startY = 0.425f;
+        float mouseX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorX);
+        float mouseY = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorY);
+
+        for (int row = 0; row < 3; row++)
+        {
+            for (int col = 0; col < 2; col++)
+            {
+                int option = row * 2 + col;
+                // The third row is never reached, because atmOptions has four entries.
+                if (option >= atmOptions.Length) break;
+
+                float buttonX = startX + col * 0.15f;
+                float buttonY = startY + row * 0.08f;
+
+                // Define button's bounding box
+                float buttonX1 = buttonX - 0.06f;
+                float buttonX2 = buttonX + 0.06f;
+                float buttonY1 = buttonY - 0.025f;
+                float buttonY2 = buttonY + 0.025f;
+
+                // Detecta se o mouse está em cima do botão
+                bool isHovered = IsPointInRect(mouseX, mouseY, buttonX1, buttonY1, buttonX2, buttonY2);
+
+                System.Drawing.Color buttonColor = isHovered ? czy : czx;
+                System.Drawing.Color textColor = czz;
+
+
+
+                Function.Call(Hash.DRAW_RECT, buttonX, buttonY, 0.12f, 0.05f,
+                    buttonColor.R, buttonColor.G, buttonColor.B, buttonColor.A, false);
+                // The normalised centre is scaled to 1280x720 and raised 10 units so the label
+                // sits over the middle of the button.
+                DrawText(atmOptions[option], new PointF(buttonX * 1280, buttonY * 720 - 10), 0.3f, textColor, true);
+            }
+        }
+    }
+
+    private void HandleATMMenuInput()
+    {
+        if (!aL)
+            return;
+
+        float mouseX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorX);
+        float mouseY = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorY);
+        bool isClicked = Function.Call<bool>(Hash.IS_DISABLED_CONTROL_JUST_PRESSED, 0, 24);
+
+        float startX = 0.423f;
+        float startY = 0.425f;
+
+        // Two rows cover the four ATM options. This layout and the option order must match
+        // atmOptions in DrawATMMenu.
+        for (int row = 0; row < 2; row++)
+        {
+            for (int col = 0; col < 2; col++)
+            {
+                int option = row * 2 + col;
+                if (option >= 4) break;
+
+                float buttonX = startX + col * 0.15f;
+                float buttonY = startY + row * 0.08f;
+
+                // Define button's bounding box
+                float buttonX1 = buttonX - 0.06f;
+                float buttonX2 = buttonX + 0.06f;
+                float buttonY1 = buttonY - 0.025f;
+                float buttonY2 = buttonY + 0.025f;
+
+                if (isClicked && IsPointInRect(mouseX, mouseY, buttonX1, buttonY1, buttonX2, buttonY2))
+                {
+                    switch (option)
+                    {
+                        case 0: // Withdraw Money
+                            HandleWithdrawTransaction();
+                            break;
+
+                        case 1: // Deposit Money
+                            HandleDepositTransaction();
+                            break;
+
+                        case 2: // Debt Info
+                            GTA.UI.Notification.Show(string.Format(I.bv.aHx(), cvw), false);
+                            break;
+
+                        case 3: // Exit
+                            aL = false;
+                            GTA.Native.Function.Call(GTA.Native.Hash.ANIMPOSTFX_STOP, I.bv.lG());
+                            break;
+                    }
+                }
+            }
+        }
+    }
+
+    private async void HandleWithdrawTransaction()
+    {
+        // Display notification for withdrawal
+        GTA.UI.Notification.Show(String.Format(I.bv.aHw(), withdraw), false);
+
+        // Perform the withdrawal transaction
+        cvw += withdraw;
+        GTA.Game.Player.Money += withdraw;
+
+        var withdrawSound = "Package_Drop";
+        var withdrawSoundSet = "Chop_Shop_Sounds";
+
+        // Queue your sound
+        Function.Call(Hash.PLAY_SOUND_FRONTEND, -1, withdrawSound, withdrawSoundSet, 1);
+
+        // Add a small delay to ensure sound plays and can stack
+        await Task.Delay(10); // 10ms delay
+
+        Random rnd = new Random();
+        int maxAmount = cvw / 10;
+        // Random.Next excludes its upper bound, hence the +1. The cap is a tenth of the debt
+        // balance, at most 50000. With cvw at 200000 the amount is drawn from 5000 to 20000.
+        int dirtyMoney = rnd.Next(5000, (int)Math.Min(50000, maxAmount) + 1);
+
+        Wait(0); // Small wait to ensure updates are reflected
+
+        playerInventory.AddItem(ItemDatabase.DirtyMoney.GetName(), dirtyMoney);
+
+        // Save the money in the player's profile
+        SaveBank(lastPlayerSection);
+        SaveInventory(lastPlayerSection);
+        LoadInventoryItems();
+        Wait(600);
+    }
+
+    private async void HandleDepositTransaction()
+    {
+        // Display notification for deposit
+        GTA.UI.Notification.Show(String.Format(I.bv.aHx(), deposit), false);
+
+        // Perform the deposit transaction
+        if (cvw - deposit <= 0)
+        {
+            cvw = 0;
+        }
+        else
+            cvw -= deposit;
+        GTA.Game.Player.Money -= deposit;
+
+        // A tenth of the deposit is taken as dirty money, truncated. Depositing 20000 removes
+        // 2000, and depositing 15 removes 1.
+        playerInventory.RemoveItem(ItemDatabase.DirtyMoney.GetName(), (int)(deposit * 0.1), true, true);
+        // Save the money in the player's profile
+        SaveBank(lastPlayerSection);
+        SaveInventory(lastPlayerSection);
+        LoadInventoryItems();
+        Wait(600);
+    }
+
+    // Function to handle loan option selection
+
+    private async void HandleLoanOption()
+    {
+        int selectednumberLoan = 1;
+        int loanAmounts;
+        // A loan needs at least 500000 dirty money in the inventory; otherwise only the refusal
+        // notice is shown.
+        if (playerInventory.GetItemQuantity(ItemDatabase.DirtyMoney.GetName()) >= 500000)
+        {
+
+
+            switch (selectednumberLoan)
+            {
+
+                case 0:
+                    loanAmounts = 10000;
+                    break;
+
+                case 1:
+                    loanAmounts = 50000;
+                    break;
+
+                case 2:
+                    // Section aS gets the smaller 100000 amount, and every other section gets
+                    // 1000000.
+                    if (GetCurrentPlayerSection() != I.bv.aS())
+                        loanAmounts = 1000000;
+                    else
+                        loanAmounts = 100000;
+                    break;
+
+                default:
+                    loanAmounts = 10000;
+                    break;
+
+            }
+
+            ProcessLoanApplication(loanAmounts);
+
+        }
+        else
+        {
+
+            GTA.UI.Notification.Show(I.bv.aIa(), false);
+
+        }
+    }
+
+    private void ProcessLoanApplication(int amount)
+    {
+        int paymentDays = 4;
+        // The 5% interest is split evenly over the four payments. For 50000, Remaining is 52500
+        // and WeeklyPayment is 52500 / 4, about 13125. The float multiply and int cast truncate,
+        // so the payment can come out one below the exact quarter.
+        int weeklyPayment = (int)((amount * 1.05f) / paymentDays);
+
+        dak.Add(new Loan
+        {
+            Amount = amount,
+            Remaining = amount + (int)(amount * 0.05f),
+            WeeklyPayment = weeklyPayment,
+            WeeksRemaining = paymentDays,
+            LastPaymentDate = System.DateTime.Now,
+            LastInterestUpdateDate = System.DateTime.Now.AddDays(28)
+        });
+
+        // The debt balance grows by the principal only; the 5% is kept in the loan's Remaining.
+        cvw = cvw + amount;
+        GTA.UI.Notification.Show(String.Format(I.bv.aHy(), amount, weeklyPayment), false);
+
+    }
+    private void UpdateLoanInterest()
+    {
+        foreach (var loan in dak)
+        {
+            if (loan.Remaining > 0)
+            {
+                // Interest starts only once 28 days have passed since LastPaymentDate. A new
+                // loan's LastInterestUpdateDate is already 28 days ahead, so daysPassed stays zero
+                // or negative until then and nothing is added.
+                System.DateTime nextInterestDate = loan.LastPaymentDate.AddDays(28);
+                if (System.DateTime.Now > nextInterestDate)
+                {
+                    // Calculate days passed since LastInterestUpdateDate
+                    System.TimeSpan sinceLastUpdate = System.DateTime.Now - loan.LastInterestUpdateDate;
+                    int daysPassed = (int)sinceLastUpdate.TotalDays;
+
+                    if (daysPassed > 0)
+                    {
+                        // This is a flat 2 per whole day for each loan, not a share of Remaining,
+                        // so 3 days adds 6.
+                        int dailyInterest = daysPassed * 2;
+                        loan.Remaining += dailyInterest;
+
+                        // Update the interest date
+                        loan.LastInterestUpdateDate = loan.LastInterestUpdateDate.AddDays(daysPassed);
+
+                        GTA.UI.Notification.Show(String.Format(I.bv.aHZ(), dailyInterest, loan.Remaining), false);
+                    }
+                }
+            }
+        }
+    }
+
+    private void DrawFishMarketMenu()
+    {
+        // Draw full screen overlay plus menu background based on calculated dimensions.
+        DrawFullFishMarketScreenOverlay();
+
+        // Define fixed dimensions for the grid and info panel.
+        int headerHeight = 50; // leave margin for menu title
+        int gridCols = 4;      // 4 columns
+        int gridRows = 4;      // 4 rows
+        int gridHeight = gridRows * (cxy.Height + 2);
+        int totalHeight = headerHeight + gridHeight + 20;
+
+        // Total width is fixed: 10 offset + 4*slot width plus an info panel width (225).
+        int gridWidth = gridCols * cxy.Width + (gridCols - 1) * 2;
+        int infoPanelWidth = 225;
+        int totalWidth = 10 + gridWidth + 5 + infoPanelWidth + 10;
+
+        // Draw a shadow and the background for the fish market menu.
+        DrawFishMarketMenuBackground(totalWidth, totalHeight);
+
+        // Draw the title.
+        int headerY = cyc.Y + 10;
+        DrawFishMarketText(I.bv.aHz(), new PointF(cyc.X + 10, headerY), 0.5f, Color.White);
+
+        // Draw total income at the header.
+        int totalIncome = CalculateFishMarketTotal();
+        int xMinimalistic = cyc.X + totalWidth - 160;
+        int xIncomeVal = cyc.X + totalWidth - 100;
+
+        DrawFishMarketText(I.bv.agz(), new PointF(xMinimalistic, headerY + 5), 0.4f, Color.White);
+        // The sizes 0.0625 and 0.027777778 are 80 and 20 px at 1280x720, giving a box centred 40
+        // px right of xIncomeVal.
+        Function.Call(Hash.DRAW_RECT,
+           (xIncomeVal + 40f) / 1280f,
+           (headerY + 15f) / 720f,
+           0.0625f,
+           0.027777778f,
+           0, 0, 0, 100, false);
+        DrawFishMarketText(string.Format(I.bv.aHA(), totalIncome), new PointF(xIncomeVal + 40, headerY + 6), 0.3f, Color.White, true);
+
+        // Compute grid start Y after header.
+        int gridStartY = cyc.Y + headerHeight;
+        // Only items with an entry in crg are listed, so the crg lookups in the grid cannot miss.
+        var allItems = playerInventory.GetItems().Where(item => crg.ContainsKey(item.Key)).ToList();
+
+        // Draw inventory grid (4x4 = 16 slots) starting at the current scroll row.
+        for (int row = 0; row < 4; row++)
+        {
+            for (int col = 0; col < 4; col++)
+            {
+                // dan counts scrolled rows, so each step skips four items, and dan 1 starts the
+                // grid at the fifth item. dam indexes allItems, not a slot position.
+                int idx = dan * 4 + row * 4 + col;
+                if (idx < allItems.Count)
+                {
+                    var item = allItems[idx];
+                    string key = item.Key;
+                    int qty = item.Value;
+                    string textureName = ItemDatabase.GetItemTextureName(key);
+                    int price = crg[key];
+                    bool isSelected = (idx == dam);
+                    DrawFishMarketItemSlot(row, col, key, textureName, price, qty, isSelected, gridStartY);
+                }
+            }
+        }
+
+        DrawFishMarketScrollbar(gridStartY);
+        // Info panel: positioned to the right of the grid.
+        int panelX = cyc.X + 10 + gridWidth + 5 + 10; // offset for panel
+        int panelY = gridStartY;
+        int panelWidth = infoPanelWidth; // 225
+
+
+
+        // Draw info panel background
+        Function.Call(Hash.DRAW_RECT,
+            (panelX + panelWidth / 2f) / 1280f,
+            (panelY + gridHeight / 2f) / 720f,
+            panelWidth / 1280f,
+            gridHeight / 720f,
+            0, 0, 0, 100, false);
+
+        // Calculate dynamic item spacing and starting position
+        int pricesBoxHeight = 30;
+        int pricesY = panelY + 10;
+        int historyY = pricesY;
+
+        foreach (var kv in daq)
+        {
+            string soldKey = kv.Key;
+            int qty = kv.Value;
+            // Every key in daq must also be in crg, or this indexer throws.
+            int unitPrice = crg[soldKey];
+            int incomeForThisRecord = unitPrice * qty;
+            string historyText = string.Format(I.bv.ul(), soldKey, qty);
+
+            // Draw the item name/quantity
+            DrawFishMarketText(
+                historyText,
+                new PointF(panelX + 10, historyY),
+                0.3f,
+                Color.White
+            );
+
+            // Money box parameters
+            int boxRight = panelX + panelWidth - 70;
+            int boxWidth = 60;
+            int boxHeight = 20;
+
+            // Draw money box background
+            Function.Call(Hash.DRAW_RECT,
+                (boxRight + boxWidth / 2f) / 1280f,
+                (historyY + 10f) / 720f,  // 10f to center the box
+                (boxWidth) / 1280f,
+                (boxHeight) / 720f,
+                120, 120, 120, 255, false);  // Gray background
+
+            // Draw money text
+            DrawFishMarketText(
+                string.Format(I.bv.aHA(), incomeForThisRecord),
+                new PointF(boxRight + 15, historyY + 1),
+                0.3f,
+                Color.White,
+                true  // centered alignment
+            );
+
+            // History rows are 30 px apart, starting 10 px below the panel top.
+            historyY += pricesBoxHeight;
+        }
+
+        // Sell button dimensions
+        int sellButtonWidth = 205;
+        int sellButtonX = cyc.X + totalWidth - 10 - sellButtonWidth;
+        int sellButtonY = cyc.Y + totalHeight - 60;
+
+        // Get mouse position
+        float mouseX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorX);
+        float mouseY = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorY);
+
+        // Store the Sell button's bounds in screen-relative coordinates.
+        dat = sellButtonX / 1280f;
+        dau = (sellButtonX + sellButtonWidth) / 1280f;
+        dav = sellButtonY / 720f;
+        daw = (sellButtonY + 30f) / 720f;
+
+        // The button is grey while hovered and green otherwise.
+        Color sellBtnColor = IsPointInRect(mouseX, mouseY, dat, dav, dau, daw)
+            ? Color.FromArgb(255, 120, 120, 120)
+            : Color.FromArgb(255, 38, 143, 58);
+
+        // Draw the Sell button
+        Function.Call(Hash.DRAW_RECT,
+            (sellButtonX + sellButtonWidth / 2f) / 1280f,
+            (sellButtonY + 15f) / 720f,
+            sellButtonWidth / 1280f,
+            30 / 720f,
+            sellBtnColor.R,
+            sellBtnColor.G,
+            sellBtnColor.B,
+            sellBtnColor.A,
+            false);
+
+        DrawFishMarketText(I.bv.ahA(), new PointF(sellButtonX + sellButtonWidth / 2f, sellButtonY + 5), 0.3f, Color.White, true);
+
+    }
+
+    private void DrawFullFishMarketScreenOverlay()
+    {
+        // Make sure the screen effect is running so we can hide the rest of the game with it.
+        if (!Function.Call<bool>(Hash.ANIMPOSTFX_IS_RUNNING, I.bv.lG()))
+        {
+            Function.Call(Hash.ANIMPOSTFX_PLAY, I.bv.lG(), 0, true);
+        }
+        // Draws the overlay behind our nui, blocking out the environment.
+        Function.Call(Hash.DRAW_RECT, 0.5f, 0.5f, 1f, 1f, 0, 0, 0, 10);
+    }
+
+    private void DrawFishMarketMenuBackground(int totalWidth, int totalHeight)
+    {
+        // Split offset across two movements (+3 in x, +3 in y)
+        int centerX = cyc.X + totalWidth / 2;
+        int centerY = cyc.Y + totalHeight / 2;
+
+        // Southeast shadow (+3, +3)
+        Function.Call(Hash.DRAW_RECT,
+            (centerX + 3f) / 1280f,
+            (centerY + 3f) / 720f,
+            (totalWidth + 6f) / 1280f,  // Adjusted size for 6px diagonal expansion
+            (totalHeight + 6f) / 720f,
+            0, 100, 200, 100, false);          // Blue border
+
+        // Northwest shadow (-3, -3)
+        Function.Call(Hash.DRAW_RECT,
+            (centerX - 3f) / 1280f,
+            (centerY - 3f) / 720f,
+            (totalWidth + 6f) / 1280f,
+            (totalHeight + 6f) / 720f,
+            0, 100, 200, 100, false);
+        // Northeast shadow (+3, -3)
+        Function.Call(Hash.DRAW_RECT,
+            (centerX + 3f) / 1280f,
+            (centerY - 3f) / 720f,
+            (totalWidth + 6f) / 1280f,
+            (totalHeight + 6f) / 720f,
+            0, 100, 200, 100, false);
+
+        // Southwest shadow (-3, +3)
+        Function.Call(Hash.DRAW_RECT,
+            (centerX - 3f) / 1280f,
+            (centerY + 3f) / 720f,
+            (totalWidth + 6f) / 1280f,
+            (totalHeight + 6f) / 720f,
+            0, 100, 200, 100, false);
+
+        // Main background (original dimensions)
+        Function.Call(Hash.DRAW_RECT,
+            centerX / 1280f,
+            centerY / 720f,
+            totalWidth / 1280f,
+            totalHeight / 720f,
+            33, 36, 44, 200, false);    // Dark gray background
+    }
+
+    private void DrawFishMarketText(string text, System.Drawing.PointF position, float scale, System.Drawing.Color color, bool centered = false)
+    {
+        Function.Call(Hash.SET_TEXT_FONT, 0);
+        Function.Call(Hash.SET_TEXT_SCALE, scale, scale);
+        Function.Call(Hash.SET_TEXT_COLOUR, color.R, color.G, color.B, color.A);
+        Function.Call(Hash.SET_TEXT_CENTRE, centered ? 1 : 0);
+
+        // Font, scale, colour and centring apply to the next text draw only, so they are set on
+        // every call. Positions are given in a 1280x720 space and divided down to the 0 to 1 range
+        // the natives take.
+        Function.Call(Hash.BEGIN_TEXT_COMMAND_DISPLAY_TEXT, I.bv.T());
+        Function.Call(Hash.ADD_TEXT_COMPONENT_SUBSTRING_PLAYER_NAME, text);
+        Function.Call(Hash.END_TEXT_COMMAND_DISPLAY_TEXT, position.X / 1280f, position.Y / 720f);
+    }
+
+    private void DrawFishMarketItemSlot(int row, int col, string name, string textureName, int price, int quantity, bool isSelected, int gridY)
+    {
+        // Compute absolute position for this slot
+        int slotX = cyc.X + col * (cxy.Width + 2) + 10; // +10 for left padding
+        int slotY = gridY + row * (cxy.Height + 2);
+
+        // Default slot background color
+        Function.Call(Hash.DRAW_RECT,
+                  (slotX + cxy.Width / 2f) / 1280f,
+                  (slotY + cxy.Height / 2f) / 720f,
+                  cxy.Width / 1280f,
+                  cxy.Height / 720f,
+                  74, 80, 104, cyo.A, false);
+
+        // Selected state outline
+        if (isSelected)
+        {
+            // The 2 px outline marks the slot at index dam.
+            DrawBorder(slotX, slotY, cxy.Width, cxy.Height, 2, cyr);
+        }
+
+        // Draw item icon
+        if (!string.IsNullOrEmpty(textureName))
+        {
+            // The icon is raised 8 px to leave room for the name at 30 px and the price at 15 px
+            // above the slot's bottom edge.
+            DrawTexture(I.bv.k(), textureName, slotX + cxy.Width / 2, slotY + cxy.Height / 2 - 8, 60, 60, 0f, Color.White);
+        }
+
+        // Draw item name under icon.
+        DrawFishMarketText(name, new PointF(slotX + cxy.Width / 2f, slotY + cxy.Height - 30), 0.25f, Color.White, true);
+
+        // Draw price and quantity text below name.
+        DrawFishMarketText(
+            string.Format(I.bv.aha(), price, quantity),
+            new PointF(slotX + cxy.Width / 2f, slotY + cxy.Height - 15),
+            0.2f,
+            Color.White,
+            true
+        );
+    }
+}
