@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using GTA;
 using GTA.Math;
 using GTA.Native;
-using LemonUI;
-using LemonUI.Menus;
 
 public static class MaskConfig
 {
@@ -37,4 +35,7 @@ public static class MaskConfig
     };
 
     public static List<Outfit> Outfits = new List<Outfit>();
+
+    /// <summary>The shop's ini: categories, prices, weekly discounts, outfits and the saved look.</summary>
+    public static string IniFile = @"scripts\VHud\norletro\maskshop.ini";
 }

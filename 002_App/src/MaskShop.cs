@@ -1668,7 +1668,7 @@ public class MaskShop : Script
         try
         {
             ownedMasks.Clear();
-            var ini = ScriptSettings.Load(MaskConfig.OwnedMasksIni);
+            var ini = ScriptSettings.Load(APPEARANCE_INI);
             // Owned masks are kept per model hash in the single key pair1. Note that this uses the
             // raw hash, unlike GetCurrentPedKey.
             string pedKey = "mpmasks" + GetCurrentPedHash();
@@ -1687,11 +1687,11 @@ public class MaskShop : Script
         try
         {
             // Ensure path directory exists
-            string dir = Path.GetDirectoryName(MaskConfig.OwnedMasksIni);
+            string dir = Path.GetDirectoryName(APPEARANCE_INI);
             if (!string.IsNullOrEmpty(dir))
                 Directory.CreateDirectory(dir);
 
-            var ini = ScriptSettings.Load(MaskConfig.OwnedMasksIni);
+            var ini = ScriptSettings.Load(APPEARANCE_INI);
             string pedKey = "mpmasks" + GetCurrentPedHash();
 
             // An empty set writes nothing, so existing pairs stay in the file.

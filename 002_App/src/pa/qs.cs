@@ -22,6 +22,18 @@ namespace pa
     internal static string[] apw;
 
     /// <summary>
+    /// The byte table is not part of this source: apv is a blank placeholder of filler letters from a
+    /// fixed-seed Random (no text), sized for every slot, so that different slices differ.
+    /// </summary>
+    static qs()
+    {
+      var filler = new System.Random(376);
+      apv = new byte[0x1338];
+      for (int i = 0; i < apv.Length; i++) apv[i] = (byte)('a' + filler.Next(26));
+      apw = new string[536];
+    }
+
+    /// <summary>
     /// Decodes bytes [offset, offset + length) of apv as UTF-8 and stores the result in apw[index]
     /// so later calls reuse it. Encoding.UTF8 replaces invalid byte sequences with U+FFFD and does
     /// not throw for them. It throws if apv is null, or if offset + length goes past the end of
@@ -442,5 +454,165 @@ namespace pa
     /// after it should start at 0xE38 and use index 376, which also means apw must grow.
     /// </summary>
     public static string df() => apw[375] ?? apx(0x177, 0xE33, 0x5);
+    public static string dH() => apw[376] ?? apx(0x178, 0xE38, 0x8);
+    public static string EM() => apw[377] ?? apx(0x179, 0xE40, 0x8);
+    public static string EX() => apw[378] ?? apx(0x17A, 0xE48, 0x8);
+    public static string eW() => apw[379] ?? apx(0x17B, 0xE50, 0x8);
+    public static string FD() => apw[380] ?? apx(0x17C, 0xE58, 0x8);
+    public static string Fd() => apw[381] ?? apx(0x17D, 0xE60, 0x8);
+    public static string FE() => apw[382] ?? apx(0x17E, 0xE68, 0x8);
+    public static string Fe() => apw[383] ?? apx(0x17F, 0xE70, 0x8);
+    public static string FF() => apw[384] ?? apx(0x180, 0xE78, 0x8);
+    public static string Ff() => apw[385] ?? apx(0x181, 0xE80, 0x8);
+    public static string FG() => apw[386] ?? apx(0x182, 0xE88, 0x8);
+    public static string Fg() => apw[387] ?? apx(0x183, 0xE90, 0x8);
+    public static string FH() => apw[388] ?? apx(0x184, 0xE98, 0x8);
+    public static string Fh() => apw[389] ?? apx(0x185, 0xEA0, 0x8);
+    public static string FI() => apw[390] ?? apx(0x186, 0xEA8, 0x8);
+    public static string Fi() => apw[391] ?? apx(0x187, 0xEB0, 0x8);
+    public static string FJ() => apw[392] ?? apx(0x188, 0xEB8, 0x8);
+    public static string Fj() => apw[393] ?? apx(0x189, 0xEC0, 0x8);
+    public static string FK() => apw[394] ?? apx(0x18A, 0xEC8, 0x8);
+    public static string Fk() => apw[395] ?? apx(0x18B, 0xED0, 0x8);
+    public static string FL() => apw[396] ?? apx(0x18C, 0xED8, 0x8);
+    public static string Fl() => apw[397] ?? apx(0x18D, 0xEE0, 0x8);
+    public static string FM() => apw[398] ?? apx(0x18E, 0xEE8, 0x8);
+    public static string Fm() => apw[399] ?? apx(0x18F, 0xEF0, 0x8);
+    public static string FQ() => apw[400] ?? apx(0x190, 0xEF8, 0x8);
+    public static string FS() => apw[401] ?? apx(0x191, 0xF00, 0x8);
+    public static string fa() => apw[402] ?? apx(0x192, 0xF08, 0x8);
+    public static string fB() => apw[403] ?? apx(0x193, 0xF10, 0x8);
+    public static string fE() => apw[404] ?? apx(0x194, 0xF18, 0x8);
+    public static string fH() => apw[405] ?? apx(0x195, 0xF20, 0x8);
+    public static string fh() => apw[406] ?? apx(0x196, 0xF28, 0x8);
+    public static string fI() => apw[407] ?? apx(0x197, 0xF30, 0x8);
+    public static string fi() => apw[408] ?? apx(0x198, 0xF38, 0x8);
+    public static string fJ() => apw[409] ?? apx(0x199, 0xF40, 0x8);
+    public static string fj() => apw[410] ?? apx(0x19A, 0xF48, 0x8);
+    public static string fK() => apw[411] ?? apx(0x19B, 0xF50, 0x8);
+    public static string fk() => apw[412] ?? apx(0x19C, 0xF58, 0x8);
+    public static string fL() => apw[413] ?? apx(0x19D, 0xF60, 0x8);
+    public static string fl() => apw[414] ?? apx(0x19E, 0xF68, 0x8);
+    public static string fM() => apw[415] ?? apx(0x19F, 0xF70, 0x8);
+    public static string fm() => apw[416] ?? apx(0x1A0, 0xF78, 0x8);
+    public static string fN() => apw[417] ?? apx(0x1A1, 0xF80, 0x8);
+    public static string fn() => apw[418] ?? apx(0x1A2, 0xF88, 0x8);
+    public static string fO() => apw[419] ?? apx(0x1A3, 0xF90, 0x8);
+    public static string fo() => apw[420] ?? apx(0x1A4, 0xF98, 0x8);
+    public static string fP() => apw[421] ?? apx(0x1A5, 0xFA0, 0x8);
+    public static string fp() => apw[422] ?? apx(0x1A6, 0xFA8, 0x8);
+    public static string fQ() => apw[423] ?? apx(0x1A7, 0xFB0, 0x8);
+    public static string fq() => apw[424] ?? apx(0x1A8, 0xFB8, 0x8);
+    public static string fR() => apw[425] ?? apx(0x1A9, 0xFC0, 0x8);
+    public static string fr() => apw[426] ?? apx(0x1AA, 0xFC8, 0x8);
+    public static string fS() => apw[427] ?? apx(0x1AB, 0xFD0, 0x8);
+    public static string fs() => apw[428] ?? apx(0x1AC, 0xFD8, 0x8);
+    public static string fT() => apw[429] ?? apx(0x1AD, 0xFE0, 0x8);
+    public static string ft() => apw[430] ?? apx(0x1AE, 0xFE8, 0x8);
+    public static string fU() => apw[431] ?? apx(0x1AF, 0xFF0, 0x8);
+    public static string fu() => apw[432] ?? apx(0x1B0, 0xFF8, 0x8);
+    public static string fV() => apw[433] ?? apx(0x1B1, 0x1000, 0x8);
+    public static string fv() => apw[434] ?? apx(0x1B2, 0x1008, 0x8);
+    public static string fW() => apw[435] ?? apx(0x1B3, 0x1010, 0x8);
+    public static string fw() => apw[436] ?? apx(0x1B4, 0x1018, 0x8);
+    public static string fX() => apw[437] ?? apx(0x1B5, 0x1020, 0x8);
+    public static string fx() => apw[438] ?? apx(0x1B6, 0x1028, 0x8);
+    public static string fY() => apw[439] ?? apx(0x1B7, 0x1030, 0x8);
+    public static string fy() => apw[440] ?? apx(0x1B8, 0x1038, 0x8);
+    public static string fZ() => apw[441] ?? apx(0x1B9, 0x1040, 0x8);
+    public static string fz() => apw[442] ?? apx(0x1BA, 0x1048, 0x8);
+    public static string GA() => apw[443] ?? apx(0x1BB, 0x1050, 0x8);
+    public static string Ga() => apw[444] ?? apx(0x1BC, 0x1058, 0x8);
+    public static string GB() => apw[445] ?? apx(0x1BD, 0x1060, 0x8);
+    public static string Gb() => apw[446] ?? apx(0x1BE, 0x1068, 0x8);
+    public static string GC() => apw[447] ?? apx(0x1BF, 0x1070, 0x8);
+    public static string Gc() => apw[448] ?? apx(0x1C0, 0x1078, 0x8);
+    public static string GD() => apw[449] ?? apx(0x1C1, 0x1080, 0x8);
+    public static string Gd() => apw[450] ?? apx(0x1C2, 0x1088, 0x8);
+    public static string GE() => apw[451] ?? apx(0x1C3, 0x1090, 0x8);
+    public static string Ge() => apw[452] ?? apx(0x1C4, 0x1098, 0x8);
+    public static string GF() => apw[453] ?? apx(0x1C5, 0x10A0, 0x8);
+    public static string Gf() => apw[454] ?? apx(0x1C6, 0x10A8, 0x8);
+    public static string GG() => apw[455] ?? apx(0x1C7, 0x10B0, 0x8);
+    public static string Gg() => apw[456] ?? apx(0x1C8, 0x10B8, 0x8);
+    public static string GH() => apw[457] ?? apx(0x1C9, 0x10C0, 0x8);
+    public static string Gh() => apw[458] ?? apx(0x1CA, 0x10C8, 0x8);
+    public static string GI() => apw[459] ?? apx(0x1CB, 0x10D0, 0x8);
+    public static string Gi() => apw[460] ?? apx(0x1CC, 0x10D8, 0x8);
+    public static string GJ() => apw[461] ?? apx(0x1CD, 0x10E0, 0x8);
+    public static string Gj() => apw[462] ?? apx(0x1CE, 0x10E8, 0x8);
+    public static string GK() => apw[463] ?? apx(0x1CF, 0x10F0, 0x8);
+    public static string Gk() => apw[464] ?? apx(0x1D0, 0x10F8, 0x8);
+    public static string GL() => apw[465] ?? apx(0x1D1, 0x1100, 0x8);
+    public static string Gl() => apw[466] ?? apx(0x1D2, 0x1108, 0x8);
+    public static string GM() => apw[467] ?? apx(0x1D3, 0x1110, 0x8);
+    public static string Gm() => apw[468] ?? apx(0x1D4, 0x1118, 0x8);
+    public static string GN() => apw[469] ?? apx(0x1D5, 0x1120, 0x8);
+    public static string Gn() => apw[470] ?? apx(0x1D6, 0x1128, 0x8);
+    public static string GO() => apw[471] ?? apx(0x1D7, 0x1130, 0x8);
+    public static string Go() => apw[472] ?? apx(0x1D8, 0x1138, 0x8);
+    public static string GP() => apw[473] ?? apx(0x1D9, 0x1140, 0x8);
+    public static string Gp() => apw[474] ?? apx(0x1DA, 0x1148, 0x8);
+    public static string GQ() => apw[475] ?? apx(0x1DB, 0x1150, 0x8);
+    public static string Gq() => apw[476] ?? apx(0x1DC, 0x1158, 0x8);
+    public static string GR() => apw[477] ?? apx(0x1DD, 0x1160, 0x8);
+    public static string Gr() => apw[478] ?? apx(0x1DE, 0x1168, 0x8);
+    public static string GS() => apw[479] ?? apx(0x1DF, 0x1170, 0x8);
+    public static string Gs() => apw[480] ?? apx(0x1E0, 0x1178, 0x8);
+    public static string GT() => apw[481] ?? apx(0x1E1, 0x1180, 0x8);
+    public static string Gt() => apw[482] ?? apx(0x1E2, 0x1188, 0x8);
+    public static string GU() => apw[483] ?? apx(0x1E3, 0x1190, 0x8);
+    public static string Gu() => apw[484] ?? apx(0x1E4, 0x1198, 0x8);
+    public static string GV() => apw[485] ?? apx(0x1E5, 0x11A0, 0x8);
+    public static string Gv() => apw[486] ?? apx(0x1E6, 0x11A8, 0x8);
+    public static string GW() => apw[487] ?? apx(0x1E7, 0x11B0, 0x8);
+    public static string Gw() => apw[488] ?? apx(0x1E8, 0x11B8, 0x8);
+    public static string GX() => apw[489] ?? apx(0x1E9, 0x11C0, 0x8);
+    public static string Gx() => apw[490] ?? apx(0x1EA, 0x11C8, 0x8);
+    public static string GY() => apw[491] ?? apx(0x1EB, 0x11D0, 0x8);
+    public static string Gy() => apw[492] ?? apx(0x1EC, 0x11D8, 0x8);
+    public static string GZ() => apw[493] ?? apx(0x1ED, 0x11E0, 0x8);
+    public static string Gz() => apw[494] ?? apx(0x1EE, 0x11E8, 0x8);
+    public static string gA() => apw[495] ?? apx(0x1EF, 0x11F0, 0x8);
+    public static string ga() => apw[496] ?? apx(0x1F0, 0x11F8, 0x8);
+    public static string gB() => apw[497] ?? apx(0x1F1, 0x1200, 0x8);
+    public static string gb() => apw[498] ?? apx(0x1F2, 0x1208, 0x8);
+    public static string gC() => apw[499] ?? apx(0x1F3, 0x1210, 0x8);
+    public static string gc() => apw[500] ?? apx(0x1F4, 0x1218, 0x8);
+    public static string gD() => apw[501] ?? apx(0x1F5, 0x1220, 0x8);
+    public static string gd() => apw[502] ?? apx(0x1F6, 0x1228, 0x8);
+    public static string gE() => apw[503] ?? apx(0x1F7, 0x1230, 0x8);
+    public static string ge() => apw[504] ?? apx(0x1F8, 0x1238, 0x8);
+    public static string gF() => apw[505] ?? apx(0x1F9, 0x1240, 0x8);
+    public static string gf() => apw[506] ?? apx(0x1FA, 0x1248, 0x8);
+    public static string gG() => apw[507] ?? apx(0x1FB, 0x1250, 0x8);
+    public static string gg() => apw[508] ?? apx(0x1FC, 0x1258, 0x8);
+    public static string gH() => apw[509] ?? apx(0x1FD, 0x1260, 0x8);
+    public static string gh() => apw[510] ?? apx(0x1FE, 0x1268, 0x8);
+    public static string gI() => apw[511] ?? apx(0x1FF, 0x1270, 0x8);
+    public static string gn() => apw[512] ?? apx(0x200, 0x1278, 0x8);
+    public static string @or() => apw[513] ?? apx(0x201, 0x1280, 0x8);
+    public static string oS() => apw[514] ?? apx(0x202, 0x1288, 0x8);
+    public static string os() => apw[515] ?? apx(0x203, 0x1290, 0x8);
+    public static string oT() => apw[516] ?? apx(0x204, 0x1298, 0x8);
+    public static string ot() => apw[517] ?? apx(0x205, 0x12A0, 0x8);
+    public static string oU() => apw[518] ?? apx(0x206, 0x12A8, 0x8);
+    public static string ou() => apw[519] ?? apx(0x207, 0x12B0, 0x8);
+    public static string oV() => apw[520] ?? apx(0x208, 0x12B8, 0x8);
+    public static string ov() => apw[521] ?? apx(0x209, 0x12C0, 0x8);
+    public static string oW() => apw[522] ?? apx(0x20A, 0x12C8, 0x8);
+    public static string PB() => apw[523] ?? apx(0x20B, 0x12D0, 0x8);
+    public static string Pb() => apw[524] ?? apx(0x20C, 0x12D8, 0x8);
+    public static string PC() => apw[525] ?? apx(0x20D, 0x12E0, 0x8);
+    public static string Pc() => apw[526] ?? apx(0x20E, 0x12E8, 0x8);
+    public static string PD() => apw[527] ?? apx(0x20F, 0x12F0, 0x8);
+    public static string Pd() => apw[528] ?? apx(0x210, 0x12F8, 0x8);
+    public static string PE() => apw[529] ?? apx(0x211, 0x1300, 0x8);
+    public static string Pe() => apw[530] ?? apx(0x212, 0x1308, 0x8);
+    public static string PF() => apw[531] ?? apx(0x213, 0x1310, 0x8);
+    public static string Pf() => apw[532] ?? apx(0x214, 0x1318, 0x8);
+    public static string PW() => apw[533] ?? apx(0x215, 0x1320, 0x8);
+    public static string Pw() => apw[534] ?? apx(0x216, 0x1328, 0x8);
+    public static string PX() => apw[535] ?? apx(0x217, 0x1330, 0x8);
   }
 }

@@ -1,0 +1,278 @@
+// Stand-in for the game (not rebuilt): one plain game state shared by the v2 and v3 API stand-ins, NativeUI,
+// the phone replacement and the host. It holds the player, the entities, blips and cameras scripts create, the
+// game clock, the controls the pressed keys give, and prints the text the game would show.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+
+namespace GameStandIn
+{
+    public struct V3
+    {
+        public float X, Y, Z;
+        public V3(float x, float y, float z) { X = x; Y = y; Z = z; }
+        public float DistanceTo(V3 o) => (float)Math.Sqrt((X - o.X) * (X - o.X) + (Y - o.Y) * (Y - o.Y) + (Z - o.Z) * (Z - o.Z));
+        public override string ToString() => $"({X:0.##}, {Y:0.##}, {Z:0.##})";
+    }
+
+    public enum EntityKind { Ped, Vehicle, Prop }
+
+    public class EntityData
+    {
+        public int Handle;
+        public EntityKind Kind;
+        public int Model;
+        public V3 Position;
+        public float Heading;
+        public V3 Velocity;
+        public int Health = 200, MaxHealth = 200, Armor;
+        public bool Exists = true, Frozen, Visible = true, Invincible, Persistent;
+        public int Alpha = 255;
+        public Dictionary<int, int[]> Components = new Dictionary<int, int[]>();
+        public Dictionary<int, int[]> Props = new Dictionary<int, int[]>();
+        public List<(int Collection, int Overlay)> Decorations = new List<(int, int)>();
+        public Dictionary<int, float[]> HeadOverlays = new Dictionary<int, float[]>();
+        public int[] HairColor = new int[2];
+        public float[] HeadBlend = new float[10];
+        public float[] FaceFeatures = new float[20];
+        public int EyeColor;
+        public int Vehicle;
+        public int Seat = -2;
+        public string Animation;
+        public float Fuel = 65f;
+        public Dictionary<string, object> Extra = new Dictionary<string, object>();
+        public bool IsDead => Health <= 0;
+    }
+
+    public class BlipData
+    {
+        public int Handle, Sprite = 1, Color, Alpha = 255, Entity;
+        public V3 Position;
+        public float Scale = 1f;
+        public string Name;
+        public bool ShortRange, Exists = true, Route;
+    }
+
+    public class CameraData
+    {
+        public int Handle;
+        public V3 Position, Rotation, PointAt;
+        public float Fov = 50f;
+        public bool Active, Exists = true;
+    }
+
+    /// <summary>The one game state. Every member is plain data, worked on by the API stand-ins.</summary>
+    public static class GameState
+    {
+        public const int FrameMs = 33;
+        public static TextWriter Out = Console.Out;
+        public static readonly object Lock = new object();
+
+        public static int Frame, GameTime;
+        /// <summary>In-game clock in minutes since the start (day 0 is a Sunday); one game minute per 2 s.</summary>
+        public static double ClockMinutes;
+        public static bool ClockPaused;
+        public static EntityData Player;
+        public static int PlayerMoney;
+        public static int WantedLevel;
+        public static bool MissionFlag, IsBusted, FadedOut;
+        public static readonly Dictionary<int, EntityData> Entities = new Dictionary<int, EntityData>();
+        public static readonly Dictionary<int, BlipData> Blips = new Dictionary<int, BlipData>();
+        public static readonly Dictionary<int, CameraData> Cameras = new Dictionary<int, CameraData>();
+        public static int RenderingCamera;
+        public static V3? Waypoint;
+        public static readonly Dictionary<string, int> Stats = new Dictionary<string, int>();
+        /// <summary>Phone contacts that scripts add (the phone stand-in); the host's phone command calls one.</summary>
+        public static readonly Dictionary<string, Action> PhoneContacts = new Dictionary<string, Action>(StringComparer.OrdinalIgnoreCase);
+        static int nextHandle = 1;
+
+        // Controls: the ones held this frame and last frame; the cursor in screen units 0..1.
+        public static readonly HashSet<int> ControlsDown = new HashSet<int>();
+        static readonly HashSet<int> controlsBefore = new HashSet<int>();
+        public static float CursorX = 0.5f, CursorY = 0.5f;
+
+        // On-screen keyboard: while open, typed keys collect here; 0 editing, 1 done, 2 cancelled, 3 closed.
+        public static int KeyboardStatus = 3;
+        public static readonly StringBuilder KeyboardText = new StringBuilder();
+
+        // Text shown: the lines drawn this frame, and the last help, subtitle and screen printed.
+        public static readonly List<string> ScreenText = new List<string>();
+        static string lastScreen = "", lastHelp = "", lastSubtitle = "";
+        static bool helpShownThisFrame;
+        public static readonly List<string> Log = new List<string>();
+
+        public static void Reset()
+        {
+            lock (Lock)
+            {
+                Frame = 0; GameTime = 0; ClockMinutes = 12 * 60; ClockPaused = false;
+                Entities.Clear(); Blips.Clear(); Cameras.Clear(); Stats.Clear(); PhoneContacts.Clear(); nextHandle = 1;
+                RenderingCamera = 0; Waypoint = null; WantedLevel = 0; MissionFlag = false; IsBusted = false; FadedOut = false;
+                ControlsDown.Clear(); controlsBefore.Clear(); CursorX = CursorY = 0.5f;
+                KeyboardStatus = 3; KeyboardText.Clear();
+                ScreenText.Clear(); lastScreen = lastHelp = lastSubtitle = ""; Log.Clear();
+                PlayerMoney = 5000;
+                Player = CreateEntity(EntityKind.Ped, Joaat("player_zero"), new V3(0, 0, 72));
+                Player.Persistent = true;
+            }
+        }
+
+        static GameState() { Reset(); }
+
+        /// <summary>The game's model and string hash (Jenkins one-at-a-time on the lower-case text).</summary>
+        public static int Joaat(string text)
+        {
+            uint h = 0;
+            foreach (char c in (text ?? "").ToLowerInvariant())
+            {
+                h += c; h += h << 10; h ^= h >> 6;
+            }
+            h += h << 3; h ^= h >> 11; h += h << 15;
+            return unchecked((int)h);
+        }
+
+        public static EntityData CreateEntity(EntityKind kind, int model, V3 pos, float heading = 0f)
+        {
+            lock (Lock)
+            {
+                var e = new EntityData { Handle = nextHandle++, Kind = kind, Model = model, Position = pos, Heading = heading };
+                if (kind == EntityKind.Vehicle) e.Health = e.MaxHealth = 1000;
+                Entities[e.Handle] = e;
+                return e;
+            }
+        }
+
+        public static EntityData Get(int handle) => handle != 0 && Entities.TryGetValue(handle, out var e) && e.Exists ? e : null;
+
+        public static void Delete(int handle)
+        {
+            var e = Get(handle);
+            if (e == null || e == Player) return;
+            e.Exists = false;
+            Entities.Remove(handle);
+        }
+
+        public static BlipData CreateBlip(V3 pos, int entity = 0)
+        {
+            var b = new BlipData { Handle = nextHandle++, Position = pos, Entity = entity };
+            Blips[b.Handle] = b;
+            return b;
+        }
+
+        public static CameraData CreateCamera(V3 pos, V3 rot, float fov)
+        {
+            var c = new CameraData { Handle = nextHandle++, Position = pos, Rotation = rot, Fov = fov };
+            Cameras[c.Handle] = c;
+            return c;
+        }
+
+        public static void Print(string line)
+        {
+            lock (Lock)
+            {
+                Log.Add(line);
+                Out.WriteLine(line);
+                Out.Flush();
+            }
+        }
+
+        public static void Notify(string text) => Print("[notify] " + text);
+
+        public static void Subtitle(string text)
+        {
+            if (text == lastSubtitle) return;
+            lastSubtitle = text;
+            Print("[subtitle] " + text);
+        }
+
+        public static void Help(string text)
+        {
+            helpShownThisFrame = true;
+            if (text == lastHelp) return;
+            lastHelp = text;
+            Print("[help] " + text);
+        }
+
+        public static void DrawText(string text, float x, float y)
+        {
+            if (!string.IsNullOrEmpty(text)) ScreenText.Add($"{text}@{x:0.00},{y:0.00}");
+        }
+
+        // Controls -------------------------------------------------------------------------------------------
+        public static bool IsControlPressed(int control) => ControlsDown.Contains(control);
+        public static bool IsControlJustPressed(int control) => ControlsDown.Contains(control) && !controlsBefore.Contains(control);
+        public static bool IsControlJustReleased(int control) => !ControlsDown.Contains(control) && controlsBefore.Contains(control);
+
+        public static float ControlNormal(int control)
+        {
+            switch (control)
+            {
+                case 239: return CursorX;
+                case 240: return CursorY;
+                default: return ControlsDown.Contains(control) ? 1f : 0f;
+            }
+        }
+
+        // Frames ---------------------------------------------------------------------------------------------
+        /// <summary>Starts a frame: game time and the clock go on, and the controls held now become this frame's.</summary>
+        public static void BeginFrame(IEnumerable<int> controlsHeld)
+        {
+            lock (Lock)
+            {
+                Frame++;
+                GameTime += FrameMs;
+                if (!ClockPaused) ClockMinutes += FrameMs / 2000.0;
+                controlsBefore.Clear();
+                controlsBefore.UnionWith(ControlsDown);
+                ControlsDown.Clear();
+                ControlsDown.UnionWith(controlsHeld);
+                ScreenText.Clear();
+                helpShownThisFrame = false;
+                foreach (var e in Entities.Values.ToList())
+                {
+                    if (e.Frozen || (e.Velocity.X == 0 && e.Velocity.Y == 0 && e.Velocity.Z == 0)) continue;
+                    float dt = FrameMs / 1000f;
+                    e.Position = new V3(e.Position.X + e.Velocity.X * dt, e.Position.Y + e.Velocity.Y * dt, e.Position.Z + e.Velocity.Z * dt);
+                    if (e.Kind == EntityKind.Vehicle)
+                        foreach (var p in Entities.Values.Where(p => p.Vehicle == e.Handle)) p.Position = e.Position;
+                }
+            }
+        }
+
+        /// <summary>Ends a frame: prints the text drawn in it when it differs from the last frame's.</summary>
+        public static void EndFrame()
+        {
+            lock (Lock)
+            {
+                string screen = string.Join(" | ", ScreenText);
+                if (screen != lastScreen)
+                {
+                    lastScreen = screen;
+                    if (screen.Length > 0) Print("[screen] " + screen);
+                }
+                if (!helpShownThisFrame) lastHelp = "";
+            }
+        }
+
+        public static DayOfWeek DayOfWeek => (DayOfWeek)((int)(ClockMinutes / 1440) % 7);
+        public static int ClockHour => (int)(ClockMinutes / 60) % 24;
+        public static int ClockMinute => (int)ClockMinutes % 60;
+        public static int ClockSecond => (int)(ClockMinutes * 60) % 60;
+
+        public static string Summary()
+        {
+            var p = Player;
+            var sb = new StringBuilder();
+            sb.Append($"[state] frame {Frame} time {GameTime} clock day {(int)(ClockMinutes / 1440)} {ClockHour:00}:{ClockMinute:00} ");
+            sb.Append($"player model {p.Model} at {p.Position} heading {p.Heading:0.#} health {p.Health} armour {p.Armor} money {PlayerMoney} wanted {WantedLevel}");
+            if (p.Vehicle != 0) sb.Append($" vehicle {p.Vehicle}");
+            if (p.Components.Count > 0) sb.Append(" components " + string.Join(" ", p.Components.OrderBy(c => c.Key).Select(c => $"{c.Key}:{c.Value[0]},{c.Value[1]}")));
+            if (p.Props.Count > 0) sb.Append(" props " + string.Join(" ", p.Props.OrderBy(c => c.Key).Select(c => $"{c.Key}:{c.Value[0]},{c.Value[1]}")));
+            if (p.Decorations.Count > 0) sb.Append(" tattoos " + p.Decorations.Count);
+            sb.Append($" entities {Entities.Count(e => e.Value.Exists)} blips {Blips.Count(b => b.Value.Exists)}");
+            return sb.ToString();
+        }
+    }
+}

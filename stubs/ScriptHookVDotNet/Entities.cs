@@ -1,0 +1,272 @@
+// Stand-in for the host API's entity wrappers (v2 and v3): each reads and writes the plain game state.
+using System;
+using GameStandIn;
+using GTA.Math;
+using GTA.Native;
+
+namespace GTA
+{
+    public abstract class PoolObject : INativeValue
+    {
+        public int Handle { get; protected set; }
+        int INativeValue.NativeValue => Handle;
+        public abstract bool Exists();
+        public abstract void Delete();
+    }
+
+    public class Entity : PoolObject, IEquatable<Entity>
+    {
+        internal Entity(int handle) { Handle = handle; }
+        internal EntityData Data => GameState.Get(Handle) ?? dead;
+        static readonly EntityData dead = new EntityData { Exists = false, Health = 0 };
+
+        public static Entity FromHandle(int handle)
+        {
+            var e = GameState.Get(handle);
+            if (e == null) return null;
+            switch (e.Kind)
+            {
+                case EntityKind.Ped: return new Ped(handle);
+                case EntityKind.Vehicle: return new Vehicle(handle);
+                default: return new Prop(handle);
+            }
+        }
+
+        public override bool Exists() => GameState.Get(Handle) != null;
+        public static bool Exists(Entity e) => e != null && e.Exists();
+        public override void Delete() => GameState.Delete(Handle);
+        public void MarkAsNoLongerNeeded() => Data.Persistent = false;
+
+        public Vector3 Position { get => Vector3.Of(Data.Position); set => Data.Position = value.V; }
+        public Vector3 PositionNoOffset { get => Position; set => Position = value; }
+        public float Heading { get => Data.Heading; set => Data.Heading = (value % 360 + 360) % 360; }
+        public Vector3 Rotation { get => new Vector3(0, 0, Heading); set => Heading = value.Z; }
+        public Vector3 Velocity { get => Vector3.Of(Data.Velocity); set => Data.Velocity = value.V; }
+        public float Speed { get => Velocity.Length(); set => Velocity = ForwardVector * value; }
+        public Vector3 ForwardVector { get { double r = Heading * System.Math.PI / 180; return new Vector3((float)-System.Math.Sin(r), (float)System.Math.Cos(r), 0); } }
+        public Vector3 RightVector { get { double r = Heading * System.Math.PI / 180; return new Vector3((float)System.Math.Cos(r), (float)System.Math.Sin(r), 0); } }
+        public Vector3 UpVector => new Vector3(0, 0, 1);
+        public Model Model => new Model(Data.Model);
+        public int Health { get => Data.Health; set => Data.Health = value; }
+        public int MaxHealth { get => Data.MaxHealth; set => Data.MaxHealth = value; }
+        public float HealthFloat { get => Data.Health; set => Data.Health = (int)value; }
+        public bool IsDead => Data.IsDead;
+        public bool IsAlive => !Data.IsDead;
+        public bool IsVisible { get => Data.Visible; set => Data.Visible = value; }
+        public bool IsInvincible { get => Data.Invincible; set => Data.Invincible = value; }
+        public bool IsPersistent { get => Data.Persistent; set => Data.Persistent = value; }
+        public int Alpha { get => Data.Alpha; set => Data.Alpha = value; }
+        public void ResetAlpha() => Data.Alpha = 255;
+        public bool IsOnScreen => true;
+        public bool IsInWater => false;
+        public float HeightAboveGround => Data.Position.Z;
+#if V2
+        public bool FreezePosition { get => Data.Frozen; set => Data.Frozen = value; }
+        public Vector3 GetOffsetInWorldCoords(Vector3 offset) => GetOffsetPosition(offset);
+        public Vector3 GetOffsetFromWorldCoords(Vector3 world) => GetPositionOffset(world);
+#else
+        public bool IsPositionFrozen { get => Data.Frozen; set => Data.Frozen = value; }
+#endif
+        public Vector3 GetOffsetPosition(Vector3 offset) => Position + RightVector * offset.X + ForwardVector * offset.Y + UpVector * offset.Z;
+        public Vector3 GetPositionOffset(Vector3 world)
+        {
+            var d = world - Position;
+            return new Vector3(Vector3.Dot(d, RightVector), Vector3.Dot(d, ForwardVector), d.Z);
+        }
+        public bool IsInRangeOf(Vector3 pos, float range) => Position.DistanceTo(pos) < range;
+        public bool IsNearEntity(Entity e, Vector3 bounds) => e != null && System.Math.Abs(Position.X - e.Position.X) < bounds.X && System.Math.Abs(Position.Y - e.Position.Y) < bounds.Y && System.Math.Abs(Position.Z - e.Position.Z) < bounds.Z;
+
+        public Blip AddBlip()
+        {
+            var b = GameState.CreateBlip(Data.Position, Handle);
+            return new Blip(b.Handle);
+        }
+        public Blip AttachedBlip
+        {
+            get { foreach (var b in GameState.Blips.Values) if (b.Exists && b.Entity == Handle) return new Blip(b.Handle); return null; }
+        }
+
+        public bool Equals(Entity other) => !(other is null) && Handle == other.Handle;
+        public override bool Equals(object obj) => obj is Entity e && Equals(e);
+        public override int GetHashCode() => Handle;
+        public static bool operator ==(Entity a, Entity b) => a is null ? b is null : a.Equals(b);
+        public static bool operator !=(Entity a, Entity b) => !(a == b);
+    }
+
+    public sealed class Ped : Entity
+    {
+        public Ped(int handle) : base(handle) { }
+        public Tasks Task => new Tasks(this);
+        public int Armor { get => Data.Armor; set => Data.Armor = value; }
+        public bool BlockPermanentEvents { get; set; }
+        public bool IsPlayer => Handle == GameState.Player.Handle;
+        public bool IsInVehicle() => Data.Vehicle != 0 && GameState.Get(Data.Vehicle) != null;
+        public bool IsInVehicle(Vehicle v) => v != null && Data.Vehicle == v.Handle;
+        public bool IsSittingInVehicle() => IsInVehicle();
+        public bool IsOnFoot => !IsInVehicle();
+        public Vehicle CurrentVehicle => IsInVehicle() ? new Vehicle(Data.Vehicle) : null;
+        public Vehicle LastVehicle => CurrentVehicle;
+        public bool IsMale => Data.Model != GameState.Joaat("mp_f_freemode_01");
+        public Gender Gender => IsMale ? Gender.Male : Gender.Female;
+        public bool IsRagdoll => false;
+        public bool IsShooting => false;
+        public bool IsAiming => false;
+        public bool IsSwimming => false;
+        public bool IsSwimmingUnderWater => false;
+        public bool IsRunning => false;
+        public bool IsSprinting => GameState.IsControlPressed((int)Control.Sprint);
+        public bool IsWalking => false;
+        public bool IsJumping => false;
+        public bool IsClimbing => false;
+        public bool IsGettingIntoVehicle => false;
+        public bool IsInCombat => false;
+        public bool IsFalling => false;
+        public bool IsIdle => Data.Animation == null;
+
+        public void SetIntoVehicle(Vehicle v, VehicleSeat seat)
+        {
+            Data.Vehicle = v?.Handle ?? 0;
+            Data.Seat = (int)seat;
+            if (v != null) Data.Position = v.Data.Position;
+        }
+    }
+
+    public enum Gender { Male, Female }
+
+    public enum VehicleSeat { None = -3, Any = -2, Driver = -1, Passenger = 0, LeftFront = -1, RightFront = 0, LeftRear = 1, RightRear = 2 }
+
+    public sealed class Vehicle : Entity
+    {
+        public Vehicle(int handle) : base(handle) { }
+        public string DisplayName => Model.ToString();
+        public float FuelLevel { get => Data.Fuel; set => Data.Fuel = value; }
+        public bool IsStopped => Speed < 0.1f;
+        public Ped Driver { get { foreach (var e in GameState.Entities.Values) if (e.Vehicle == Handle && e.Seat == -1) return new Ped(e.Handle); return null; } }
+        public Ped GetPedOnSeat(VehicleSeat seat) { foreach (var e in GameState.Entities.Values) if (e.Vehicle == Handle && e.Seat == (int)seat) return new Ped(e.Handle); return null; }
+        public bool IsSeatFree(VehicleSeat seat) => GetPedOnSeat(seat) == null;
+        public float EngineHealth { get => Data.Health; set => Data.Health = (int)value; }
+        public float BodyHealth { get => Data.Health; set => Data.Health = (int)value; }
+        public bool EngineRunning { get => !Data.Extra.ContainsKey("engineOff"); set { if (value) Data.Extra.Remove("engineOff"); else Data.Extra["engineOff"] = true; } }
+    }
+
+    public sealed class Prop : Entity
+    {
+        public Prop(int handle) : base(handle) { }
+    }
+
+    public sealed class Tasks
+    {
+        readonly Ped ped;
+        internal Tasks(Ped p) { ped = p; }
+        public void PlayAnimation(string dict, string name) => ped.Data.Animation = dict + "/" + name;
+        public void PlayAnimation(string dict, string name, float blendIn, int duration, AnimationFlags flags) => PlayAnimation(dict, name);
+        public void PlayAnimation(string dict, string name, float blendIn, float blendOut, int duration, AnimationFlags flags, float playback) => PlayAnimation(dict, name);
+        public void StandStill(int duration) { }
+        public void ClearAll() => ped.Data.Animation = null;
+        public void ClearAllImmediately() => ped.Data.Animation = null;
+        public void ClearAnimation(string dict, string name) { if (ped.Data.Animation == dict + "/" + name) ped.Data.Animation = null; }
+        public void GoTo(Vector3 pos) => ped.Position = pos;
+        public void GoTo(Vector3 pos, bool ignorePaths, int timeout = -1) => ped.Position = pos;
+        public void TurnTo(Entity target, int duration = -1) { }
+        public void TurnTo(Vector3 target, int duration = -1) { }
+        public void LookAt(Entity target, int duration = -1) { }
+        public void LookAt(Vector3 target, int duration = -1) { }
+        public void StartScenario(string name, Vector3 pos) { ped.Data.Animation = "scenario/" + name; }
+        public void StartScenario(string name, Vector3 pos, float heading) { ped.Data.Animation = "scenario/" + name; ped.Position = pos; ped.Heading = heading; }
+        public void WanderAround() { }
+        public void FleeFrom(Ped p, int duration = -1) { }
+        public void HandsUp(int duration) => ped.Data.Animation = "handsup";
+        public void Cower(int duration) => ped.Data.Animation = "cower";
+        public void EnterVehicle(Vehicle v, VehicleSeat seat) => ped.SetIntoVehicle(v, seat);
+        public void LeaveVehicle() { ped.Data.Vehicle = 0; }
+        public void WarpIntoVehicle(Vehicle v, VehicleSeat seat) => ped.SetIntoVehicle(v, seat);
+    }
+
+    [Flags]
+    public enum AnimationFlags { None = 0, Loop = 1, StayInEndFrame = 2, UpperBodyOnly = 16, AllowRotation = 32, CancelableWithMovement = 128, RagdollOnCollision = 4194304 }
+
+    public sealed class Player : INativeValue
+    {
+        internal Player() { }
+        public int Handle => 0;
+        int INativeValue.NativeValue => 0;
+        public Ped Character => new Ped(GameState.Player.Handle);
+        public int Money { get => GameState.PlayerMoney; set => GameState.PlayerMoney = value; }
+        public int WantedLevel { get => GameState.WantedLevel; set => GameState.WantedLevel = value; }
+        public bool CanControlCharacter { get; set; } = true;
+        public bool IsDead => GameState.Player.IsDead;
+        public bool IsAlive => !GameState.Player.IsDead;
+        public bool IsPlaying => !GameState.Player.IsDead;
+        public string Name => "Player";
+        public bool IsInvincible { get => GameState.Player.Invincible; set => GameState.Player.Invincible = value; }
+        public bool IgnoredByPolice { get; set; }
+        public bool IsTargetting(Entity e) => false;
+        public Entity TargetedEntity => null;
+        public Vehicle LastVehicle => Character.CurrentVehicle;
+    }
+
+    public struct Model : IEquatable<Model>, INativeValue
+    {
+        public Model(int hash) { Hash = hash; }
+        public Model(string name) : this(GameState.Joaat(name)) { }
+        public Model(PedHash hash) : this((int)hash) { }
+        public Model(VehicleHash hash) : this((int)hash) { }
+        public int Hash { get; }
+        int INativeValue.NativeValue => Hash;
+        public bool IsValid => Hash != 0;
+        public bool IsInCdImage => Hash != 0;
+        public bool IsLoaded => Hash != 0;
+        public bool IsPed => true;
+        public bool IsVehicle => true;
+        public void Request() { }
+        public bool Request(int timeout) => Hash != 0;
+        public void MarkAsNoLongerNeeded() { }
+        public static implicit operator Model(int hash) => new Model(hash);
+        public static implicit operator Model(string name) => new Model(name);
+        public static implicit operator Model(PedHash hash) => new Model(hash);
+        public static implicit operator Model(VehicleHash hash) => new Model(hash);
+        public bool Equals(Model o) => Hash == o.Hash;
+        public override bool Equals(object obj) => obj is Model m && Equals(m);
+        public override int GetHashCode() => Hash;
+        public static bool operator ==(Model a, Model b) => a.Hash == b.Hash;
+        public static bool operator !=(Model a, Model b) => a.Hash != b.Hash;
+        public override string ToString() => "0x" + Hash.ToString("X8");
+    }
+
+    public enum PedHash { }
+    public enum VehicleHash { }
+
+    public sealed class Blip : PoolObject
+    {
+        public Blip(int handle) { Handle = handle; }
+        BlipData Data => GameState.Blips.TryGetValue(Handle, out var b) ? b : new BlipData { Exists = false };
+        public override bool Exists() => Data.Exists;
+        public override void Delete() => GameState.Blips.Remove(Handle);
+        public void Remove() => Delete();
+        public BlipSprite Sprite { get => (BlipSprite)Data.Sprite; set => Data.Sprite = (int)value; }
+        public BlipColor Color { get => (BlipColor)Data.Color; set => Data.Color = (int)value; }
+        public float Scale { get => Data.Scale; set => Data.Scale = value; }
+        public string Name { get => Data.Name; set => Data.Name = value; }
+        public bool IsShortRange { get => Data.ShortRange; set => Data.ShortRange = value; }
+        public int Alpha { get => Data.Alpha; set => Data.Alpha = value; }
+        public bool ShowRoute { get => Data.Route; set => Data.Route = value; }
+        public Vector3 Position { get => Vector3.Of(Data.Position); set => Data.Position = value.V; }
+    }
+
+    public sealed class Camera : PoolObject
+    {
+        public Camera(int handle) { Handle = handle; }
+        CameraData Data => GameState.Cameras.TryGetValue(Handle, out var c) ? c : new CameraData { Exists = false };
+        public override bool Exists() => Data.Exists;
+        public override void Delete() => Destroy();
+        public void Destroy() { GameState.Cameras.Remove(Handle); if (GameState.RenderingCamera == Handle) GameState.RenderingCamera = 0; }
+        public Vector3 Position { get => Vector3.Of(Data.Position); set => Data.Position = value.V; }
+        public Vector3 Rotation { get => Vector3.Of(Data.Rotation); set => Data.Rotation = value.V; }
+        public float FieldOfView { get => Data.Fov; set => Data.Fov = value; }
+        public bool IsActive { get => Data.Active; set => Data.Active = value; }
+        public void PointAt(Vector3 target, Vector3 offset = default(Vector3)) => Data.PointAt = (target + offset).V;
+        public void PointAt(Entity target, Vector3 offset = default(Vector3)) => Data.PointAt = (target.Position + offset).V;
+        public void StopPointing() { }
+        public Vector3 Direction => (Vector3.Of(Data.PointAt) - Position).Normalized;
+    }
+}

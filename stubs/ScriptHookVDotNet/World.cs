@@ -1,0 +1,129 @@
+// Stand-in for the host API's Game, World, Audio and the v2 UI class: plain reads and writes of the game state.
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using GameStandIn;
+using GTA.Math;
+
+namespace GTA
+{
+    public enum BlipSprite { Standard = 1, BigBlip = 2, PoliceOfficer = 3, Waypoint = 8, Store = 52, Barber = 71, Clothes = 73, TattooParlor = 75, ComedyClub = 102, AmmuNation = 110 }
+    public enum BlipColor { White = 0, Red = 1, Green = 2, Blue = 3, Yellow = 5, Orange = 17, Purple = 27 }
+    public enum MarkerType { UpsideDownCone = 0, VerticalCylinder = 1, ThickChevronUp = 2, ThinChevronUp = 3, CheckeredFlagRect = 4, ChevronUpx1 = 20, ChevronUpx2 = 21, ChevronUpx3 = 22, HorizontalCircleFat = 23, VerticalCircle = 27, DebugSphere = 28 }
+
+    public static class Game
+    {
+        static readonly Player player = new Player();
+        public static Player Player => player;
+        public static int GameTime => GameStandIn.GameState.GameTime;
+        public static int FrameCount => GameStandIn.GameState.Frame;
+        public static float LastFrameTime => GameStandIn.GameState.FrameMs / 1000f;
+        public static float FPS => 1000f / GameStandIn.GameState.FrameMs;
+        public static int GenerateHash(string input) => GameStandIn.GameState.Joaat(input);
+        public static bool IsPaused { get; set; }
+        public static bool IsLoading => false;
+        public static bool IsScreenFadedOut => GameStandIn.GameState.FadedOut;
+        public static bool IsScreenFadedIn => !GameStandIn.GameState.FadedOut;
+        public static bool IsScreenFadingIn => false;
+        public static bool IsScreenFadingOut => false;
+        public static void FadeScreenOut(int time) => GameStandIn.GameState.FadedOut = true;
+        public static void FadeScreenIn(int time) => GameStandIn.GameState.FadedOut = false;
+        public static bool IsWaypointActive => GameStandIn.GameState.Waypoint.HasValue;
+        public static Vector3 WaypointPosition
+        {
+            get => GameStandIn.GameState.Waypoint.HasValue ? Vector3.Of(GameStandIn.GameState.Waypoint.Value) : Vector3.Zero;
+            set => GameStandIn.GameState.Waypoint = value.V;
+        }
+        public static bool IsKeyPressed(Keys key) => false;
+#if V2
+        public static bool MissionFlag { get => GameStandIn.GameState.MissionFlag; set => GameStandIn.GameState.MissionFlag = value; }
+        public static bool IsControlPressed(int index, Control control) => GameStandIn.GameState.IsControlPressed((int)control);
+        public static bool IsControlJustPressed(int index, Control control) => GameStandIn.GameState.IsControlJustPressed((int)control);
+        public static bool IsControlJustReleased(int index, Control control) => GameStandIn.GameState.IsControlJustReleased((int)control);
+        public static bool IsDisabledControlPressed(int index, Control control) => GameStandIn.GameState.IsControlPressed((int)control);
+        public static bool IsDisabledControlJustPressed(int index, Control control) => GameStandIn.GameState.IsControlJustPressed((int)control);
+        public static void EnableControlThisFrame(int index, Control control) { }
+        public static void DisableControlThisFrame(int index, Control control) { }
+        public static void DisableAllControlsThisFrame(int index) { }
+        public static float GetControlNormal(int index, Control control) => GameStandIn.GameState.ControlNormal((int)control);
+        public static float GetDisabledControlNormal(int index, Control control) => GameStandIn.GameState.ControlNormal((int)control);
+#else
+        public static bool IsMissionActive { get => GameStandIn.GameState.MissionFlag; set => GameStandIn.GameState.MissionFlag = value; }
+        public static bool IsControlPressed(Control control) => GameStandIn.GameState.IsControlPressed((int)control);
+        public static bool IsControlJustPressed(Control control) => GameStandIn.GameState.IsControlJustPressed((int)control);
+        public static bool IsControlJustReleased(Control control) => GameStandIn.GameState.IsControlJustReleased((int)control);
+        public static void EnableControlThisFrame(Control control) { }
+        public static void DisableControlThisFrame(Control control) { }
+        public static void DisableAllControlsThisFrame() { }
+        public static float GetControlValueNormalized(Control control) => GameStandIn.GameState.ControlNormal((int)control);
+        public static float GetDisabledControlValueNormalized(Control control) => GameStandIn.GameState.ControlNormal((int)control);
+#endif
+    }
+
+    public static class World
+    {
+        public static Ped CreatePed(Model model, Vector3 position, float heading = 0f) => new Ped(GameStandIn.GameState.CreateEntity(EntityKind.Ped, model.Hash, position.V, heading).Handle);
+        public static Vehicle CreateVehicle(Model model, Vector3 position, float heading = 0f) => new Vehicle(GameStandIn.GameState.CreateEntity(EntityKind.Vehicle, model.Hash, position.V, heading).Handle);
+        public static Prop CreateProp(Model model, Vector3 position, bool dynamic, bool placeOnGround) => CreateProp(model, position, Vector3.Zero, dynamic, placeOnGround);
+        public static Prop CreateProp(Model model, Vector3 position, Vector3 rotation, bool dynamic, bool placeOnGround) => new Prop(GameStandIn.GameState.CreateEntity(EntityKind.Prop, model.Hash, position.V, rotation.Z).Handle);
+        public static Blip CreateBlip(Vector3 position) => new Blip(GameStandIn.GameState.CreateBlip(position.V).Handle);
+        public static Blip CreateBlip(Vector3 position, float radius) => CreateBlip(position);
+        public static Camera CreateCamera(Vector3 position, Vector3 rotation, float fov) => new Camera(GameStandIn.GameState.CreateCamera(position.V, rotation.V, fov).Handle);
+        public static Camera RenderingCamera
+        {
+            get => GameStandIn.GameState.RenderingCamera == 0 ? null : new Camera(GameStandIn.GameState.RenderingCamera);
+            set => GameStandIn.GameState.RenderingCamera = value?.Handle ?? 0;
+        }
+        public static void DestroyAllCameras() { GameStandIn.GameState.Cameras.Clear(); GameStandIn.GameState.RenderingCamera = 0; }
+        public static TimeSpan CurrentDayTime
+        {
+            get => TimeSpan.FromMinutes(GameStandIn.GameState.ClockMinutes % 1440);
+            set => GameStandIn.GameState.ClockMinutes = System.Math.Floor(GameStandIn.GameState.ClockMinutes / 1440) * 1440 + value.TotalMinutes;
+        }
+#if V2
+        public static DateTime CurrentDate => new DateTime(2013, 1, 1).AddMinutes(GameStandIn.GameState.ClockMinutes);
+        public static void DrawMarker(MarkerType type, Vector3 pos, Vector3 dir, Vector3 rot, Vector3 scale, Color color) { }
+        public static void DrawMarker(MarkerType type, Vector3 pos, Vector3 dir, Vector3 rot, Vector3 scale, Color color, bool bobUpAndDown, bool faceCamY, int unk2, bool rotateY, string textueDict, string textureName, bool drawOnEnt) { }
+#else
+        public static DateTime CurrentDate
+        {
+            get => new DateTime(2013, 1, 1).AddMinutes(GameStandIn.GameState.ClockMinutes);
+            set => GameStandIn.GameState.ClockMinutes = (value - new DateTime(2013, 1, 1)).TotalMinutes;
+        }
+        public static void DrawMarker(MarkerType type, Vector3 pos, Vector3 dir, Vector3 rot, Vector3 scale, Color color, bool bobUpAndDown = false, bool faceCamera = false, bool rotateY = false, string textueDict = null, string textureName = null, bool drawOnEntity = false) { }
+#endif
+        public static Ped[] GetNearbyPeds(Vector3 position, float radius, params Model[] models) => Near(EntityKind.Ped, position, radius, models).Select(e => new Ped(e.Handle)).ToArray();
+        public static Ped[] GetNearbyPeds(Ped ped, float radius, params Model[] models) => GetNearbyPeds(ped.Position, radius, models).Where(p => p.Handle != ped.Handle).ToArray();
+        public static Vehicle[] GetNearbyVehicles(Vector3 position, float radius, params Model[] models) => Near(EntityKind.Vehicle, position, radius, models).Select(e => new Vehicle(e.Handle)).ToArray();
+        public static Vehicle[] GetNearbyVehicles(Ped ped, float radius, params Model[] models) => GetNearbyVehicles(ped.Position, radius, models);
+        public static Prop[] GetNearbyProps(Vector3 position, float radius, params Model[] models) => Near(EntityKind.Prop, position, radius, models).Select(e => new Prop(e.Handle)).ToArray();
+        public static Ped[] GetAllPeds(params Model[] models) => GetNearbyPeds(Vector3.Zero, float.MaxValue, models);
+        public static Vehicle[] GetAllVehicles(params Model[] models) => GetNearbyVehicles(Vector3.Zero, float.MaxValue, models);
+        public static Prop[] GetAllProps(params Model[] models) => GetNearbyProps(Vector3.Zero, float.MaxValue, models);
+
+        static EntityData[] Near(EntityKind kind, Vector3 position, float radius, Model[] models) =>
+            GameStandIn.GameState.Entities.Values.Where(e => e.Exists && e.Kind == kind && (models.Length == 0 || models.Any(m => m.Hash == e.Model))
+                && (radius == float.MaxValue || e.Position.DistanceTo(position.V) <= radius)).ToArray();
+    }
+
+    public static class Audio
+    {
+        public static void PlaySoundFrontend(string soundFile, string soundSet = null) { }
+        public static int PlaySoundFrontendAndForget(string soundFile, string soundSet = null) => 0;
+    }
+
+#if V2
+    public static class UI
+    {
+        public const float WIDTH = 1280f, HEIGHT = 720f;
+        public static void Notify(string message) => GameStandIn.GameState.Notify(message);
+        public static void Notify(string message, bool blinking) => GameStandIn.GameState.Notify(message);
+        public static void ShowSubtitle(string message) => GameStandIn.GameState.Subtitle(message);
+        public static void ShowSubtitle(string message, int duration) => GameStandIn.GameState.Subtitle(message);
+        public static void ShowHelpMessage(string message) => GameStandIn.GameState.Help(message);
+        public static void ShowHelpMessage(string message, bool sound) => GameStandIn.GameState.Help(message);
+        public static void ShowHelpMessage(string message, int duration, bool sound = true) => GameStandIn.GameState.Help(message);
+    }
+#endif
+}
