@@ -154,6 +154,21 @@ namespace GameStandIn
             Entities.Remove(handle);
         }
 
+        /// <summary>The game gives the player a new ped of that model (a new handle, default looks) where the old one stood.</summary>
+        public static void ChangePlayerModel(int model)
+        {
+            lock (Lock)
+            {
+                var old = Player;
+                Player = CreateEntity(EntityKind.Ped, model, old.Position, old.Heading);
+                Player.Persistent = true;
+                Player.Vehicle = old.Vehicle;
+                Player.Seat = old.Seat;
+                Entities.Remove(old.Handle);
+                old.Exists = false;
+            }
+        }
+
         public static BlipData CreateBlip(V3 pos, int entity = 0)
         {
             var b = new BlipData { Handle = nextHandle++, Position = pos, Entity = entity };

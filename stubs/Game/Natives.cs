@@ -117,6 +117,7 @@ namespace GameStandIn
             // Players
             On("PLAYER_PED_ID GET_PLAYER_PED GET_PLAYER_PED_SCRIPT_INDEX", a => GameState.Player.Handle);
             On("PLAYER_ID", a => 0);
+            On("SET_PLAYER_MODEL", a => { GameState.ChangePlayerModel(I(a[1])); return null; });
             On("IS_PLAYER_BEING_ARRESTED IS_PLAYER_BEING_ARRESTED", a => GameState.IsBusted);
             On("IS_PLAYER_CONTROL_ON IS_PLAYER_PLAYING", a => !GameState.Player.IsDead && !GameState.IsBusted);
             On("GET_PLAYER_WANTED_LEVEL", a => GameState.WantedLevel);
@@ -139,6 +140,7 @@ namespace GameStandIn
             On("END_TEXT_COMMAND_PRINT _DRAW_SUBTITLE_TIMED", a => { GameState.Subtitle(textBuilt); return null; });
             On("END_TEXT_COMMAND_THEFEED_POST_TICKER _DRAW_NOTIFICATION", a => { GameState.Notify(textBuilt); return 0; });
             On("HAS_STREAMED_TEXTURE_DICT_LOADED HAS_ANIM_DICT_LOADED HAS_MODEL_LOADED IS_MODEL_VALID IS_MODEL_IN_CDIMAGE HAS_NAMED_PTFX_ASSET_LOADED HAS_SCALEFORM_MOVIE_LOADED HAS_ADDITIONAL_TEXT_LOADED HAS_THIS_ADDITIONAL_TEXT_LOADED REQUEST_SCRIPT_AUDIO_BANK", a => true);
+            On("DRAW_SPRITE", a => { GameState.DrawText("<" + a[1] + ">", F(a[2]), F(a[3])); return null; });
             On("GET_SCREEN_RESOLUTION _GET_ACTIVE_SCREEN_RESOLUTION GET_ACTUAL_SCREEN_RESOLUTION", a => { Set(a[0], 1920); Set(a[1], 1080); return null; });
             On("GET_ASPECT_RATIO _GET_ASPECT_RATIO GET_SCREEN_ASPECT_RATIO", a => 16f / 9f);
 

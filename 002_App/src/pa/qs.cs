@@ -12,12 +12,12 @@ namespace pa
     /// <summary>
     /// Shared UTF-8 buffer for every entry, which must be assigned before any accessor runs. The
     /// slices are laid end to end, each starting where the previous one ends, so the last one
-    /// (0xE33 + 0x5 = 0xE38, i.e. 3640) is the smallest length this buffer can have.
+    /// (0x1330 + 0x8 = 0x1338, i.e. 4920) is the smallest length this buffer can have.
     /// </summary>
     internal static byte[] apv;
     /// <summary>
     /// Per-index cache of decoded entries, which must be assigned before any accessor runs. A null
-    /// slot means "not decoded yet". Indices run 0 to 375, so the array needs at least 376 slots.
+    /// slot means "not decoded yet". Indices run 0 to 535, so the array needs at least 536 slots.
     /// </summary>
     internal static string[] apw;
 
@@ -450,8 +450,7 @@ namespace pa
     public static string de() => apw[373] ?? apx(0x175, 0xE1A, 0xC);
     public static string dF() => apw[374] ?? apx(0x176, 0xE26, 0xD);
     /// <summary>
-    /// Last entry. Its end, 0xE33 + 0x5 = 0xE38, is the minimum size of apv. Any entry appended
-    /// after it should start at 0xE38 and use index 376, which also means apw must grow.
+    /// Its end, 0xE33 + 0x5 = 0xE38, is where the next entry, dH(), starts with index 376.
     /// </summary>
     public static string df() => apw[375] ?? apx(0x177, 0xE33, 0x5);
     public static string dH() => apw[376] ?? apx(0x178, 0xE38, 0x8);

@@ -1,0 +1,51 @@
+// Starts scripts the way the host does, in a fresh game folder, and drives them with host commands.
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using GameStandIn;
+using ScriptHost;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    public sealed class GameRun : IDisposable
+    {
+        static readonly string home = Environment.CurrentDirectory;
+        public readonly string Folder;
+        readonly Host host = new Host();
+
+        /// <summary>A game folder with the given files (relative path, text), then the scripts started.</summary>
+        public GameRun(Type[] scripts, params (string Path, string Text)[] files)
+        {
+            Folder = Path.Combine(Path.GetTempPath(), "game-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(Folder, "scripts"));
+            Environment.CurrentDirectory = Folder;
+            foreach (var f in files) File.WriteAllText(f.Path, f.Text);
+            GameState.Reset();
+            GameState.Out = TextWriter.Null;
+            ScriptDomain.Start(scripts);
+            host.Frames(1);
+        }
+
+        /// <summary>Runs host commands, one a line.</summary>
+        public GameRun Do(string commands)
+        {
+            foreach (var line in commands.Split('\n')) host.Execute(line);
+            return this;
+        }
+
+        public string Output => string.Join("\n", GameState.Log);
+        public EntityData Player => GameState.Player;
+        public int Money => GameState.PlayerMoney;
+        public string Read(string path) => File.Exists(path) ? File.ReadAllText(path) : "";
+
+        public void Dispose()
+        {
+            ScriptDomain.AbortAll();
+            Environment.CurrentDirectory = home;
+            try { Directory.Delete(Folder, true); } catch (IOException) { }
+        }
+    }
+}
