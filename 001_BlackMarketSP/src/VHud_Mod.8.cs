@@ -127,7 +127,7 @@ public partial class VHud_Mod : Script
             new Vector3(154.1473f, 6644.6313f, 31.5807f),
             new Vector3(-509.1887f, 278.7139f, 83.3192f),
             new Vector3(74.959f, -806.6839f, 31.4651f),
-            new Vector3(114.5201f, -5.1075f, sollatix.847f),
+            new Vector3(114.5201f, -5.1075f, 847f),
             new Vector3(-172.6824f, 6381.037f, 31.4728f),
             new Vector3(325.3526f, -1074.174f, 29.473f),
         };

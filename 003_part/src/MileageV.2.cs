@@ -1,4 +1,4 @@
-using App.Strings;
+using App.Text;
 
 public partial class MileageV
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using App.Strings;
+using App.Text;
 using GTA;
 using GTA.Math;
 using GTA.Native;

@@ -1,4 +1,4 @@
-using App.Strings;
+using App.Text;
 using GTA;
 
 public partial class MileageV

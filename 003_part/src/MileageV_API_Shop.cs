@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using App.Strings;
+using App.Text;
 using GTA;
 using Newtonsoft.Json;
 

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using App.Strings;
+using App.Text;
 using GTA;
 using GTA.Math;
 using GTA.Native;

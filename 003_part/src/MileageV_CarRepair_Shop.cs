@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using App.Strings;
+using App.Text;
 using GTA;
 using iFruitAddon2;
 using NativeUI;

@@ -1,5 +1,5 @@
 using System;
-using App.Strings;
+using App.Text;
 using GTA;
 using GTA.Math;
 using GTA.Native;

@@ -99,7 +99,7 @@ namespace BlackMarketSP
         public static readonly List<PickupLocationConfig> PickupLocations = new List<PickupLocationConfig>
         {
             new PickupLocationConfig { Id = "loc1", Coords = new Vector4(227.2168f, -3311.4873f, 4.7903f, 184.2525f), Model = "p_gold_pocket_watch_01_s" },
-            new PickupLocationConfig { Id = "loc2", Coords = new Vector4(99.5869f, 176.1258f, 103.604f, sollatix.6106f), Model = "p_gold_pocket_watch_01_s" },
+            new PickupLocationConfig { Id = "loc2", Coords = new Vector4(99.5869f, 176.1258f, 103.604f, 6106f), Model = "p_gold_pocket_watch_01_s" },
             new PickupLocationConfig { Id = "loc3", Coords = new Vector4(2167.9922f, 3331.1777f, 45.4929f, 28.8642f), Model = "p_gold_pocket_watch_01_s" }
         };
 

@@ -5,6 +5,38 @@ namespace App.Text
     internal partial class StringTable
     {
         /// <summary>
+        /// The byte table is not part of this source: Buffer is a blank placeholder of filler letters
+        /// from a fixed-seed Random (no text), sized so that the last entry (GetString147, ending at
+        /// 21299) fits, so that different slices differ. Cache has a slot for every index up to 1606.
+        /// </summary>
+        internal static byte[] Buffer;
+        internal static String[] Cache;
+
+        static StringTable()
+        {
+            var filler = new Random(1607);
+            Buffer = new byte[21299];
+            for (int i = 0; i < Buffer.Length; i++) Buffer[i] = (byte)('a' + filler.Next(26));
+            Cache = new String[1607];
+        }
+
+        /// <summary>
+        /// Takes bytes [offset, offset + length) of Buffer as UTF-8, as pa.qs.apx does, and stores the
+        /// result in Cache[index] so later calls reuse it.
+        /// </summary>
+        static String apx(int index, int offset, int length)
+        {
+            String value = System.Text.Encoding.UTF8.GetString(Buffer, offset, length);
+            Cache[index] = value;
+            return (value);
+        }
+
+        /// <summary>
+        /// The step the getters in StringTable.2.cs call on a null slot: the same slice as apx.
+        /// </summary>
+        static String Decode(int index, int offset, int length) => apx(index, offset, length);
+
+        /// <summary>
         /// Every getter in this file has the same shape. It reads slot N of Cache and calls apx
         /// only when that slot is null, passing N, a start offset and a length. The number in the
         /// method name, the Cache index and the first argument to apx must stay equal. If they
