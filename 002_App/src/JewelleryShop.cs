@@ -748,15 +748,16 @@ public class JewelleryShop : Script
         {
             if (undoStack.Count > 0)
             {
-                // Pop replaces pendingSelection with the snapshot. Re-applying it through
-                // SetComponent compares against the snapshot itself, so equal values return early
-                // and push no new undo entry. As a result, Undo never grows the stack.
-                pendingSelection = undoStack.Pop();
-                foreach (var entry in pendingSelection)
+                // The snapshot is set back through SetComponent, which re-dresses the ped; the
+                // undo entries those calls push are dropped again.
+                var previous = undoStack.Pop();
+                int depth = undoStack.Count;
+                foreach (var entry in previous)
                 {
                     SetComponent(entry.Key, pa.qs.H(), entry.Value.Item);
                     SetComponent(entry.Key, pa.qs.h(), entry.Value.Texture);
                 }
+                while (undoStack.Count > depth) undoStack.Pop();
                 UI.ShowSubtitle(pa.qs.PC(), 3000);
             }
             else

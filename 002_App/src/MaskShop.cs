@@ -509,7 +509,7 @@ public class MaskShop : Script
                 nearAnyStore = true;
                 if (!isMenuOpen)
                 {
-                    UI.ShowHelpMessage("Press ~INPUT_DETONATE~ to enter the Mask Shop camera");
+                    UI.ShowHelpMessage("Press ~INPUT_CONTEXT~ to enter the Mask Shop camera");
                     if (Game.IsControlJustPressed(0, GTA.Control.Context))
                         EnterShopCamera();
                 }
@@ -1247,15 +1247,16 @@ public class MaskShop : Script
     {
         if (componentHistory.Count > 0)
         {
-            // The popped dictionary replaces the working copy.
-            shopComponents = componentHistory.Pop();
-            // The popped values already equal the working copy, so CatapultName's unchanged-value
-            // check applies to each of these calls.
-            foreach (var kvp in shopComponents)
+            // The popped values are set back through CatapultName, which re-dresses the ped; the
+            // snapshots those calls push are dropped again.
+            var previous = componentHistory.Pop();
+            int depth = componentHistory.Count;
+            foreach (var kvp in previous)
             {
                 CatapultName(kvp.Key, COMPONENT_TYPE, kvp.Value.Item);
                 CatapultName(kvp.Key, PROP_TYPE, kvp.Value.Texture);
             }
+            while (componentHistory.Count > depth) componentHistory.Pop();
             UI.ShowSubtitle("Undone", 3000);
             return;
         }

@@ -30,12 +30,14 @@ namespace Tests
         }
 
         [Fact]
-        public void WalkingAwayBeforeBuyingRestoresTheOldLook()
+        public void UndoAndWalkingAwayBeforeBuyingRestoreTheLook()
         {
             using (var game = new GameRun(new[] { typeof(MaskShop) }))
             {
                 game.Do(AtShop).Do(NextMask).Do(NextMask);
                 Assert.Equal(1, game.Player.Components[1][0]);
+                game.Do("mouse 0.20 0.20\nclick");
+                Assert.Equal(0, game.Player.Components[1][0]);
                 game.Do("at 0 0 0\ntick 2");
                 Assert.Equal(-1, game.Player.Components[1][0]);
                 Assert.Equal(5000, game.Money);
