@@ -99,6 +99,7 @@ namespace GameStandIn
         /// <summary>Hands control back to the host until the next frame.</summary>
         public void Yield()
         {
+            if (aborting) throw new ScriptAbortedException();
             done.Release();
             resume.Wait();
             if (aborting) throw new ScriptAbortedException();
