@@ -6,9 +6,6 @@ using System.Windows.Forms;
 using GTA;
 using GTA.Math;
 using GTA.Native;
-using LemonUI;
-using LemonUI.Menus;
-using NativeUI;
 
 
 public partial class TattooShopMod : Script
@@ -66,13 +63,13 @@ public partial class TattooShopMod : Script
 		// Clears first so the ped ends up with exactly the listed tattoos, not those plus earlier
 		// ones.
 		Function.Call(Hash.CLEAR_PED_DECORATIONS, ped.Handle);
-		UI.Notify($"Re-applying {anx.Count} permanent tattoos after clear...");
-		foreach (var tatt in anx)
+		UI.Notify($"Re-applying {playerOwnedRealEntries.Count} permanent tattoos after clear...");
+		foreach (var tatt in playerOwnedRealEntries)
 		{
 			// Texture is 1-based, so Texture 3 reads element 2 of the collection's list.
-			if (ano.ContainsKey(tatt.Collection) && tatt.Texture - 1 < ano[tatt.Collection].Count)
+			if (tattoos.ContainsKey(tatt.Collection) && tatt.Texture - 1 < tattoos[tatt.Collection].Count)
 			{
-				var tattooData = ano[tatt.Collection][tatt.Texture - 1];
+				var tattooData = tattoos[tatt.Collection][tatt.Texture - 1];
 				uint dictHash = (uint)Game.GenerateHash(tatt.Collection);
 				uint nameHash = (uint)Game.GenerateHash(tattooData.NameHash);
 				Function.Call(Hash.APPLY_PED_DECORATION_FROM_HASHES, ped.Handle, dictHash, nameHash);
@@ -115,13 +112,12 @@ public partial class TattooShopMod : Script
 		string iniFileName = GetIniFileName();
 		if (iniFileName == null) return;
 
-		aoj.SetValue(iniFileName, "Count", anx.Count);
-		for (int i = 0; i < anx.Count; i++)
+		settings.SetValue(iniFileName, "Count", playerOwnedRealEntries.Count);
+		for (int i = 0; i < playerOwnedRealEntries.Count; i++)
 		{
-			aoj.SetValue(iniFileName, $"Tattoo_{i}", anx[i].Collection);
-			aoj.SetValue(iniFileName, $"Texture_{i}", anx[i].Texture);
+			settings.SetValue(iniFileName, $"Tattoo_{i}", $"{playerOwnedRealEntries[i].Collection}|{playerOwnedRealEntries[i].Texture}");
 		}
-		aoj.Save();
+		settings.Save();
 	}
 	private void LoadPermanentTattoos()
 	{
@@ -130,18 +126,18 @@ public partial class TattooShopMod : Script
 		{
 			var ped = Game.Player.Character;
 			int model = ped.Model.Hash;
-			string iniFileName = A(model);
+			string iniFileName = GetIniFileName();
 
 			// Clears the list and the ped first, so after a model change no tattoos from the
 			// previous model remain.
-			anx.Clear();
+			playerOwnedRealEntries.Clear();
 			Function.Call(Hash.CLEAR_PED_DECORATIONS, ped.Handle);
 
 			// A missing Count gives 0, which leaves the ped with no decorations.
-			int count = aoj.GetValue<int>(iniFileName, "Count", 0);
+			int count = settings.GetValue<int>(iniFileName, "Count", 0);
 			for (int i = 0; i < count; i++)
 			{
-				string value = aoj.GetValue(iniFileName, $"Tattoo_{i}", string.Empty);
+				string value = settings.GetValue(iniFileName, $"Tattoo_{i}", string.Empty);
 
 				// Each value is stored as "collection|texture", for example "X|3". A value without
 				// exactly one '|' or with a non-numeric texture is skipped without notice.
@@ -154,16 +150,16 @@ public partial class TattooShopMod : Script
 
 						if (int.TryParse(parts[1], out int texture))
 						{
-							anx.Add(new TattooEntry { Collection = collection, Texture = texture });
+							playerOwnedRealEntries.Add(new TattooEntry { Collection = collection, Texture = texture });
 						}
 					}
 				}
 			}
 
 			ReapplyPermanentTattoos();
-			// Builds new entries instead of sharing the objects, so later edits to anx do not
+			// Builds new entries instead of sharing the objects, so later edits to playerOwnedRealEntries do not
 			// change anq.
-			anq = anx.Select(t => new TattooEntry { Collection = t.Collection, Texture = t.Texture }).ToList();
+			anq = playerOwnedRealEntries.Select(t => new TattooEntry { Collection = t.Collection, Texture = t.Texture }).ToList();
 		}
 		catch
 		{
@@ -174,19 +170,19 @@ public partial class TattooShopMod : Script
 		try
 		{
 			int model = Game.Player.Character.Model.Hash;
-			string iniFileName = A(model);
-			aoj.SetValue(iniFileName, "Count", anx.Count);
-			for (int i = 0; i < anx.Count; i++)
+			string iniFileName = GetIniFileName();
+			settings.SetValue(iniFileName, "Count", playerOwnedRealEntries.Count);
+			for (int i = 0; i < playerOwnedRealEntries.Count; i++)
 			{
-				var tattoo = anx[i];
+				var tattoo = playerOwnedRealEntries[i];
 				// Uses the same "collection|texture" form that LoadPermanentTattoos parses.
-				aoj.SetValue(iniFileName, $"Tattoo_{i}", $"{tattoo.Collection}|{tattoo.Texture}");
+				settings.SetValue(iniFileName, $"Tattoo_{i}", $"{tattoo.Collection}|{tattoo.Texture}");
 			}
 
-			aoj.Save();
-			// Builds new entries instead of sharing the objects, so later edits to anx do not
+			settings.Save();
+			// Builds new entries instead of sharing the objects, so later edits to playerOwnedRealEntries do not
 			// change anq.
-			anq = anx.Select(t => new TattooEntry { Collection = t.Collection, Texture = t.Texture }).ToList();
+			anq = playerOwnedRealEntries.Select(t => new TattooEntry { Collection = t.Collection, Texture = t.Texture }).ToList();
 		}
 		catch
 		{

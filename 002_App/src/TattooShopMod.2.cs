@@ -13,25 +13,25 @@ public partial class TattooShopMod : Script
         // here is a heading in degrees. This chair's ChairCoord heading (22.31) equals the shop's
         // PedHeadingToChairBack. Keep the two equal when moving a chair, or the seated pose and
         // the walk-back turn will disagree.
-        m_Tattoos.Add(new TattooShop()
+        tattooShops.Add(new TattooShop()
         { Business = false, OwnerJob = TattooStrings.Unassigned(), PedModel = null, PedHeadingToChair = 197.46f, PedHeadingToChairBack = 22.31f, Position = new Vector3(1323.27f, -1652.07f, 51.28f), TattooPedSpawnPos = new Vector4(1327.66f, -1654.03f, 51.28f, 42.35f), FreeColor = Color.FromArgb(125, 235, 235, 235), BusyColor = Color.FromArgb(110, 128, 0, 31), Chairs = new List<Chair>(){ new Chair(){ Position = new Vector3(1320.64f, -1653.94f, 51.28f), TattooerPos = new Vector4(1321.84f, -1654.83f, 51.28f, 143.44f), ChairCoord = new Vector4(1321.13f, -1655.12f, 51.9f, 22.31f), Busy = false } } });
         // Second shop. The heading pairing holds here too: ChairCoord W is 142.55, the same as
         // PedHeadingToChairBack. 328.24 - 142.55 gives 185.69, close to a half turn.
-        m_Tattoos.Add(new TattooShop()
+        tattooShops.Add(new TattooShop()
         { Business = false, OwnerJob = TattooStrings.Unassigned(), PedModel = null, PedHeadingToChair = 328.24f, PedHeadingToChairBack = 142.55f, Position = new Vector3(321.61f, 182.82f, 102.59f), TattooPedSpawnPos = new Vector4(321.22f, 184.9f, 102.59f, 166.42f), FreeColor = Color.FromArgb(125, 235, 235, 235), BusyColor = Color.FromArgb(110, 128, 0, 31), Chairs = new List<Chair>(){ new Chair(){ Position = new Vector3(324.74f, 179.39f, 102.59f), TattooerPos = new Vector4(324.97f, 179.58f, 102.59f, 320.43f), ChairCoord = new Vector4(325.83f, 180.63f, 103.21f, 142.55f), Busy = false } } });
         // Third shop. 47.38 + 180 = 227.38, so PedHeadingToChairBack is exactly the reverse of
         // PedHeadingToChair. ChairCoord W repeats 227.38.
-        m_Tattoos.Add(new TattooShop()
+        tattooShops.Add(new TattooShop()
         { Business = false, OwnerJob = TattooStrings.Unassigned(), PedModel = null, PedHeadingToChair = 47.38f, PedHeadingToChairBack = 227.38f, Position = new Vector3(-3169.77f, 1076.14f, 19.83f), TattooPedSpawnPos = new Vector4(-3174.33f, 1074.58f, 19.83f, 251.8f), FreeColor = Color.FromArgb(125, 235, 235, 235), BusyColor = Color.FromArgb(110, 128, 0, 31), Chairs = new List<Chair>(){ new Chair(){ Position = new Vector3(-3168.68f, 1077.88f, 19.83f), TattooerPos = new Vector4(-3168.82f, 1078.09f, 19.83f, 52.15f), ChairCoord = new Vector4(-3169.75f, 1078.94f, 20.46f, 227.38f), Busy = false } } });
         // Fourth shop. ChairCoord W (16.03) again matches PedHeadingToChairBack, and 192.95 -
         // 16.03 = 176.92.
-        m_Tattoos.Add(new TattooShop()
+        tattooShops.Add(new TattooShop()
         { Business = false, OwnerJob = TattooStrings.Unassigned(), PedModel = null, PedHeadingToChair = 192.95f, PedHeadingToChairBack = 16.03f, Position = new Vector3(-1154.23f, -1426.1f, 3.95f), TattooPedSpawnPos = new Vector4(-1149.71f, -1427.26f, 3.95f, 39.5f), FreeColor = Color.FromArgb(125, 235, 235, 235), BusyColor = Color.FromArgb(110, 128, 0, 31), Chairs = new List<Chair>(){ new Chair(){ Position = new Vector3(-1156.21f, -1427.18f, 3.95f), TattooerPos = new Vector4(-1156.22f, -1427.28f, 3.95f, 187.62f), ChairCoord = new Vector4(-1155.87f, -1428.75f, 4.58f, 16.03f), Busy = false } } });
 
         // Collections are stored by indexer assignment, not Add. A repeated collection key would
         // silently replace the earlier list instead of throwing. Keep every Collection key
         // distinct.
-        m_TattooCollections[TattooStrings.Collection1()] = new List<Tattoo> {
+        dlcTattoos[TattooStrings.Collection1()] = new List<Tattoo> {
             new Tattoo() {
                 // Name, Label and NameHash come from matching TattooStrings accessors, suffixed
                 // collection_item. Mixing suffixes between fields would pair a label with another
@@ -168,7 +168,7 @@ public partial class TattooShopMod : Script
         };
         // Second collection, 44 entries. The same key-uniqueness and two-offset camera rules
         // apply.
-        m_TattooCollections[TattooStrings.Collection2()] = new List<Tattoo> {
+        dlcTattoos[TattooStrings.Collection2()] = new List<Tattoo> {
             new Tattoo() {
                 // The first tattoo here reuses the Zone4/Anim2 framing from the first collection.
                 // Identical camera pairs appear across collections wherever zone and pose match.
@@ -393,7 +393,7 @@ public partial class TattooShopMod : Script
             }
         };
         // Third collection, 61 entries, the largest list before the shared-label collection.
-        m_TattooCollections[TattooStrings.Collection3()] = new List<Tattoo> {
+        dlcTattoos[TattooStrings.Collection3()] = new List<Tattoo> {
             new Tattoo() {
                 // Zone5 and Zone6 entries in this list use positive third camera components, such
                 // as 0.2 and 0.32, unlike most other zones. Those values are deliberate per-entry
@@ -704,7 +704,7 @@ public partial class TattooShopMod : Script
             }
         };
         // Fourth collection, with only eight entries.
-        m_TattooCollections[TattooStrings.Collection4()] = new List<Tattoo> {
+        dlcTattoos[TattooStrings.Collection4()] = new List<Tattoo> {
             new Tattoo() {
                 // Mirrored entries differ only in the sign of the first component, such as -0.11
                 // here and 0.11 elsewhere, for the left or right variant of the same framing.
@@ -749,7 +749,7 @@ public partial class TattooShopMod : Script
             }
         };
         // Fifth collection, thirteen entries.
-        m_TattooCollections[TattooStrings.Collection5()] = new List<Tattoo> {
+        dlcTattoos[TattooStrings.Collection5()] = new List<Tattoo> {
             new Tattoo() {
                 // Anim2 with the shared (-0.05, 0.215, -0.15)/(-0.05, 0.365, -0.6) pair is the
                 // most reused Zone4 framing across collections.
@@ -819,7 +819,7 @@ public partial class TattooShopMod : Script
             }
         };
         // Sixth collection, twenty-seven entries.
-        m_TattooCollections[TattooStrings.Collection6()] = new List<Tattoo> {
+        dlcTattoos[TattooStrings.Collection6()] = new List<Tattoo> {
             new Tattoo() {
                 // Some entries in this list appear twice with identical zone, pose and camera,
                 // differing only in name, label and hash. Each still keeps its own OriginalIndex.
@@ -959,7 +959,7 @@ public partial class TattooShopMod : Script
             }
         };
         // Seventh collection, thirty-one entries.
-        m_TattooCollections[TattooStrings.Collection7()] = new List<Tattoo> {
+        dlcTattoos[TattooStrings.Collection7()] = new List<Tattoo> {
             new Tattoo() {
                 // Entry 7_2 differs from this framing only by a second-point y of 0.216 instead of
                 // 0.365. Check both points when copying a framing.
@@ -1119,7 +1119,7 @@ public partial class TattooShopMod : Script
             }
         };
         // Eighth collection, twelve entries.
-        m_TattooCollections[TattooStrings.Collection8()] = new List<Tattoo> {
+        dlcTattoos[TattooStrings.Collection8()] = new List<Tattoo> {
             new Tattoo() {
                 // Three consecutive entries share one framing, so their camera data alone cannot
                 // tell them apart. Identity comes from NameHash.
@@ -1184,7 +1184,7 @@ public partial class TattooShopMod : Script
             }
         };
         // Ninth collection, sixteen entries.
-        m_TattooCollections[TattooStrings.Collection9()] = new List<Tattoo> {
+        dlcTattoos[TattooStrings.Collection9()] = new List<Tattoo> {
             new Tattoo() {
                 // Zone, pose and camera follow the same per-zone patterns as the earlier
                 // collections.
@@ -1269,7 +1269,7 @@ public partial class TattooShopMod : Script
             }
         };
         // Tenth collection, seventeen entries.
-        m_TattooCollections[TattooStrings.Collection10()] = new List<Tattoo> {
+        dlcTattoos[TattooStrings.Collection10()] = new List<Tattoo> {
             new Tattoo() {
                 // The last two entries share the same framing, (-0.345, -0.4, -0.3)/(-0.24, -0.42,
                 // -0.6).
@@ -1361,7 +1361,7 @@ public partial class TattooShopMod : Script
         // Eleventh collection, forty-seven entries. Every entry here uses
         // TattooStrings.SharedLabel() for Label and Unassigned for Zone. Label therefore cannot
         // tell these tattoos apart; only Name and NameHash can.
-        m_TattooCollections[TattooStrings.Collection11()] = new List<Tattoo> {
+        dlcTattoos[TattooStrings.Collection11()] = new List<Tattoo> {
             new Tattoo() {
                 // Every entry in this list has the same Anim2 pose and the same camera pair. A
                 // per-tattoo framing change must be made on each entry.
@@ -1602,12 +1602,12 @@ public partial class TattooShopMod : Script
         };
 
         // ToDictionary builds a new dictionary, but each value is the same List instance as in
-        // m_TattooCollections. The writes below change the Tattoo objects seen through both
+        // dlcTattoos. The writes below change the Tattoo objects seen through both
         // dictionaries.
-        m_Overlays = m_TattooCollections.ToDictionary(entry => entry.Key, entry => entry.Value);
+        tattoos = dlcTattoos.ToDictionary(entry => entry.Key, entry => entry.Value);
         // Runs after every collection is filled, so every tattoo gets an index and collection key.
         // A collection added below this loop would be left unnumbered.
-        foreach (KeyValuePair<string, List<Tattoo>> collection in m_Overlays)
+        foreach (KeyValuePair<string, List<Tattoo>> collection in tattoos)
         {
             // Indices are zero-based and restart in each collection. For example, the first tattoo
             // of the second collection gets 0, not 26.
@@ -1623,6 +1623,6 @@ public partial class TattooShopMod : Script
         }
         // Called last, so anything it does sees the shops, all collections, and the indices and
         // collection keys already set.
-        FinishLoading();
+        PrepareTattoosByZone();
     }
 }

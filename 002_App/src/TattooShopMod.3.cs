@@ -14,11 +14,11 @@ public partial class TattooShopMod : Script
         // menu tab lists one zone.
         anp = new Dictionary<string, List<Tattoo>>();
 
-        foreach (var kvp in ano)
+        foreach (var kvp in tattoos)
         {
             foreach (var tattoo in kvp.Value)
             {
-                string zone = MapZone(tattoo.Zone);
+                string zone = ClassifyFec(tattoo.Zone);
                 // Create a zone's list on first use. Zones with no tattoos never get a key, and
                 // DrawUI treats them as empty.
                 if (!anp.ContainsKey(zone))
@@ -81,7 +81,7 @@ public partial class TattooShopMod : Script
             Function.Call(Hash.SET_TEXT_COLOUR, textColor, textColor, textColor, 255);
 
             DrawString(
-                aoo[i], rectX + cols4Width / 2f,
+                fecCategories[i], rectX + cols4Width / 2f,
                 rectYPosition4Cols - 0.011f, 0.26f, true
             );
 
@@ -117,21 +117,21 @@ public partial class TattooShopMod : Script
             Function.Call(Hash.SET_TEXT_COLOUR, textColor, textColor, textColor, 255);
 
             DrawString(
-                aoo[i], rectX + (cols3Width / 2f),
+                fecCategories[i], rectX + (cols3Width / 2f),
                 rect43ColsYPosition - 0.011f, 0.26f, true
             );
 
             Function.Call(Hash.SET_TEXT_COLOUR, 255, 255, 255, 255);
         }
 
-        string currentZone = aoo[aop];
+        string currentZone = fecCategories[aop];
 
         // Filtrar tatuajes de esa zona
         List<Tattoo> tattoosInZone = new List<Tattoo>();
 
         if (anp.TryGetValue(currentZone, out List<Tattoo> zoneTattoos))
         {
-            // Sorting by name here must match the sort in HandleInput, because aoq and aor index
+            // Sorting by name here must match the sort in HandleInput, because selectedIndex and scrollOffset index
             // into this sorted list and not into the stored one.
             tattoosInZone = zoneTattoos.OrderBy(t => t.Name).ToList();
         }
@@ -140,16 +140,16 @@ public partial class TattooShopMod : Script
         int maxVisibleTattoos = Math.Min(totalTattoos, 12);
 
         // Clamp the first visible row so a full page always fits. For example, 20 tattoos with 12
-        // visible allows a first row of 0 to 8. This keeps aor + i within the list at line 166.
-        aor = Math.Max(0, Math.Min(aor, totalTattoos - maxVisibleTattoos));
+        // visible allows a first row of 0 to 8. This keeps scrollOffset + i within the list at line 166.
+        scrollOffset = Math.Max(0, Math.Min(scrollOffset, totalTattoos - maxVisibleTattoos));
 
         // If the selection is above the page, scroll up so it becomes the top row.
-        if (aoq < aor)
-            aor = aoq;
+        if (selectedIndex < scrollOffset)
+            scrollOffset = selectedIndex;
 
         // If the selection is below the page, scroll down so it becomes the bottom row.
-        if (aoq >= aor + maxVisibleTattoos)
-            aor = aoq - maxVisibleTattoos + 1;
+        if (selectedIndex >= scrollOffset + maxVisibleTattoos)
+            scrollOffset = selectedIndex - maxVisibleTattoos + 1;
 
         // Fondo del listado
         float backgroundHeight = buttonY + (maxVisibleTattoos * buttonSpacing) - buttonYOffset + 0.002f;
@@ -176,15 +176,15 @@ public partial class TattooShopMod : Script
         // Dibujar listado visible
         for (int i = 0; i < maxVisibleTattoos; i++)
         {
-            int itemIndex = aor + i;
+            int itemIndex = scrollOffset + i;
 
             Tattoo tattooItem = tattoosInZone[itemIndex];
 
-            bool isSelectedItem = (itemIndex == aoq);
+            bool isSelectedItem = (itemIndex == selectedIndex);
 
             // Owned entries store a 1-based texture (OriginalIndex + 1), so compare against the
             // same offset. PreviewTattoo undoes it with Texture - 1.
-            bool alreadyHas = anx.Any(a =>
+            bool alreadyHas = playerOwnedRealEntries.Any(a =>
                 a.Collection == tattooItem.OverlayCollection &&
                 a.Texture == tattooItem.OriginalIndex + 1
             );
@@ -233,9 +233,9 @@ public partial class TattooShopMod : Script
             // The thumb height matches the visible share of the list. For example, 24 tattoos with
             // 12 visible gives 0.48 × 0.5 = 0.24.
             float scrollBarHeight = listHeight * ((float)maxVisibleTattoos / tattoosInZone.Count);
-            // The thumb offset matches the scrolled share. With 24 tattoos and aor = 12, the thumb
+            // The thumb offset matches the scrolled share. With 24 tattoos and scrollOffset = 12, the thumb
             // starts 0.24 below buttonY.
-            float scrollBarY = buttonY + (((float)aor) / tattoosInZone.Count) * listHeight;
+            float scrollBarY = buttonY + (((float)scrollOffset) / tattoosInZone.Count) * listHeight;
             float scrollBarX = menuX + menuBackgroundWidth / 2f + 0.005f;
 
             DrawRect(scrollBarX, scrollBarY, 0.005f, scrollBarHeight, 255, 255, 255, 150);
@@ -246,7 +246,7 @@ public partial class TattooShopMod : Script
 
     private void HandleInput()
     {
-        if (!aoa) return;
+        if (!isActive) return;
 
         float mouseX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorX);
         float mouseY = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorY);
@@ -303,8 +303,8 @@ public partial class TattooShopMod : Script
                     // Changing zone resets the selection and scroll, because the old indexes
                     // belong to another list.
                     aop = i;
-                    aoq = 0;
-                    aor = 0;
+                    selectedIndex = 0;
+                    scrollOffset = 0;
                 }
             }
         }
@@ -328,8 +328,8 @@ public partial class TattooShopMod : Script
                 if (clicked)
                 {
                     aop = i;
-                    aoq = 0;
-                    aor = 0;
+                    selectedIndex = 0;
+                    scrollOffset = 0;
                 }
             }
         }
@@ -339,18 +339,18 @@ public partial class TattooShopMod : Script
         {
             // Adding the length before the modulo keeps the result non-negative when stepping left
             // from zone 0.
-            aop = (aop - 1 + aoo.Length) % aoo.Length;
-            aoq = 0;
-            aor = 0;
+            aop = (aop - 1 + fecCategories.Length) % fecCategories.Length;
+            selectedIndex = 0;
+            scrollOffset = 0;
         }
         if (Game.IsControlJustReleased(0, GTA.Control.PhoneRight))
         {
-            aop = (aop + 1) % aoo.Length;
-            aoq = 0;
-            aor = 0;
+            aop = (aop + 1) % fecCategories.Length;
+            selectedIndex = 0;
+            scrollOffset = 0;
         }
 
-        string currentZone = aoo[aop];
+        string currentZone = fecCategories[aop];
         List<Tattoo> tattoosInZone = new List<Tattoo>();
 
         if (anp.TryGetValue(currentZone, out List<Tattoo> zoneTattoos))
@@ -364,11 +364,11 @@ public partial class TattooShopMod : Script
             if (Game.IsControlJustReleased(0, GTA.Control.PhoneUp))
             {
                 // Same wraparound trick: going up from the first item moves to the last.
-                aoq = (aoq - 1 + tattoosInZone.Count) % tattoosInZone.Count;
+                selectedIndex = (selectedIndex - 1 + tattoosInZone.Count) % tattoosInZone.Count;
             }
             if (Game.IsControlJustReleased(0, GTA.Control.PhoneDown))
             {
-                aoq = (aoq + 1) % tattoosInZone.Count;
+                selectedIndex = (selectedIndex + 1) % tattoosInZone.Count;
             }
 
             float listLeft = menuX - menuBackgroundWidth / 2f;
@@ -387,7 +387,7 @@ public partial class TattooShopMod : Script
 
             for (int i = 0; i < maxVisibleTattoos; i++)
             {
-                int itemIndex = aor + i;
+                int itemIndex = scrollOffset + i;
 
                 float itemYPos = buttonY + (i * buttonSpacing);
                 float itemTopY = itemYPos - (buttonSpacing / 2f);
@@ -396,7 +396,7 @@ public partial class TattooShopMod : Script
                 if (mouseX > listLeft && mouseX < listRight && mouseY > itemTopY && mouseY < itemBottomY)
                 {
                     // Hovering a row selects it, and with preview on this also previews it.
-                    aoq = itemIndex;
+                    selectedIndex = itemIndex;
 
                     // The click area for the buy/remove sprite is 0.02 wide, centred on the
                     // sprite's X.
@@ -421,18 +421,18 @@ public partial class TattooShopMod : Script
                 }
             }
 
-            // The bounds check guards against aoq being left over from a longer list.
-            if (Game.IsControlJustReleased(0, GTA.Control.FrontendAccept) && aoq < tattoosInZone.Count)
+            // The bounds check guards against selectedIndex being left over from a longer list.
+            if (Game.IsControlJustReleased(0, GTA.Control.FrontendAccept) && selectedIndex < tattoosInZone.Count)
             {
-                Tattoo selectedTattoo = tattoosInZone[aoq];
+                Tattoo selectedTattoo = tattoosInZone[selectedIndex];
                 ApplyTattoo(selectedTattoo);
             }
 
-            // While preview is on, return before ApplyAllTattooOverlays so the previewed tattoo is
+            // While preview is on, return before ReapplyPermanentTattoos so the previewed tattoo is
             // not replaced by the owned set.
-            if (anm && tattoosInZone.Count > 0 && aoq < tattoosInZone.Count)
+            if (anm && tattoosInZone.Count > 0 && selectedIndex < tattoosInZone.Count)
             {
-                Tattoo selectedTattoo = tattoosInZone[aoq];
+                Tattoo selectedTattoo = tattoosInZone[selectedIndex];
                 PreviewTattoo(selectedTattoo);
                 return;
             }
@@ -440,7 +440,7 @@ public partial class TattooShopMod : Script
             // With preview off, show only the tattoos actually owned.
             if (!anm)
             {
-                ApplyAllTattooOverlays();
+                ReapplyPermanentTattoos();
             }
         }
     }
@@ -475,7 +475,7 @@ public partial class TattooShopMod : Script
         // Load data and build the shops lazily on the first usable tick.
         if (!ann)
         {
-            LoadTattooData();
+            LoadPermanentTattoos();
             SetupTattooShop();
             ann = true;
         }
@@ -493,21 +493,21 @@ public partial class TattooShopMod : Script
 
         // On a model change, drop the decorations and reload the data, since owned tattoos belong
         // to the model.
-        if (modelHash != aok)
+        if (modelHash != atz)
         {
             Function.Call(Hash.CLEAR_PED_DECORATIONS, player.Handle);
-            anx.Clear();
-            LoadTattooData();
-            aok = modelHash;
+            playerOwnedRealEntries.Clear();
+            LoadPermanentTattoos();
+            atz = modelHash;
         }
 
         // Re-sync only when the owned list differs from the stored copy in anq.
-        if (!TattooListsEqual(anx, anq))
+        if (!SameEntries(playerOwnedRealEntries, anq))
         {
-            SyncAppliedTattoos();
+            SaveTattoosForCurrentModel();
         }
 
-        if (aoa)
+        if (isActive)
         {
             Function.Call(Hash._SHOW_CURSOR_THIS_FRAME);
             Function.Call(Hash.HIDE_HUD_AND_RADAR_THIS_FRAME);
@@ -539,9 +539,9 @@ public partial class TattooShopMod : Script
         bool showHelp = false;
         string helpText = pa.qs.M();
 
-        for (int shopIndex = 0; shopIndex < anv.Count; shopIndex++)
+        for (int shopIndex = 0; shopIndex < tattooShops.Count; shopIndex++)
         {
-            TattooShop shop = anv[shopIndex];
+            TattooShop shop = tattooShops[shopIndex];
 
             for (int chairIndex = 0; chairIndex < shop.Chairs.Count; chairIndex++)
             {
@@ -558,17 +558,17 @@ public partial class TattooShopMod : Script
                 }
 
                 // Prompt only at the chair itself, and only when the player is not already seated
-                // elsewhere (aoe is null).
-                if (distance < 1.1f && aoe == null && !playerBusy)
+                // elsewhere (closestChair is null).
+                if (distance < 1.1f && closestChair == null && !playerBusy)
                 {
                     if (!shop.Business)
                     {
-                        helpText = anu[pa.qs.Go()];
+                        helpText = zones[pa.qs.Go()];
                         showHelp = true;
                     }
                     else
                     {
-                        helpText = anu[pa.qs.Go()];
+                        helpText = zones[pa.qs.Go()];
                         showHelp = true;
                     }
 
@@ -576,8 +576,8 @@ public partial class TattooShopMod : Script
                     {
                         aob = shopIndex;
                         aoc = chairIndex;
-                        aod = shop;
-                        aoe = chair;
+                        closestTattooShop = shop;
+                        closestChair = chair;
                         // Mark the chair busy so its marker switches to BusyColor. CloseMenu frees
                         // it.
                         chair.Busy = true;
@@ -604,12 +604,12 @@ public partial class TattooShopMod : Script
             Wait(0);
         }
 
-        player.Position = new Vector3(aoe.ChairCoord.X, aoe.ChairCoord.Y, aoe.ChairCoord.Z);
+        player.Position = new Vector3(closestChair.ChairCoord.X, closestChair.ChairCoord.Y, closestChair.ChairCoord.Z);
         // The W component of ChairCoord holds the seat heading.
-        player.Heading = aoe.ChairCoord.W;
+        player.Heading = closestChair.ChairCoord.W;
 
-        LoadAnimDict(anr[pa.qs.Gl()]);
-        player.Task.PlayAnimation(anr[pa.qs.Gl()], anr[pa.qs.Gm()], 8f, -1, AnimationFlags.Loop);
+        LoadAnimDict(freemodeWhitelistDlcs[pa.qs.Gl()]);
+        player.Task.PlayAnimation(freemodeWhitelistDlcs[pa.qs.Gl()], freemodeWhitelistDlcs[pa.qs.Gm()], 8f, -1, AnimationFlags.Loop);
 
         Wait(400);
         Game.FadeScreenIn(200);
@@ -620,13 +620,13 @@ public partial class TattooShopMod : Script
         ApplyTattooOutfit();
         SetupShopCamera();
 
-        aoa = true;
+        isActive = true;
         DressForTattoo(Game.Player.Character);
         aof = true;
         anm = true;
         aop = 0;
-        aoq = 0;
-        aor = 0;
+        selectedIndex = 0;
+        scrollOffset = 0;
     }
 
     private void StoreOriginalAppearance()
@@ -680,10 +680,10 @@ public partial class TattooShopMod : Script
         string gender = GetCurrentGender(ped);
 
         // With no outfit for this gender, the clothes stay as they are.
-        if (!ant.ContainsKey(gender))
+        if (!collectionMap.ContainsKey(gender))
             return;
 
-        foreach (var kvp in ant[gender])
+        foreach (var kvp in collectionMap[gender])
         {
             int componentId = kvp.Key;
             int drawableIndex = kvp.Value.Item1;
@@ -734,7 +734,7 @@ public partial class TattooShopMod : Script
         }
 
         // Re-apply the owned tattoos after the clothes change.
-        ApplyAllTattooOverlays();
+        ReapplyPermanentTattoos();
 
         aog.Clear();
         aoi.Clear();
@@ -743,33 +743,33 @@ public partial class TattooShopMod : Script
 
     private void CloseMenu(bool force)
     {
-        if (!aoa) return;
+        if (!isActive) return;
 
         Ped player = Game.Player.Character;
 
         // Reset preview to on so the next visit starts in preview mode.
-        aoa = false;
+        isActive = false;
         anm = true;
 
         // Stop rendering through the shop camera before destroying it, so the view goes back to
         // the gameplay camera.
-        if (anz != null)
+        if (cameraFront != null)
         {
-            anz.IsActive = false;
+            cameraFront.IsActive = false;
             World.RenderingCamera = null;
-            anz.Destroy();
-            anz = null;
+            cameraFront.Destroy();
+            cameraFront = null;
         }
 
         player.Task.ClearAll();
 
-        if (aoe != null)
+        if (closestChair != null)
         {
-            aoe.Busy = false;
+            closestChair.Busy = false;
         }
 
-        aod = null;
-        aoe = null;
+        closestTattooShop = null;
+        closestChair = null;
         // -1 means no shop or chair is selected.
         aob = -1;
         aoc = -1;
@@ -780,21 +780,21 @@ public partial class TattooShopMod : Script
     private void SetupShopCamera()
     {
         Ped ped = Game.Player.Character;
-        // ans[0] is the camera position and ans[1] the look-at point, both as offsets from the
+        // DefaultCamOffsets[0] is the camera position and DefaultCamOffsets[1] the look-at point, both as offsets from the
         // ped.
         Vector3 cameraPos = Function.Call<Vector3>(Hash.GET_OFFSET_FROM_ENTITY_IN_WORLD_COORDS, ped.Handle,
-            ans[0].X, ans[0].Y, ans[0].Z);
-        anz = World.CreateCamera(cameraPos, Vector3.Zero, 60f);
+            DefaultCamOffsets[0].X, DefaultCamOffsets[0].Y, DefaultCamOffsets[0].Z);
+        cameraFront = World.CreateCamera(cameraPos, Vector3.Zero, 60f);
 
         Vector3 targetPos = Function.Call<Vector3>(Hash.GET_OFFSET_FROM_ENTITY_IN_WORLD_COORDS, ped.Handle,
-            ans[1].X, ans[1].Y, ans[1].Z);
-        anz.PointAt(targetPos);
-        World.RenderingCamera = anz;
+            DefaultCamOffsets[1].X, DefaultCamOffsets[1].Y, DefaultCamOffsets[1].Z);
+        cameraFront.PointAt(targetPos);
+        World.RenderingCamera = cameraFront;
     }
 
     private void PreviewTattoo(Tattoo selectedTattoo)
     {
-        if (!aoa) return;
+        if (!isActive) return;
 
         Ped ped = Game.Player.Character;
 
@@ -802,14 +802,14 @@ public partial class TattooShopMod : Script
         // one previewed tattoo shows at a time.
         Function.Call(Hash.CLEAR_PED_DECORATIONS, ped.Handle);
 
-        foreach (var entry in anx)
+        foreach (var entry in playerOwnedRealEntries)
         {
-            if (ano.ContainsKey(entry.Collection) &&
-                (entry.Texture - 1) < ano[entry.Collection].Count)
+            if (tattoos.ContainsKey(entry.Collection) &&
+                (entry.Texture - 1) < tattoos[entry.Collection].Count)
             {
                 // Convert the stored 1-based texture back to an index in the collection's list.
                 // The check above skips entries that would fall past its end.
-                Tattoo savedTattoo = ano[entry.Collection][entry.Texture - 1];
+                Tattoo savedTattoo = tattoos[entry.Collection][entry.Texture - 1];
 
                 // Decorations are set by the hashes of the collection and overlay names, not by
                 // the strings.
@@ -831,12 +831,12 @@ public partial class TattooShopMod : Script
     private void ApplyTattoo(Tattoo tattoo)
     {
         string collection = tattoo.OverlayCollection;
-        // Texture is stored 1-based, and all lookups into anx use this same +1.
+        // Texture is stored 1-based, and all lookups into playerOwnedRealEntries use this same +1.
         int texture = tattoo.OriginalIndex + 1;
 
         // Verificar si ya lo tiene aplicado
         bool alreadyHasTattoo =
-            anx.Any(x => x.Collection == collection && x.Texture == texture);
+            playerOwnedRealEntries.Any(x => x.Collection == collection && x.Texture == texture);
 
         if (!alreadyHasTattoo)
         {
@@ -846,20 +846,20 @@ public partial class TattooShopMod : Script
             {
                 Game.Player.Money -= tattoo.Price;
 
-                anx.Add(new TattooEntry
+                playerOwnedRealEntries.Add(new TattooEntry
                 {
                     Collection = collection,
                     Texture = texture
                 });
 
-                UI.Notify(string.Format(anu[pa.qs.GR()], tattoo.Price));
+                UI.Notify(string.Format(zones[pa.qs.GR()], tattoo.Price));
                 Audio.PlaySoundFrontend(pa.qs.ou(), pa.qs.oV());
-                ApplyAllTattooOverlays();
-                SaveAppliedTattoos();
+                ReapplyPermanentTattoos();
+                SaveTattoosForCurrentModel();
             }
             else
             {
-                UI.Notify(anu[pa.qs.GS()]);
+                UI.Notify(zones[pa.qs.GS()]);
                 Audio.PlaySoundFrontend(pa.qs.ov(), pa.qs.oW());
             }
         }
@@ -867,24 +867,24 @@ public partial class TattooShopMod : Script
         {
             Game.Player.Money -= tattoo.RemovePrice;
 
-            var tattooToRemove = anx.FirstOrDefault(x =>
+            var tattooToRemove = playerOwnedRealEntries.FirstOrDefault(x =>
                 x.Collection == collection &&
                 x.Texture == texture);
 
             // Guard against the entry disappearing between the Any check and this lookup.
             if (tattooToRemove != null)
-                anx.Remove(tattooToRemove);
+                playerOwnedRealEntries.Remove(tattooToRemove);
 
-            UI.Notify(anu[pa.qs.GU()]);
-            ApplyAllTattooOverlays();
-            SaveAppliedTattoos();
+            UI.Notify(zones[pa.qs.GU()]);
+            ReapplyPermanentTattoos();
+            SaveTattoosForCurrentModel();
         }
         else
         {
-            UI.Notify(anu[pa.qs.GS()]);
+            UI.Notify(zones[pa.qs.GS()]);
         }
 
-        SaveAppliedTattoos();
+        SaveTattoosForCurrentModel();
     }
 
     private void ApplyTattooAccordingToTattoo(Tattoo selectedTattoo, bool notify)
@@ -892,11 +892,11 @@ public partial class TattooShopMod : Script
         var ped = Game.Player.Character;
 
         // With no shop set, fall back to heading 0 and the default seated animation.
-        if (aod == null)
+        if (closestTattooShop == null)
         {
             ped.Heading = 0.0f;
-            LoadAnimDict(anr[pa.qs.Gl()]);
-            ped.Task.PlayAnimation(anr[pa.qs.Gl()], anr[pa.qs.Gm()], 3.0f, -1, AnimationFlags.Loop);
+            LoadAnimDict(freemodeWhitelistDlcs[pa.qs.Gl()]);
+            ped.Task.PlayAnimation(freemodeWhitelistDlcs[pa.qs.Gl()], freemodeWhitelistDlcs[pa.qs.Gm()], 3.0f, -1, AnimationFlags.Loop);
             return;
         }
 
@@ -904,25 +904,25 @@ public partial class TattooShopMod : Script
         // the tattooed area faces the camera.
         if (selectedTattoo.Anim == pa.qs.gn())
         {
-            ped.Heading = aod.PedHeadingToChair;
-            LoadAnimDict(anr[pa.qs.Gj()]);
-            ped.Task.PlayAnimation(anr[pa.qs.Gj()], anr[pa.qs.Gk()], 3.0f, -1, AnimationFlags.Loop);
+            ped.Heading = closestTattooShop.PedHeadingToChair;
+            LoadAnimDict(freemodeWhitelistDlcs[pa.qs.Gj()]);
+            ped.Task.PlayAnimation(freemodeWhitelistDlcs[pa.qs.Gj()], freemodeWhitelistDlcs[pa.qs.Gk()], 3.0f, -1, AnimationFlags.Loop);
         }
         else if (selectedTattoo.Anim == pa.qs.gH())
         {
-            ped.Heading = aod.PedHeadingToChairBack;
-            LoadAnimDict(anr[pa.qs.Gl()]);
-            ped.Task.PlayAnimation(anr[pa.qs.Gl()], anr[pa.qs.Gm()], 3.0f, -1, AnimationFlags.Loop);
+            ped.Heading = closestTattooShop.PedHeadingToChairBack;
+            LoadAnimDict(freemodeWhitelistDlcs[pa.qs.Gl()]);
+            ped.Task.PlayAnimation(freemodeWhitelistDlcs[pa.qs.Gl()], freemodeWhitelistDlcs[pa.qs.Gm()], 3.0f, -1, AnimationFlags.Loop);
         }
 
         // Each tattoo has its own camera: Camera[0] is the position and Camera[1] the look-at
         // point, both relative to the ped.
         Vector3 cameraPos = Function.Call<Vector3>(Hash.GET_OFFSET_FROM_ENTITY_IN_WORLD_COORDS, ped.Handle,
             selectedTattoo.Camera[0].X, selectedTattoo.Camera[0].Y, selectedTattoo.Camera[0].Z);
-        anz.Position = cameraPos;
+        cameraFront.Position = cameraPos;
 
         Vector3 lookPos = Function.Call<Vector3>(Hash.GET_OFFSET_FROM_ENTITY_IN_WORLD_COORDS, ped.Handle,
             selectedTattoo.Camera[1].X, selectedTattoo.Camera[1].Y, selectedTattoo.Camera[1].Z);
-        anz.PointAt(lookPos);
+        cameraFront.PointAt(lookPos);
     }
 }

@@ -6,9 +6,6 @@ using System.Windows.Forms;
 using GTA;
 using GTA.Math;
 using GTA.Native;
-using iFruitAddon2;
-using LemonUI;
-using LemonUI.Menus;
 
 public partial class TattooShopMod : Script
 {
@@ -26,7 +23,7 @@ public partial class TattooShopMod : Script
     {
         if (p == null || !p.Exists()) return false;
         int mh = p.Model.Hash;
-        return mh == anh || mh == ani || mh == anj;
+        return mh == _CHAR_FREEMODE_MALE || mh == _CHAR_FREEMODE_FEMALE || mh == _CHAR_ADDON_MALE;
     }
     private bool isActive;
     private Dictionary<string, List<Tattoo>> tattoos, badtattoos;
@@ -44,6 +41,19 @@ public partial class TattooShopMod : Script
     private int selectedIndex;
     private int scrollOffset;
     private const int MaxVisibleItems = 12;
+    // State that has no readable name elsewhere: preview on, data loaded, menu pending, menu opened, clothes
+    // saved; shop and chair index; zone tab; tattoos by zone tab; the owned list as last saved; saved clothes.
+    private bool anm, ann, aon, aof, aoh;
+    private int aob, aoc, aop;
+    private Dictionary<string, List<Tattoo>> anp;
+    private List<TattooEntry> anq;
+    private readonly Dictionary<int, Tuple<int, int>> aog = new Dictionary<int, Tuple<int, int>>(), aoi = new Dictionary<int, Tuple<int, int>>();
+
+    private bool IsPlayerBusy(Ped ped) => ped.IsDead || ped.IsInVehicle();
+    // The shops and the zone lists are built in the ctor (dataStore); nothing is left for these to do.
+    private void SetupTattooShop() { }
+    private void BELVOBEX_OnComplete() { }
+    private void ProcessPendingMenu() => aon = false;
 
     private string FormatNumber(int value)
     {
@@ -134,7 +144,7 @@ public partial class TattooShopMod : Script
     public TattooShopMod()
     {
         settings = ScriptSettings.Load(pa.qs.Gx());
-        BELVOBEX_LoadConfig();
+        dataStore();
         LoadTattoos();
 
         foreach (TattooShop tattooShop in tattooShops)
@@ -155,8 +165,8 @@ public partial class TattooShopMod : Script
         // Stores the model hash at startup so a later model change can be detected against it.
         atz = Game.Player.Character.Model.Hash;
 
-        Tick += onTick;
-        Aborted += onAbort;
+        Tick += OnTick;
+        Aborted += OnSavePermanentTattoos;
     }
 
     /// <summary>

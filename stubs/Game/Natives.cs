@@ -108,6 +108,13 @@ namespace GameStandIn
             On("DELETE_ENTITY DELETE_PED DELETE_VEHICLE DELETE_OBJECT", a => { GameState.Delete(I(a[0] is OutValue o ? o.Value ?? 0 : a[0])); return null; });
             On("IS_PED_IN_ANY_VEHICLE", a => E(a[0]) is EntityData e && e.Vehicle != 0);
             On("GET_VEHICLE_PED_IS_IN GET_VEHICLE_PED_IS_USING", a => E(a[0])?.Vehicle ?? 0);
+            On("GET_OFFSET_FROM_ENTITY_IN_WORLD_COORDS", a =>
+            {
+                var e = E(a[0]); if (e == null) return new V3();
+                double r = e.Heading * Math.PI / 180; float x = F(a[1]), y = F(a[2]);
+                return new V3(e.Position.X + x * (float)Math.Cos(r) - y * (float)Math.Sin(r), e.Position.Y + x * (float)Math.Sin(r) + y * (float)Math.Cos(r), e.Position.Z + F(a[3]));
+            });
+            On("IS_PED_MALE", a => E(a[0]) is EntityData e && e.Model != GameState.Joaat("mp_f_freemode_01"));
             On("IS_ENTITY_PLAYING_ANIM", a => E(a[0]) is EntityData e && e.Animation == $"{a[1]}/{a[2]}");
             On("TASK_PLAY_ANIM", a => { var e = E(a[0]); if (e != null) e.Animation = $"{a[1]}/{a[2]}"; return null; });
             On("CLEAR_PED_TASKS CLEAR_PED_TASKS_IMMEDIATELY CLEAR_PED_SECONDARY_TASK", a => { var e = E(a[0]); if (e != null) e.Animation = null; return null; });
