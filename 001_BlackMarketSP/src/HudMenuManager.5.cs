@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using NativeUI;
-using VHud_Mileage;
 using System.Drawing;
 using static HudMenuManager;
 using GTA.UI;

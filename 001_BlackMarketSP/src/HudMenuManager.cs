@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using AtiApi.Apis;
 using NativeUI;
 
 public partial class HudMenuManager

@@ -22,11 +22,9 @@ using System.Xml.Linq;
 using System.Media;
 using GRC = System.Threading.Thread;
 using System.Runtime.ConstrainedExecution;
-using GTA.NaturalMotion;
 using System.IO.IsolatedStorage;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Messaging;
-using VHud_Mileage;
 using System.Runtime.Remoting.Proxies;
 
 

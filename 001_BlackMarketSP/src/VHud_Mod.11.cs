@@ -1,11 +1,8 @@
-using VHud_Mileage;
 using System.Windows.Forms;
 using GTA;
 using GTA.Native;
 using GTA.Math;
 using NativeUI;
-using iFruitAddon2;
-using AdvancedPersistence;
 public partial class VHud_Mod : Script
 {
     /// <summary>

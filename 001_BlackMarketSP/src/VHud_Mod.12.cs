@@ -8,7 +8,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using NativeUI;
 using FridgeReplacerMod;
-using V_Hud;
 using System.Linq;
 
 public partial class VHud_Mod : Script

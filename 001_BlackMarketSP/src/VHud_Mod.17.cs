@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using GTA;
 using GTA.Native;
 using GTA.Math;
-using VHud_Mileage;
 
 public partial class VHud_Mod : Script
 {

@@ -27,7 +27,6 @@ public partial class VHud_Mod : Script
     public List<string> minimapBorderStyles = new List<string> { Assets.MinimapBorderStyleDefault(), Assets.MinimapBorderStyleAlternate() };
     private float minimapPosX = 0.5f;
     private float minimapPosY = 0.05f;
-    private float healthBarHeight = 0.3f;
     public bool isMinimapBorderVisible = true;
     public float minimapBorderWidth = 0.2f;
     public float minimapBorderHeight = 0.2f;

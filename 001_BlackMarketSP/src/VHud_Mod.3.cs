@@ -6,7 +6,6 @@ using GTA;
 using GTA.UI;
 using WindowTitle = GTA.WindowTitle;
 using Control = GTA.Control;
-using VHud_Mileage;
 using System.IO;
 using System.Text;
 using GTA.Native;
@@ -538,21 +537,6 @@ public partial class VHud_Mod : Script
                 }
             }
         }
-    }
-
-    /// <summary>
-    /// Polls every 10 ms without blocking the script thread, until the keyboard's status is no
-    /// longer 0.
-    /// </summary>
-    private async Task<string> GetUserInput(WindowTitle windowTitle, string defaultText, int maxLength)
-    {
-        Function.Call(Hash.DISPLAY_ONSCREEN_KEYBOARD, 1, windowTitle, 0, defaultText, 0, 0, 0, maxLength);
-        while (Function.Call<int>(Hash.UPDATE_ONSCREEN_KEYBOARD) == 0)
-        {
-            await Task.Delay(10);
-        }
-
-        return Function.Call<string>(Hash.GET_ONSCREEN_KEYBOARD_RESULT);
     }
 
     private void ProcessTransaction(int amount, bool isDeposit)

@@ -7,7 +7,6 @@ using GTA.Math;
 using GTA.Native;
 using GTA.UI;
 using NativeUI;
-using PlayerCompanion;
 
 public partial class VHud_Mod : Script
 {

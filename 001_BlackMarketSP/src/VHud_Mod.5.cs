@@ -4,8 +4,6 @@ using GTA;
 using GTA.Math;
 using GTA.Native;
 using GTA.UI;
-using iFruitAddon2;
-using VHud_Mileage;
 
 public partial class VHud_Mod : Script
 {

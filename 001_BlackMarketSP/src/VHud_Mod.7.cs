@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using AdvancedPersistence;
 using GTA;
 using GTA.Math;
 using GTA.UI;

@@ -8,7 +8,6 @@ using GTA;
 using GTA.Math;
 using GTA.Native;
 using GTA.UI;
-using iFruitAddon2;
 
 public partial class VHud_Mod : Script
 {

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Media;
 using System.Windows.Forms;
-using VHud_Mileage;
 
 using GTA;
 using GTA.Math;
@@ -65,7 +64,7 @@ public partial class VHud_Mod : Script
     public bool showSeatBelt;
     private MenuPool _menuPool;
     public float healthBarWidth;
-    public float healthBarHeight;
+    public float healthBarHeight = 0.3f;
     public float healthBarPosX;
     public float healthBarPosY;
     public float armourBarWidth;

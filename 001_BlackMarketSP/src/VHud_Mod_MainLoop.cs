@@ -2,14 +2,12 @@ using GTA;
 using GTA.Math;
 using GTA.Native;
 using GTA.UI;
-using INIParser;
 using NativeUI;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using static INIParser.INI;
 
     public partial class VHud_Mod : GTA.Script
     {

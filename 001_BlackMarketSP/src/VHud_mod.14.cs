@@ -10,8 +10,6 @@ using GTA.Math;
 using GTA.Native;
 using GTA.UI;
 using NativeUI;
-using PlayerCompanion;
-using String_Manager;
 
 public partial class VHud_Mod : Script
 {

@@ -53,4 +53,11 @@ namespace GTA.Math
         public static Vector2 operator *(Vector2 a, float s) => new Vector2(a.X * s, a.Y * s);
         public override string ToString() => $"X:{X} Y:{Y}";
     }
+
+    public struct Vector4
+    {
+        public float X, Y, Z, W;
+        public Vector4(float x, float y, float z, float w) { X = x; Y = y; Z = z; W = w; }
+        public override string ToString() => $"X:{X} Y:{Y} Z:{Z} W:{W}";
+    }
 }

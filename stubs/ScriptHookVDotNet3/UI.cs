@@ -1,0 +1,23 @@
+// Stand-in for the host API's v3 GTA.UI (notifications, help text, subtitles, fonts) and GTA.WindowTitle:
+// the text goes to the game state's output as the game would show it.
+namespace GTA.UI
+{
+    public enum Font { ChaletLondon = 0, HouseScript = 1, Monospace = 2, ChaletComprimeCologne = 4, Pricedown = 7 }
+
+    public static class Notification
+    {
+        public static int Show(string message, bool blinking = false) { GameStandIn.GameState.Notify(message); return 0; }
+    }
+
+    public static class Screen
+    {
+        public const float Width = 1280f, Height = 720f;
+        public static void ShowSubtitle(string message, int duration = 2500) => GameStandIn.GameState.Subtitle(message);
+        public static void ShowHelpTextThisFrame(string message, bool beep = true) => GameStandIn.GameState.Help(message);
+    }
+}
+
+namespace GTA
+{
+    public enum WindowTitle { CELL_EMASH_SOD, FMMC_KEY_TIP8 }
+}
