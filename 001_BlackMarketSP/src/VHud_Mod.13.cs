@@ -32,15 +32,15 @@ public partial class VHud_Mod : Script
         float y = position.Y / 720f;
 
         // 开始文本命令
-        Function.Call(Hash.BEGIN_TEXT_COMMAND_DISPLAY_TEXT, textUtf8.agx());
+        Function.Call(Hash.BEGIN_TEXT_COMMAND_DISPLAY_TEXT, sollatix.bct.agx());
 
         // 限制文本长度
         string limitedText = text;
-        // Strings longer than 50 characters keep their first 47 and get the textUtf8.agY() suffix
+        // Strings longer than 50 characters keep their first 47 and get the sollatix.bct.agY() suffix
         // appended. A null text throws here.
         if (text.Length > 50)
         {
-            limitedText = text.Substring(0, 47) + textUtf8.agY();
+            limitedText = text.Substring(0, 47) + sollatix.bct.agY();
         }
 
         // 显示文本
@@ -68,13 +68,13 @@ public partial class VHud_Mod : Script
         float y = position.Y / 720f;
 
         // 开始文本命令
-        Function.Call(Hash.BEGIN_TEXT_COMMAND_DISPLAY_TEXT, textUtf8.agx());
+        Function.Call(Hash.BEGIN_TEXT_COMMAND_DISPLAY_TEXT, sollatix.bct.agx());
 
         // 限制文本长度
         string limitedText = text;
         if (text.Length > 50)
         {
-            limitedText = text.Substring(0, 47) + textUtf8.agY();
+            limitedText = text.Substring(0, 47) + sollatix.bct.agY();
         }
 
         // 显示文本
@@ -106,9 +106,9 @@ public partial class VHud_Mod : Script
         int center_x = shop_menu_buy_pos.X + totalWidth / 2;
         int center_y = shop_menu_buy_pos.Y + totalHeight / 2;
 
-        if (Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, textures1.k()))
+        if (Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, sollatix.bct.k()))
         {
-            Function.Call(Hash.DRAW_SPRITE, textures1.k(), textures1.agy(), center_x / 1280f, center_y / 720f,
+            Function.Call(Hash.DRAW_SPRITE, sollatix.bct.k(), sollatix.bct.agy(), center_x / 1280f, center_y / 720f,
                 totalWidth / 1280f, totalHeight / 720f, 0f, 255, 255, 255, 255);
         }
         else
@@ -116,7 +116,7 @@ public partial class VHud_Mod : Script
             // While the texture dictionary is not loaded, it is requested again every frame and a
             // flat grey panel is drawn instead. The item slots drawn later only check for the
             // dictionary, so this call is what gets it loaded.
-            Function.Call(Hash.REQUEST_STREAMED_TEXTURE_DICT, textures1.k(), false);
+            Function.Call(Hash.REQUEST_STREAMED_TEXTURE_DICT, sollatix.bct.k(), false);
 
             Function.Call(Hash.DRAW_RECT, center_x / 1280f, center_y / 720f,
                 totalWidth / 1280f, totalHeight / 720f, 120, 120, 120, 200, false);
@@ -153,7 +153,7 @@ public partial class VHud_Mod : Script
 
         int navbar_start_y = shop_menu_buy_pos.Y + 10;
 
-        DrawShopText(textUtf8.agZ(), new PointF(shop_menu_buy_pos.X + 10 + 1, navbar_start_y + 1), 0.5f, Color.White, false, false);
+        DrawShopText(sollatix.bct.agZ(), new PointF(shop_menu_buy_pos.X + 10 + 1, navbar_start_y + 1), 0.5f, Color.White, false, false);
 
         int totalCost = CalculateTotalCost();
 
@@ -162,8 +162,8 @@ public partial class VHud_Mod : Script
         int totl_pos_x = shop_menu_buy_pos.X + totalWidth - 160;
         int pos_x = shop_menu_buy_pos.X + totalWidth - 100;
 
-        DrawShopText(textUtf8.agz(), new PointF(totl_pos_x, navbar_start_y + 3), 0.4f, Color.White, false, false);
-        DrawShopText(string.Format(textUtf8.aHA(), totalCost), new PointF(pos_x + 20, navbar_start_y + 4), 0.35f, Color.LightGreen, true, false);
+        DrawShopText(sollatix.bct.agz(), new PointF(totl_pos_x, navbar_start_y + 3), 0.4f, Color.White, false, false);
+        DrawShopText(string.Format(sollatix.bct.aHA(), totalCost), new PointF(pos_x + 20, navbar_start_y + 4), 0.35f, Color.LightGreen, true, false);
 
         // 水平网格 4行
         int gridY = shop_menu_buy_pos.Y + navbarHeight + navbarSpacing;
@@ -259,7 +259,7 @@ public partial class VHud_Mod : Script
             // Line total, so 4 at 25 shows 100.
             int totalPrice = ItemDatabase.ItemPrices[itemName] * quantity;
 
-            DrawShopText(string.Format(textUtf8.aHa(), itemName, quantity), new PointF(listX + 10, Y), 0.3f, Color.White, false, false);
+            DrawShopText(string.Format(sollatix.bct.aHa(), itemName, quantity), new PointF(listX + 10, Y), 0.3f, Color.White, false, false);
 
             // The price box is 60 px wide and ends 10 px short of the column's right edge. The
             // price text is centred in it.
@@ -267,7 +267,7 @@ public partial class VHud_Mod : Script
 
             // 在右边绘制价格背景
             Function.Call(Hash.DRAW_RECT, (rect_posx + 30f) / 1280f, (Y + 10f) / 720f, 60 / 1280f, 20 / 720f, 34, 33, 33, 180, false);
-            DrawShopText(string.Format(textUtf8.aHA(), totalPrice), new PointF(rect_posx + 30, (Y + 1)), 0.3f, Color.White, true, false);
+            DrawShopText(string.Format(sollatix.bct.aHA(), totalPrice), new PointF(rect_posx + 30, (Y + 1)), 0.3f, Color.White, true, false);
 
             Y += itemHeight;
         }
@@ -309,7 +309,7 @@ public partial class VHud_Mod : Script
         Function.Call(Hash.DRAW_RECT, (buybtnX + buybtnWidth / 2f) / 1280f, (buybtnY + buybtnHeight / 2f) / 720f, buybtnWidth / 1280f, buybtnHeight / 720f,
             shop_buybtn_color.R, shop_buybtn_color.G, shop_buybtn_color.B, shop_buybtn_color.A, false);
 
-        DrawShopText(textUtf8.aHB(), new PointF(buybtnX + buybtnWidth / 2f, buybtnY + 6), 0.32f, Color.White, true, false);
+        DrawShopText(sollatix.bct.aHB(), new PointF(buybtnX + buybtnWidth / 2f, buybtnY + 6), 0.32f, Color.White, true, false);
     }
 
     /// <summary>
@@ -329,11 +329,11 @@ public partial class VHud_Mod : Script
         float slotHeight = shop_menu_buy_ChildSize.Height / 720f;
 
         // Selected slots use a different background sprite from the same dictionary.
-        string picName = isSelected ? textUtf8.aHC() : textUtf8.aHb();
+        string picName = isSelected ? sollatix.bct.aHC() : sollatix.bct.aHb();
 
-        if (Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, textures1.k()))
+        if (Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, sollatix.bct.k()))
         {
-            Function.Call(Hash.DRAW_SPRITE, textures1.k(), picName, slotX, slotY, slotWidth, slotHeight, 0f, 255, 255, 255, 255);
+            Function.Call(Hash.DRAW_SPRITE, sollatix.bct.k(), picName, slotX, slotY, slotWidth, slotHeight, 0f, 255, 255, 255, 255);
         }
         else
         {
@@ -349,7 +349,7 @@ public partial class VHud_Mod : Script
             // price lines at 30 and 15 px above the slot bottom. The icon is skipped when the item
             // has no texture name.
             DrawTexture(
-                textures1.k(),
+                sollatix.bct.k(),
                 textureName,
                 gridX + shop_menu_buy_ChildSize.Width / 2,
                 posY + shop_menu_buy_ChildSize.Height / 2 - 8,
@@ -360,7 +360,7 @@ public partial class VHud_Mod : Script
         DrawShopText(name, new PointF(gridX + shop_menu_buy_ChildSize.Width / 2f, posY + shop_menu_buy_ChildSize.Height - 30), 0.25f, btnColorSelect, true, false);
 
         // 绘制物品价格
-        DrawShopText(string.Format(textUtf8.aHc(), price), new PointF(gridX + shop_menu_buy_ChildSize.Width / 2f, posY + shop_menu_buy_ChildSize.Height - 15), 0.2f, btnColorSelect, true, false);
+        DrawShopText(string.Format(sollatix.bct.aHc(), price), new PointF(gridX + shop_menu_buy_ChildSize.Width / 2f, posY + shop_menu_buy_ChildSize.Height - 15), 0.2f, btnColorSelect, true, false);
     }
 
     /// <summary>
@@ -428,13 +428,13 @@ public partial class VHud_Mod : Script
         float y = position.Y / 720f;
 
         // 开始文本命令
-        Function.Call(Hash.BEGIN_TEXT_COMMAND_DISPLAY_TEXT, textUtf8.agx());
+        Function.Call(Hash.BEGIN_TEXT_COMMAND_DISPLAY_TEXT, sollatix.bct.agx());
 
         // 限制文本长度
         string limitedText = text;
         if (text.Length > 50)
         {
-            limitedText = text.Substring(0, 47) + textUtf8.agY();
+            limitedText = text.Substring(0, 47) + sollatix.bct.agY();
         }
 
         // 显示文本
@@ -447,14 +447,14 @@ public partial class VHud_Mod : Script
         int center_x = pharmacy_menu_pos.X + totalWidth / 2;
         int center_y = pharmacy_menu_pos.Y + totalHeight / 2;
 
-        if (Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, textures1.k()))
+        if (Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, sollatix.bct.k()))
         {
-            Function.Call(Hash.DRAW_SPRITE, textures1.k(), textures1.aHD(), center_x / 1280f, center_y / 720f,
+            Function.Call(Hash.DRAW_SPRITE, sollatix.bct.k(), sollatix.bct.aHD(), center_x / 1280f, center_y / 720f,
                 totalWidth / 1280f, totalHeight / 720f, 0f, 255, 255, 255, 255);
         }
         else
         {
-            Function.Call(Hash.REQUEST_STREAMED_TEXTURE_DICT, textures1.k(), false);
+            Function.Call(Hash.REQUEST_STREAMED_TEXTURE_DICT, sollatix.bct.k(), false);
 
             Function.Call(Hash.DRAW_RECT, center_x / 1280f, center_y / 720f,
                 totalWidth / 1280f, totalHeight / 720f, 120, 120, 120, 200, false);
@@ -485,15 +485,15 @@ public partial class VHud_Mod : Script
 
         int navbar_start_y = pharmacy_menu_pos.Y + 10;
 
-        DrawPharmacyText(textUtf8.aHd(), new PointF(pharmacy_menu_pos.X + 10 + 1, navbar_start_y + 1), 0.5f, Color.White, false, false);
+        DrawPharmacyText(sollatix.bct.aHd(), new PointF(pharmacy_menu_pos.X + 10 + 1, navbar_start_y + 1), 0.5f, Color.White, false, false);
 
         int totalCost = CalculateTotalCost();
 
         int totl_pos_x = pharmacy_menu_pos.X + totalWidth - 160;
         int pos_x = pharmacy_menu_pos.X + totalWidth - 100;
 
-        DrawPharmacyText(textUtf8.agz(), new PointF(totl_pos_x, navbar_start_y + 3), 0.4f, Color.White, false, false);
-        DrawPharmacyText(string.Format(textUtf8.aHA(), totalCost), new PointF(pos_x + 20, navbar_start_y + 4), 0.35f, Color.White, true, false);
+        DrawPharmacyText(sollatix.bct.agz(), new PointF(totl_pos_x, navbar_start_y + 3), 0.4f, Color.White, false, false);
+        DrawPharmacyText(string.Format(sollatix.bct.aHA(), totalCost), new PointF(pos_x + 20, navbar_start_y + 4), 0.35f, Color.White, true, false);
 
         // 水平网格 4行
         int gridY = pharmacy_menu_pos.Y + navbarHeight + navbarSpacing;
@@ -572,13 +572,13 @@ public partial class VHud_Mod : Script
             int quantity = entry.Value;
             int totalPrice = ItemDatabase.ItemPrices[itemName] * quantity;
 
-            DrawPharmacyText(string.Format(textUtf8.ul(), itemName, quantity), new PointF(listX + 10, Y), 0.3f, Color.White, false, false);
+            DrawPharmacyText(string.Format(sollatix.bct.ul(), itemName, quantity), new PointF(listX + 10, Y), 0.3f, Color.White, false, false);
 
             int rect_posx = listX + checkout_width_pixels - 70;
 
             // 在右边绘制价格背景
             Function.Call(Hash.DRAW_RECT, (rect_posx + 30f) / 1280f, (Y + 10f) / 720f, 60 / 1280f, 20 / 720f, 34, 33, 33, 180, false);
-            DrawShopText(string.Format(textUtf8.aHA(), totalPrice), new PointF(rect_posx + 30, (Y + 1)), 0.3f, Color.White, true, false);
+            DrawShopText(string.Format(sollatix.bct.aHA(), totalPrice), new PointF(rect_posx + 30, (Y + 1)), 0.3f, Color.White, true, false);
 
             Y += itemHeight;
         }
@@ -613,7 +613,7 @@ public partial class VHud_Mod : Script
         Function.Call(Hash.DRAW_RECT, (buybtnX + buybtnWidth / 2f) / 1280f, (buybtnY + buybtnHeight / 2f) / 720f, buybtnWidth / 1280f, buybtnHeight / 720f,
             pharmacy_buybtn_color.R, pharmacy_buybtn_color.G, pharmacy_buybtn_color.B, pharmacy_buybtn_color.A, false);
 
-        DrawPharmacyText(textUtf8.aHB(), new PointF(buybtnX + buybtnWidth / 2f, buybtnY + 6), 0.32f, Color.White, true, false);
+        DrawPharmacyText(sollatix.bct.aHB(), new PointF(buybtnX + buybtnWidth / 2f, buybtnY + 6), 0.32f, Color.White, true, false);
     }
 
     private void DrawPharmacyItemSlot(int row, int col, string name, string textureName, int price, bool isSelected, int gridY)
@@ -628,12 +628,12 @@ public partial class VHud_Mod : Script
         float slotWidth = pharmacy_menu_ChildSize.Width / 1280f;
         float slotHeight = pharmacy_menu_ChildSize.Height / 720f;
 
-        string picName = isSelected ? textUtf8.aHC() : textUtf8.aHb();
+        string picName = isSelected ? sollatix.bct.aHC() : sollatix.bct.aHb();
 
-        if (Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, textures1.k()))
+        if (Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, sollatix.bct.k()))
         {
 
-            Function.Call(Hash.DRAW_SPRITE, textures1.k(), picName, slotX, slotY, slotWidth, slotHeight, 0f, 255, 255, 255, 255);
+            Function.Call(Hash.DRAW_SPRITE, sollatix.bct.k(), picName, slotX, slotY, slotWidth, slotHeight, 0f, 255, 255, 255, 255);
         }
         else
         {
@@ -647,7 +647,7 @@ public partial class VHud_Mod : Script
         if (!string.IsNullOrEmpty(textureName))
         {
             DrawTexture(
-                textures1.k(),
+                sollatix.bct.k(),
                 textureName,
                 gridX + pharmacy_menu_ChildSize.Width / 2,
                 posY + pharmacy_menu_ChildSize.Height / 2 - 8,
@@ -658,7 +658,7 @@ public partial class VHud_Mod : Script
         DrawShopText(name, new PointF(gridX + pharmacy_menu_ChildSize.Width / 2f, posY + pharmacy_menu_ChildSize.Height - 30), 0.25f, btnColorSelect, true, false);
 
         // 绘制物品价格
-        DrawShopText(string.Format(textUtf8.aHc(), price), new PointF(gridX + pharmacy_menu_ChildSize.Width / 2f, posY + pharmacy_menu_ChildSize.Height - 15), 0.2f, btnColorSelect, true, false);
+        DrawShopText(string.Format(sollatix.bct.aHc(), price), new PointF(gridX + pharmacy_menu_ChildSize.Width / 2f, posY + pharmacy_menu_ChildSize.Height - 15), 0.2f, btnColorSelect, true, false);
     }
 
     private void DrawScrollbarForPharmacy(int gridY)

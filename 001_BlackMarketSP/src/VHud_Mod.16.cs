@@ -65,7 +65,7 @@ public partial class VHud_Mod : Script
                                     // The 500 is taken from cash before the item is granted, and
                                     // only when cash covers it.
                                     GTA.Game.Player.Money -= 500;
-                                    playerInventory.AddItem(I.bv.vP(), 1);
+                                    playerInventory.AddItem(sollatix.bct.vP(), 1);
 
                                     // Mark the bank as purchased
                                     w = true;
@@ -77,22 +77,22 @@ public partial class VHud_Mod : Script
                                     // Immediately apply the changes to the inventory
                                     LoadInventoryItems();
 
-                                    GTA.UI.Notification.Show(I.bv.aHW(), false);
+                                    GTA.UI.Notification.Show(sollatix.bct.aHW(), false);
                                 }
                                 else
                                 {
-                                    GTA.UI.Notification.Show(I.bv.aHw(), false);
+                                    GTA.UI.Notification.Show(sollatix.bct.aHw(), false);
                                 }
                             }
                             else
                             {
                                 // No need to buy or load inventory
-                                GTA.UI.Notification.Show(I.bv.aHX(), false);
+                                GTA.UI.Notification.Show(sollatix.bct.aHX(), false);
                             }
                             break;
 
                         case 3: // Debt Info
-                            GTA.UI.Notification.Show(String.Format(I.bv.aHx(), cvw), false);
+                            GTA.UI.Notification.Show(String.Format(sollatix.bct.aHx(), cvw), false);
                             break;
 
                         case 4:
@@ -102,7 +102,7 @@ public partial class VHud_Mod : Script
                             // Closing the menu also stops the lG screen effect, the same one the
                             // fish market overlay plays.
                             ak = false;
-                            GTA.Native.Function.Call(GTA.Native.Hash.ANIMPOSTFX_STOP, I.bv.lG());
+                            GTA.Native.Function.Call(GTA.Native.Hash.ANIMPOSTFX_STOP, sollatix.bct.lG());
                             break;
                     }
                 }
@@ -118,41 +118,41 @@ public partial class VHud_Mod : Script
 
         DrawFullbankscreenOverlay();
 
-        if (Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, I.bv.q()))
+        if (Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, sollatix.bct.q()))
         {
-            Function.Call(Hash.DRAW_SPRITE, I.bv.q(), I.bv.bD(), 0.5f, 0.45f, 0.35f, 0.3f, 0f, 255, 255, 255, 255);
+            Function.Call(Hash.DRAW_SPRITE, sollatix.bct.q(), sollatix.bct.bD(), 0.5f, 0.45f, 0.35f, 0.3f, 0f, 255, 255, 255, 255);
 
         }
         else
         {
            
-            Function.Call(Hash.REQUEST_STREAMED_TEXTURE_DICT, I.bv.q(), false);
+            Function.Call(Hash.REQUEST_STREAMED_TEXTURE_DICT, sollatix.bct.q(), false);
             Function.Call(Hash.DRAW_RECT, 0.5f, 0.45f, 0.35f, 0.3f, 0, 0, 0, 200, false);
         }
 
         const float sliderHeight = 0.05f;
 
-        Function.Call(Hash.DRAW_SPRITE, I.bv.q(), I.bv.bD(), 0.5f, 0.275f + sliderHeight / 2, 0.35f, sliderHeight, 0f, 255, 255, 255, 255);
+        Function.Call(Hash.DRAW_SPRITE, sollatix.bct.q(), sollatix.bct.bD(), 0.5f, 0.275f + sliderHeight / 2, 0.35f, sliderHeight, 0f, 255, 255, 255, 255);
 
-        if (Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, I.bv.q()))
+        if (Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, sollatix.bct.q()))
         {
 
-            Function.Call(Hash.DRAW_SPRITE, I.bv.q(), I.bv.aHP(), 0.5f, 0.275f + sliderHeight / 2, 0.35f, sliderHeight, 0f, 255, 255, 255, 255);
+            Function.Call(Hash.DRAW_SPRITE, sollatix.bct.q(), sollatix.bct.aHP(), 0.5f, 0.275f + sliderHeight / 2, 0.35f, sliderHeight, 0f, 255, 255, 255, 255);
 
         }
         else
         {
-            Function.Call(Hash.REQUEST_STREAMED_TEXTURE_DICT, I.bv.q(), false);
+            Function.Call(Hash.REQUEST_STREAMED_TEXTURE_DICT, sollatix.bct.q(), false);
             Function.Call(Hash.DRAW_RECT, 0.5f, 0.275f + sliderHeight / 2, 0.35f, sliderHeight, 255, 255, 255, 255, false);
         }
 
-        DrawText(I.bv.aHY(), new PointF(425, 205), 0.4f, Color.Black);
+        DrawText(sollatix.bct.aHY(), new PointF(425, 205), 0.4f, Color.Black);
 
         string playerName = GetCurrentPedDisplayName();
 
         // Add notification about current player
-        string currentPlayerInfo = I.bv.aHQ() + playerName + I.bv.OC();
-        string infoMoney = String.Format(I.bv.aHq(), cvw);
+        string currentPlayerInfo = sollatix.bct.aHQ() + playerName + sollatix.bct.OC();
+        string infoMoney = String.Format(sollatix.bct.aHq(), cvw);
         DrawText(currentPlayerInfo, new PointF(668, 203), 0.25f, Color.Black);
         DrawText(infoMoney, new PointF(668, 214), 0.28f, Color.DarkRed);
         if (!string.IsNullOrEmpty(daj))
@@ -197,20 +197,20 @@ public partial class VHud_Mod : Script
                     255, 255, 255, 255);
             }
         }
-        else if (Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, I.bv.aHR()))
+        else if (Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, sollatix.bct.aHR()))
         {
             string textureName = GetCurrentPlayerSection();
 
-            string scsAmulance = I.bv.A();
+            string scsAmulance = sollatix.bct.A();
 
             // Each known player section maps to its own picture name. Any other section keeps the
             // A() value.
-            if (textureName == I.bv.aQ())
-                scsAmulance = I.bv.aHr();
-            else if (textureName == I.bv.aR())
-                scsAmulance = I.bv.aHS();
-            else if (textureName == I.bv.aS())
-                scsAmulance = I.bv.aHs();
+            if (textureName == sollatix.bct.aQ())
+                scsAmulance = sollatix.bct.aHr();
+            else if (textureName == sollatix.bct.aR())
+                scsAmulance = sollatix.bct.aHS();
+            else if (textureName == sollatix.bct.aS())
+                scsAmulance = sollatix.bct.aHs();
 
 
             if (!string.IsNullOrEmpty(scsAmulance))
@@ -231,7 +231,7 @@ public partial class VHud_Mod : Script
 
                 // Draw the actual texture
                 Function.Call(Hash.DRAW_SPRITE,
-                    I.bv.aHR(),
+                    sollatix.bct.aHR(),
                     scsAmulance,
                     buttonX + 0.0425f,
                     buttonY,
@@ -243,11 +243,11 @@ public partial class VHud_Mod : Script
         }
         else
         {
-            Function.Call(Hash.REQUEST_STREAMED_TEXTURE_DICT, I.bv.aHR(), false);
+            Function.Call(Hash.REQUEST_STREAMED_TEXTURE_DICT, sollatix.bct.aHR(), false);
         }
 
         // Draw ATM button options
-        string[] atmOptions = new string[] { I.bv.aHU(), I.bv.aHu(), I.bv.agL(), I.bv.aHv() };
+        string[] atmOptions = new string[] { sollatix.bct.aHU(), sollatix.bct.aHu(), sollatix.bct.agL(), sollatix.bct.aHv() };
         float startX = 0.423f;
         float startY = 0.425f;
         float mouseX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorX);
@@ -330,12 +330,12 @@ public partial class VHud_Mod : Script
                             break;
 
                         case 2: // Debt Info
-                            GTA.UI.Notification.Show(string.Format(I.bv.aHx(), cvw), false);
+                            GTA.UI.Notification.Show(string.Format(sollatix.bct.aHx(), cvw), false);
                             break;
 
                         case 3: // Exit
                             aL = false;
-                            GTA.Native.Function.Call(GTA.Native.Hash.ANIMPOSTFX_STOP, I.bv.lG());
+                            GTA.Native.Function.Call(GTA.Native.Hash.ANIMPOSTFX_STOP, sollatix.bct.lG());
                             break;
                     }
                 }
@@ -346,7 +346,7 @@ public partial class VHud_Mod : Script
     private async void HandleWithdrawTransaction()
     {
         // Display notification for withdrawal
-        GTA.UI.Notification.Show(String.Format(I.bv.aHw(), withdraw), false);
+        GTA.UI.Notification.Show(String.Format(sollatix.bct.aHw(), withdraw), false);
 
         // Perform the withdrawal transaction
         cvw += withdraw;
@@ -381,7 +381,7 @@ public partial class VHud_Mod : Script
     private async void HandleDepositTransaction()
     {
         // Display notification for deposit
-        GTA.UI.Notification.Show(String.Format(I.bv.aHx(), deposit), false);
+        GTA.UI.Notification.Show(String.Format(sollatix.bct.aHx(), deposit), false);
 
         // Perform the deposit transaction
         if (cvw - deposit <= 0)
@@ -428,7 +428,7 @@ public partial class VHud_Mod : Script
                 case 2:
                     // Section aS gets the smaller 100000 amount, and every other section gets
                     // 1000000.
-                    if (GetCurrentPlayerSection() != I.bv.aS())
+                    if (GetCurrentPlayerSection() != sollatix.bct.aS())
                         loanAmounts = 1000000;
                     else
                         loanAmounts = 100000;
@@ -446,7 +446,7 @@ public partial class VHud_Mod : Script
         else
         {
 
-            GTA.UI.Notification.Show(I.bv.aIa(), false);
+            GTA.UI.Notification.Show(sollatix.bct.aIa(), false);
 
         }
     }
@@ -471,7 +471,7 @@ public partial class VHud_Mod : Script
 
         // The debt balance grows by the principal only; the 5% is kept in the loan's Remaining.
         cvw = cvw + amount;
-        GTA.UI.Notification.Show(String.Format(I.bv.aHy(), amount, weeklyPayment), false);
+        GTA.UI.Notification.Show(String.Format(sollatix.bct.aHy(), amount, weeklyPayment), false);
 
     }
     private void UpdateLoanInterest()
@@ -500,7 +500,7 @@ public partial class VHud_Mod : Script
                         // Update the interest date
                         loan.LastInterestUpdateDate = loan.LastInterestUpdateDate.AddDays(daysPassed);
 
-                        GTA.UI.Notification.Show(String.Format(I.bv.aHZ(), dailyInterest, loan.Remaining), false);
+                        GTA.UI.Notification.Show(String.Format(sollatix.bct.aHZ(), dailyInterest, loan.Remaining), false);
                     }
                 }
             }
@@ -529,14 +529,14 @@ public partial class VHud_Mod : Script
 
         // Draw the title.
         int headerY = cyc.Y + 10;
-        DrawFishMarketText(I.bv.aHz(), new PointF(cyc.X + 10, headerY), 0.5f, Color.White);
+        DrawFishMarketText(sollatix.bct.aHz(), new PointF(cyc.X + 10, headerY), 0.5f, Color.White);
 
         // Draw total income at the header.
         int totalIncome = CalculateFishMarketTotal();
         int xMinimalistic = cyc.X + totalWidth - 160;
         int xIncomeVal = cyc.X + totalWidth - 100;
 
-        DrawFishMarketText(I.bv.agz(), new PointF(xMinimalistic, headerY + 5), 0.4f, Color.White);
+        DrawFishMarketText(sollatix.bct.agz(), new PointF(xMinimalistic, headerY + 5), 0.4f, Color.White);
         // The sizes 0.0625 and 0.027777778 are 80 and 20 px at 1280x720, giving a box centred 40
         // px right of xIncomeVal.
         Function.Call(Hash.DRAW_RECT,
@@ -545,7 +545,7 @@ public partial class VHud_Mod : Script
            0.0625f,
            0.027777778f,
            0, 0, 0, 100, false);
-        DrawFishMarketText(string.Format(I.bv.aHA(), totalIncome), new PointF(xIncomeVal + 40, headerY + 6), 0.3f, Color.White, true);
+        DrawFishMarketText(string.Format(sollatix.bct.aHA(), totalIncome), new PointF(xIncomeVal + 40, headerY + 6), 0.3f, Color.White, true);
 
         // Compute grid start Y after header.
         int gridStartY = cyc.Y + headerHeight;
@@ -601,7 +601,7 @@ public partial class VHud_Mod : Script
             // Every key in daq must also be in crg, or this indexer throws.
             int unitPrice = crg[soldKey];
             int incomeForThisRecord = unitPrice * qty;
-            string historyText = string.Format(I.bv.ul(), soldKey, qty);
+            string historyText = string.Format(sollatix.bct.ul(), soldKey, qty);
 
             // Draw the item name/quantity
             DrawFishMarketText(
@@ -626,7 +626,7 @@ public partial class VHud_Mod : Script
 
             // Draw money text
             DrawFishMarketText(
-                string.Format(I.bv.aHA(), incomeForThisRecord),
+                string.Format(sollatix.bct.aHA(), incomeForThisRecord),
                 new PointF(boxRight + 15, historyY + 1),
                 0.3f,
                 Color.White,
@@ -669,16 +669,16 @@ public partial class VHud_Mod : Script
             sellBtnColor.A,
             false);
 
-        DrawFishMarketText(I.bv.ahA(), new PointF(sellButtonX + sellButtonWidth / 2f, sellButtonY + 5), 0.3f, Color.White, true);
+        DrawFishMarketText(sollatix.bct.ahA(), new PointF(sellButtonX + sellButtonWidth / 2f, sellButtonY + 5), 0.3f, Color.White, true);
 
     }
 
     private void DrawFullFishMarketScreenOverlay()
     {
         // Make sure the screen effect is running so we can hide the rest of the game with it.
-        if (!Function.Call<bool>(Hash.ANIMPOSTFX_IS_RUNNING, I.bv.lG()))
+        if (!Function.Call<bool>(Hash.ANIMPOSTFX_IS_RUNNING, sollatix.bct.lG()))
         {
-            Function.Call(Hash.ANIMPOSTFX_PLAY, I.bv.lG(), 0, true);
+            Function.Call(Hash.ANIMPOSTFX_PLAY, sollatix.bct.lG(), 0, true);
         }
         // Draws the overlay behind our nui, blocking out the environment.
         Function.Call(Hash.DRAW_RECT, 0.5f, 0.5f, 1f, 1f, 0, 0, 0, 10);
@@ -740,7 +740,7 @@ public partial class VHud_Mod : Script
         // Font, scale, colour and centring apply to the next text draw only, so they are set on
         // every call. Positions are given in a 1280x720 space and divided down to the 0 to 1 range
         // the natives take.
-        Function.Call(Hash.BEGIN_TEXT_COMMAND_DISPLAY_TEXT, I.bv.T());
+        Function.Call(Hash.BEGIN_TEXT_COMMAND_DISPLAY_TEXT, sollatix.bct.T());
         Function.Call(Hash.ADD_TEXT_COMPONENT_SUBSTRING_PLAYER_NAME, text);
         Function.Call(Hash.END_TEXT_COMMAND_DISPLAY_TEXT, position.X / 1280f, position.Y / 720f);
     }
@@ -771,7 +771,7 @@ public partial class VHud_Mod : Script
         {
             // The icon is raised 8 px to leave room for the name at 30 px and the price at 15 px
             // above the slot's bottom edge.
-            DrawTexture(I.bv.k(), textureName, slotX + cxy.Width / 2, slotY + cxy.Height / 2 - 8, 60, 60, 0f, Color.White);
+            DrawTexture(sollatix.bct.k(), textureName, slotX + cxy.Width / 2, slotY + cxy.Height / 2 - 8, 60, 60, 0f, Color.White);
         }
 
         // Draw item name under icon.
@@ -779,7 +779,7 @@ public partial class VHud_Mod : Script
 
         // Draw price and quantity text below name.
         DrawFishMarketText(
-            string.Format(I.bv.aha(), price, quantity),
+            string.Format(sollatix.bct.aha(), price, quantity),
             new PointF(slotX + cxy.Width / 2f, slotY + cxy.Height - 15),
             0.2f,
             Color.White,

@@ -426,4 +426,21 @@ public partial class VHud_Mod : Script
         }
     }
 
+
+    private const string VHUD_TEXTURE_DICTIONARY = "vhud";
+    private const string CircularBorderTxd = "CircularBorderTxd";
+
+    /// <summary>The weapon component an attachment item fits on a weapon, by its key; 0 for no weapon.</summary>
+    private static uint WeaponComponentHash(WeaponHash weapon, string key) =>
+        weapon == WeaponHash.Unarmed ? 0u : unchecked((uint)Game.GenerateHash("COMPONENT_" + weapon.ToString().ToUpperInvariant() + "_" + key.ToUpperInvariant()));
+    private static uint WeaponHashResolver01(WeaponHash weapon) => WeaponComponentHash(weapon, Assets.WeaponKey01());
+    private static uint WeaponHashResolver02(WeaponHash weapon) => WeaponComponentHash(weapon, Assets.WeaponKey02());
+    private static uint WeaponHashResolver03(WeaponHash weapon) => WeaponComponentHash(weapon, Assets.WeaponKey03());
+    private static uint WeaponHashResolver04(WeaponHash weapon) => WeaponComponentHash(weapon, Assets.WeaponKey04());
+    private static uint WeaponHashResolver05(WeaponHash weapon) => WeaponComponentHash(weapon, Assets.WeaponKey05());
+    private static uint WeaponHashResolver06(WeaponHash weapon) => WeaponComponentHash(weapon, Assets.WeaponKey06());
+    private static uint WeaponHashResolver07(WeaponHash weapon) => WeaponComponentHash(weapon, Assets.WeaponKey07());
+    private static uint WeaponHashResolver08(WeaponHash weapon) => WeaponComponentHash(weapon, Assets.WeaponKey08());
+    private static uint WeaponHashResolver09(WeaponHash weapon) => WeaponComponentHash(weapon, Assets.WeaponKey09());
+    private static uint WeaponHashResolver10(WeaponHash weapon) => WeaponComponentHash(weapon, Assets.WeaponKey10());
 }
