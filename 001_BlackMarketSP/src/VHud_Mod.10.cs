@@ -87,9 +87,9 @@ public partial class VHud_Mod : Script
             // exception while building leaves the existing file as it was.
             var sb = new System.Text.StringBuilder();
             sb.AppendLine(sollatix.bct.aEX());
-            sb.AppendLine(string.Format(sollatix.bct.aEx(), crj));
+            sb.AppendLine(string.Format(sollatix.bct.aEx(), _barShape));
             sb.AppendLine(sollatix.bct.aEY());
-            sb.AppendLine(string.Format(sollatix.bct.aEy(), cxg));
+            sb.AppendLine(string.Format(sollatix.bct.aEy(), _speedometerPreset));
             sb.AppendLine(sollatix.bct.aEZ());
             sb.AppendLine(String.Format(sollatix.bct.aEz(), cashScale));
             sb.AppendLine(String.Format(sollatix.bct.aeA(), (object)cashPosX));
@@ -294,8 +294,8 @@ public partial class VHud_Mod : Script
             sb.AppendLine(string.Format(sollatix.bct.aea(), speedBarPosY));
             // Colours are written alpha first, then red, green, blue. Loading must read the four
             // numbers in the same order.
-            sb.AppendLine(string.Format(sollatix.bct.afI(), cve.A, cve.R, cve.G, cve.B));
-            sb.AppendLine(string.Format(sollatix.bct.afi(), cvf.A, cvf.R, cvf.G, cvf.B));
+            sb.AppendLine(string.Format(sollatix.bct.afI(), lowSpeedColor.A, lowSpeedColor.R, lowSpeedColor.G, lowSpeedColor.B));
+            sb.AppendLine(string.Format(sollatix.bct.afi(), highSpeedColor.A, highSpeedColor.R, highSpeedColor.G, highSpeedColor.B));
             sb.AppendLine(sollatix.bct.afJ());
             sb.AppendLine(String.Format(sollatix.bct.aEz(), gearScale));
             sb.AppendLine(String.Format(sollatix.bct.aeA(), (object)gearPosX));
@@ -379,14 +379,14 @@ public partial class VHud_Mod : Script
 
             // Location sections go after all plain settings, each starting with a blank line and
             // its header.
-            AppendPreservedSection(sb, sollatix.bct.aGT(), preservedSections, cse, (v, i) => String.Format(sollatix.bct.aGk(), i, v.X, v.Y, v.Z));
-            AppendPreservedSection(sb, sollatix.bct.aGt(), preservedSections, csf, (v, i) => String.Format(sollatix.bct.aGl(), i, v.X, v.Y, v.Z));
-            AppendPreservedSection(sb, sollatix.bct.aGU(), preservedSections, csg, (v, i) => String.Format(sollatix.bct.aGM(), i, v.X, v.Y, v.Z));
+            AppendPreservedSection(sb, sollatix.bct.aGT(), preservedSections, atm_list, (v, i) => String.Format(sollatix.bct.aGk(), i, v.X, v.Y, v.Z));
+            AppendPreservedSection(sb, sollatix.bct.aGt(), preservedSections, ammu_list, (v, i) => String.Format(sollatix.bct.aGl(), i, v.X, v.Y, v.Z));
+            AppendPreservedSection(sb, sollatix.bct.aGU(), preservedSections, lt_list, (v, i) => String.Format(sollatix.bct.aGM(), i, v.X, v.Y, v.Z));
             // This list's entries carry a fourth component, W, which is written after X, Y and Z.
-            AppendPreservedSection(sb, sollatix.bct.aGu(), preservedSections, csi, (v, i) => String.Format(sollatix.bct.aGm(), i, v.X, v.Y, v.Z, v.W));
-            AppendPreservedSection(sb, sollatix.bct.aGV(), preservedSections, cvb, (v, i) => String.Format(sollatix.bct.aGn(), i, v.X, v.Y, v.Z));
-            AppendPreservedSection(sb, sollatix.bct.aGv(), preservedSections, crk, (v, i) => String.Format(sollatix.bct.aGB(), i, v.X, v.Y, v.Z));
-            AppendPreservedSection(sb, sollatix.bct.aGW(), preservedSections, cvc, (v, i) => String.Format(sollatix.bct.aGp(), i, v.X, v.Y, v.Z));
+            AppendPreservedSection(sb, sollatix.bct.aGu(), preservedSections, headingPoints, (v, i) => String.Format(sollatix.bct.aGm(), i, v.X, v.Y, v.Z, v.W));
+            AppendPreservedSection(sb, sollatix.bct.aGV(), preservedSections, BankPoints, (v, i) => String.Format(sollatix.bct.aGn(), i, v.X, v.Y, v.Z));
+            AppendPreservedSection(sb, sollatix.bct.aGv(), preservedSections, busStopsList, (v, i) => String.Format(sollatix.bct.aGB(), i, v.X, v.Y, v.Z));
+            AppendPreservedSection(sb, sollatix.bct.aGW(), preservedSections, BarberShopPoints, (v, i) => String.Format(sollatix.bct.aGp(), i, v.X, v.Y, v.Z));
 
             // This overwrites the whole file. Any section or line not rebuilt above, and not in
             // sectionNames, is lost.

@@ -18,23 +18,23 @@ public partial class VHud_Mod : Script
             // shapes over a rectangular layout.
             case PresetType.PreOne:
                 ApplyPreOnePreset();
-                selectedBarShapeType = BarShapeType.Rectangular;
+                _barShape = BarShapeType.Rectangular;
                 break;
             case PresetType.PreTwo:
                 ApplyPreTwoPreset();
-                selectedBarShapeType = BarShapeType.Rectangular;
+                _barShape = BarShapeType.Rectangular;
                 break;
             case PresetType.PreThree:
                 ApplyPreThreePreset();
-                selectedBarShapeType = BarShapeType.Rectangular;
+                _barShape = BarShapeType.Rectangular;
                 break;
             case PresetType.PreFour:
                 ApplyPreFourPreset();
-                selectedBarShapeType = BarShapeType.Rectangular;
+                _barShape = BarShapeType.Rectangular;
                 break;
             case PresetType.PreFive:
                 ApplyPreFivePreset();
-                selectedBarShapeType = BarShapeType.Rectangular;
+                _barShape = BarShapeType.Rectangular;
                 break;
             // The circular presets set selectedBarShapeType inside their own method, so no
             // assignment follows them here.
@@ -72,7 +72,7 @@ public partial class VHud_Mod : Script
     {
         // Stored before the switch, so an unmatched value is still recorded and saved even though
         // no layout changes.
-        selectedSpeedometerPresetType = preset;
+        _speedometerPreset = preset;
         switch (preset)
         {
             case SpeedometerPresetType.SpeedometerPreOne:
@@ -773,7 +773,7 @@ public partial class VHud_Mod : Script
     {
         // Set first. ApplyPreset does not override the shape for circular presets, so this is the
         // only place it becomes circular on this path.
-        selectedBarShapeType = BarShapeType.Circular;
+        _barShape = BarShapeType.Circular;
         float aC_posX = 0.980f;
         float aC_startY = 0.400f;
         float aC_spacingY = 0.042f;
@@ -836,7 +836,7 @@ public partial class VHud_Mod : Script
     /// </summary>
     public void ApplyCircularTwoPreset()
     {
-        selectedBarShapeType = BarShapeType.Circular;
+        _barShape = BarShapeType.Circular;
         // As in the other circular preset, each icon position repeats its ring position.
         healthBarPosX = 0.8999994f;
         healthBarPosY = 0.07999999f;

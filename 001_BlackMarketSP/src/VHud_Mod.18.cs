@@ -32,7 +32,7 @@ public partial class VHud_Mod : Script
         Function.Call(Hash.DISABLE_ALL_CONTROL_ACTIONS, 0);
 
         UIMenu menu = new UIMenu(" ", " ");
-        csw.Add(menu);
+        _menuPool.Add(menu);
         menu.Visible = true;
 
         // Wait until the menu is shown before asking for the user input
@@ -44,7 +44,7 @@ public partial class VHud_Mod : Script
         string userInput = GTA.Game.GetUserInput(windowTitle, defaultText, maxInputLength);
 
         menu.Visible = false;
-        csw.CloseAllMenus();
+        _menuPool.CloseAllMenus();
 
         // Return the player control
         Game.Player.CanControlCharacter = true;

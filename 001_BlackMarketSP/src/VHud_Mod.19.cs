@@ -387,7 +387,7 @@ public partial class VHud_Mod : Script
                     // Refuel with jerry can when outside vehicle
                     if (!playerPed.IsInVehicle() && !IsElectricVehicle(_lastInVehicleVehicle) && playerInventory.GetItems().ContainsKey(Locale.jerrycan))
                     {
-                        HandleJerryCanRefueling(playerPed);
+                        HandleJerryCanRefuel(playerPed);
                     }
                     if (isCashVisible)
                     {

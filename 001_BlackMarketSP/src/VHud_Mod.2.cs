@@ -687,21 +687,21 @@ public partial class VHud_Mod : Script
 
         // Handlers are attached only after the constructor returns. Any nozzle or charger event
         // raised while FuelSystemSP is being built reaches none of the four handlers.
-        currentFuelSystem = new FuelSystemSP(this);
-        currentFuelSystem.OnNozzleAttached += HandleNozzleAttached;
-        currentFuelSystem.OnNozzleDetached += HandleNozzleDetached;
-        currentFuelSystem.OnChargerAttached += HandleChargerAttached;
-        currentFuelSystem.OnChargerDetached += HandleChargerDetached;
+        _fuelSystem = new FuelSystemSP(this);
+        _fuelSystem.OnNozzleAttached += HandleNozzleAttached;
+        _fuelSystem.OnNozzleDetached += HandleNozzleDetached;
+        _fuelSystem.OnChargerAttached += HandleChargerAttached;
+        _fuelSystem.OnChargerDetached += HandleChargerDetached;
 
         _menuPool = new MenuPool();
-        _menuManager = new HudMenuManager(this, _menuPool);
+        _hudMenuManager = new HudMenuManager(this, _menuPool);
 
-        speedometer = new HalfCircleSpeedometer();
+        _speedometer = new HalfCircleSpeedometer();
         GymMod.OnExerciseCompleted += HandleExerciseCompleted;
         GymMod.OnSkillUpdated += HandleSkillUpdated;
-        // Tick handlers run in the order they were added. OnTick therefore runs before
+        // Tick handlers run in the order they were added. Script_Tick therefore runs before
         // LoadTextures on every tick.
-        Tick += OnTick;
+        Tick += Script_Tick;
 
         // With an interval of 0, ScriptHookVDotNet calls Tick as often as it can, about once per
         // game frame. Everything hung on Tick pays that cost each frame.

@@ -100,32 +100,32 @@ public partial class VHud_Mod : Script
                 (currentVehicle.ClassType == VehicleClass.Planes || currentVehicle.ClassType == VehicleClass.Helicopters))
             {
                 // Aircraft always hide the preset dial and skip the preset switch below.
-                if (crb != null)
+                if (_speedometer != null)
                 {
-                    crb.Visible = false;
+                    _speedometer.Visible = false;
                 }
                 return; // 飞机/直升机直接退出，不执行原预设逻辑
             }
         }
 
-        switch (cxg)
+        switch (_speedometerPreset)
         {
             case SpeedometerPresetType.SpeedometerPreOne:
             case SpeedometerPresetType.SpeedometerPreTwo:
             case SpeedometerPresetType.SpeedometerPreFour:
-                if (crb != null)
+                if (_speedometer != null)
                 {
-                    crb.Visible = false;
+                    _speedometer.Visible = false;
                 }
                 break;
 
             case SpeedometerPresetType.SpeedometerPreThree:
-                if (crb != null)
+                if (_speedometer != null)
                 {
                     // Only preset three shows the dial, and it needs Update on every call to keep
                     // it current.
-                    crb.Visible = true;
-                    crb.Update();
+                    _speedometer.Visible = true;
+                    _speedometer.Update();
                 }
                 break;
         }
@@ -391,7 +391,7 @@ public partial class VHud_Mod : Script
 
     bool IsPlayerAtGasStation(Vector3 playerPosition)
     {
-        foreach (var position in csg)
+        foreach (var position in lt_list)
         {
             OutputArgument groundZ = new OutputArgument();
             // Each station point is dropped to ground level before the 2 m check. A point with no
@@ -414,7 +414,7 @@ public partial class VHud_Mod : Script
 
     bool IsPlayerAtChargingStation(Vector3 playerPosition)
     {
-        foreach (var position in csi)
+        foreach (var position in headingPoints)
         {
             // Charging points use their stored height as is, with a slightly larger 2.5 m radius.
             Vector3 stationPosition = new Vector3(position.X, position.Y, position.Z);

@@ -123,7 +123,7 @@ private void DrawBankCashDisplay()
                 DrawGear();
         }
 
-        menuPool.ProcessMenus();
+        _menuPool.ProcessMenus();
 
         if (isMinimapBorderVisible && isHudVisible)
             Function.Call(Hash.DRAW_SPRITE, sollatix.bct.k(), minimapBorderStyle, minimapBorderPosX, minimapBorderPosY,
@@ -295,7 +295,7 @@ private Color LerpColor(Color startColor, Color endColor, float t)
 
         // Circular mode ignores showTextPercentage and the linear icon size, and uses the shared
         // circular radii instead.
-        if (selectedBarShape == BarShapeType.Circular)
+        if (_barShape == BarShapeType.Circular)
         {   // circular mode
             DrawCircularBar(healthBarPosX, healthBarPosY, circularRadiusX, circularRadiusY, healthBarColor, healthPercent);
             if (isHealthIconVisible) DrawCircularIcon(healthIconTexture, healthIconPosX, healthIconPosY, healthPercent);
@@ -325,7 +325,7 @@ private Color LerpColor(Color startColor, Color endColor, float t)
         if (!isArmourBarVisible)
             return;
 
-        if (selectedBarShape == BarShapeType.Circular)
+        if (_barShape == BarShapeType.Circular)
         {   // circular mode
             DrawCircularBar(armourBarPosX, armourBarPosY, circularRadiusX, circularRadiusY, armourBarColor, armourPercent);
             if (isArmourIconVisible) DrawCircularIcon(armourIconTexture, armourIconPosX, armourIconPosY, armourPercent);
@@ -353,7 +353,7 @@ private Color LerpColor(Color startColor, Color endColor, float t)
         if (!isHungerBarVisible)
             return;
         
-        if (selectedBarShape == BarShapeType.Circular)
+        if (_barShape == BarShapeType.Circular)
         {   // circular mode
             DrawCircularBar(hungerBarPosX, hungerBarPosY, circularRadiusX, circularRadiusY, hungerBarColor, hungerPercent);
             if (isHungerIconVisible) DrawCircularIcon(hungerIconTexture, hungerIconPosX, hungerIconPosY, hungerPercent);
@@ -381,7 +381,7 @@ private Color LerpColor(Color startColor, Color endColor, float t)
         if (!isThirstBarVisible)
             return;
 
-        if (selectedBarShape == BarShapeType.Circular)
+        if (_barShape == BarShapeType.Circular)
         {   // circular mode
             DrawCircularBar(thirstBarPosX, thirstBarPosY, circularRadiusX, circularRadiusY, thirstBarColor, thirstPercent);
             if (isThirstIconVisible) DrawCircularIcon(thirstIconTexture, thirstIconPosX, thirstIconPosY, thirstPercent);
@@ -409,7 +409,7 @@ private Color LerpColor(Color startColor, Color endColor, float t)
         if (!isRunningBarVisible)
             return;
 
-        if (selectedBarShape == BarShapeType.Circular)
+        if (_barShape == BarShapeType.Circular)
         {   // circular mode
             DrawCircularBar(runningBarPosX, runningBarPosY, circularRadiusX, circularRadiusY, staminaBarColor, staminaPercent);
             if (isRunningIconVisible) DrawCircularIcon(runningIconTexture, runningIconPosX, runningIconPosY, staminaPercent);
@@ -438,7 +438,7 @@ private Color LerpColor(Color startColor, Color endColor, float t)
         if (!isStressBarVisible)
             return;
 
-        if (selectedBarShape == BarShapeType.Circular)
+        if (_barShape == BarShapeType.Circular)
         {   // circular mode
             DrawCircularBar(stressBarPosX, stressBarPosY, circularRadiusX, circularRadiusY, stressBarColor, stressPercent);
             if (isStressIconVisible) DrawCircularIcon(stressIconTexture, stressIconPosX, stressIconPosY, stressPercent);
@@ -466,7 +466,7 @@ private Color LerpColor(Color startColor, Color endColor, float t)
         if (!isLungBarVisible)
             return;
 
-        if (selectedBarShape == BarShapeType.Circular)
+        if (_barShape == BarShapeType.Circular)
         {   // circular mode
             DrawCircularBar(lungBarPosX, lungBarPosY, circularRadiusX, circularRadiusY, lungBarColor,
                 lungCapacityPercent);

@@ -29,7 +29,7 @@ public partial class VHud_Mod : Script
     private void CheckPlayerInStoreZone(Vector3 playerPosition)
     {
         S = false; // Reset at the start of the check
-        foreach (var point in cse)
+        foreach (var point in atm_list)
         {
             // All three zone checks share the radius cvd. An empty point list leaves the flag
             // false.
@@ -44,7 +44,7 @@ public partial class VHud_Mod : Script
     private void CheckPlayerInFruitStandZone(Vector3 playerPosition)
     {
         s = false; // Reset at the start of the check
-        foreach (var point in csf)
+        foreach (var point in ammu_list)
         {
             float distance = Vector3.Distance(playerPosition, point);
             if (distance <= cvd)
@@ -59,7 +59,7 @@ public partial class VHud_Mod : Script
     private void CheckPlayerInPharmacyZone(Vector3 playerPosition)
     {
         T = false; // Reset at the start of the check
-        foreach (var point in cvb)
+        foreach (var point in BankPoints)
         {
             float distance = Vector3.Distance(playerPosition, point);
             if (distance <= cvd)
@@ -81,12 +81,12 @@ public partial class VHud_Mod : Script
         if (e.KeyCode == csm)
         {
             // Toggle the HUD settings menu visibility
-            if (crf != null)
+            if (_hudMenuManager != null)
             {
                 // The state is read before toggling, so an open menu means this press closes it
                 // and the config is saved.
-                bool wasAnyMenuOpen = crf.IsAnyMenuOpen();
-                crf.ToggleHudMenu();
+                bool wasAnyMenuOpen = _hudMenuManager.IsAnyMenuOpen();
+                _hudMenuManager.ToggleHudMenu();
 
                 // Save configuration when closing the menu
                 if (wasAnyMenuOpen)
@@ -95,7 +95,7 @@ public partial class VHud_Mod : Script
                 }
 
                 // Ensure drawing is enabled if any menu is open
-                if (crf.IsAnyMenuOpen())
+                if (_hudMenuManager.IsAnyMenuOpen())
                 {
                     csu = false;
                 }
@@ -298,13 +298,13 @@ public partial class VHud_Mod : Script
         }
 
         // Close HUD settings menu if it's open and ESC or Backspace is pressed
-        if (crf != null && crf.IsAnyMenuOpen())
+        if (_hudMenuManager != null && _hudMenuManager.IsAnyMenuOpen())
         {
             // Escape or Back closes the settings menu and saves the config, the same way the menu
             // key does.
             if (e.KeyCode == Keys.Escape || e.KeyCode == Keys.Back)
             {
-                crf.ToggleHudMenu();
+                _hudMenuManager.ToggleHudMenu();
                 SaveConfig();
                 Notification.Show(VHud_lng.VHud_settings_closed);
                 e.Handled = true;
@@ -315,7 +315,7 @@ public partial class VHud_Mod : Script
         if (e.KeyCode == Keys.Escape || e.KeyCode == Keys.Back)
         {
             // Every Escape or Back press shows this notice while there is no settings menu.
-            if (crf == null)
+            if (_hudMenuManager == null)
             {
                 Notification.Show(VHud_lng.VHud_error_no_mod_menu);
             }

@@ -325,7 +325,7 @@ public partial class VHud_Mod : Script
                                 // overload is case-sensitive. It also accepts numeric strings,
                                 // including numbers that have no named member.
                                 if (Enum.TryParse(value, out BarShapeType barType))
-                                    shapeType = barType;
+                                    _barShape = barType;
                             }
                             break;
 
@@ -334,7 +334,7 @@ public partial class VHud_Mod : Script
                                 // Unlike the shape section, the key must match here. The value is
                                 // parsed under the same case-sensitive, numeric-accepting rule.
                                 if (key.Equals(MiniMapKeys.selectedPresetType, StringComparison.OrdinalIgnoreCase) && Enum.TryParse(value, out SpeedometerPresetType presetType))
-                                    selectedPreset = presetType;
+                                    _speedometerPreset = presetType;
                             }
                             break;
 
@@ -547,8 +547,8 @@ public partial class VHud_Mod : Script
                                     case PercentageBarKey.keyBarPositionY: speedBarPosY = ParseFloat(value); break;
                                     // Gauge colours are read from the speedometer bar section, not
                                     // from the speedometer section.
-                                    case SpeedometerKeys.keyGaugeColorLim: ColorGaugeLimit = ParseColor(value); break;
-                                    case SpeedometerKeys.keyGaugeColorOut: ColorGaugeFill = ParseColor(value); break;
+                                    case SpeedometerKeys.keyGaugeColorLim: lowSpeedColor = ParseColor(value); break;
+                                    case SpeedometerKeys.keyGaugeColorOut: highSpeedColor = ParseColor(value); break;
                                 }
                             }
                             break;
@@ -662,7 +662,7 @@ public partial class VHud_Mod : Script
             if (shouldSave) { SaveConfig(); }
             // Runs last so it sees the selectedPreset read from the file, or the previous value
             // when the file has no such entry.
-            ApplySpeedometerPreset(selectedPreset);
+            ApplySpeedometerPreset(_speedometerPreset);
         }
         catch (Exception)
         {

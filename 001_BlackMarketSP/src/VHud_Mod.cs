@@ -427,6 +427,17 @@ public partial class VHud_Mod : Script
     }
 
 
+    // The seven location lists LoadConfig fills and SaveConfig writes: stores, fruit stands, fuel stations,
+    // chargers (with heading), pharmacies, motels and banks.
+    private List<Vector3> atm_list = new List<Vector3>();
+    private List<Vector3> ammu_list = new List<Vector3>();
+    private List<Vector3> lt_list = new List<Vector3>();
+    private List<Vector4> headingPoints = new List<Vector4>();
+    private List<Vector3> BankPoints = new List<Vector3>();
+    private List<Vector3> busStopsList = new List<Vector3>();
+    private List<Vector3> BarberShopPoints = new List<Vector3>();
+    private Color lowSpeedColor = Color.Green;
+    private Color highSpeedColor = Color.Red;
     private const string VHUD_TEXTURE_DICTIONARY = "vhud";
     private const string CircularBorderTxd = "CircularBorderTxd";
 
