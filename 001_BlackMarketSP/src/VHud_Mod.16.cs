@@ -459,7 +459,7 @@ public partial class VHud_Mod : Script
         // so the payment can come out one below the exact quarter.
         int weeklyPayment = (int)((amount * 1.05f) / paymentDays);
 
-        dak.Add(new Loan
+        loans.Add(new Loan
         {
             Amount = amount,
             Remaining = amount + (int)(amount * 0.05f),
@@ -476,7 +476,7 @@ public partial class VHud_Mod : Script
     }
     private void UpdateLoanInterest()
     {
-        foreach (var loan in dak)
+        foreach (var loan in loans)
         {
             if (loan.Remaining > 0)
             {
@@ -550,7 +550,7 @@ public partial class VHud_Mod : Script
         // Compute grid start Y after header.
         int gridStartY = cyc.Y + headerHeight;
         // Only items with an entry in crg are listed, so the crg lookups in the grid cannot miss.
-        var allItems = playerInventory.GetItems().Where(item => crg.ContainsKey(item.Key)).ToList();
+        var allItems = playerInventory.GetItems().Where(item => fishPrices.ContainsKey(item.Key)).ToList();
 
         // Draw inventory grid (4x4 = 16 slots) starting at the current scroll row.
         for (int row = 0; row < 4; row++)
@@ -566,7 +566,7 @@ public partial class VHud_Mod : Script
                     string key = item.Key;
                     int qty = item.Value;
                     string textureName = ItemDatabase.GetItemTextureName(key);
-                    int price = crg[key];
+                    int price = fishPrices[key];
                     bool isSelected = (idx == dam);
                     DrawFishMarketItemSlot(row, col, key, textureName, price, qty, isSelected, gridStartY);
                 }
@@ -599,7 +599,7 @@ public partial class VHud_Mod : Script
             string soldKey = kv.Key;
             int qty = kv.Value;
             // Every key in daq must also be in crg, or this indexer throws.
-            int unitPrice = crg[soldKey];
+            int unitPrice = fishPrices[soldKey];
             int incomeForThisRecord = unitPrice * qty;
             string historyText = string.Format(sollatix.bct.ul(), soldKey, qty);
 

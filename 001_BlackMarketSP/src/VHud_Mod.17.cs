@@ -12,13 +12,13 @@ public partial class VHud_Mod : Script
     static VHud_Mod()
     {
         // Lookups ignore case, so "pistol" and "Pistol" match the same entry.
-        cwu = new Dictionary<string, GTA.WeaponHash>(StringComparer.OrdinalIgnoreCase)
+        WeaponHashesByName = new Dictionary<string, GTA.WeaponHash>(StringComparer.OrdinalIgnoreCase)
         {
             { "Pistol", WeaponHash.Pistol }, { "Combat_Pistol", WeaponHash.CombatPistol }, { "AP_Pistol", WeaponHash.APPistol }, { "Pistol50", WeaponHash.Pistol50 }, { "Heavy_Pistol", WeaponHash.HeavyPistol }, { "SNS_Pistol", WeaponHash.SNSPistol }, { "Vintage_Pistol", WeaponHash.VintagePistol }, { "Ceramic_Pistol", WeaponHash.CeramicPistol }, { "Revolver", WeaponHash.Revolver }, { "Revolver_Mk2", WeaponHash.RevolverMk2 }, { "SNS_Pistol_Mk2", WeaponHash.SNSPistolMk2 }, { "Pistol_Mk2", WeaponHash.PistolMk2 }, { "Micro_SMG", WeaponHash.MicroSMG }, { "SMG", WeaponHash.SMG }, { "Assault_SMG", WeaponHash.AssaultSMG }, { "Mini_SMG", WeaponHash.MiniSMG }, { "SMG_Mk2", WeaponHash.SMGMk2 }, { "Machine_Pistol", WeaponHash.MachinePistol }, { "Combat_PDW", WeaponHash.CombatPDW }, { "Assault_Rifle", WeaponHash.AssaultRifle }, { "Carbine_Rifle", WeaponHash.CarbineRifle }, { "Advanced_Rifle", WeaponHash.AdvancedRifle }, { "Special_Carbine", WeaponHash.SpecialCarbine }, { "Compact_Rifle", WeaponHash.CompactRifle }, { "Military_Rifle", WeaponHash.MilitaryRifle }, { "Bullpup_Rifle_Mk2", WeaponHash.BullpupRifleMk2 }, { "Special_Carbine_Mk2", WeaponHash.SpecialCarbineMk2 }, { "Assault_Rifle_Mk2", WeaponHash.AssaultrifleMk2 }, { "Carbine_Rifle_Mk2", WeaponHash.CarbineRifleMk2 }, { "Pump_Shotgun", WeaponHash.PumpShotgun }, { "Assault_Shotgun", WeaponHash.AssaultShotgun }, { "Bullpup_Shotgun", WeaponHash.BullpupShotgun }, { "Pump_Shotgun_Mk2", WeaponHash.PumpShotgunMk2 }, { "Heavy_Shotgun", WeaponHash.HeavyShotgun }, { "Combat_Shotgun", WeaponHash.CombatShotgun }, { "Combat_MG", WeaponHash.CombatMG }, { "Combat_MG_Mk2", WeaponHash.CombatMGMk2 }, { "Gusenberg_Sweeper", WeaponHash.Gusenberg }, { "Sniper_Rifle", WeaponHash.SniperRifle }, { "Heavy_Sniper", WeaponHash.HeavySniper }, { "Marksman_Rifle", WeaponHash.MarksmanRifle }, { "Heavy_Sniper_Mk2", WeaponHash.HeavySniperMk2 }, { "Marksman_Rifle_Mk2", WeaponHash.MarksmanRifleMk2 }, { "Combat_Knife", WeaponHash.Knife }, { "Dagger", WeaponHash.Dagger }, { "Bat", WeaponHash.Bat }, { "Bottle", WeaponHash.Bottle }, { "Crowbar", WeaponHash.Crowbar }, { "Flashlight", WeaponHash.Flashlight }, { "Golf_Club", WeaponHash.GolfClub }, { "Hammer", WeaponHash.Hammer }, { "Hatchet", WeaponHash.Hatchet }, { "Knuckle_Duster", WeaponHash.KnuckleDuster }, { "Machete", WeaponHash.Machete }, { "Switch_Knife", WeaponHash.SwitchBlade }, { "Nightstick", WeaponHash.Nightstick }, { "Wrench", WeaponHash.Wrench }, { "Battle_Axe", WeaponHash.BattleAxe }, { "Pool_Cue", WeaponHash.PoolCue }, { "Stone_Hatchet", WeaponHash.StoneHatchet }, { "Grenade", WeaponHash.Grenade }, { "Bzgas", WeaponHash.BZGas }, { "Smoke_Grenade", WeaponHash.SmokeGrenade }, { "Flare", WeaponHash.Flare }, { "Molotov", WeaponHash.Molotov }, { "Sticky_Bomb", WeaponHash.StickyBomb }, { "Proximity_Mine", WeaponHash.ProximityMine }, { "Snowball", WeaponHash.Snowball }, { "Pipe_Bomb", WeaponHash.PipeBomb }, { "Ball", WeaponHash.Ball }, { "Unarmed", WeaponHash.Unarmed }
         };
         // Each entry pairs a name with the weapon and the number of rounds it grants. Lookups
         // ignore case.
-        cwv = new Dictionary<string, AmmoSpec>(StringComparer.OrdinalIgnoreCase)
+        AmmoSpecsByName = new Dictionary<string, AmmoSpec>(StringComparer.OrdinalIgnoreCase)
         {
             { "9mm_Pistol_or_SMG", new AmmoSpec { Weapon = WeaponHash.Pistol, Rounds = 12 } }, { "5.7x28mm_Rifle", new AmmoSpec { Weapon = WeaponHash.CarbineRifle, Rounds = 30 } }, { "LMG_Belt_Box", new AmmoSpec { Weapon = WeaponHash.SniperRifle, Rounds = 5 } }, { "9mm", new AmmoSpec { Weapon = WeaponHash.Pistol, Rounds = 12 } }, { "LMG_Belt", new AmmoSpec { Weapon = WeaponHash.SMG, Rounds = 30 } }, { "Gas_Canister", new AmmoSpec { Weapon = WeaponHash.CombatMG, Rounds = 100 } }, { "SpecialCarbine", new AmmoSpec { Weapon = WeaponHash.CarbineRifle, Rounds = 30 } }, { "Stun", new AmmoSpec { Weapon = WeaponHash.PumpShotgun, Rounds = 8 } }, { "Rockets", new AmmoSpec { Weapon = WeaponHash.SniperRifle, Rounds = 5 } }
         };
@@ -37,7 +37,7 @@ public partial class VHud_Mod : Script
         Function.Call(Hash.DRAW_RECT, scrollbarX / 1280.0f, (scrollbarY + gridHeight / 2) / 720.0f, 5.0f / 1280.0f, gridHeight / 720.0f, 50, 50, 50, 180, false);
         
         // Calculate scrollbar thumb position and size
-        var availableItems = playerInventory.GetItems().Where(item => crg.ContainsKey(item.Key)).ToList();
+        var availableItems = playerInventory.GetItems().Where(item => fishPrices.ContainsKey(item.Key)).ToList();
         int totalRows = (int)Math.Ceiling(availableItems.Count / 4.0);
         if (totalRows <= 4) return; // No scrolling needed
         
@@ -61,7 +61,7 @@ public partial class VHud_Mod : Script
         foreach (var selection in daq)
         {
             // Selections without a price add nothing to the total.
-            if (crg.TryGetValue(selection.Key, out int price))
+            if (fishPrices.TryGetValue(selection.Key, out int price))
             {
                 total += price * selection.Value;
             }
@@ -71,7 +71,7 @@ public partial class VHud_Mod : Script
 
     private void HandleFishMarketMenuInput()
     {
-        var validItems = playerInventory.GetItems().Where(item => crg.ContainsKey(item.Key)).ToList();
+        var validItems = playerInventory.GetItems().Where(item => fishPrices.ContainsKey(item.Key)).ToList();
         // The click is read from the disabled-control state, so it still reports while that input
         // is disabled for the menu.
         bool mouseClicked = Function.Call<bool>(Hash.IS_DISABLED_CONTROL_JUST_PRESSED, 0, 24); // Left click
@@ -179,7 +179,7 @@ public partial class VHud_Mod : Script
             {
                 int actualSold = Math.Min(quantity, playerCount);
                 // The indexer relies on daq keys only coming from items that have a price in crg.
-                int unitPrice = crg[itemName];
+                int unitPrice = fishPrices[itemName];
                 int itemTotal = unitPrice * actualSold;
                 
                 // Remove items from inventory

@@ -412,7 +412,7 @@ public partial class VHud_Mod : Script
                     bool isnearcharger = false;
                     // Queued help texts are drawn and then cleared each frame. _shownTexts is
                     // emptied only on frames with nothing queued.
-                    if (_textToShow.Count > 0)
+                    if (controlHints.Count > 0)
                     {
                         DrawAllHelpTexts();
                         // Limpiar después de mostrar
@@ -420,7 +420,7 @@ public partial class VHud_Mod : Script
                     }
                     else
                     {
-                        _shownTexts.Clear();
+                        displayedHints.Clear();
                     }
 
                     // The first pump within 1.8 m wins; later pumps are not checked that frame.
@@ -799,7 +799,7 @@ public partial class VHud_Mod : Script
                     UpdateWeakWalkAnimations();
                     HandleVehicleTransitionForAnimations();
                     // Check if player has exhausted stamina
-                    if (_stamina <= 0f)
+                    if (runningBarValue <= 0f)
                     {
                         _playerExhausted = true;
                     }
@@ -808,7 +808,7 @@ public partial class VHud_Mod : Script
                         _playerExhausted = false;
                     }
                                  // Check if player has exhausted lung
-                     if (_lungCapacity <= 0f)
+                     if (lungBarValue <= 0f)
                      {
                          _playerExhaustedLung = true;
                      }
@@ -846,8 +846,8 @@ public partial class VHud_Mod : Script
                                  // Stamina and lung capacity are reset to full after the kill, so
                                  // the exhaustion damage does not resume immediately.
                                  Game.Player.Character.Kill();
-                                 _stamina = 1;
-                                 _lungCapacity = 1f;
+                                 runningBarValue = 1;
+                                 lungBarValue = 1f;
                                  _playerExhausted = false; // Reset exhaustion state
                                  _playerExhaustedLung = false; // Reset exhaustion state
                              }

@@ -137,7 +137,7 @@ public partial class VHud_Mod : Script
     private void LoadPedDisplayNames()
     {
         // The map is cleared first, so it is left empty when the file is missing.
-        cra.Clear();
+        modelDisplayNames.Clear();
         string path = sollatix.bct.abF();
         if (!File.Exists(path)) return;
 
@@ -159,7 +159,7 @@ public partial class VHud_Mod : Script
                 {
                     string modelHashString = parts[0].Trim();
                     string displayName = parts[1].Trim();
-                    cra[modelHashString] = displayName;
+                    modelDisplayNames[modelHashString] = displayName;
                 }
             }
         }
@@ -229,7 +229,7 @@ public partial class VHud_Mod : Script
     {
         string modelString = GetCurrentPedModelString();
         // The names file takes precedence over the built-in names below.
-        if (cra.TryGetValue(modelString, out string displayName))
+        if (modelDisplayNames.TryGetValue(modelString, out string displayName))
         {
             return displayName;
         }
@@ -853,7 +853,7 @@ public partial class VHud_Mod : Script
         Ped player = Game.Player.Character;
         WeaponHash currentWeaponHash = (WeaponHash)Function.Call<int>(Hash.GET_SELECTED_PED_WEAPON, player);
 
-        if (!cww.TryGetValue(itemName, out var getAttachment))
+        if (!weaponNameToHash.TryGetValue(itemName, out var getAttachment))
             return false;
 
         // A zero hash means the attachment has no component for the selected weapon.
@@ -882,7 +882,7 @@ public partial class VHud_Mod : Script
 
     private void ToggleEquipWeapon(string itemName)
     {
-        if (!cwu.TryGetValue(itemName, out var wh))
+        if (!WeaponHashesByName.TryGetValue(itemName, out var wh))
             return;
 
         uint weaponHash = (uint)wh;
@@ -908,11 +908,11 @@ public partial class VHud_Mod : Script
 
     private void LoadAmmoFromInventory(string ammoItem)
     {
-        if (!cwv.TryGetValue(ammoItem, out var spec))
+        if (!AmmoSpecsByName.TryGetValue(ammoItem, out var spec))
             return;
 
         Ped ped = Game.Player.Character;
-        WeaponHash targetWeapon = spec.A;
+        WeaponHash targetWeapon = spec.Weapon;
 
         if (!ped.Weapons.HasWeapon(targetWeapon))
         {
@@ -941,7 +941,7 @@ public partial class VHud_Mod : Script
 
         // A spec with zero or negative units is treated as 1 unit per item, so the division below
         // never divides by zero.
-        int unitsPerItem = Math.Max(1, spec.dbd);
+        int unitsPerItem = Math.Max(1, spec.Rounds);
 
         int unitsAvailable = qtyItems * unitsPerItem;
 

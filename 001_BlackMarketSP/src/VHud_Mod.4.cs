@@ -85,19 +85,19 @@ public void ForceCloseInventory()
 
         // Weapons, ammo and attachments are routed before the inventory count check below, so
         // their own handlers decide what to do with them.
-        if (cwu.ContainsKey(itemName))
+        if (WeaponHashesByName.ContainsKey(itemName))
         {
             ToggleEquipWeapon(itemName);
             return;
         }
 
         // Check if the item is ammo
-        if (cwv.ContainsKey(itemName))
+        if (AmmoSpecsByName.ContainsKey(itemName))
         {
             LoadAmmoFromInventory(itemName);
             return;
         }
-        if (cww.ContainsKey(itemName))
+        if (weaponNameToHash.ContainsKey(itemName))
         {
             ToggleAttachmentFromInventory(itemName);
             return;
@@ -696,21 +696,21 @@ public void ForceCloseInventory()
     public void AddHelpText(string actionText, GTA.Control control)
     {
         // Entries are deduplicated by text only, so a second control for the same text is ignored.
-        if (crt.Any(t => t.Item1 == actionText)) return;
-        crt.Add((actionText, control));
+        if (controlHints.Any(t => t.Item1 == actionText)) return;
+        controlHints.Add((actionText, control));
 
         // ClearHelpText does not empty cru, so the click sounds only the first time a given text
         // is ever added.
-        if (!cru.Contains(actionText))
+        if (!displayedHints.Contains(actionText))
         {
-            cru.Add(actionText);
+            displayedHints.Add(actionText);
             Function.Call(Hash.PLAY_SOUND_FRONTEND, -1, "HUD_MP_INPUT_WHEEL", "MIC_CLICK_DEFAULT", true);
         }
     }
 
     public void ClearHelpText()
     {
-        crt.Clear();
+        controlHints.Clear();
     }
 
     public void DrawAllHelpTexts()
@@ -720,9 +720,9 @@ public void ForceCloseInventory()
         float lineHeight = 0.050f;
 
         // Rows stack in insertion order 0.05 apart, which puts the third row at y 0.152.
-        for (int i = 0; i < crt.Count; i++)
+        for (int i = 0; i < controlHints.Count; i++)
         {
-            var (text, control) = crt[i];
+            var (text, control) = controlHints[i];
             DrawCustomHelpText(text, control, x, startY + i * lineHeight);
         }
     }

@@ -334,7 +334,7 @@ public partial class VHud_Mod : Script
     private bool _currentVehicleIsDiesel;
     public bool CurrentVehicleIsMethanol { get => _currentVehicleIsMethanol; set => _currentVehicleIsMethanol = value; }
     private bool _currentVehicleIsMethanol;
-    public Dictionary<string, (float XOffset, float YOffset, float ZOffset, float XRotation, float YRotation, float ZRotation)> PropOffsets => crh;
+    public Dictionary<string, (float XOffset, float YOffset, float ZOffset, float XRotation, float YRotation, float ZRotation)> PropOffsets => modelOffsetsAndRotations;
     public (float XOffset, float YOffset, float ZOffset, float XRotation, float YRotation, float ZRotation) GetPropOffsetsAndRotations(string itemName)
     {
         // An item with no entry gets all-zero offsets and rotations, so its prop sits at the
