@@ -65,15 +65,6 @@ public class VHud : Script
     private float seatBeltBarHeight;
     private float seatBeltBarPosX;
     private float seatBeltBarPosY;
-    private bool isRunningTextureLoaded;
-    private string seatBeltOnTextureName = "sbon_icon";
-    private string seatBeltOffTextureName = "sboff_icon";
-    private string healthTextureName = "health_icon";
-    private string armourTextureName = "armour_icon";
-    private string hungerTextureName = "food_icon";
-    private string thirstTextureName = "water_icon";
-    private string fuelTextureName = "fuel_icon";
-    private string runningTextureName = "stamina_icon";
     private float currentFuel = 1f; // Default to full fuel
     private const float maxFuel = 1f;
     private bool showFuelBar = false;
@@ -158,8 +149,6 @@ public class VHud : Script
     private List<Vector3> storeLocations = new List<Vector3>();
 
     // List to hold blips
-    private List<Blip> storeBlips = new List<Blip>();
-    private List<Blip> fuelBlips = new List<Blip>();
     private List<Vector3> gasStations = new List<Vector3>();
 
     //Talk
@@ -253,7 +242,6 @@ public class VHud : Script
     }
 
     private List<MotelDoor> motelDoors = new List<MotelDoor>();
-    private bool isResting = false;
     private TimeSpan previousTime = TimeSpan.Zero;
 
     private enum PresetType
@@ -1448,13 +1436,6 @@ public class VHud : Script
         }
     }
 
-    private float Clamp(float value, float min, float max)
-    {
-        if (value < min) return min;
-        if (value > max) return max;
-        return value;
-    }
-
     // Offsets and rotations of each item prop in the player's hand
     private (float, float, float, float, float, float) GetPropOffsetsAndRotations(string itemName)
     {
@@ -2356,7 +2337,6 @@ public class VHud : Script
         CheckMotelDoorInteractions();
     }
 
-    private float displayedStressPercent = 0f;
 
     private DateTime lastSleepTime = DateTime.Now;
 
@@ -2385,8 +2365,6 @@ public class VHud : Script
 
     #region Stress
     private bool isStressBarVisible = true;
-    private string stressTextureName = "stress_icon";
-    private bool isStressTextureLoaded = false;
     private float stressBarWidth = 0.1f;
     private float stressBarHeight = 0.02f;
     private float stressBarPosX = 0.5f;
@@ -2397,36 +2375,6 @@ public class VHud : Script
     private bool isRunningBarVisible = true;
     
     #endregion
-    private async void HandleStressEffects()
-    {
-        // An async void method is fired every tick. The flag stops overlapping runs while one is
-        // still awaiting its delays.
-        if (isHandlingStress || !isStressBarVisible) return;
-
-        // Effects only start at full stress and never while resting, so the rest sequence can
-        // clear stress without them firing.
-        if (displayedStressPercent >= 1f && !isResting)
-        {
-            isHandlingStress = true;
-            GTA.UI.Notification.Show("~r~You are too stressed!~s~ Take a rest.");
-
-            Function.Call(Hash.SHAKE_GAMEPLAY_CAM, 2000);
-
-            // Shakes for about 10 s, waits a further 2 s, then clears the flag. The effect can
-            // then repeat about every 12 s while stress stays at 1.
-            await Task.Delay(10000);
-
-            Function.Call(Hash.STOP_GAMEPLAY_CAM_SHAKING, 2000);
-
-            await Task.Delay(2000);
-
-            Function.Call(Hash.SHAKE_SCRIPT_GLOBAL, 2000);
-
-
-            isHandlingStress = false;
-        }
-    }
-
     private void HandleFuelConsumption(Vehicle vehicle)
     {
         if (!isFuelBarVisible) return;
@@ -2641,15 +2589,7 @@ public class VHud : Script
 
     private bool isStarving = false;
     private bool isExhausted = false;
-    private bool isHandlingStress = false;
-    private bool isHealthTextureLoaded = false;
-    private bool isArmourTextureLoaded = false;
-    private bool isHungerTextureLoaded = false;
-    private bool isThirstTextureLoaded = false;
-    private bool isFuelTextureLoaded = false;
-    private bool isSeatBeltTextureLoaded = false;
     private bool isBlackedOut = false;
-    private readonly string TextureDict = "vhud";
 
     private bool isUnitKmph = true;
     private string speedometerUnit = "KM/H";
@@ -3038,203 +2978,14 @@ public class VHud : Script
         Function.Call(Hash.DRAW_RECT, x, y, width, height, r, g, b, a);
     }
 
-    private void DrawRunningIcon(float runningIconPosX, float runningIconPosY, float width, float height)
-    {
-        if (isRunningTextureLoaded)
-        {
-            Function.Call(Hash.DRAW_SPRITE, TextureDict, runningTextureName, runningIconPosX, runningIconPosY, width, height, 0, 255, 255, 255, 255);
-        }
-    }
-
-    private void DrawStressIcon(float stressIconPosX, float stressIconPosY, float width, float height)
-    {
-        if (isStressTextureLoaded)
-        {
-            Function.Call(Hash.DRAW_SPRITE, TextureDict, stressTextureName, stressIconPosX, stressIconPosY, width, height, 0, 255, 255, 255, 255);
-        }
-    }
-
-    private void DrawHealthIcon(float healthIconPosX, float healthIconPosY, float width, float height)
-    {
-        if (isHealthTextureLoaded)
-        {
-            Function.Call(Hash.DRAW_SPRITE, TextureDict,healthTextureName, healthIconPosX, healthIconPosY, width, height, 0, 255, 255, 255, 255);
-        }
-    }
-
-    private void DrawArmourIcon(float armourIconPosX, float armourIconPosY, float width, float height)
-    {
-        if (isArmourTextureLoaded)
-        {
-            Function.Call(Hash.DRAW_SPRITE, TextureDict, armourTextureName, armourIconPosX, armourIconPosY, width, height, 0, 255, 255, 255, 255);
-        }
-    }
-
-    private void DrawhungerIcon(float hungerIconPosX, float hungerIconPosY, float width, float height)
-    {
-        if (isHungerTextureLoaded)
-        {
-            Function.Call(Hash.DRAW_SPRITE, TextureDict, hungerTextureName, hungerIconPosX, hungerIconPosY, width, height, 0, 255, 255, 255, 255);
-        }
-    }
-
-    private void DrawthirstIcon(float thirstIconPosX, float thirstIconPosY, float width, float height)
-    {
-        if (isThirstTextureLoaded)
-        {
-            Function.Call(Hash.DRAW_SPRITE, TextureDict, thirstTextureName, thirstIconPosX, thirstIconPosY, width, height, 0, 255, 255, 255, 255);
-        }
-    }
-
-    private void DrawFuelIcon(float fuelIconPosX, float fuelIconPosY, float width, float height)
-    {
-        if (isThirstTextureLoaded)
-        {
-            Function.Call(Hash.DRAW_SPRITE, TextureDict, fuelTextureName, fuelIconPosX, fuelIconPosY, width, height, 0, 255, 255, 255, 255);
-        }
-    }
-
-    private void DrawSeatBeltIcon(float seatbeltIconPosX, float seatbeltIconPosY, float width, float height)
-    {
-        // Requests the dictionary on any frame it is not yet loaded, so the seatbelt icon appears
-        // once streaming finishes.
-        if (!Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, TextureDict))
-        {
-            Function.Call(Hash.REQUEST_STREAMED_TEXTURE_DICT, TextureDict, true);
-        }
-
-        string dictionaryName = isSeatBeltOn ? TextureDict : TextureDict;
-        string textureName = isSeatBeltOn ? seatBeltOnTextureName : seatBeltOffTextureName;
-
-        Function.Call(Hash.DRAW_SPRITE, dictionaryName, textureName, seatbeltIconPosX, seatbeltIconPosY, width, height, 0, 255, 255, 255, 255);
-    }
-
     #endregion
 
-    private void LoadTextureDicts()
-    {
-        // Request the texture dictionary that contains all HUD icons
-        Function.Call(Hash.REQUEST_STREAMED_TEXTURE_DICT, TextureDict, false);
-
-        isHealthTextureLoaded = Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, TextureDict);
-        isArmourTextureLoaded = Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, TextureDict);
-        isHungerTextureLoaded = Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, TextureDict);
-        isThirstTextureLoaded = Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, TextureDict);
-        isFuelTextureLoaded = Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, TextureDict);
-        isRunningTextureLoaded = Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, TextureDict);
-        isStressTextureLoaded = Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, TextureDict);
-
-        // Treat all textures as available
-        isHealthTextureLoaded = true;
-        isArmourTextureLoaded = true;
-        isHungerTextureLoaded = true;
-        isThirstTextureLoaded = true;
-        isFuelTextureLoaded = true;
-        isSeatBeltTextureLoaded = true;
-        isRunningTextureLoaded = true;
-        isStressTextureLoaded = true;
-
-        if (!isHealthTextureLoaded) Debug.WriteLine("Health texture dictionary not loaded: " + TextureDict);
-        if (!isArmourTextureLoaded) Debug.WriteLine("Armour texture dictionary not loaded: " + TextureDict);
-        if (!isHungerTextureLoaded) Debug.WriteLine("hunger texture dictionary not loaded: " + TextureDict);
-        if (!isThirstTextureLoaded) Debug.WriteLine("thirst texture dictionary not loaded: " + TextureDict);
-        if (!isFuelTextureLoaded) Debug.WriteLine("Fuel texture dictionary not loaded: " + TextureDict);
-        if (!isRunningTextureLoaded) Debug.WriteLine("Running texture dictionary not loaded: " + TextureDict);
-        if (!isStressTextureLoaded) Debug.WriteLine("Stress texture dictionary not loaded: " + TextureDict);
-    }
-
-    private void AddBlips()
-    {
-        // Add blips for each store location
-        foreach (var location in storeLocations)
-        {
-            var storeBlip = World.CreateBlip(location);
-            storeBlip.Sprite = BlipSprite.Store;
-            storeBlip.Name = "Store";
-            storeBlip.Color = BlipColor.White;
-            storeBlip.Scale = 0.9f;
-            storeBlip.IsShortRange = true;
-
-            // Add the created blip to the list
-            storeBlips.Add(storeBlip);
-        }
-
-        // Add blips for each fuel station location
-        foreach (var location in gasStations)
-        {
-            var fuelBlip = World.CreateBlip(location);
-            fuelBlip.Sprite = BlipSprite.JerryCan;
-            fuelBlip.Name = "Fuel Station";
-            fuelBlip.Color = BlipColor.White;
-            fuelBlip.Scale = 0.9f;
-            fuelBlip.IsShortRange = true;
-
-            // Add the created blip to the list
-            fuelBlips.Add(fuelBlip);
-        }
-
-        // Pharmacy Locations
-        foreach (var location in pharmacyLocations)
-        {
-            var fuelBlip = World.CreateBlip(location);
-            fuelBlip.Sprite = BlipSprite.Heart;
-            fuelBlip.Name = "Pharmacy";
-            fuelBlip.Color = BlipColor.White;
-            fuelBlip.Scale = 1.3f;
-            fuelBlip.IsShortRange = true;
-        }
-
-        // Create motel blip
-        Blip motelBlip = World.CreateBlip(new Vector3(372f, -1808f, 29f));
-        motelBlip.Sprite = BlipSprite.Crate;
-        motelBlip.Name = "Motel";
-        motelBlip.Color = BlipColor.White;
-        motelBlip.Scale = 0.9f;
-        motelBlip.IsShortRange = true;
-        
-    }
-
-    private void UpdateStoreBlipVisibility()
-    {
-        // Check if both hunger and thirst bars are hidden
-        bool shouldHideBlips = !isHungerBarVisible && !isThirstBarVisible;
-
-
-        // Loop through all store blips and update their visibility
-        foreach (var blip in storeBlips)
-        {
-            blip.Alpha = shouldHideBlips ? 0 : 255; // Hide blips if both bars are hidden
-        }
-    }
-
-    private void UpdateFuelBlipVisibility()
-    {
-        // Fuel station blips follow the fuel bar's visibility.
-        foreach (var blip in fuelBlips)
-            blip.Alpha = isFuelBarVisible ? 255 : 0;
-    }
     // Method to play sound from file
     #region Seat Belt Sound
 
     private string soundOnPath = "scripts/VHud/sound/sbon.wav";
     private string soundOffPath = "scripts/VHud/sound/sboff.wav";
 
-    private void PlaySound(string filePath)
-    {
-        try
-        {
-            // Resolve the full path if needed
-            string fullPath = Path.Combine(Environment.CurrentDirectory, filePath);
-            using (SoundPlayer player = new SoundPlayer(fullPath))
-            {
-                player.Play(); // Play the sound from the specified path
-            }
-        }
-        catch (Exception ex)
-        {
-            GTA.UI.Notification.Show("Error playing sound: " + ex.Message);
-        }
-    }
     #endregion
 
     #region CHEATS and Controls
