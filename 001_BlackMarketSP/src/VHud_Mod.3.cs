@@ -6,7 +6,6 @@ using GTA;
 using GTA.UI;
 using WindowTitle = GTA.WindowTitle;
 using Control = GTA.Control;
-using VHud_Mileage;
 using System.IO;
 using System.Text;
 using GTA.Native;
@@ -138,7 +137,7 @@ public partial class VHud_Mod : Script
     private void LoadPedDisplayNames()
     {
         // The map is cleared first, so it is left empty when the file is missing.
-        cra.Clear();
+        modelDisplayNames.Clear();
         string path = sollatix.bct.abF();
         if (!File.Exists(path)) return;
 
@@ -160,7 +159,7 @@ public partial class VHud_Mod : Script
                 {
                     string modelHashString = parts[0].Trim();
                     string displayName = parts[1].Trim();
-                    cra[modelHashString] = displayName;
+                    modelDisplayNames[modelHashString] = displayName;
                 }
             }
         }
@@ -230,7 +229,7 @@ public partial class VHud_Mod : Script
     {
         string modelString = GetCurrentPedModelString();
         // The names file takes precedence over the built-in names below.
-        if (cra.TryGetValue(modelString, out string displayName))
+        if (modelDisplayNames.TryGetValue(modelString, out string displayName))
         {
             return displayName;
         }
@@ -538,21 +537,6 @@ public partial class VHud_Mod : Script
                 }
             }
         }
-    }
-
-    /// <summary>
-    /// Polls every 10 ms without blocking the script thread, until the keyboard's status is no
-    /// longer 0.
-    /// </summary>
-    private async Task<string> GetUserInput(WindowTitle windowTitle, string defaultText, int maxLength)
-    {
-        Function.Call(Hash.DISPLAY_ONSCREEN_KEYBOARD, 1, windowTitle, 0, defaultText, 0, 0, 0, maxLength);
-        while (Function.Call<int>(Hash.UPDATE_ONSCREEN_KEYBOARD) == 0)
-        {
-            await Task.Delay(10);
-        }
-
-        return Function.Call<string>(Hash.GET_ONSCREEN_KEYBOARD_RESULT);
     }
 
     private void ProcessTransaction(int amount, bool isDeposit)
@@ -869,7 +853,7 @@ public partial class VHud_Mod : Script
         Ped player = Game.Player.Character;
         WeaponHash currentWeaponHash = (WeaponHash)Function.Call<int>(Hash.GET_SELECTED_PED_WEAPON, player);
 
-        if (!cww.TryGetValue(itemName, out var getAttachment))
+        if (!weaponNameToHash.TryGetValue(itemName, out var getAttachment))
             return false;
 
         // A zero hash means the attachment has no component for the selected weapon.
@@ -898,7 +882,7 @@ public partial class VHud_Mod : Script
 
     private void ToggleEquipWeapon(string itemName)
     {
-        if (!cwu.TryGetValue(itemName, out var wh))
+        if (!WeaponHashesByName.TryGetValue(itemName, out var wh))
             return;
 
         uint weaponHash = (uint)wh;
@@ -924,11 +908,11 @@ public partial class VHud_Mod : Script
 
     private void LoadAmmoFromInventory(string ammoItem)
     {
-        if (!cwv.TryGetValue(ammoItem, out var spec))
+        if (!AmmoSpecsByName.TryGetValue(ammoItem, out var spec))
             return;
 
         Ped ped = Game.Player.Character;
-        WeaponHash targetWeapon = spec.A;
+        WeaponHash targetWeapon = spec.Weapon;
 
         if (!ped.Weapons.HasWeapon(targetWeapon))
         {
@@ -957,7 +941,7 @@ public partial class VHud_Mod : Script
 
         // A spec with zero or negative units is treated as 1 unit per item, so the division below
         // never divides by zero.
-        int unitsPerItem = Math.Max(1, spec.dbd);
+        int unitsPerItem = Math.Max(1, spec.Rounds);
 
         int unitsAvailable = qtyItems * unitsPerItem;
 

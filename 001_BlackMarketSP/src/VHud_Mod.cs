@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Media;
 using System.Windows.Forms;
-using VHud_Mileage;
 
 using GTA;
 using GTA.Math;
@@ -65,7 +64,7 @@ public partial class VHud_Mod : Script
     public bool showSeatBelt;
     private MenuPool _menuPool;
     public float healthBarWidth;
-    public float healthBarHeight;
+    public float healthBarHeight = 0.3f;
     public float healthBarPosX;
     public float healthBarPosY;
     public float armourBarWidth;
@@ -335,7 +334,7 @@ public partial class VHud_Mod : Script
     private bool _currentVehicleIsDiesel;
     public bool CurrentVehicleIsMethanol { get => _currentVehicleIsMethanol; set => _currentVehicleIsMethanol = value; }
     private bool _currentVehicleIsMethanol;
-    public Dictionary<string, (float XOffset, float YOffset, float ZOffset, float XRotation, float YRotation, float ZRotation)> PropOffsets => crh;
+    public Dictionary<string, (float XOffset, float YOffset, float ZOffset, float XRotation, float YRotation, float ZRotation)> PropOffsets => modelOffsetsAndRotations;
     public (float XOffset, float YOffset, float ZOffset, float XRotation, float YRotation, float ZRotation) GetPropOffsetsAndRotations(string itemName)
     {
         // An item with no entry gets all-zero offsets and rotations, so its prop sits at the
@@ -427,4 +426,32 @@ public partial class VHud_Mod : Script
         }
     }
 
+
+    // The seven location lists LoadConfig fills and SaveConfig writes: stores, fruit stands, fuel stations,
+    // chargers (with heading), pharmacies, motels and banks.
+    private List<Vector3> atm_list = new List<Vector3>();
+    private List<Vector3> ammu_list = new List<Vector3>();
+    private List<Vector3> lt_list = new List<Vector3>();
+    private List<Vector4> headingPoints = new List<Vector4>();
+    private List<Vector3> BankPoints = new List<Vector3>();
+    private List<Vector3> busStopsList = new List<Vector3>();
+    private List<Vector3> BarberShopPoints = new List<Vector3>();
+    private Color lowSpeedColor = Color.Green;
+    private Color highSpeedColor = Color.Red;
+    private const string VHUD_TEXTURE_DICTIONARY = "vhud";
+    private const string CircularBorderTxd = "CircularBorderTxd";
+
+    /// <summary>The weapon component an attachment item fits on a weapon, by its key; 0 for no weapon.</summary>
+    private static uint WeaponComponentHash(WeaponHash weapon, string key) =>
+        weapon == WeaponHash.Unarmed ? 0u : unchecked((uint)Game.GenerateHash("COMPONENT_" + weapon.ToString().ToUpperInvariant() + "_" + key.ToUpperInvariant()));
+    private static uint WeaponHashResolver01(WeaponHash weapon) => WeaponComponentHash(weapon, Assets.WeaponKey01());
+    private static uint WeaponHashResolver02(WeaponHash weapon) => WeaponComponentHash(weapon, Assets.WeaponKey02());
+    private static uint WeaponHashResolver03(WeaponHash weapon) => WeaponComponentHash(weapon, Assets.WeaponKey03());
+    private static uint WeaponHashResolver04(WeaponHash weapon) => WeaponComponentHash(weapon, Assets.WeaponKey04());
+    private static uint WeaponHashResolver05(WeaponHash weapon) => WeaponComponentHash(weapon, Assets.WeaponKey05());
+    private static uint WeaponHashResolver06(WeaponHash weapon) => WeaponComponentHash(weapon, Assets.WeaponKey06());
+    private static uint WeaponHashResolver07(WeaponHash weapon) => WeaponComponentHash(weapon, Assets.WeaponKey07());
+    private static uint WeaponHashResolver08(WeaponHash weapon) => WeaponComponentHash(weapon, Assets.WeaponKey08());
+    private static uint WeaponHashResolver09(WeaponHash weapon) => WeaponComponentHash(weapon, Assets.WeaponKey09());
+    private static uint WeaponHashResolver10(WeaponHash weapon) => WeaponComponentHash(weapon, Assets.WeaponKey10());
 }
