@@ -188,11 +188,11 @@ public partial class VHud_Mod : Script
 
         // The button rectangle is built in 1280x720 pixels from the grid layout. With cxy.Width
         // 50, offsetX is 10 + 310 + 5 + 225 + 10 = 560.
-        int offsetX = 10 + (6 * cxy.Width + 10) + 5 + 225 + 10;
-        int offsetY = 50 + 4 * (cxy.Height + 2) + 20;
+        int offsetX = 10 + (6 * shop_menu_buy_ChildSize.Width + 10) + 5 + 225 + 10;
+        int offsetY = 50 + 4 * (shop_menu_buy_ChildSize.Height + 2) + 20;
         int btnW = 205;
-        int checkoutX = cxz.X + offsetX - 10 - btnW;
-        int checkoutY = cxz.Y + offsetY - 60;
+        int checkoutX = shop_menu_buy_pos.X + offsetX - 10 - btnW;
+        int checkoutY = shop_menu_buy_pos.Y + offsetY - 60;
 
         float btnX = checkoutX / 1280.0f;
         float btnY = checkoutY / 720.0f;
@@ -230,11 +230,11 @@ public partial class VHud_Mod : Script
 
         // Same layout as the shop with four columns and a 6-pixel gap, so changes to either grid
         // must be mirrored here.
-        int offsetX = 10 + (4 * cya.Width + 6) + 5 + 225 + 10;
-        int offsetY = 50 + 4 * (cya.Height + 2) + 20;
+        int offsetX = 10 + (4 * pharmacy_menu_ChildSize.Width + 6) + 5 + 225 + 10;
+        int offsetY = 50 + 4 * (pharmacy_menu_ChildSize.Height + 2) + 20;
         int btnW = 205;
-        int checkoutX = cyb.X + offsetX - 10 - btnW;
-        int checkoutY = cyb.Y + offsetY - 60;
+        int checkoutX = pharmacy_menu_pos.X + offsetX - 10 - btnW;
+        int checkoutY = pharmacy_menu_pos.Y + offsetY - 60;
 
         float btnX = checkoutX / 1280.0f;
         float btnY = checkoutY / 720.0f;

@@ -71,7 +71,7 @@ public partial class VHud_Mod : Script
         // Flags and controls are reset on every path, valid or not, so the bank menu can be opened
         // again.
         isBankInputPending = false;
-        isBankMenuOpen = false;
+        ak = false;
         isTransactionPending = false;
         GTA.Game.Player.CanControlCharacter = true;
         Function.Call(Hash.ENABLE_ALL_CONTROL_ACTIONS, 0);
@@ -120,16 +120,16 @@ public partial class VHud_Mod : Script
 
                         if (refuelProgress >= 5f)
                         {
-                            if (vehicleFuelLevels.ContainsKey(refuelVehicle.Handle))
+                            if (cum.ContainsKey(refuelVehicle.Handle))
                             {
                                 // Adds one full unit, clamped to 1, so a tank at 0.3 ends at 1,
                                 // not 1.3.
-                                vehicleFuelLevels[refuelVehicle.Handle] = Math.Min(vehicleFuelLevels[refuelVehicle.Handle] + 1f, 1f);
+                                cum[refuelVehicle.Handle] = Math.Min(cum[refuelVehicle.Handle] + 1f, 1f);
                             }
                             else
                             {
                                 // A vehicle with no tracked level is stored as full.
-                                vehicleFuelLevels[refuelVehicle.Handle] = 1f;
+                                cum[refuelVehicle.Handle] = 1f;
                             }
 
                             // Saved straight after removal so the spent can persists.
@@ -201,7 +201,7 @@ public partial class VHud_Mod : Script
         if (isStressEffectActive || !isStressBarVisible)
             return;
 
-        if (stressLevel >= 1f)
+        if (ctm >= 1f)
         {
             isStressEffectActive = true;
             GTA.UI.Notification.Show("~r~You are too stressed and passed out!", false);
@@ -234,7 +234,7 @@ public partial class VHud_Mod : Script
         }
 
         isBankInputPending = false;
-        isBankMenuOpen = false;
+        ak = false;
         isTransactionPending = false;
         GTA.Game.Player.CanControlCharacter = true;
         Function.Call(Hash.ENABLE_ALL_CONTROL_ACTIONS, 0);

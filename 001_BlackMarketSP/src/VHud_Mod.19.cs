@@ -23,7 +23,7 @@ public partial class VHud_Mod : Script
                     _speedometerPresetApplied = true;
                 }
                 // This is retried on every tick while MileageV.Instance is null.
-                if (!_mileageHeaderSettingsApplied && MileageV.Instance != null)
+                if (!aG && MileageV.Instance != null)
                 {
                     ApplyMileageHeaderSettings();
                 }
@@ -120,7 +120,7 @@ public partial class VHud_Mod : Script
                 bool isCasinoGameOpen = HuntingJobSHVDN3.Instance != null && HuntingJobSHVDN3.Instance.IsAnyMenuOpen;
 
                 // Oculta HUD/menús si cualquier menú está abierto
-                bool anyMenuHidesHud = WeaponShop.isShopOpen || isStoreMenuOpen || isPharmacyMenuOpen || _refuelMenuActive || _chargingMenuActive || isFishMarketMenuOpen || isBankMenuOpen || isAtmMenuOpen || _menuVisible || DealershipMenu.IsMenuOpen || BoatDealershipMenu.IsMenuOpen || BikeDealershipMenu.IsMenuOpen || Bicycledealership.IsMenuOpen || LuxuryDealershipMenu.IsMenuOpen || (SnapmaticCamera.Instance != null && SnapmaticCamera.Instance.IsActive) || WeaponCraftingSystem.IsMenuOpen || BlackMarketSP.BlackMarketSP.IsMenuOpen || isCasinoGameOpen;
+                bool anyMenuHidesHud = WeaponShop.isShopOpen || X || x || aI || aj || aO || ak || aL || _menuVisible || DealershipMenu.IsMenuOpen || BoatDealershipMenu.IsMenuOpen || BikeDealershipMenu.IsMenuOpen || Bicycledealership.IsMenuOpen || LuxuryDealershipMenu.IsMenuOpen || (SnapmaticCamera.Instance != null && SnapmaticCamera.Instance.IsActive) || WeaponCraftingSystem.IsMenuOpen || BlackMarketSP.BlackMarketSP.IsMenuOpen || isCasinoGameOpen;
                 // While the player is dead, open menus do not hide the HUD.
                 if (playerPed == null || !playerPed.Exists() || playerPed.IsDead)
                 {
@@ -203,11 +203,11 @@ public partial class VHud_Mod : Script
 
 
 
-                if (isBankMenuOpen)
+                if (ak)
                 {
                     // The headshot is registered only while no texture dictionary name is stored
                     // yet.
-                    if (isBankMenuOpen && string.IsNullOrEmpty(_playerHeadshotTxd))
+                    if (ak && string.IsNullOrEmpty(daj))
                     {
                         RegisterPlayerHeadshot();
                     }
@@ -221,7 +221,7 @@ public partial class VHud_Mod : Script
                     Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 24, true);
                     Function.Call(Hash.HIDE_HUD_AND_RADAR_THIS_FRAME);
                 }
-                if (isAtmMenuOpen)
+                if (aL)
                 {
                     DrawATMMenu();
                     HandleATMMenuInput();
@@ -233,7 +233,7 @@ public partial class VHud_Mod : Script
                     Function.Call(Hash.HIDE_HUD_AND_RADAR_THIS_FRAME);
                 }
 
-                if (isStoreMenuOpen || isPharmacyMenuOpen || _refuelMenuActive || _chargingMenuActive)
+                if (X || x || aI || aj)
                 {
                     Function.Call(Hash.DISABLE_ALL_CONTROL_ACTIONS, 0);
                     Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 27, true);  // INPUT_PHONE
@@ -243,7 +243,7 @@ public partial class VHud_Mod : Script
                     Function.Call(Hash.HIDE_HUD_AND_RADAR_THIS_FRAME);
                 }
 
-                if (isFishMarketMenuOpen)
+                if (aO)
                 {
                     DrawFishMarketMenu();
                     HandleFishMarketMenuInput();
@@ -277,7 +277,7 @@ public partial class VHud_Mod : Script
 
                         // Returning here skips everything below for this frame, including shop
                         // menus, cash saving and HUD drawing.
-                        if (!_showInventory)
+                        if (!_menuVisible)
                         {
                             return;
                         }
@@ -289,7 +289,7 @@ public partial class VHud_Mod : Script
                         {
                             // This message is shown when there are no items, and the grid and
                             // scrollbar are not drawn.
-                            DrawText(LanguageManager.GetStorageIsEmpty(), new PointF(_inventoryPosition.X + 10, _inventoryPosition.Y + 30), 0.5f, Color.White, shadow: false, outline: false);
+                            DrawText(LanguageManager.GetStorageIsEmpty(), new PointF(cxx.X + 10, cxx.Y + 30), 0.5f, Color.White, shadow: false, outline: false);
                         }
                         else
                         {
@@ -301,14 +301,14 @@ public partial class VHud_Mod : Script
                                     // Slot index is row-major with four slots per row, and the
                                     // scroll offset counts whole rows. For example, offset 2, row
                                     // 1, slot 3 gives (1 + 2) * 4 + 3 = 15.
-                                    absoluteI = (i+_inventoryScrollOffsetRows) * 4 + j;
+                                    absoluteI = (i+cxq) * 4 + j;
 
                                     // Slots past the end of the list are left empty, so a partly
                                     // filled last row draws only its items.
                                     if (absoluteI < _items.Count)
                                     {
                                         itemToDraw = _items[absoluteI];
-                                        isSelectedThis = (absoluteI == _inventorySelectedIndex);
+                                        isSelectedThis = (absoluteI == cxr);
 
                                         DrawItemSlot(row: i, slot: j, itemToDraw, highlight: isSelectedThis);
 
@@ -326,34 +326,34 @@ public partial class VHud_Mod : Script
                     }
                 }
 
-                if (isStoreMenuOpen)
+                if (X)
                 {
                     DrawShopMenu();
                     HandleShopMenuMouseInput();
                     HandleControllerShopInput();
                 }
-                if (isPharmacyMenuOpen)
+                if (x)
                 {
                     DrawPharmacyMenu();
                     HandlePharmacyMenuMouseInput();
                     HandleControllerPharmacyInput();
                 }
                 
-                if (_refuelMenuActive)
+                if (aI)
                 {
                     HandleRefuelMenuInput();
                     DrawRefuelMenu();
                     HandleRefuelMenuMouseInput();
                 }
 
-                if (_mrefuelMenuActive)
+                if (ai)
                 {
                     HandleMethanolRefuelMenuInput();
                     DrawMethanolRefuelMenu();
                     HandlemRefuelMenuMouseInput();
                 }
 
-                if (_chargingMenuActive)
+                if (aj)
                 {
                     HandleChargingMenuInput();
                     DrawChargingMenu();
@@ -686,15 +686,15 @@ public partial class VHud_Mod : Script
                         {
                             // Pass the same vehicle instance to avoid re-querying
                             HandleFuelConsumption(playerCurrentVehicle);
-                            // _fuelLevel is used as a fraction: 1f is full and 0.15f is the
+                            // cuf is used as a fraction: 1f is full and 0.15f is the
                             // warning threshold.
-                            DisplayFuelBar(_fuelLevel / 1f);
+                            DisplayFuelBar(cuf / 1f);
                         }
                         else
                         {
                             // With the fuel bar off, fuel is held at full, so the low-fuel warning
                             // below cannot trigger.
-                            _fuelLevel = 1f; // Set fuel level dynamically if needed
+                            cuf = 1f; // Set fuel level dynamically if needed
                         }
 
 
@@ -773,7 +773,7 @@ public partial class VHud_Mod : Script
                     }
 
                     // Low-fuel warning & path to nearest station
-                    if (isFuelBarVisible && _fuelLevel <= 0.15f)
+                    if (isFuelBarVisible && cuf <= 0.15f)
                     {
                         // The warning and waypoint fire once per drop to 15% or below. They re-arm
                         // only after fuel rises above 0.15. While the bar is hidden and fuel is at
@@ -785,7 +785,7 @@ public partial class VHud_Mod : Script
                             _lowFuelWarning = true;
                         }
                     }
-                    else if (_fuelLevel > 0.15f)
+                    else if (cuf > 0.15f)
                     {
                         // Reset warning once fuel is above 15%
                         _lowFuelWarning = false;

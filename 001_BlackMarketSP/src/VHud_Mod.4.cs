@@ -690,7 +690,7 @@ public void ForceCloseInventory()
     public bool IsElectricVehicle(Vehicle vehicle)
     {
         // A null vehicle counts as not electric.
-        return vehicle != null && cuv.Contains(vehicle.Model);
+        return vehicle != null && electricVehicles.Contains(vehicle.Model);
     }
 
     public void AddHelpText(string actionText, GTA.Control control)

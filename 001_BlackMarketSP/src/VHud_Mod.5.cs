@@ -192,7 +192,7 @@ public partial class VHud_Mod : Script
 
         // Aircraft burn a fixed amount per call, whatever their speed. With the default multiplier
         // this is 1.85 × G.
-        float fuelConsumptionRates = G * multiplier;
+        float fuelConsumptionRates = fuelUsageRate * multiplier;
 
         cum[vehicleID] = Math.Max(0.0f, cum[vehicleID] - fuelConsumptionRates);
 
@@ -239,7 +239,7 @@ public partial class VHud_Mod : Script
             if (!cum.ContainsKey(vehicle.Handle))
             {
                 // Maps NextDouble's 0..1 onto 0.30..1.00. For example, 0.5 gives 0.65.
-                float initialFuel = (float)(cun.NextDouble() * (1.00 - 0.30) + 0.30);
+                float initialFuel = (float)(random.NextDouble() * (1.00 - 0.30) + 0.30);
                 cum[vehicle.Handle] = initialFuel; // 初始化为随机油量
             }
 
@@ -249,7 +249,7 @@ public partial class VHud_Mod : Script
             {
                 // Consumption scales with speed, so a stopped vehicle with its engine running uses
                 // no fuel.
-                float fuelConsumption = vehicle.Speed * G * a();
+                float fuelConsumption = vehicle.Speed * fuelUsageRate * a();
                 remainingFuel = Math.Max(0f, remainingFuel - fuelConsumption);
                 cum[vehicle.Handle] = remainingFuel;
             }
@@ -355,7 +355,7 @@ public partial class VHud_Mod : Script
         {
             if (!cus.ContainsKey(vehicle.Handle))
             {
-                float initialFuel = (float)(cun.NextDouble() * (1.00 - 0.30) + 0.30);
+                float initialFuel = (float)(random.NextDouble() * (1.00 - 0.30) + 0.30);
                 cus[vehicle.Handle] = initialFuel;
                 cur = initialFuel;
             }
@@ -368,7 +368,7 @@ public partial class VHud_Mod : Script
             // notification therefore happen only on the call that empties the battery.
             if (cur > 0)
             {
-                float batteryConsumption = vehicle.Speed * cuq;
+                float batteryConsumption = vehicle.Speed * consumptionRateElectric;
 
                 if (IsElectricVehicle(vehicle) && IsBatteryCritical(vehicle) == true)
                 {

@@ -66,7 +66,7 @@ private void DrawBankCashDisplay()
             DrawMainBar(1.0f);
 
         if (isStressBarVisible)
-            DrawStressBar(stressBarValue);
+            DrawStressBar(ctm);
 
         if (isRunningBarVisible)
             DrawRunningBar(runningBarValue);
@@ -75,24 +75,24 @@ private void DrawBankCashDisplay()
             DrawLungBar(lungBarValue);
 
         if (isHealthBarVisible)
-            DrawHealthBar(healthBarValue);
+            DrawHealthBar(I);
 
         if (isArmourBarVisible)
-            DrawArmourBar(armourBarValue);
+            DrawArmourBar(J);
 
         if (isHungerBarVisible)
-            DrawhungerBar(hungerBarValue);
+            DrawhungerBar(j);
 
         if (isThirstBarVisible)
-            DrawthirstBar(thirstBarValue);
+            DrawthirstBar(K);
 
         if (isFuelBarVisible)
-            DisplayFuelBar(fuelLevel / 1.0f);
+            DisplayFuelBar(cuf / 1.0f);
 
         // Only the battery bar depends on the vehicle being electric. The fuel bar is shown
         // whenever its flag is set.
         if (IsElectricVehicle(Game.Player.Character.CurrentVehicle) && isBatteryBarVisible)
-            DrawBatteryBar(batteryLevel);
+            DrawBatteryBar(cur);
 
         if (isSeatBeltVisible)
             DrawSeatBeltBar(1.0f);

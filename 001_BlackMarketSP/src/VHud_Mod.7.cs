@@ -138,7 +138,7 @@ public partial class VHud_Mod : Script
                 if (e.KeyCode == csp && isSeatBeltIconVisible)
                 {
                     isSeatBeltOn = !isSeatBeltOn; // Toggle seat belt state
-                    PlaySound(isSeatBeltOn ? crz : csa); //play sounds
+                    PlaySound(isSeatBeltOn ? _seatBeltClickSound : _seatBeltUnclickSound); //play sounds
                     e.Handled = true; // Mark the event as handled
                     return;
                 }
@@ -147,7 +147,7 @@ public partial class VHud_Mod : Script
 
         // Context is read from the game's control state, not from e.KeyCode, so any key event
         // arriving in the same frame as Context can trigger it.
-        if (W && Game.IsControlJustPressed(GTA.Control.Context)) //Check Context Control
+        if (isInBankZone && Game.IsControlJustPressed(GTA.Control.Context)) //Check Context Control
         {
             ak = true;
             RegisterPlayerHeadshot();
@@ -164,7 +164,7 @@ public partial class VHud_Mod : Script
             UpdateLoanInterest(); // Load bank data and update loan interest
         }
 
-        if (v && Game.IsControlJustPressed(GTA.Control.Context))
+        if (isNearanyATM && Game.IsControlJustPressed(GTA.Control.Context))
         {
             if(w)
             {

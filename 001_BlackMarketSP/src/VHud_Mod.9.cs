@@ -462,16 +462,16 @@ public partial class VHud_Mod : Script
         {
             case "speedometer":
                 if (Enum.TryParse(value, true, out System.Windows.Forms.Keys speedometerKey))
-                    speedToggleKey = speedometerKey;
+                    csm = speedometerKey;
                 break;
             // The file key must be spelled exactly as this string.
             case "spedometertoggletwo":
                 if (Enum.TryParse(value, true, out System.Windows.Forms.Keys Key))
-                    secondaryToggleKey = Key;
+                    csl = Key;
                 break;
             case "keypressmodifier":
                 if (Enum.TryParse(value, true, out System.Windows.Forms.Keys modifierKey))
-                    modifierKeyPress = modifierKey;
+                    csp = modifierKey;
                 break;
         }
     }
@@ -501,19 +501,19 @@ public partial class VHud_Mod : Script
                 break;
             case "ishealthbarvisible":
                 isHealthBarVisible = ParseBool(value);
-                if (!isHealthBarVisible) currentHealth = 1f;
+                if (!isHealthBarVisible) I = 1f;
                 break;
             case "isarmourbarvisible":
                 isArmourBarVisible = ParseBool(value);
-                if (!isArmourBarVisible) currentArmour = 0f;
+                if (!isArmourBarVisible) J = 0f;
                 break;
             case "ishungerbarvisible":
                 isHungerBarVisible = ParseBool(value);
-                if (!isHungerBarVisible) currentHunger = 1f;
+                if (!isHungerBarVisible) j = 1f;
                 break;
             case "isthirstbarvisible":
                 isThirstBarVisible = ParseBool(value);
-                if (!isThirstBarVisible) currentThirst = 1f;
+                if (!isThirstBarVisible) K = 1f;
                 break;
             case "isrunningbarvisible":
                 isRunningBarVisible = ParseBool(value);
@@ -525,15 +525,15 @@ public partial class VHud_Mod : Script
                 break;
             case "isstressbarvisible":
                 isStressBarVisible = ParseBool(value);
-                if (!isStressBarVisible) currentStress = 0f;
+                if (!isStressBarVisible) ctm = 0f;
                 break;
             case "isfuelbarvisible":
                 isFuelBarVisible = ParseBool(value);
-                if (!isFuelBarVisible) currentFuel = 1f;
+                if (!isFuelBarVisible) cuf = 1f;
                 break;
             case "isbatterybarvisible":
                 isBatteryBarVisible = ParseBool(value);
-                if (!isBatteryBarVisible) currentbattery = 1f;
+                if (!isBatteryBarVisible) cur = 1f;
                 break;
             case "isseatbeltvisible":
                 isSeatBeltVisible = ParseBool(value);

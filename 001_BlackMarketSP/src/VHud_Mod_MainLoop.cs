@@ -298,7 +298,7 @@ using System.Windows.Forms;
         {
             consumptionRateElectric = 0.000009f;
             consumptionRateElectricFast = 0.000008f;
-            consumptionRateGasoline = 0.0000008f;
+            fuelUsageRate = 0.0000008f;
             consumptionRateFlammable = 0.25f;
             consumptionRateFlammable2 = 0.05f;
             consumptionRateFlammable2Current = consumptionRateFlammable2;
@@ -364,7 +364,7 @@ using System.Windows.Forms;
                                 }
                                 else if (inFuelType && key.Equals(VHud_Mod_LoopConstants.Lg016, StringComparison.OrdinalIgnoreCase))
                                 {
-                                    consumptionRateGasoline = float.Parse(val);
+                                    fuelUsageRate = float.Parse(val);
                                 }
                                 else if (inFuelMods)
                                 {
@@ -581,15 +581,15 @@ using System.Windows.Forms;
             string path = bankConfigPath;
             var data = File.Exists(path) ? ParseIni(path) : new Dictionary<string, Dictionary<string, string>>();
             if (!data.ContainsKey(section)) data[section] = new Dictionary<string, string>();
-            data[section][VHud_Mod_LoopConstants.Lg043] = bankBalance.ToString();
-            data[section][VHud_Mod_LoopConstants.Lg044] = isBankActive.ToString();
+            data[section][VHud_Mod_LoopConstants.Lg043] = cvw.ToString();
+            data[section][VHud_Mod_LoopConstants.Lg044] = w.ToString();
             WriteIni(path, data);
         }
 
         private void LoadBank()
         {
             string path = bankConfigPath;
-            // With no file, bankBalance and isBankActive keep the values they already held, which
+            // With no file, cvw and w keep the values they already held, which
             // may belong to the previously loaded character.
             if (!File.Exists(path)) return;
 
@@ -598,17 +598,17 @@ using System.Windows.Forms;
 
             if (data.TryGetValue(section, out var sectionData))
             {
-                // int.TryParse writes 0 to bankBalance when the text does not parse, so a bad
+                // int.TryParse writes 0 to cvw when the text does not parse, so a bad
                 // value reads as an empty balance.
-                if (sectionData.TryGetValue(VHud_Mod_LoopConstants.Lg043, out string b)) int.TryParse(b, out bankBalance);
-                else bankBalance = 0;
+                if (sectionData.TryGetValue(VHud_Mod_LoopConstants.Lg043, out string b)) int.TryParse(b, out cvw);
+                else cvw = 0;
 
                 // SaveBank writes bool.ToString, which is True or False, and bool.Parse accepts
                 // that. Any other text throws out of this method.
-                if (sectionData.TryGetValue(VHud_Mod_LoopConstants.Lg044, out string a)) isBankActive = bool.Parse(a);
-                else isBankActive = false;
+                if (sectionData.TryGetValue(VHud_Mod_LoopConstants.Lg044, out string a)) w = bool.Parse(a);
+                else w = false;
             }
-            else { bankBalance = 0; isBankActive = false; }
+            else { cvw = 0; w = false; }
         }
 
         private void CheckPlayerInBankZone(Vector3 playerPosition)
@@ -875,13 +875,13 @@ using System.Windows.Forms;
             int modelHash = player.Model.Hash;
             // Only a change of model touches the cache, so calling this every tick costs one
             // comparison.
-            if (modelHash != lastSeenModelHash)
+            if (modelHash != _lastPedModel)
             {
-                lastSeenModelHash = modelHash;
+                _lastPedModel = modelHash;
                 // The freemode hash is kept while a story character is in use, so it still holds
                 // the last freemode model seen.
                 if (IsMpFreemodeHash(modelHash))
-                    lastFreemodeModelHash = modelHash;
+                    _lastFreemodePedHash = modelHash;
             }
         }
 
