@@ -10,4 +10,5 @@ internal class Globals
     public static bool showFishLabels;
     public static int emojiToUse;
     public static bool disableBoundries;
+    public static bool IsGamerTagPresent;
 }

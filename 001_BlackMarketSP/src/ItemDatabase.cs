@@ -12,6 +12,16 @@ using GTA;
 /// </summary>
 public static class ItemDatabase
     {
+        // The dirty money item, under the name the money-laundering script gives it.
+        public static readonly Item DirtyMoney = new Item("Black Money");
+
+        public sealed class Item
+        {
+            private readonly string name;
+            public Item(string name) { this.name = name; }
+            public string GetName() => name;
+        }
+
         /// <summary>
         /// This hands out the live backing dictionary, not a copy. readonly stops the field from
         /// being reassigned, but callers can still add, change or remove prices, and those changes

@@ -132,6 +132,11 @@ internal class LocationHelper
         return false;
     }
 
+    // The fishing spots are the water the player fishes in.
+    public bool IsCloseToWater(Entity nearbyEntity) => CanFish(nearbyEntity);
+
+    public bool IsAiming(Player player) => Function.Call<bool>(Hash.IS_PLAYER_FREE_AIMING, player);
+
     public bool CanUseShop(Entity nearbyEntity)
     {
         foreach (Vector3 shopSpot in shopSpawnLocations)

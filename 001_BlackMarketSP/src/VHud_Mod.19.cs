@@ -289,7 +289,7 @@ public partial class VHud_Mod : Script
                         {
                             // This message is shown when there are no items, and the grid and
                             // scrollbar are not drawn.
-                            DrawText(LanguageManager.GetStorageIsEmpty(), new PointF(cxx.X + 10, cxx.Y + 30), 0.5f, Color.White, shadow: false, outline: false);
+                            DrawText(LanguageManager.GetStorageIsEmpty(), new PointF(cxx.X + 10, cxx.Y + 30), 0.5f, Color.White, false, false);
                         }
                         else
                         {
@@ -310,7 +310,7 @@ public partial class VHud_Mod : Script
                                         itemToDraw = _items[absoluteI];
                                         isSelectedThis = (absoluteI == cxr);
 
-                                        DrawItemSlot(row: i, slot: j, itemToDraw, highlight: isSelectedThis);
+                                        DrawItemSlot(i, j, itemToDraw, isSelectedThis);
 
 
 

@@ -37,6 +37,7 @@ public partial class VHud_Mod : Script
     private string runningTextureName = "stamina_icon";
     private List<Blip> storeBlips = new List<Blip>();
     private List<Blip> fuelBlips = new List<Blip>();
+    private List<Blip> chargerBlips = new List<Blip>();
     private string stressTextureName = "stress_icon";
     private readonly string TextureDict = "vhud";
 
@@ -79,6 +80,7 @@ public partial class VHud_Mod : Script
             fuelBlip.Color = BlipColor.White;
             fuelBlip.Scale = 1.3f;
             fuelBlip.IsShortRange = true;
+            pharmacyBlips.Add(fuelBlip);
         }
 
         // Create motel blip
@@ -266,5 +268,59 @@ public partial class VHud_Mod : Script
         // Fuel station blips follow the fuel bar's visibility.
         foreach (var blip in fuelBlips)
             blip.Alpha = isFuelBarVisible ? 255 : 0;
+    }
+
+    private void UpdateFruitStandBlipVisibility()
+    {
+        // Fruit stands sell food and drink, so their blips follow the hunger and thirst bars like the stores.
+        bool shouldHideBlips = !isHungerBarVisible && !isThirstBarVisible;
+        foreach (var blip in fruitStandBlips)
+            blip.Alpha = shouldHideBlips ? 0 : 255;
+    }
+
+    private void UpdatePharmacyBlipVisibility()
+    {
+        // Pharmacy blips follow the health bar's visibility.
+        foreach (var blip in pharmacyBlips)
+            blip.Alpha = isHealthBarVisible ? 255 : 0;
+    }
+
+    private void UpdateChargerBlipVisibility()
+    {
+        // Charger blips follow the battery bar's visibility.
+        foreach (var blip in chargerBlips)
+            blip.Alpha = isBatteryBarVisible ? 255 : 0;
+    }
+
+    private void SetWaypointToNearestFuelStation(Vector3 position)
+    {
+        if (lt_list.Count == 0) return;
+        Vector3 nearest = lt_list.OrderBy(p => p.DistanceTo(position)).First();
+        Function.Call(Hash.SET_NEW_WAYPOINT, nearest.X, nearest.Y);
+    }
+
+    private Task CheckPlayerChange()
+    {
+        // The desired model follows the player's current model.
+        EnsureDesiredModelInitialized();
+        return Task.CompletedTask;
+    }
+
+    private void DrawBatteryIcon(float x, float y, float width, float height) => DrawIconSprite("battery_icon", x, y, width, height);
+    private void DrawBodyHealthIcon(float x, float y, float width, float height) => DrawIconSprite("bodyhealth_icon", x, y, width, height);
+    private void DrawEngineIcon(float x, float y, float width, float height) => DrawIconSprite("engine_icon", x, y, width, height);
+    private void DrawLightIcon(float x, float y, float width, float height) => DrawIconSprite("light_icon", x, y, width, height);
+    private void DrawLungIcon(float x, float y, float width, float height) => DrawIconSprite("lung_icon", x, y, width, height);
+    private void DrawMainIcon(float x, float y, float width, float height) => DrawIconSprite("main_icon", x, y, width, height);
+
+    // The bar icons are sprites of the HUD texture dictionary, drawn once it has streamed in.
+    private void DrawIconSprite(string textureName, float x, float y, float width, float height)
+    {
+        if (!Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, TextureDict))
+        {
+            Function.Call(Hash.REQUEST_STREAMED_TEXTURE_DICT, TextureDict, true);
+            return;
+        }
+        Function.Call(Hash.DRAW_SPRITE, TextureDict, textureName, x, y, width, height, 0, 255, 255, 255, 255);
     }
 }

@@ -1655,6 +1655,12 @@ public class WeaponShop : Script
 		}
 	}
 
+	// The armour ids GrantArmor knows, lightest first.
+	public static string _ArmorPlateLight => sollatix.bct.xP();
+	public static string _VestLight => sollatix.bct.xq();
+	public static string _BodyarmorLight => sollatix.bct.xS();
+	public static string _UniformSWATLight => sollatix.bct.xt();
+
 	public static void GrantArmor(string armorId)
 	{
 		Ped player = Game.Player.Character;
