@@ -16,7 +16,7 @@ public partial class HudMenuManager
     {
         // Each menu is added to _menuPool when it is created. The pool processes and draws the
         // menus it holds.
-        var stressMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.stressBarText); _menuPool.Add(stressMenu);
+        var stressMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.stressBarText); bzd.Add(stressMenu);
         SetMenuBanner(stressMenu);
         List<float> stepValues = new List<float> { 1.0f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
 
@@ -30,10 +30,10 @@ public partial class HudMenuManager
         float selectedStepStress = stepValues[stepListStress.Index];
         // Width runs from 0.001 to 0.1, which is about 100 choices at the default step. The
         // current setting picks the starting entry.
-        UIMenuListItem barWidth = CreateStepListMenuItem(sollatix.ModText.stressBarWidth, 0.001f, 0.1f, selectedStepStress, _vHudMod.stressBarWidth);
+        UIMenuListItem barWidth = CreateStepListMenuItem(sollatix.ModText.stressBarWidth, 0.001f, 0.1f, selectedStepStress, bze.stressBarWidth);
         stressMenu.AddItem(barWidth);
 
-        UIMenuListItem barLength = CreateStepListMenuItem(sollatix.ModText.stressBarHeight, 0.001f, 0.1f, selectedStepStress, _vHudMod.stressBarHeight);
+        UIMenuListItem barLength = CreateStepListMenuItem(sollatix.ModText.stressBarHeight, 0.001f, 0.1f, selectedStepStress, bze.stressBarHeight);
         stressMenu.AddItem(barLength);
 
         stepListStress.OnListChanged += (menu, item, index) =>
@@ -45,18 +45,18 @@ public partial class HudMenuManager
             float minValueWidth = 0.001f;
             float maxValueWidth = 0.1f;
 
-            int closestIndexWidth = FindClosestIndex(barWidth.Items, _vHudMod.stressBarWidth);
+            int closestIndexWidth = FindClosestIndex(barWidth.Items, bze.stressBarWidth);
             // The existing item keeps its identity and only its Collection is swapped. The
             // OnListChanged handlers below therefore stay attached, and because they read
             // barWidth.Items when they fire, they index into the new list.
-            barWidth.Collection = CreateStepListMenuItem(sollatix.ModText.stressBarWidth, minValueWidth, maxValueWidth, selectedStep, _vHudMod.stressBarWidth).Items;
+            barWidth.Collection = CreateStepListMenuItem(sollatix.ModText.stressBarWidth, minValueWidth, maxValueWidth, selectedStep, bze.stressBarWidth).Items;
             barWidth.Index = closestIndexWidth;
 
             float minValueHeight = 0.001f;
             float maxValueHeight = 0.1f;
 
-            int closestIndexHeight = FindClosestIndex(barLength.Items, _vHudMod.stressBarHeight);
-            barLength.Collection = CreateStepListMenuItem(sollatix.ModText.stressBarHeight, minValueHeight, maxValueHeight, selectedStep, _vHudMod.stressBarHeight).Items;
+            int closestIndexHeight = FindClosestIndex(barLength.Items, bze.stressBarHeight);
+            barLength.Collection = CreateStepListMenuItem(sollatix.ModText.stressBarHeight, minValueHeight, maxValueHeight, selectedStep, bze.stressBarHeight).Items;
             barLength.Index = closestIndexHeight;
         };
 
@@ -64,12 +64,12 @@ public partial class HudMenuManager
         {
             // index refers to barWidth.Items as it is when the event fires, which may be a list
             // the step handler rebuilt. The unbox needs the entries to be boxed floats.
-            _vHudMod.stressBarWidth = (float)barWidth.Items[index];
+            bze.stressBarWidth = (float)barWidth.Items[index];
         };
 
         barLength.OnListChanged += (menu, item, index) =>
         {
-            _vHudMod.stressBarHeight = (float)barLength.Items[index];
+            bze.stressBarHeight = (float)barLength.Items[index];
         };
 
         return stressMenu;
@@ -80,7 +80,7 @@ public partial class HudMenuManager
     /// </summary>
     private UIMenu CreateFuelMenu()
     {
-        var fuelMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.fuelBarText); _menuPool.Add(fuelMenu);
+        var fuelMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.fuelBarText); bzd.Add(fuelMenu);
         SetMenuBanner(fuelMenu);
         List<float> stepValues = new List<float> { 1.0f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
 
@@ -88,10 +88,10 @@ public partial class HudMenuManager
         fuelMenu.AddItem(stepList);
 
         float selectedStep = stepValues[stepList.Index];
-        UIMenuListItem barWidth = CreateStepListMenuItem(sollatix.ModText.fuelBarWidth, 0.001f, 0.1f, selectedStep, _vHudMod.fuelBarWidth);
+        UIMenuListItem barWidth = CreateStepListMenuItem(sollatix.ModText.fuelBarWidth, 0.001f, 0.1f, selectedStep, bze.fuelBarWidth);
         fuelMenu.AddItem(barWidth);
 
-        UIMenuListItem barLength = CreateStepListMenuItem(sollatix.ModText.fuelBarHeight, 0.001f, 0.1f, selectedStep, _vHudMod.fuelBarHeight);
+        UIMenuListItem barLength = CreateStepListMenuItem(sollatix.ModText.fuelBarHeight, 0.001f, 0.1f, selectedStep, bze.fuelBarHeight);
         fuelMenu.AddItem(barLength);
 
         stepList.OnListChanged += (menu, item, index) =>
@@ -101,26 +101,26 @@ public partial class HudMenuManager
             float minValueWidth = 0.001f;
             float maxValueWidth = 0.1f;
 
-            int closestIndexWidth = FindClosestIndex(barWidth.Items, _vHudMod.fuelBarWidth);
-            barWidth.Collection = CreateStepListMenuItem(sollatix.ModText.fuelBarWidth, minValueWidth, maxValueWidth, selectedStepF, _vHudMod.fuelBarWidth).Items;
+            int closestIndexWidth = FindClosestIndex(barWidth.Items, bze.fuelBarWidth);
+            barWidth.Collection = CreateStepListMenuItem(sollatix.ModText.fuelBarWidth, minValueWidth, maxValueWidth, selectedStepF, bze.fuelBarWidth).Items;
             barWidth.Index = closestIndexWidth;
 
             float minValueHeight = 0.001f;
             float maxValueHeight = 0.1f;
 
-            int closestIndexHeight = FindClosestIndex(barLength.Items, _vHudMod.fuelBarHeight);
-            barLength.Collection = CreateStepListMenuItem(sollatix.ModText.fuelBarHeight, minValueHeight, maxValueHeight, selectedStepF, _vHudMod.fuelBarHeight).Items;
+            int closestIndexHeight = FindClosestIndex(barLength.Items, bze.fuelBarHeight);
+            barLength.Collection = CreateStepListMenuItem(sollatix.ModText.fuelBarHeight, minValueHeight, maxValueHeight, selectedStepF, bze.fuelBarHeight).Items;
             barLength.Index = closestIndexHeight;
         };
 
         barWidth.OnListChanged += (menu, item, index) =>
         {
-            _vHudMod.fuelBarWidth = (float)barWidth.Items[index];
+            bze.fuelBarWidth = (float)barWidth.Items[index];
         };
 
         barLength.OnListChanged += (menu, item, index) =>
         {
-            _vHudMod.fuelBarHeight = (float)barLength.Items[index];
+            bze.fuelBarHeight = (float)barLength.Items[index];
         };
 
         return fuelMenu;
@@ -130,7 +130,7 @@ public partial class HudMenuManager
     /// </summary>
     private UIMenu CreateBatteryMenu()
     {
-        var batteryMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.batteryBarText); _menuPool.Add(batteryMenu);
+        var batteryMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.batteryBarText); bzd.Add(batteryMenu);
         SetMenuBanner(batteryMenu);
         List<float> stepValues = new List<float> { 1.0f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
 
@@ -138,10 +138,10 @@ public partial class HudMenuManager
         batteryMenu.AddItem(stepList);
 
         float selectedStep = stepValues[stepList.Index];
-        UIMenuListItem barWidth = CreateStepListMenuItem(sollatix.ModText.batteryBarWidth, 0.001f, 0.1f, selectedStep, _vHudMod.batteryBarWidth);
+        UIMenuListItem barWidth = CreateStepListMenuItem(sollatix.ModText.batteryBarWidth, 0.001f, 0.1f, selectedStep, bze.batteryBarWidth);
         batteryMenu.AddItem(barWidth);
 
-        UIMenuListItem barLength = CreateStepListMenuItem(sollatix.ModText.batteryBarHeight, 0.001f, 0.1f, selectedStep, _vHudMod.batteryBarHeight);
+        UIMenuListItem barLength = CreateStepListMenuItem(sollatix.ModText.batteryBarHeight, 0.001f, 0.1f, selectedStep, bze.batteryBarHeight);
         batteryMenu.AddItem(barLength);
 
         stepList.OnListChanged += (menu, item, index) =>
@@ -151,26 +151,26 @@ public partial class HudMenuManager
             float minValueWidth = 0.001f;
             float maxValueWidth = 0.1f;
 
-            int closestIndexWidth = FindClosestIndex(barWidth.Items, _vHudMod.batteryBarWidth);
-            barWidth.Collection = CreateStepListMenuItem(sollatix.ModText.batteryBarWidth, minValueWidth, maxValueWidth, selectedStepF, _vHudMod.batteryBarWidth).Items;
+            int closestIndexWidth = FindClosestIndex(barWidth.Items, bze.batteryBarWidth);
+            barWidth.Collection = CreateStepListMenuItem(sollatix.ModText.batteryBarWidth, minValueWidth, maxValueWidth, selectedStepF, bze.batteryBarWidth).Items;
             barWidth.Index = closestIndexWidth;
 
             float minValueHeight = 0.001f;
             float maxValueHeight = 0.1f;
 
-            int closestIndexHeight = FindClosestIndex(barLength.Items, _vHudMod.batteryBarHeight);
-            barLength.Collection = CreateStepListMenuItem(sollatix.ModText.batteryBarHeight, minValueHeight, maxValueHeight, selectedStepF, _vHudMod.batteryBarHeight).Items;
+            int closestIndexHeight = FindClosestIndex(barLength.Items, bze.batteryBarHeight);
+            barLength.Collection = CreateStepListMenuItem(sollatix.ModText.batteryBarHeight, minValueHeight, maxValueHeight, selectedStepF, bze.batteryBarHeight).Items;
             barLength.Index = closestIndexHeight;
         };
 
         barWidth.OnListChanged += (menu, item, index) =>
         {
-            _vHudMod.batteryBarWidth = (float)barWidth.Items[index];
+            bze.batteryBarWidth = (float)barWidth.Items[index];
         };
 
         barLength.OnListChanged += (menu, item, index) =>
         {
-            _vHudMod.batteryBarHeight = (float)barLength.Items[index];
+            bze.batteryBarHeight = (float)barLength.Items[index];
         };
 
         return batteryMenu;
@@ -181,7 +181,7 @@ public partial class HudMenuManager
     /// </summary>
     private UIMenu CreateSeatBeltMenu()
     {
-        var seatBeltMenuMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.seatBeltText); _menuPool.Add(seatBeltMenuMenu);
+        var seatBeltMenuMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.seatBeltText); bzd.Add(seatBeltMenuMenu);
         SetMenuBanner(seatBeltMenuMenu);
         List<float> stepValues = new List<float> { 1.0f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
 
@@ -189,10 +189,10 @@ public partial class HudMenuManager
         seatBeltMenuMenu.AddItem(stepList);
 
         float selectedStep = stepValues[stepList.Index];
-        UIMenuListItem barWidth = CreateStepListMenuItem(sollatix.ModText.seatBeltBarWidth, 0.001f, 0.1f, selectedStep, _vHudMod.seatBeltBarWidth);
+        UIMenuListItem barWidth = CreateStepListMenuItem(sollatix.ModText.seatBeltBarWidth, 0.001f, 0.1f, selectedStep, bze.seatBeltBarWidth);
         seatBeltMenuMenu.AddItem(barWidth);
 
-        UIMenuListItem barLength = CreateStepListMenuItem(sollatix.ModText.seatBeltBarHeight, 0.001f, 0.1f, selectedStep, _vHudMod.seatBeltBarHeight);
+        UIMenuListItem barLength = CreateStepListMenuItem(sollatix.ModText.seatBeltBarHeight, 0.001f, 0.1f, selectedStep, bze.seatBeltBarHeight);
         seatBeltMenuMenu.AddItem(barLength);
 
         stepList.OnListChanged += (menu, item, index) =>
@@ -202,26 +202,26 @@ public partial class HudMenuManager
             float minValueWidth = 0.001f;
             float maxValueWidth = 0.1f;
 
-            int closestIndexWidth = FindClosestIndex(barWidth.Items, _vHudMod.seatBeltBarWidth);
-            barWidth.Collection = CreateStepListMenuItem(sollatix.ModText.seatBeltBarWidth, minValueWidth, maxValueWidth, selectedStepF, _vHudMod.seatBeltBarWidth).Items;
+            int closestIndexWidth = FindClosestIndex(barWidth.Items, bze.seatBeltBarWidth);
+            barWidth.Collection = CreateStepListMenuItem(sollatix.ModText.seatBeltBarWidth, minValueWidth, maxValueWidth, selectedStepF, bze.seatBeltBarWidth).Items;
             barWidth.Index = closestIndexWidth;
 
             float minValueHeight = 0.001f;
             float maxValueHeight = 0.1f;
 
-            int closestIndexHeight = FindClosestIndex(barLength.Items, _vHudMod.seatBeltBarHeight);
-            barLength.Collection = CreateStepListMenuItem(sollatix.ModText.seatBeltBarHeight, minValueHeight, maxValueHeight, selectedStepF, _vHudMod.seatBeltBarHeight).Items;
+            int closestIndexHeight = FindClosestIndex(barLength.Items, bze.seatBeltBarHeight);
+            barLength.Collection = CreateStepListMenuItem(sollatix.ModText.seatBeltBarHeight, minValueHeight, maxValueHeight, selectedStepF, bze.seatBeltBarHeight).Items;
             barLength.Index = closestIndexHeight;
         };
 
         barWidth.OnListChanged += (menu, item, index) =>
         {
-            _vHudMod.seatBeltBarWidth = (float)barWidth.Items[index];
+            bze.seatBeltBarWidth = (float)barWidth.Items[index];
         };
 
         barLength.OnListChanged += (menu, item, index) =>
         {
-            _vHudMod.seatBeltBarHeight = (float)barLength.Items[index];
+            bze.seatBeltBarHeight = (float)barLength.Items[index];
         };
 
         return seatBeltMenuMenu;
@@ -232,7 +232,7 @@ public partial class HudMenuManager
     /// </summary>
     private UIMenu CreateEngineHealthMenu()
     {
-        var engineMenuMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.engineBarText); _menuPool.Add(engineMenuMenu);
+        var engineMenuMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.engineBarText); bzd.Add(engineMenuMenu);
         SetMenuBanner(engineMenuMenu);
         List<float> stepValues = new List<float> { 1.0f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
 
@@ -240,10 +240,10 @@ public partial class HudMenuManager
         engineMenuMenu.AddItem(stepList);
 
         float selectedStep = stepValues[stepList.Index];
-        UIMenuListItem barWidth = CreateStepListMenuItem(sollatix.ModText.engineBarWidth, 0.001f, 0.1f, selectedStep, _vHudMod.engineBarWidth);
+        UIMenuListItem barWidth = CreateStepListMenuItem(sollatix.ModText.engineBarWidth, 0.001f, 0.1f, selectedStep, bze.engineBarWidth);
         engineMenuMenu.AddItem(barWidth);
 
-        UIMenuListItem barLength = CreateStepListMenuItem(sollatix.ModText.engineBarHeight, 0.001f, 0.1f, selectedStep, _vHudMod.engineBarHeight);
+        UIMenuListItem barLength = CreateStepListMenuItem(sollatix.ModText.engineBarHeight, 0.001f, 0.1f, selectedStep, bze.engineBarHeight);
         engineMenuMenu.AddItem(barLength);
 
         stepList.OnListChanged += (menu, item, index) =>
@@ -253,26 +253,26 @@ public partial class HudMenuManager
             float minValueWidth = 0.001f;
             float maxValueWidth = 0.1f;
 
-            int closestIndexWidth = FindClosestIndex(barWidth.Items, _vHudMod.engineBarWidth);
-            barWidth.Collection = CreateStepListMenuItem(sollatix.ModText.engineBarWidth, minValueWidth, maxValueWidth, selectedStepF, _vHudMod.engineBarWidth).Items;
+            int closestIndexWidth = FindClosestIndex(barWidth.Items, bze.engineBarWidth);
+            barWidth.Collection = CreateStepListMenuItem(sollatix.ModText.engineBarWidth, minValueWidth, maxValueWidth, selectedStepF, bze.engineBarWidth).Items;
             barWidth.Index = closestIndexWidth;
 
             float minValueHeight = 0.001f;
             float maxValueHeight = 0.1f;
 
-            int closestIndexHeight = FindClosestIndex(barLength.Items, _vHudMod.engineBarHeight);
-            barLength.Collection = CreateStepListMenuItem(sollatix.ModText.engineBarHeight, minValueHeight, maxValueHeight, selectedStepF, _vHudMod.engineBarHeight).Items;
+            int closestIndexHeight = FindClosestIndex(barLength.Items, bze.engineBarHeight);
+            barLength.Collection = CreateStepListMenuItem(sollatix.ModText.engineBarHeight, minValueHeight, maxValueHeight, selectedStepF, bze.engineBarHeight).Items;
             barLength.Index = closestIndexHeight;
         };
 
         barWidth.OnListChanged += (menu, item, index) =>
         {
-            _vHudMod.engineBarWidth = (float)barWidth.Items[index];
+            bze.engineBarWidth = (float)barWidth.Items[index];
         };
 
         barLength.OnListChanged += (menu, item, index) =>
         {
-            _vHudMod.engineBarHeight = (float)barLength.Items[index];
+            bze.engineBarHeight = (float)barLength.Items[index];
         };
 
         return engineMenuMenu;
@@ -283,7 +283,7 @@ public partial class HudMenuManager
     /// </summary>
     private UIMenu CreateBodyHealthMenu()
     {
-        var bodyHealthMenuMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.bodyHealthBarText); _menuPool.Add(bodyHealthMenuMenu);
+        var bodyHealthMenuMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.bodyHealthBarText); bzd.Add(bodyHealthMenuMenu);
         SetMenuBanner(bodyHealthMenuMenu);
         List<float> stepValues = new List<float> { 1.0f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
 
@@ -291,10 +291,10 @@ public partial class HudMenuManager
         bodyHealthMenuMenu.AddItem(stepList);
 
         float selectedStep = stepValues[stepList.Index];
-        UIMenuListItem barWidth = CreateStepListMenuItem(sollatix.ModText.bodyhealthBarWidth, 0.001f, 0.1f, selectedStep, _vHudMod.bodyhealthBarWidth);
+        UIMenuListItem barWidth = CreateStepListMenuItem(sollatix.ModText.bodyhealthBarWidth, 0.001f, 0.1f, selectedStep, bze.bodyhealthBarWidth);
         bodyHealthMenuMenu.AddItem(barWidth);
 
-        UIMenuListItem barLength = CreateStepListMenuItem(sollatix.ModText.bodyhealthBarHeight, 0.001f, 0.1f, selectedStep, _vHudMod.bodyhealthBarHeight);
+        UIMenuListItem barLength = CreateStepListMenuItem(sollatix.ModText.bodyhealthBarHeight, 0.001f, 0.1f, selectedStep, bze.bodyhealthBarHeight);
         bodyHealthMenuMenu.AddItem(barLength);
 
         stepList.OnListChanged += (menu, item, index) =>
@@ -302,26 +302,26 @@ public partial class HudMenuManager
             float selectedStepF = stepValues[index];
             float minValueWidth = 0.001f;
             float maxValueWidth = 0.1f;
-            int closestIndexWidth = FindClosestIndex(barWidth.Items, _vHudMod.bodyhealthBarWidth);
-            barWidth.Collection = CreateStepListMenuItem(sollatix.ModText.bodyhealthBarWidth, minValueWidth, maxValueWidth, selectedStepF, _vHudMod.bodyhealthBarWidth).Items;
+            int closestIndexWidth = FindClosestIndex(barWidth.Items, bze.bodyhealthBarWidth);
+            barWidth.Collection = CreateStepListMenuItem(sollatix.ModText.bodyhealthBarWidth, minValueWidth, maxValueWidth, selectedStepF, bze.bodyhealthBarWidth).Items;
             barWidth.Index = closestIndexWidth;
 
             float minValueHeight = 0.001f;
             float maxValueHeight = 0.1f;
 
-            int closestIndexHeight = FindClosestIndex(barLength.Items, _vHudMod.bodyhealthBarHeight);
-            barLength.Collection = CreateStepListMenuItem(sollatix.ModText.bodyhealthBarHeight, minValueHeight, maxValueHeight, selectedStepF, _vHudMod.bodyhealthBarHeight).Items;
+            int closestIndexHeight = FindClosestIndex(barLength.Items, bze.bodyhealthBarHeight);
+            barLength.Collection = CreateStepListMenuItem(sollatix.ModText.bodyhealthBarHeight, minValueHeight, maxValueHeight, selectedStepF, bze.bodyhealthBarHeight).Items;
             barLength.Index = closestIndexHeight;
         };
 
         barWidth.OnListChanged += (menu, item, index) =>
         {
-            _vHudMod.bodyhealthBarWidth = (float)barWidth.Items[index];
+            bze.bodyhealthBarWidth = (float)barWidth.Items[index];
         };
 
         barLength.OnListChanged += (menu, item, index) =>
         {
-            _vHudMod.bodyhealthBarHeight = (float)barLength.Items[index];
+            bze.bodyhealthBarHeight = (float)barLength.Items[index];
         };
 
         return bodyHealthMenuMenu;
@@ -332,7 +332,7 @@ public partial class HudMenuManager
     /// </summary>
     private UIMenu CreateLightsMenu()
     {
-        var bodyHealthMenuMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.lightsBarText); _menuPool.Add(bodyHealthMenuMenu);
+        var bodyHealthMenuMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.lightsBarText); bzd.Add(bodyHealthMenuMenu);
         SetMenuBanner(bodyHealthMenuMenu);
         List<float> stepValues = new List<float> { 1.0f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
 
@@ -340,10 +340,10 @@ public partial class HudMenuManager
         bodyHealthMenuMenu.AddItem(stepList);
 
         float selectedStep = stepValues[stepList.Index];
-        UIMenuListItem barWidth = CreateStepListMenuItem(sollatix.ModText.lightsBarWidth, 0.001f, 0.1f, selectedStep, _vHudMod.lightBarWidth);
+        UIMenuListItem barWidth = CreateStepListMenuItem(sollatix.ModText.lightsBarWidth, 0.001f, 0.1f, selectedStep, bze.lightBarWidth);
         bodyHealthMenuMenu.AddItem(barWidth);
 
-        UIMenuListItem barLength = CreateStepListMenuItem(sollatix.ModText.lightsBarHeight, 0.001f, 0.1f, selectedStep, _vHudMod.lightBarHeight);
+        UIMenuListItem barLength = CreateStepListMenuItem(sollatix.ModText.lightsBarHeight, 0.001f, 0.1f, selectedStep, bze.lightBarHeight);
         bodyHealthMenuMenu.AddItem(barLength);
 
         stepList.OnListChanged += (menu, item, index) =>
@@ -351,26 +351,26 @@ public partial class HudMenuManager
             float selectedStepF = stepValues[index];
             float minValueWidth = 0.001f;
             float maxValueWidth = 0.1f;
-            int closestIndexWidth = FindClosestIndex(barWidth.Items, _vHudMod.lightBarWidth);
-            barWidth.Collection = CreateStepListMenuItem(sollatix.ModText.lightsBarWidth, minValueWidth, maxValueWidth, selectedStepF, _vHudMod.lightBarWidth).Items;
+            int closestIndexWidth = FindClosestIndex(barWidth.Items, bze.lightBarWidth);
+            barWidth.Collection = CreateStepListMenuItem(sollatix.ModText.lightsBarWidth, minValueWidth, maxValueWidth, selectedStepF, bze.lightBarWidth).Items;
             barWidth.Index = closestIndexWidth;
 
             float minValueHeight = 0.001f;
             float maxValueHeight = 0.1f;
 
-            int closestIndexHeight = FindClosestIndex(barLength.Items, _vHudMod.lightBarHeight);
-            barLength.Collection = CreateStepListMenuItem(sollatix.ModText.lightsBarHeight, minValueHeight, maxValueHeight, selectedStepF, _vHudMod.lightBarHeight).Items;
+            int closestIndexHeight = FindClosestIndex(barLength.Items, bze.lightBarHeight);
+            barLength.Collection = CreateStepListMenuItem(sollatix.ModText.lightsBarHeight, minValueHeight, maxValueHeight, selectedStepF, bze.lightBarHeight).Items;
             barLength.Index = closestIndexHeight;
         };
 
         barWidth.OnListChanged += (menu, item, index) =>
         {
-            _vHudMod.lightBarWidth = (float)barWidth.Items[index];
+            bze.lightBarWidth = (float)barWidth.Items[index];
         };
 
         barLength.OnListChanged += (menu, item, index) =>
         {
-            _vHudMod.lightBarHeight = (float)barLength.Items[index];
+            bze.lightBarHeight = (float)barLength.Items[index];
         };
 
         return bodyHealthMenuMenu;
@@ -381,7 +381,7 @@ public partial class HudMenuManager
     /// </summary>
     private UIMenu CreateMainBarMenu()
     {
-        var result = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.mainBarText); _menuPool.Add(result);
+        var result = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.mainBarText); bzd.Add(result);
         SetMenuBanner(result);
         List<float> stepValues = new List<float> { 1.0f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
 
@@ -391,10 +391,10 @@ public partial class HudMenuManager
         float selectedStep = stepValues[stepList.Index];
         // r300 holds the main bar width and r310 its height, with the same 0.001 to 0.1 range as
         // the other bars.
-        UIMenuListItem r300 = CreateStepListMenuItem(sollatix.ModText.mainBarWidth, 0.001f, 0.1f, selectedStep, _vHudMod.mainBarWidth);
+        UIMenuListItem r300 = CreateStepListMenuItem(sollatix.ModText.mainBarWidth, 0.001f, 0.1f, selectedStep, bze.mainBarWidth);
         result.AddItem(r300);
 
-        UIMenuListItem r310 = CreateStepListMenuItem(sollatix.ModText.mainBarHeight, 0.001f, 0.1f, selectedStep, _vHudMod.mainBarHeight);
+        UIMenuListItem r310 = CreateStepListMenuItem(sollatix.ModText.mainBarHeight, 0.001f, 0.1f, selectedStep, bze.mainBarHeight);
         result.AddItem(r310);
 
         stepList.OnListChanged += (menu, item, index) =>
@@ -404,26 +404,26 @@ public partial class HudMenuManager
             float minValueWidth = 0.001f;
             float maxValueWidth = 0.1f;
 
-            int closestIndexWidth = FindClosestIndex(r300.Items, _vHudMod.mainBarWidth);
-            r300.Collection = CreateStepListMenuItem(sollatix.ModText.mainBarWidth, minValueWidth, maxValueWidth, selectedStepF, _vHudMod.mainBarWidth).Items;
+            int closestIndexWidth = FindClosestIndex(r300.Items, bze.mainBarWidth);
+            r300.Collection = CreateStepListMenuItem(sollatix.ModText.mainBarWidth, minValueWidth, maxValueWidth, selectedStepF, bze.mainBarWidth).Items;
             r300.Index = closestIndexWidth;
 
             float minValueHeight = 0.001f;
             float maxValueHeight = 0.1f;
 
-            int closestIndexHeight = FindClosestIndex(r310.Items, _vHudMod.mainBarHeight);
-            r310.Collection = CreateStepListMenuItem(sollatix.ModText.mainBarHeight, minValueHeight, maxValueHeight, selectedStepF, _vHudMod.mainBarHeight).Items;
+            int closestIndexHeight = FindClosestIndex(r310.Items, bze.mainBarHeight);
+            r310.Collection = CreateStepListMenuItem(sollatix.ModText.mainBarHeight, minValueHeight, maxValueHeight, selectedStepF, bze.mainBarHeight).Items;
             r310.Index = closestIndexHeight;
         };
 
         r300.OnListChanged += (menu, item, index) =>
         {
-            _vHudMod.mainBarWidth = (float)r300.Items[index];
+            bze.mainBarWidth = (float)r300.Items[index];
         };
 
         r310.OnListChanged += (menu, item, index) =>
         {
-            _vHudMod.mainBarHeight = (float)r310.Items[index];
+            bze.mainBarHeight = (float)r310.Items[index];
         };
 
         return result;
@@ -492,7 +492,7 @@ public partial class HudMenuManager
 
     private UIMenu CreateModOptionsMenu()
     {
-        var modOptions = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.modOptionsText); _menuPool.Add(modOptions);
+        var modOptions = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.modOptionsText); bzd.Add(modOptions);
         SetMenuBanner(modOptions);
 
         (string, Func<UIMenu>)[] menuItems = {
@@ -535,7 +535,7 @@ public partial class HudMenuManager
     /// </summary>
     private UIMenu CreateColorOptionsMenu()
     {
-        var colorOptionsMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.colorOptionsText); _menuPool.Add(colorOptionsMenu);
+        var colorOptionsMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.colorOptionsText); bzd.Add(colorOptionsMenu);
         SetMenuBanner(colorOptionsMenu);
 
         List<float> stepValues = new List<float> { 1.0f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
@@ -544,15 +544,15 @@ public partial class HudMenuManager
         float selectedStep = stepValues[stepList.Index];
 
         (string, float, float, Action<float, float>)[] menuItems = { 
-            (sollatix.ModText.healthBarText, _vHudMod.healthTextPosX, _vHudMod.healthTextPosY, (val, index) => _vHudMod.healthTextPosX = val), 
-            (sollatix.ModText.armourBarText, _vHudMod.armourTextPosX, _vHudMod.armourTextPosY, (val, index) => _vHudMod.armourTextPosX = val),
-            (sollatix.ModText.hungerBarText, _vHudMod.hungerTextPosX, _vHudMod.hungerTextPosY, (val, index) => _vHudMod.hungerTextPosY = val),
-            (sollatix.ModText.thirstBarText, _vHudMod.thirstTextPosX, _vHudMod.thirstTextPosY, (val, index) => _vHudMod.thirstTextPosX = val), 
-            (sollatix.ModText.fuelBarText, _vHudMod.fuelTextPosX, _vHudMod.fuelTextPosY, (val, index) => _vHudMod.fuelTextPosX = val),
-            (sollatix.ModText.batteryBarText, _vHudMod.batteryTextPosX, _vHudMod.batteryTextPosY, (val, index) => _vHudMod.batteryTextPosX = val),
-            (sollatix.ModText.runningBarText, _vHudMod.runningTextPosX, _vHudMod.runningTextPosY, (val, index) => _vHudMod.runningTextPosX = val),
-            (sollatix.ModText.lungBarText, _vHudMod.lungTextPosX, _vHudMod.lungTextPosY, (val, index) => _vHudMod.lungTextPosX = val),
-            (sollatix.ModText.stressBarText, _vHudMod.stressTextPosX, _vHudMod.stressTextPosY, (val, index) => _vHudMod.stressTextPosX = val),
+            (sollatix.ModText.healthBarText, bze.healthTextPosX, bze.healthTextPosY, (val, index) => bze.healthTextPosX = val), 
+            (sollatix.ModText.armourBarText, bze.armourTextPosX, bze.armourTextPosY, (val, index) => bze.armourTextPosX = val),
+            (sollatix.ModText.hungerBarText, bze.hungerTextPosX, bze.hungerTextPosY, (val, index) => bze.hungerTextPosY = val),
+            (sollatix.ModText.thirstBarText, bze.thirstTextPosX, bze.thirstTextPosY, (val, index) => bze.thirstTextPosX = val), 
+            (sollatix.ModText.fuelBarText, bze.fuelTextPosX, bze.fuelTextPosY, (val, index) => bze.fuelTextPosX = val),
+            (sollatix.ModText.batteryBarText, bze.batteryTextPosX, bze.batteryTextPosY, (val, index) => bze.batteryTextPosX = val),
+            (sollatix.ModText.runningBarText, bze.runningTextPosX, bze.runningTextPosY, (val, index) => bze.runningTextPosX = val),
+            (sollatix.ModText.lungBarText, bze.lungTextPosX, bze.lungTextPosY, (val, index) => bze.lungTextPosX = val),
+            (sollatix.ModText.stressBarText, bze.stressTextPosX, bze.stressTextPosY, (val, index) => bze.stressTextPosX = val),
         };
 
         // Kept so that a step change can rebuild every X and Y list in this menu at once.
@@ -591,7 +591,7 @@ public partial class HudMenuManager
         stepList.OnListChanged += (menu, item, index) =>
         {
             float selectedStepF = stepValues[index];
-            colorItems.ForEach(colorItem => colorItem.Collection = CreateStepListMenuItem(colorItem.Text, 0f, 1f, selectedStepF, _vHudMod.healthTextPosY).Items);
+            colorItems.ForEach(colorItem => colorItem.Collection = CreateStepListMenuItem(colorItem.Text, 0f, 1f, selectedStepF, bze.healthTextPosY).Items);
         };
         return colorOptionsMenu;
     }
@@ -602,7 +602,7 @@ public partial class HudMenuManager
     /// </summary>
     private UIMenu CreateTextOptionsMenu()
     {
-        var textOptionsMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.uiPositionText); _menuPool.Add(textOptionsMenu);
+        var textOptionsMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.uiPositionText); bzd.Add(textOptionsMenu);
         SetMenuBanner(textOptionsMenu);
         List<float> stepValues = new List<float> { 1.0f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
 
@@ -610,8 +610,8 @@ public partial class HudMenuManager
         textOptionsMenu.AddItem(stepList);
 
         float selectedStep = stepValues[stepList.Index];
-        UIMenuListItem r300 = CreatePositionListMenuItem(sollatix.ModText.stressBarText + sollatix.ModText.textOptionsPosX, 0.01f, 1f, selectedStep, _vHudMod.stressBarPosX);
-        UIMenuListItem r310 = CreatePositionListMenuItem(sollatix.ModText.stressBarText + sollatix.ModText.textOptionsPosY, 0.01f, 1f, selectedStep, _vHudMod.stressBarPosY);
+        UIMenuListItem r300 = CreatePositionListMenuItem(sollatix.ModText.stressBarText + sollatix.ModText.textOptionsPosX, 0.01f, 1f, selectedStep, bze.stressBarPosX);
+        UIMenuListItem r310 = CreatePositionListMenuItem(sollatix.ModText.stressBarText + sollatix.ModText.textOptionsPosY, 0.01f, 1f, selectedStep, bze.stressBarPosY);
 
         textOptionsMenu.AddItem(r300);
         textOptionsMenu.AddItem(r310);
@@ -619,14 +619,14 @@ public partial class HudMenuManager
         stepList.OnListChanged += (menu, item, index) =>
         {
             float selectedStep = stepValues[index];
-            r300.Collection = CreateStepListMenuItem(sollatix.ModText.stressBarText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, _vHudMod.stressBarPosX).Items;
-            r310.Collection = CreateStepListMenuItem(sollatix.ModText.stressBarText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, _vHudMod.stressBarPosY).Items;
+            r300.Collection = CreateStepListMenuItem(sollatix.ModText.stressBarText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, bze.stressBarPosX).Items;
+            r310.Collection = CreateStepListMenuItem(sollatix.ModText.stressBarText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, bze.stressBarPosY).Items;
         };
 
         // The handlers read r300.Items and r310.Items when the event fires, so after a step change
         // they index into the rebuilt lists.
-        r300.OnListChanged += (menu, item, index) => { _vHudMod.stressBarPosX = (float)r300.Items[index]; };
-        r310.OnListChanged += (menu, item, index) => { _vHudMod.stressBarPosY = (float)r310.Items[index]; };
+        r300.OnListChanged += (menu, item, index) => { bze.stressBarPosX = (float)r300.Items[index]; };
+        r310.OnListChanged += (menu, item, index) => { bze.stressBarPosY = (float)r310.Items[index]; };
         return textOptionsMenu;
     }
     /// <summary>
@@ -634,7 +634,7 @@ public partial class HudMenuManager
     /// </summary>
     private UIMenu CreateRunningMenu()
     {
-        var textOptionsMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.runningBarText); _menuPool.Add(textOptionsMenu);
+        var textOptionsMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.runningBarText); bzd.Add(textOptionsMenu);
         SetMenuBanner(textOptionsMenu);
         List<float> stepValues = new List<float> { 1.0f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
 
@@ -642,8 +642,8 @@ public partial class HudMenuManager
         textOptionsMenu.AddItem(stepList);
 
         float selectedStep = stepValues[stepList.Index];
-        UIMenuListItem r300 = CreatePositionListMenuItem(sollatix.ModText.runningBarText + sollatix.ModText.textOptionsPosX, 0.01f, 1f, selectedStep, _vHudMod.runningBarPosX);
-        UIMenuListItem r310 = CreatePositionListMenuItem(sollatix.ModText.runningBarText + sollatix.ModText.textOptionsPosY, 0.01f, 1f, selectedStep, _vHudMod.runningBarPosY);
+        UIMenuListItem r300 = CreatePositionListMenuItem(sollatix.ModText.runningBarText + sollatix.ModText.textOptionsPosX, 0.01f, 1f, selectedStep, bze.runningBarPosX);
+        UIMenuListItem r310 = CreatePositionListMenuItem(sollatix.ModText.runningBarText + sollatix.ModText.textOptionsPosY, 0.01f, 1f, selectedStep, bze.runningBarPosY);
 
         textOptionsMenu.AddItem(r300);
         textOptionsMenu.AddItem(r310);
@@ -651,12 +651,12 @@ public partial class HudMenuManager
         stepList.OnListChanged += (menu, item, index) =>
         {
             float selectedStep = stepValues[index];
-            r300.Collection = CreateStepListMenuItem(sollatix.ModText.runningBarText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, _vHudMod.runningBarPosX).Items;
-            r310.Collection = CreateStepListMenuItem(sollatix.ModText.runningBarText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, _vHudMod.runningBarPosY).Items;
+            r300.Collection = CreateStepListMenuItem(sollatix.ModText.runningBarText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, bze.runningBarPosX).Items;
+            r310.Collection = CreateStepListMenuItem(sollatix.ModText.runningBarText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, bze.runningBarPosY).Items;
         };
 
-        r300.OnListChanged += (menu, item, index) => { _vHudMod.runningBarPosX = (float)r300.Items[index]; };
-        r310.OnListChanged += (menu, item, index) => { _vHudMod.runningBarPosY = (float)r310.Items[index]; };
+        r300.OnListChanged += (menu, item, index) => { bze.runningBarPosX = (float)r300.Items[index]; };
+        r310.OnListChanged += (menu, item, index) => { bze.runningBarPosY = (float)r310.Items[index]; };
         return textOptionsMenu;
     }
     /// <summary>
@@ -664,7 +664,7 @@ public partial class HudMenuManager
     /// </summary>
     private UIMenu CreateLungMenu()
     {
-        var textOptionsMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.lungBarText); _menuPool.Add(textOptionsMenu);
+        var textOptionsMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.lungBarText); bzd.Add(textOptionsMenu);
         SetMenuBanner(textOptionsMenu);
         List<float> stepValues = new List<float> { 1.0f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
 
@@ -672,8 +672,8 @@ public partial class HudMenuManager
         textOptionsMenu.AddItem(stepList);
 
         float selectedStep = stepValues[stepList.Index];
-        UIMenuListItem r300 = CreatePositionListMenuItem(sollatix.ModText.lungBarText + sollatix.ModText.textOptionsPosX, 0.01f, 1f, selectedStep, _vHudMod.lungBarPosX);
-        UIMenuListItem r310 = CreatePositionListMenuItem(sollatix.ModText.lungBarText + sollatix.ModText.textOptionsPosY, 0.01f, 1f, selectedStep, _vHudMod.lungBarPosY);
+        UIMenuListItem r300 = CreatePositionListMenuItem(sollatix.ModText.lungBarText + sollatix.ModText.textOptionsPosX, 0.01f, 1f, selectedStep, bze.lungBarPosX);
+        UIMenuListItem r310 = CreatePositionListMenuItem(sollatix.ModText.lungBarText + sollatix.ModText.textOptionsPosY, 0.01f, 1f, selectedStep, bze.lungBarPosY);
 
         textOptionsMenu.AddItem(r300);
         textOptionsMenu.AddItem(r310);
@@ -681,12 +681,12 @@ public partial class HudMenuManager
         stepList.OnListChanged += (menu, item, index) =>
         {
             float selectedStep = stepValues[index];
-            r300.Collection = CreateStepListMenuItem(sollatix.ModText.lungBarText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, _vHudMod.lungBarPosX).Items;
-            r310.Collection = CreateStepListMenuItem(sollatix.ModText.lungBarText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, _vHudMod.lungBarPosY).Items;
+            r300.Collection = CreateStepListMenuItem(sollatix.ModText.lungBarText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, bze.lungBarPosX).Items;
+            r310.Collection = CreateStepListMenuItem(sollatix.ModText.lungBarText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, bze.lungBarPosY).Items;
         };
 
-        r300.OnListChanged += (menu, item, index) => { _vHudMod.lungBarPosX = (float)r300.Items[index]; };
-        r310.OnListChanged += (menu, item, index) => { _vHudMod.lungBarPosY = (float)r310.Items[index]; };
+        r300.OnListChanged += (menu, item, index) => { bze.lungBarPosX = (float)r300.Items[index]; };
+        r310.OnListChanged += (menu, item, index) => { bze.lungBarPosY = (float)r310.Items[index]; };
         return textOptionsMenu;
     }
     /// <summary>
@@ -694,7 +694,7 @@ public partial class HudMenuManager
     /// </summary>
     private UIMenu CreateCashMenu()
     {
-        var textOptionsMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.cashPositionText); _menuPool.Add(textOptionsMenu);
+        var textOptionsMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.cashPositionText); bzd.Add(textOptionsMenu);
         SetMenuBanner(textOptionsMenu);
         List<float> stepValues = new List<float> { 1.0f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
 
@@ -704,16 +704,16 @@ public partial class HudMenuManager
         float selectedStep = stepValues[stepList.Index];
         // Eight position items: X and Y for the cash text, the bank text, and each of their
         // backgrounds. They appear in the menu in the order they are added below.
-        UIMenuListItem r300 = CreatePositionListMenuItem(sollatix.ModText.moneyImageText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, _vHudMod.cashPosX);
-        UIMenuListItem r310 = CreatePositionListMenuItem(sollatix.ModText.moneyImageText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, _vHudMod.cashPosY);
-        UIMenuListItem r320 = CreatePositionListMenuItem(sollatix.ModText.uiBankText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, _vHudMod.bankcashPosX);
-        UIMenuListItem r330 = CreatePositionListMenuItem(sollatix.ModText.uiBankText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, _vHudMod.bankcashPosY);
+        UIMenuListItem r300 = CreatePositionListMenuItem(sollatix.ModText.moneyImageText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, bze.cashPosX);
+        UIMenuListItem r310 = CreatePositionListMenuItem(sollatix.ModText.moneyImageText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, bze.cashPosY);
+        UIMenuListItem r320 = CreatePositionListMenuItem(sollatix.ModText.uiBankText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, bze.bankcashPosX);
+        UIMenuListItem r330 = CreatePositionListMenuItem(sollatix.ModText.uiBankText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, bze.bankcashPosY);
 
 
-        UIMenuListItem r340 = CreatePositionListMenuItem(sollatix.ModText.moneyImageText + " " +sollatix.ModText.backgroundText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, _vHudMod.cashBgPosX);
-        UIMenuListItem r350 = CreatePositionListMenuItem(sollatix.ModText.moneyImageText + " " + sollatix.ModText.backgroundText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, _vHudMod.cashBgPosY);
-        UIMenuListItem r360 = CreatePositionListMenuItem(sollatix.ModText.uiBankText + " " + sollatix.ModText.backgroundText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, _vHudMod.bankBgPosX);
-        UIMenuListItem r370 = CreatePositionListMenuItem(sollatix.ModText.uiBankText + " " + sollatix.ModText.backgroundText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, _vHudMod.bankBgPosY);
+        UIMenuListItem r340 = CreatePositionListMenuItem(sollatix.ModText.moneyImageText + " " +sollatix.ModText.backgroundText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, bze.cashBgPosX);
+        UIMenuListItem r350 = CreatePositionListMenuItem(sollatix.ModText.moneyImageText + " " + sollatix.ModText.backgroundText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, bze.cashBgPosY);
+        UIMenuListItem r360 = CreatePositionListMenuItem(sollatix.ModText.uiBankText + " " + sollatix.ModText.backgroundText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, bze.bankBgPosX);
+        UIMenuListItem r370 = CreatePositionListMenuItem(sollatix.ModText.uiBankText + " " + sollatix.ModText.backgroundText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, bze.bankBgPosY);
         textOptionsMenu.AddItem(r300);
         textOptionsMenu.AddItem(r310);
         textOptionsMenu.AddItem(r320);
@@ -729,28 +729,28 @@ public partial class HudMenuManager
         stepList.OnListChanged += (menu, item, index) =>
         {
             float selectedStep = stepValues[index];
-            r300.Collection = CreateStepListMenuItem(sollatix.ModText.moneyImageText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, _vHudMod.cashPosX).Items;
-            r310.Collection = CreateStepListMenuItem(sollatix.ModText.moneyImageText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, _vHudMod.cashPosY).Items;
+            r300.Collection = CreateStepListMenuItem(sollatix.ModText.moneyImageText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, bze.cashPosX).Items;
+            r310.Collection = CreateStepListMenuItem(sollatix.ModText.moneyImageText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, bze.cashPosY).Items;
 
-            r320.Collection = CreateStepListMenuItem(sollatix.ModText.uiBankText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, _vHudMod.bankcashPosX).Items;
-            r330.Collection = CreateStepListMenuItem(sollatix.ModText.uiBankText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, _vHudMod.bankcashPosY).Items;
+            r320.Collection = CreateStepListMenuItem(sollatix.ModText.uiBankText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, bze.bankcashPosX).Items;
+            r330.Collection = CreateStepListMenuItem(sollatix.ModText.uiBankText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, bze.bankcashPosY).Items;
 
-            r340.Collection = CreateStepListMenuItem(sollatix.ModText.moneyImageText + " " + sollatix.ModText.backgroundText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, _vHudMod.cashBgPosX).Items;
-            r350.Collection = CreateStepListMenuItem(sollatix.ModText.moneyImageText + " " + sollatix.ModText.backgroundText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, _vHudMod.cashBgPosY).Items;
+            r340.Collection = CreateStepListMenuItem(sollatix.ModText.moneyImageText + " " + sollatix.ModText.backgroundText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, bze.cashBgPosX).Items;
+            r350.Collection = CreateStepListMenuItem(sollatix.ModText.moneyImageText + " " + sollatix.ModText.backgroundText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, bze.cashBgPosY).Items;
 
-            r360.Collection = CreateStepListMenuItem(sollatix.ModText.uiBankText + " " + sollatix.ModText.backgroundText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, _vHudMod.bankBgPosX).Items;
-            r370.Collection = CreateStepListMenuItem(sollatix.ModText.uiBankText + " " + sollatix.ModText.backgroundText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, _vHudMod.bankBgPosY).Items;
+            r360.Collection = CreateStepListMenuItem(sollatix.ModText.uiBankText + " " + sollatix.ModText.backgroundText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, bze.bankBgPosX).Items;
+            r370.Collection = CreateStepListMenuItem(sollatix.ModText.uiBankText + " " + sollatix.ModText.backgroundText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, bze.bankBgPosY).Items;
         };
 
-        r300.OnListChanged += (menu, item, index) => { _vHudMod.cashPosX = (float)r300.Items[index]; };
-        r310.OnListChanged += (menu, item, index) => { _vHudMod.cashPosY = (float)r310.Items[index]; };
-        r320.OnListChanged += (menu, item, index) => { _vHudMod.bankcashPosX = (float)r320.Items[index]; };
-        r330.OnListChanged += (menu, item, index) => { _vHudMod.bankcashPosY = (float)r330.Items[index]; };
+        r300.OnListChanged += (menu, item, index) => { bze.cashPosX = (float)r300.Items[index]; };
+        r310.OnListChanged += (menu, item, index) => { bze.cashPosY = (float)r310.Items[index]; };
+        r320.OnListChanged += (menu, item, index) => { bze.bankcashPosX = (float)r320.Items[index]; };
+        r330.OnListChanged += (menu, item, index) => { bze.bankcashPosY = (float)r330.Items[index]; };
 
-        r340.OnListChanged += (menu, item, index) => { _vHudMod.cashBgPosX = (float)r340.Items[index]; };
-        r350.OnListChanged += (menu, item, index) => { _vHudMod.cashBgPosY = (float)r350.Items[index]; };
-        r360.OnListChanged += (menu, item, index) => { _vHudMod.bankBgPosX = (float)r360.Items[index]; };
-        r370.OnListChanged += (menu, item, index) => { _vHudMod.bankBgPosY = (float)r370.Items[index]; };
+        r340.OnListChanged += (menu, item, index) => { bze.cashBgPosX = (float)r340.Items[index]; };
+        r350.OnListChanged += (menu, item, index) => { bze.cashBgPosY = (float)r350.Items[index]; };
+        r360.OnListChanged += (menu, item, index) => { bze.bankBgPosX = (float)r360.Items[index]; };
+        r370.OnListChanged += (menu, item, index) => { bze.bankBgPosY = (float)r370.Items[index]; };
         return textOptionsMenu;
     }
 }

@@ -49,11 +49,11 @@ public partial class HudMenuManager
             // the wrong one.
             widthD.Items.Clear();
             widthD.Items.AddRange(BuildListMenuItem(0.01f, 1f, size));
-            widthD.Index = FindItemIndexInMenu(widthD.Items, bze.healthBarPosX);
+            widthD.Index = FindClosestIndex(widthD.Items, bze.healthBarPosX);
 
             heightD.Items.Clear();
             heightD.Items.AddRange(BuildListMenuItem(0.01f, 1f, size));
-            heightD.Index = FindItemIndexInMenu(heightD.Items, bze.healthBarPosY);
+            heightD.Index = FindClosestIndex(heightD.Items, bze.healthBarPosY);
         };
 
         // Only a pick made in these two lists writes back. The item titled with the width text
@@ -214,38 +214,38 @@ public partial class HudMenuManager
             
             // These resets must come after the refill loop. An index found before the refill would
             // point into a list that has just been cleared.
-            cashWidth.Index = FindItemIndexInMenu(cashWidth.Items, bze.cashIconPosX);
-            cashHeight.Index = FindItemIndexInMenu(cashHeight.Items, bze.cashIconPosY);
-            bankWidth.Index = FindItemIndexInMenu(bankWidth.Items, bze.bankIconPosX);
-            bankHeight.Index = FindItemIndexInMenu(bankHeight.Items, bze.bankIconPosY);
-            healthWidth.Index = FindItemIndexInMenu(healthWidth.Items, bze.healthIconPosX);
-            healthHeight.Index = FindItemIndexInMenu(healthHeight.Items, bze.healthIconPosY);
-            armourWidth.Index = FindItemIndexInMenu(armourWidth.Items, bze.armourIconPosX);
-            armourHeight.Index = FindItemIndexInMenu(armourHeight.Items, bze.armourIconPosY);
-            hungerWidth.Index = FindItemIndexInMenu(hungerWidth.Items, bze.hungerIconPosX);
-            hungerHeight.Index = FindItemIndexInMenu(hungerHeight.Items, bze.hungerIconPosY);
-            thirstWidth.Index = FindItemIndexInMenu(thirstWidth.Items, bze.thirstIconPosX);
-            thirstHeight.Index = FindItemIndexInMenu(thirstHeight.Items, bze.thirstIconPosY);
-            runningWidth.Index = FindItemIndexInMenu(runningWidth.Items, bze.runningIconPosX);
-            runningHeight.Index = FindItemIndexInMenu(runningHeight.Items, bze.runningIconPosY);
-            lungWidth.Index = FindItemIndexInMenu(lungWidth.Items, bze.lungIconPosX);
-            lungHeight.Index = FindItemIndexInMenu(lungHeight.Items, bze.lungIconPosY);
-            stressWidth.Index = FindItemIndexInMenu(stressWidth.Items, bze.stressIconPosX);
-            stressHeight.Index = FindItemIndexInMenu(stressHeight.Items, bze.stressIconPosY);
-            fuelWidth.Index = FindItemIndexInMenu(fuelWidth.Items, bze.fuelIconPosX);
-            fuelHeight.Index = FindItemIndexInMenu(fuelHeight.Items, bze.fuelIconPosY);
-            batteryWidth.Index = FindItemIndexInMenu(batteryWidth.Items, bze.batteryIconPosX);
-            batteryHeight.Index = FindItemIndexInMenu(batteryHeight.Items, bze.batteryIconPosY);
-            seatBeltWidth.Index = FindItemIndexInMenu(seatBeltWidth.Items, bze.seatBeltIconPosX);
-            seatBeltHeight.Index = FindItemIndexInMenu(seatBeltHeight.Items, bze.seatBeltIconPosY);
-            engineWidth.Index = FindItemIndexInMenu(engineWidth.Items, bze.engineIconPosX);
-            engineHeight.Index = FindItemIndexInMenu(engineHeight.Items, bze.engineIconPosY);
-            bodyhealthWidth.Index = FindItemIndexInMenu(bodyhealthWidth.Items, bze.bodyhealthIconPosX);
-            bodyhealthHeight.Index = FindItemIndexInMenu(bodyhealthHeight.Items, bze.bodyhealthIconPosY);
-            lightWidth.Index = FindItemIndexInMenu(lightWidth.Items, bze.lightIconPosX);
-            lightHeight.Index = FindItemIndexInMenu(lightHeight.Items, bze.lightIconPosY);
-            mainWidth.Index = FindItemIndexInMenu(mainWidth.Items, bze.mainIconPosX);
-            mainHeight.Index = FindItemIndexInMenu(mainHeight.Items, bze.mainIconPosY);
+            cashWidth.Index = FindClosestIndex(cashWidth.Items, bze.cashIconPosX);
+            cashHeight.Index = FindClosestIndex(cashHeight.Items, bze.cashIconPosY);
+            bankWidth.Index = FindClosestIndex(bankWidth.Items, bze.bankIconPosX);
+            bankHeight.Index = FindClosestIndex(bankHeight.Items, bze.bankIconPosY);
+            healthWidth.Index = FindClosestIndex(healthWidth.Items, bze.healthIconPosX);
+            healthHeight.Index = FindClosestIndex(healthHeight.Items, bze.healthIconPosY);
+            armourWidth.Index = FindClosestIndex(armourWidth.Items, bze.armourIconPosX);
+            armourHeight.Index = FindClosestIndex(armourHeight.Items, bze.armourIconPosY);
+            hungerWidth.Index = FindClosestIndex(hungerWidth.Items, bze.hungerIconPosX);
+            hungerHeight.Index = FindClosestIndex(hungerHeight.Items, bze.hungerIconPosY);
+            thirstWidth.Index = FindClosestIndex(thirstWidth.Items, bze.thirstIconPosX);
+            thirstHeight.Index = FindClosestIndex(thirstHeight.Items, bze.thirstIconPosY);
+            runningWidth.Index = FindClosestIndex(runningWidth.Items, bze.runningIconPosX);
+            runningHeight.Index = FindClosestIndex(runningHeight.Items, bze.runningIconPosY);
+            lungWidth.Index = FindClosestIndex(lungWidth.Items, bze.lungIconPosX);
+            lungHeight.Index = FindClosestIndex(lungHeight.Items, bze.lungIconPosY);
+            stressWidth.Index = FindClosestIndex(stressWidth.Items, bze.stressIconPosX);
+            stressHeight.Index = FindClosestIndex(stressHeight.Items, bze.stressIconPosY);
+            fuelWidth.Index = FindClosestIndex(fuelWidth.Items, bze.fuelIconPosX);
+            fuelHeight.Index = FindClosestIndex(fuelHeight.Items, bze.fuelIconPosY);
+            batteryWidth.Index = FindClosestIndex(batteryWidth.Items, bze.batteryIconPosX);
+            batteryHeight.Index = FindClosestIndex(batteryHeight.Items, bze.batteryIconPosY);
+            seatBeltWidth.Index = FindClosestIndex(seatBeltWidth.Items, bze.seatBeltIconPosX);
+            seatBeltHeight.Index = FindClosestIndex(seatBeltHeight.Items, bze.seatBeltIconPosY);
+            engineWidth.Index = FindClosestIndex(engineWidth.Items, bze.engineIconPosX);
+            engineHeight.Index = FindClosestIndex(engineHeight.Items, bze.engineIconPosY);
+            bodyhealthWidth.Index = FindClosestIndex(bodyhealthWidth.Items, bze.bodyhealthIconPosX);
+            bodyhealthHeight.Index = FindClosestIndex(bodyhealthHeight.Items, bze.bodyhealthIconPosY);
+            lightWidth.Index = FindClosestIndex(lightWidth.Items, bze.lightIconPosX);
+            lightHeight.Index = FindClosestIndex(lightHeight.Items, bze.lightIconPosY);
+            mainWidth.Index = FindClosestIndex(mainWidth.Items, bze.mainIconPosX);
+            mainHeight.Index = FindClosestIndex(mainHeight.Items, bze.mainIconPosY);
         };
         
         // 监听事件
@@ -313,11 +313,11 @@ public partial class HudMenuManager
 
             widthD.Items.Clear();
             widthD.Items.AddRange(BuildListMenuItem(0.01f, 1f, size));
-            widthD.Index = FindItemIndexInMenu(widthD.Items, bze.armourBarPosX);
+            widthD.Index = FindClosestIndex(widthD.Items, bze.armourBarPosX);
 
             heightD.Items.Clear();
             heightD.Items.AddRange(BuildListMenuItem(0.01f, 1f, size));
-            heightD.Index = FindItemIndexInMenu(heightD.Items, bze.armourBarPosY);
+            heightD.Index = FindClosestIndex(heightD.Items, bze.armourBarPosY);
         };
 
         widthD.OnListChanged += (sender, index) => { bze.armourBarPosX = (float)sender.Items[index]; };
@@ -353,11 +353,11 @@ public partial class HudMenuManager
 
             widthD.Items.Clear();
             widthD.Items.AddRange(BuildListMenuItem(0.01f, 1f, size));
-            widthD.Index = FindItemIndexInMenu(widthD.Items, bze.hungerBarPosX);
+            widthD.Index = FindClosestIndex(widthD.Items, bze.hungerBarPosX);
 
             heightD.Items.Clear();
             heightD.Items.AddRange(BuildListMenuItem(0.01f, 1f, size));
-            heightD.Index = FindItemIndexInMenu(heightD.Items, bze.hungerBarPosY);
+            heightD.Index = FindClosestIndex(heightD.Items, bze.hungerBarPosY);
         };
 
         widthD.OnListChanged += (sender, index) => { bze.hungerBarPosX = (float)sender.Items[index]; };
@@ -393,11 +393,11 @@ public partial class HudMenuManager
 
             widthD.Items.Clear();
             widthD.Items.AddRange(BuildListMenuItem(0.01f, 1f, size));
-            widthD.Index = FindItemIndexInMenu(widthD.Items, bze.thirstBarPosX);
+            widthD.Index = FindClosestIndex(widthD.Items, bze.thirstBarPosX);
 
             heightD.Items.Clear();
             heightD.Items.AddRange(BuildListMenuItem(0.01f, 1f, size));
-            heightD.Index = FindItemIndexInMenu(heightD.Items, bze.thirstBarPosY);
+            heightD.Index = FindClosestIndex(heightD.Items, bze.thirstBarPosY);
         };
 
         widthD.OnListChanged += (sender, index) => { bze.thirstBarPosX = (float)sender.Items[index]; };
@@ -433,11 +433,11 @@ public partial class HudMenuManager
 
             widthD.Items.Clear();
             widthD.Items.AddRange(BuildListMenuItem(0.01f, 1f, size));
-            widthD.Index = FindItemIndexInMenu(widthD.Items, bze.fuelBarPosX);
+            widthD.Index = FindClosestIndex(widthD.Items, bze.fuelBarPosX);
 
             heightD.Items.Clear();
             heightD.Items.AddRange(BuildListMenuItem(0.01f, 1f, size));
-            heightD.Index = FindItemIndexInMenu(heightD.Items, bze.fuelBarPosY);
+            heightD.Index = FindClosestIndex(heightD.Items, bze.fuelBarPosY);
         };
         
         // 监听事件
@@ -474,11 +474,11 @@ public partial class HudMenuManager
 
             widthD.Items.Clear();
             widthD.Items.AddRange(BuildListMenuItem(0.01f, 1f, size));
-            widthD.Index = FindItemIndexInMenu(widthD.Items, bze.batteryBarPosX);
+            widthD.Index = FindClosestIndex(widthD.Items, bze.batteryBarPosX);
 
             heightD.Items.Clear();
             heightD.Items.AddRange(BuildListMenuItem(0.01f, 1f, size));
-            heightD.Index = FindItemIndexInMenu(heightD.Items, bze.batteryBarPosY);
+            heightD.Index = FindClosestIndex(heightD.Items, bze.batteryBarPosY);
         };
         
         // 监听事件
@@ -515,11 +515,11 @@ public partial class HudMenuManager
 
             widthD.Items.Clear();
             widthD.Items.AddRange(BuildListMenuItem(0.01f, 1f, size));
-            widthD.Index = FindItemIndexInMenu(widthD.Items, bze.seatBeltBarPosX);
+            widthD.Index = FindClosestIndex(widthD.Items, bze.seatBeltBarPosX);
 
             heightD.Items.Clear();
             heightD.Items.AddRange(BuildListMenuItem(0.01f, 1f, size));
-            heightD.Index = FindItemIndexInMenu(heightD.Items, bze.seatBeltBarPosY);
+            heightD.Index = FindClosestIndex(heightD.Items, bze.seatBeltBarPosY);
         };
         
         // 监听事件
@@ -556,11 +556,11 @@ public partial class HudMenuManager
             
             widthD.Items.Clear();
             widthD.Items.AddRange(BuildListMenuItem(0.01f, 1f, size));
-            widthD.Index = FindItemIndexInMenu(widthD.Items, bze.engineBarPosX);
+            widthD.Index = FindClosestIndex(widthD.Items, bze.engineBarPosX);
             
             heightD.Items.Clear();
             heightD.Items.AddRange(BuildListMenuItem(0.01f, 1f, size));
-            heightD.Index = FindItemIndexInMenu(heightD.Items, bze.engineBarPosY);
+            heightD.Index = FindClosestIndex(heightD.Items, bze.engineBarPosY);
         };
         
         // 监听事件
@@ -597,11 +597,11 @@ public partial class HudMenuManager
             
             widthD.Items.Clear();
             widthD.Items.AddRange(BuildListMenuItem(0.01f, 1f, size));
-            widthD.Index = FindItemIndexInMenu(widthD.Items, bze.bodyhealthBarPosX);
+            widthD.Index = FindClosestIndex(widthD.Items, bze.bodyhealthBarPosX);
             
             heightD.Items.Clear();
             heightD.Items.AddRange(BuildListMenuItem(0.01f, 1f, size));
-            heightD.Index = FindItemIndexInMenu(heightD.Items, bze.bodyhealthBarPosY);
+            heightD.Index = FindClosestIndex(heightD.Items, bze.bodyhealthBarPosY);
         };
         
         // 监听事件
@@ -638,11 +638,11 @@ public partial class HudMenuManager
             
             widthD.Items.Clear();
             widthD.Items.AddRange(BuildListMenuItem(0.01f, 1f, size));
-            widthD.Index = FindItemIndexInMenu(widthD.Items, bze.lightBarPosX);
+            widthD.Index = FindClosestIndex(widthD.Items, bze.lightBarPosX);
             
             heightD.Items.Clear();
             heightD.Items.AddRange(BuildListMenuItem(0.01f, 1f, size));
-            heightD.Index = FindItemIndexInMenu(heightD.Items, bze.lightBarPosY);
+            heightD.Index = FindClosestIndex(heightD.Items, bze.lightBarPosY);
         };
         
         // 监听事件
@@ -679,11 +679,11 @@ public partial class HudMenuManager
             
             widthD.Items.Clear();
             widthD.Items.AddRange(BuildListMenuItem(0.01f, 1f, size));
-            widthD.Index = FindItemIndexInMenu(widthD.Items, bze.mainBarPosX);
+            widthD.Index = FindClosestIndex(widthD.Items, bze.mainBarPosX);
             
             heightD.Items.Clear();
             heightD.Items.AddRange(BuildListMenuItem(0.01f, 1f, size));
-            heightD.Index = FindItemIndexInMenu(heightD.Items, bze.mainBarPosY);
+            heightD.Index = FindClosestIndex(heightD.Items, bze.mainBarPosY);
         };
         
         // 监听事件
@@ -715,7 +715,7 @@ public partial class HudMenuManager
             percentList.Add(per);
         }
         
-       return new UIMenuListItem(title, percentList, FindItemIndexInMenu(percentList, defaultSize));
+       return new UIMenuListItem(title, percentList, FindClosestIndex(percentList, defaultSize));
     }
     
     /// <summary>

@@ -13,7 +13,7 @@ public partial class HudMenuManager
     private UIMenu CreateGearSubMenu()
     {
         var gearMenu = new UIMenu(language.Gear(), language.SelectDigits());
-        pool.Add(gearMenu);
+        bzd.Add(gearMenu);
         BindItem(gearMenu);
 
         // Each step is a tenth of the one before it, from 1 at index 0 down to 0.00001 at index 5.
@@ -28,9 +28,9 @@ public partial class HudMenuManager
         float selectedStep = gearStepValues[gearStepList.Index];
         // Scale is bounded to 0.1 through 2 and both positions to 0 through 1. The same bounds are
         // used for unit, speed number and mileage.
-        var gearScaleItem   = BindGenericItem(language.GearScale(), 0.1f,  2f, selectedStep, vHud_Mod.gearScale);
-        var gearPosXItem    = BindPositionItem(language.GearMove_X(),  0f,    1f, selectedStep, vHud_Mod.gearPosX);
-        var gearPosYItem    = BindPositionItem(language.GearMove_Y(),  0f,    1f, selectedStep, vHud_Mod.gearPosY);
+        var gearScaleItem   = BindGenericItem(language.GearScale(), 0.1f,  2f, selectedStep, bze.gearScale);
+        var gearPosXItem    = BindPositionItem(language.GearMove_X(),  0f,    1f, selectedStep, bze.gearPosX);
+        var gearPosYItem    = BindPositionItem(language.GearMove_Y(),  0f,    1f, selectedStep, bze.gearPosY);
 
         gearMenu.AddItem(gearScaleItem);
         gearMenu.AddItem(gearPosXItem);
@@ -52,7 +52,7 @@ public partial class HudMenuManager
     private UIMenu CreateUnitSubMenu()
     {
         var unitMenu = new UIMenu(language.Unit(), language.UnitSelectDigits());
-        pool.Add(unitMenu);
+        bzd.Add(unitMenu);
         BindItem(unitMenu);
 
         var stepValues = new List<float> { 1f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
@@ -60,9 +60,9 @@ public partial class HudMenuManager
         unitMenu.AddItem(stepList);
 
         float selectedStep = stepValues[stepList.Index];
-        var scaleItem   = BindGenericItem(language.UnitScale(), 0.1f, 2f,   selectedStep, vHud_Mod.unitScale);
-        var posXItem    = BindPositionItem(language.UnitMove_X(),  0f,   1f,   selectedStep, vHud_Mod.unitPosX);
-        var posYItem    = BindPositionItem(language.UnitMove_Y(),  0f,   1f,   selectedStep, vHud_Mod.unitPosY);
+        var scaleItem   = BindGenericItem(language.UnitScale(), 0.1f, 2f,   selectedStep, bze.unitScale);
+        var posXItem    = BindPositionItem(language.UnitMove_X(),  0f,   1f,   selectedStep, bze.unitPosX);
+        var posYItem    = BindPositionItem(language.UnitMove_Y(),  0f,   1f,   selectedStep, bze.unitPosY);
 
         unitMenu.AddItem(scaleItem);
         unitMenu.AddItem(posXItem);
@@ -80,7 +80,7 @@ public partial class HudMenuManager
         var kmphOrMphList = new UIMenuListItem(
             language.UnitType(),
             new List<object> { language.MPH(), language.Kmph() },
-            vHud_Mod.isUnitKmph ? 0 : 1
+            bze.isUnitKmph ? 0 : 1
         );
         kmphOrMphList.OnListChanged += (_, __) => { UpdateUnit(); };
         unitMenu.AddItem(kmphOrMphList);
@@ -95,7 +95,7 @@ public partial class HudMenuManager
     private UIMenu CreateSpeedometerNumberSubMenu()
     {
         var speedNumberMenu = new UIMenu(language.SpeedometerNumber(), language.NumSelectDigits());
-        pool.Add(speedNumberMenu);
+        bzd.Add(speedNumberMenu);
         BindItem(speedNumberMenu);
 
         var stepValues = new List<float> { 1f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
@@ -103,9 +103,9 @@ public partial class HudMenuManager
         speedNumberMenu.AddItem(stepList);
 
         float selectedStep = stepValues[stepList.Index];
-        var numScaleItem = BindGenericItem(language.NumScale(), 0.1f, 2f, selectedStep, vHud_Mod.speedNumberScale);
-        var numPosXItem  = BindPositionItem(language.NumMove_X(),  0f,   1f, selectedStep, vHud_Mod.speedNumberPosX);
-        var numPosYItem  = BindPositionItem(language.NumMove_Y(),  0f,   1f, selectedStep, vHud_Mod.speedNumberPosY);
+        var numScaleItem = BindGenericItem(language.NumScale(), 0.1f, 2f, selectedStep, bze.speedNumberScale);
+        var numPosXItem  = BindPositionItem(language.NumMove_X(),  0f,   1f, selectedStep, bze.speedNumberPosX);
+        var numPosYItem  = BindPositionItem(language.NumMove_Y(),  0f,   1f, selectedStep, bze.speedNumberPosY);
 
         speedNumberMenu.AddItem(numScaleItem);
         speedNumberMenu.AddItem(numPosXItem);
@@ -125,7 +125,7 @@ public partial class HudMenuManager
     private UIMenu CreateSpeedometerBarSubMenu()
     {
         var speedBarMenu = new UIMenu(language.SpeedometerBar(), language.BarSelectDigits());
-        pool.Add(speedBarMenu);
+        bzd.Add(speedBarMenu);
         BindItem(speedBarMenu);
 
         var stepValues = new List<float> { 1f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
@@ -135,10 +135,10 @@ public partial class HudMenuManager
         float selectedStep = stepValues[stepList.Index];
         // Width is bounded to 0.001 through 0.3 and height to 0.001 through 0.1, far narrower than
         // the 0 to 1 position range.
-        var barWidthItem  = BindGenericItem(language.BarWidth(),  0.001f, 0.3f, selectedStep, vHud_Mod.speedBarWidth);
-        var barHeightItem = BindGenericItem(language.BarHeight(), 0.001f, 0.1f,  selectedStep, vHud_Mod.speedBarHeight);
-        var barPosXItem   = BindPositionItem(language.Move_X(),   0f,    1f,     selectedStep, vHud_Mod.speedBarPosX);
-        var barPosYItem   = BindPositionItem(language.Move_Y(),   0f,    1f,     selectedStep, vHud_Mod.speedBarPosY);
+        var barWidthItem  = BindGenericItem(language.BarWidth(),  0.001f, 0.3f, selectedStep, bze.speedBarWidth);
+        var barHeightItem = BindGenericItem(language.BarHeight(), 0.001f, 0.1f,  selectedStep, bze.speedBarHeight);
+        var barPosXItem   = BindPositionItem(language.Move_X(),   0f,    1f,     selectedStep, bze.speedBarPosX);
+        var barPosYItem   = BindPositionItem(language.Move_Y(),   0f,    1f,     selectedStep, bze.speedBarPosY);
 
         speedBarMenu.AddItem(barWidthItem);
         speedBarMenu.AddItem(barHeightItem);
@@ -158,7 +158,7 @@ public partial class HudMenuManager
         // This menu sets a custom banner sprite of 431 by 107 pixels at the origin and does not go
         // through BindItem, unlike the other submenus.
         UIMenu ColorMenu = new UIMenu(language.Themes(), language.SelectColor());
-        pool.Add(ColorMenu);
+        bzd.Add(ColorMenu);
 
         Sprite customHeader = new Sprite(language.HudHeader(), language.DefBgName(), new Point(0, 0), new Size(431, 107));
         ColorMenu.SetBannerType(customHeader);
@@ -168,7 +168,7 @@ public partial class HudMenuManager
         UIMenuListItem healthColorItem = new UIMenuListItem(
             language.HealthBar(),
             colorNames.Select(color => (object)color).ToList(),
-            GetColorIndex(vHud_Mod.healthBarColor)
+            GetColorIndex(bze.healthBarColor)
         );
         healthColorItem.OnListChanged += new ItemListEvent(healthColorChange);
         ColorMenu.AddItem(healthColorItem);
@@ -176,7 +176,7 @@ public partial class HudMenuManager
         UIMenuListItem armourColorItem = new UIMenuListItem(
             language.ArmourBar(),
             colorNames.Select(color => (object)color).ToList(),
-            GetColorIndex(vHud_Mod.armourBarColor)
+            GetColorIndex(bze.armourBarColor)
         );
         armourColorItem.OnListChanged += new ItemListEvent(armourColorChange);
         ColorMenu.AddItem(armourColorItem);
@@ -184,7 +184,7 @@ public partial class HudMenuManager
         UIMenuListItem hungerColorItem = new UIMenuListItem(
             language.HungerBar(),
             colorNames.Select(color => (object)color).ToList(),
-            GetColorIndex(vHud_Mod.hungerBarColor)
+            GetColorIndex(bze.hungerBarColor)
         );
         hungerColorItem.OnListChanged += new ItemListEvent(hungerColorChange);
         ColorMenu.AddItem(hungerColorItem);
@@ -192,7 +192,7 @@ public partial class HudMenuManager
         UIMenuListItem thirstColorItem = new UIMenuListItem(
             language.ThirstBar(),
             colorNames.Select(color => (object)color).ToList(),
-            GetColorIndex(vHud_Mod.thirstBarColor)
+            GetColorIndex(bze.thirstBarColor)
         );
         thirstColorItem.OnListChanged += new ItemListEvent(thirstColorChange);
         ColorMenu.AddItem(thirstColorItem);
@@ -200,7 +200,7 @@ public partial class HudMenuManager
         UIMenuListItem staminaColorItem = new UIMenuListItem(
             language.StaminaColor(),
             colorNames.Select(color => (object)color).ToList(),
-            GetColorIndex(vHud_Mod.staminaBarColor)
+            GetColorIndex(bze.staminaBarColor)
         );
         staminaColorItem.OnListChanged += new ItemListEvent(staminaColorChange);
         ColorMenu.AddItem(staminaColorItem);
@@ -208,7 +208,7 @@ public partial class HudMenuManager
         UIMenuListItem oxygenColorItem = new UIMenuListItem(
             language.OxygenBar(),
             colorNames.Select(color => (object)color).ToList(),
-            GetColorIndex(vHud_Mod.lungBarColor)
+            GetColorIndex(bze.lungBarColor)
         );
         oxygenColorItem.OnListChanged += new ItemListEvent(lungBarColorChange);
         ColorMenu.AddItem(oxygenColorItem);
@@ -216,7 +216,7 @@ public partial class HudMenuManager
         UIMenuListItem stressColorItem = new UIMenuListItem(
             language.StressBar(),
             colorNames.Select(color => (object)color).ToList(),
-            GetColorIndex(vHud_Mod.stressBarColor)
+            GetColorIndex(bze.stressBarColor)
         );
         stressColorItem.OnListChanged += new ItemListEvent(stressColorChange);
         ColorMenu.AddItem(stressColorItem);
@@ -224,7 +224,7 @@ public partial class HudMenuManager
         UIMenuListItem fuelColorItem = new UIMenuListItem(
             language.FuelBar(),
             colorNames.Select(color => (object)color).ToList(),
-            GetColorIndex(vHud_Mod.fuelBarColor)
+            GetColorIndex(bze.fuelBarColor)
         );
         fuelColorItem.OnListChanged += new ItemListEvent(fuelColorChange);
         ColorMenu.AddItem(fuelColorItem);
@@ -232,7 +232,7 @@ public partial class HudMenuManager
         UIMenuListItem batteryColorItem = new UIMenuListItem(
             language.BatteryBar(),
             colorNames.Select(color => (object)color).ToList(),
-            GetColorIndex(vHud_Mod.batteryBarColor)
+            GetColorIndex(bze.batteryBarColor)
         );
         batteryColorItem.OnListChanged += new ItemListEvent(batteryColorChange);
         ColorMenu.AddItem(batteryColorItem);
@@ -246,7 +246,7 @@ public partial class HudMenuManager
     private UIMenu CreateMileageSubMenu()
     {
         var mileageMenu = new UIMenu(language.MileageConfiguration(), language.MileageSelectDigits());
-        pool.Add(mileageMenu);
+        bzd.Add(mileageMenu);
         BindItem(mileageMenu);
 
         var stepValues = new List<float> { 1f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
@@ -256,9 +256,9 @@ public partial class HudMenuManager
         float selectedStep = stepValues[stepList.Index];
 
         // create items
-        var posXItem   = BindPositionItem(language.Move_X(),    0f,  1f, selectedStep, vHud_Mod.MileageHeaderPosX);
-        var posYItem   = BindPositionItem(language.Move_Y(),    0f,  1f, selectedStep, vHud_Mod.MileageHeaderPosY);
-        var scaleItem  = BindGenericItem(language.MileageScale(), 0.1f, 2f, selectedStep, vHud_Mod.MileageHeaderScale);
+        var posXItem   = BindPositionItem(language.Move_X(),    0f,  1f, selectedStep, bze.MileageHeaderPosX);
+        var posYItem   = BindPositionItem(language.Move_Y(),    0f,  1f, selectedStep, bze.MileageHeaderPosY);
+        var scaleItem  = BindGenericItem(language.MileageScale(), 0.1f, 2f, selectedStep, bze.MileageHeaderScale);
 
 
         mileageMenu.AddItem(posXItem);
@@ -279,17 +279,17 @@ public partial class HudMenuManager
     private UIMenu CreateMinimapSubMenu()
     {
         var MinimapMenu = new UIMenu(language.MinimapBorder(), language.MinimapSelectDigits());
-        pool.Add(MinimapMenu);
+        bzd.Add(MinimapMenu);
         BindItem(MinimapMenu);
 
         // The checkbox starts from isMinimapBorderVisible. Its handler does not read the new
         // state; it leaves the change to UpdateMinimap().
-        var isMinimapBorderVisibleItem = new UIMenuCheckboxItem(language.Show(), vHud_Mod.isMinimapBorderVisible);
+        var isMinimapBorderVisibleItem = new UIMenuCheckboxItem(language.Show(), bze.isMinimapBorderVisible);
         isMinimapBorderVisibleItem.CheckboxEvent += (_, __) =>  UpdateMinimap();
         MinimapMenu.AddItem(isMinimapBorderVisibleItem);
         
 
-        var borderStyle = new UIMenuListItem(language.WebsiteStyle(), vHud_Mod.minimapBorderStyles.Select(v => (object)v).ToList(), vHud_Mod.minimapBorderStyles.IndexOf(vHud_Mod.minimapBorderStyle));
+        var borderStyle = new UIMenuListItem(language.WebsiteStyle(), bze.minimapBorderStyles.Select(v => (object)v).ToList(), bze.minimapBorderStyles.IndexOf(bze.minimapBorderStyle));
         borderStyle.OnListChanged += (_, __) =>
         {
             UpdateMinimap();            
@@ -305,11 +305,11 @@ public partial class HudMenuManager
         float selectedStep = stepValues[stepList.Index];
 
         // create items
-        var posXItem   = BindPositionItem(language.Move_X(),      0f, 1f, selectedStep, vHud_Mod.minimapBorderPosX);
-        var posYItem   = BindPositionItem(language.Move_Y(),      0f, 1f, selectedStep, vHud_Mod.minimapBorderPosY);
+        var posXItem   = BindPositionItem(language.Move_X(),      0f, 1f, selectedStep, bze.minimapBorderPosX);
+        var posYItem   = BindPositionItem(language.Move_Y(),      0f, 1f, selectedStep, bze.minimapBorderPosY);
         // Border width and height share the bounds 0.1 through 0.5.
-        var widthItem  = BindGenericItem(language.BarWidth(),  0.1f, 0.5f, selectedStep, vHud_Mod.minimapBorderWidth);
-        var heightItem = BindGenericItem(language.BarHeight(), 0.1f, 0.5f, selectedStep, vHud_Mod.minimapBorderHeight);
+        var widthItem  = BindGenericItem(language.BarWidth(),  0.1f, 0.5f, selectedStep, bze.minimapBorderWidth);
+        var heightItem = BindGenericItem(language.BarHeight(), 0.1f, 0.5f, selectedStep, bze.minimapBorderHeight);
 
         stepList.OnListChanged  += (_, __) => UpdateMinimap();
         posXItem.OnListChanged  += (_, __) => UpdateMinimap();
@@ -333,61 +333,61 @@ public partial class HudMenuManager
     private UIMenu CreateMiscSubMenu()
     {
         var miscMenu = new UIMenu(language.Misc(), language.ChoiceWords());
-        pool.Add(miscMenu);
+        bzd.Add(miscMenu);
         BindItem(miscMenu);
 
         // seatBeltType is one-based here: type 1 selects index 0 (Toggle) and type 2 selects index
         // 1 (Hold).
-        UIMenuListItem seatBeltList = new UIMenuListItem(language.SeatBelt(), new List<object>() { language.Toggle(), language.Hold() }, vHud_Mod.seatBeltType - 1, language.Seatbeltinfo());
+        UIMenuListItem seatBeltList = new UIMenuListItem(language.SeatBelt(), new List<object>() { language.Toggle(), language.Hold() }, bze.seatBeltType - 1, language.Seatbeltinfo());
         // The new index is ignored and ToggleSeatBeltType() flips the stored type on every change.
         // This stays in step with the list only while it has exactly two entries, because then any
         // move left or right lands on the other entry.
         seatBeltList.OnListChanged += (_, __) => 
         { 
-            vHud_Mod.ToggleSeatBeltType(); 
-            vHud_Mod.SaveConfig($"{vHud_Mod.vHudMenyooDirectory}/misc_Settings.ini", "ALL_TOGGLES");
+            bze.ToggleSeatBeltType(); 
+            bze.SaveConfig($"{bze.vHudMenyooDirectory}/misc_Settings.ini", "ALL_TOGGLES");
         };
 
         miscMenu.AddItem(seatBeltList);
 
         // showTextPercentage true selects index 1 and false selects index 0. The handler flips the
         // flag without reading the index, so the list must keep two entries.
-        UIMenuListItem showTextPercentageItem = new UIMenuListItem(language.play_Text(), new List<object>() { language.percentage(), language.value() }, vHud_Mod.showTextPercentage ? 1 : 0);
+        UIMenuListItem showTextPercentageItem = new UIMenuListItem(language.play_Text(), new List<object>() { language.percentage(), language.value() }, bze.showTextPercentage ? 1 : 0);
         showTextPercentageItem.OnListChanged += (_, __) => 
         { 
-            vHud_Mod.TogglePlayTextPercentage(); 
-            vHud_Mod.SaveConfig($"{vHud_Mod.vHudMenyooDirectory}/misc_Settings.ini", "ALL_TOGGLES");
+            bze.TogglePlayTextPercentage(); 
+            bze.SaveConfig($"{bze.vHudMenyooDirectory}/misc_Settings.ini", "ALL_TOGGLES");
         };
 
         miscMenu.AddItem(showTextPercentageItem);
 
         // selectedBarDirection is used directly as the list index: 0 is horizontal and 1 is
         // vertical. The handler flips the state without reading the index.
-        UIMenuListItem directionListItem = new UIMenuListItem(language.BarDir(),new List<object>() { language.horizontal(), language.vertical() }, vHud_Mod.selectedBarDirection);
+        UIMenuListItem directionListItem = new UIMenuListItem(language.BarDir(),new List<object>() { language.horizontal(), language.vertical() }, bze.selectedBarDirection);
         directionListItem.OnListChanged += (_, __) => 
         {
-            vHud_Mod.SelectedBarDirection();
-            vHud_Mod.SaveConfig($"{vHud_Mod.vHudMenyooDirectory}/misc_Settings.ini", "ALL_TOGGLES"); 
+            bze.SelectedBarDirection();
+            bze.SaveConfig($"{bze.vHudMenyooDirectory}/misc_Settings.ini", "ALL_TOGGLES"); 
         };
 
         miscMenu.AddItem(directionListItem);
 
         // selectedfbBarDirection uses the same 0 = horizontal, 1 = vertical indexing. It is a
         // separate setting from the bar direction above.
-        UIMenuListItem directionFBItem = new UIMenuListItem(language.SpeedoBarDir(), new List<object>() { language.horizontal(), language.vertical() }, vHud_Mod.selectedfbBarDirection);
+        UIMenuListItem directionFBItem = new UIMenuListItem(language.SpeedoBarDir(), new List<object>() { language.horizontal(), language.vertical() }, bze.selectedfbBarDirection);
         directionFBItem.OnListChanged += (_, __) => 
         { 
-            vHud_Mod.SelectedFuelBarDirection(); 
-            vHud_Mod.SaveConfig($"{vHud_Mod.vHudMenyooDirectory}/misc_Settings.ini", "ALL_TOGGLES");
+            bze.SelectedFuelBarDirection(); 
+            bze.SaveConfig($"{bze.vHudMenyooDirectory}/misc_Settings.ini", "ALL_TOGGLES");
         };
 
         miscMenu.AddItem(directionFBItem);
 
 
         // The field is set before BindMiscCheckbox saves, so the written file holds the new value.
-        var enableNPCInteractItem = BindMiscCheckbox(language.Enable_NPC_Interact(), vHud_Mod.enableNPCInteract, (val) =>
+        var enableNPCInteractItem = BindMiscCheckbox(language.Enable_NPC_Interact(), bze.enableNPCInteract, (val) =>
         {
-            vHud_Mod.enableNPCInteract = val;
+            bze.enableNPCInteract = val;
         });
         miscMenu.AddItem(enableNPCInteractItem);
 
@@ -412,53 +412,53 @@ public partial class HudMenuManager
         // val is not used. ToggleMileageSystem() flips enableMileageSystem on each event, so the
         // checkbox and the field agree only while both start from the same value, which the
         // constructor argument above ensures.
-        var mileageEnableItem = BindMiscCheckbox(language.Enable_Mile(), vHud_Mod.enableMileageSystem, (val) =>
+        var mileageEnableItem = BindMiscCheckbox(language.Enable_Mile(), bze.enableMileageSystem, (val) =>
         {
-            vHud_Mod.ToggleMileageSystem(); // This toggles the mod & UI showing/hiding
+            bze.ToggleMileageSystem(); // This toggles the mod & UI showing/hiding
         });
 
         miscMenu.AddItem(mileageEnableItem);
 
         // Blip lists start at index 0 (Show) when the flag is true and index 1 (Hide) when it is
         // false. Each handler flips its flag and saves, so these lists must stay two entries long.
-        var showShopBlipsItem = new UIMenuListItem(language.Shop_Show(), new List<object> {language.Show(), language.Hide() }, vHud_Mod.showShopBlips ? 0 : 1);
+        var showShopBlipsItem = new UIMenuListItem(language.Shop_Show(), new List<object> {language.Show(), language.Hide() }, bze.showShopBlips ? 0 : 1);
         showShopBlipsItem.OnListChanged += (_, __) => 
         { 
-            vHud_Mod.ShowShopBlips(); 
-            vHud_Mod.SaveConfig($"{vHud_Mod.vHudMenyooDirectory}/misc_Settings.ini", "ALL_TOGGLES");
+            bze.ShowShopBlips(); 
+            bze.SaveConfig($"{bze.vHudMenyooDirectory}/misc_Settings.ini", "ALL_TOGGLES");
         };
 
         miscMenu.AddItem(showShopBlipsItem);
 
-        var showFruitStandBlipsItem = new UIMenuListItem(language.FruitStand(), new List<object> { language.Show(), language.Hide() }, vHud_Mod.showFruitStandBlips ? 0 : 1);
+        var showFruitStandBlipsItem = new UIMenuListItem(language.FruitStand(), new List<object> { language.Show(), language.Hide() }, bze.showFruitStandBlips ? 0 : 1);
         showFruitStandBlipsItem.OnListChanged += (_, __) => 
         { 
-            vHud_Mod.ShowFruitBlips(); 
-            vHud_Mod.SaveConfig($"{vHud_Mod.vHudMenyooDirectory}/misc_Settings.ini", "ALL_TOGGLES");
+            bze.ShowFruitBlips(); 
+            bze.SaveConfig($"{bze.vHudMenyooDirectory}/misc_Settings.ini", "ALL_TOGGLES");
         };
 
         miscMenu.AddItem(showFruitStandBlipsItem);
 
-        var showFuelBlipsItem = new UIMenuListItem(language.Fuel(), new List<object> { language.Show(), language.Hide() }, vHud_Mod.showFuelBlips ? 0 : 1);
+        var showFuelBlipsItem = new UIMenuListItem(language.Fuel(), new List<object> { language.Show(), language.Hide() }, bze.showFuelBlips ? 0 : 1);
         showFuelBlipsItem.OnListChanged += (_, __) => 
         { 
-            vHud_Mod.ShowFuelBlips(); 
-            vHud_Mod.SaveConfig($"{vHud_Mod.vHudMenyooDirectory}/misc_Settings.ini", "ALL_TOGGLES");
+            bze.ShowFuelBlips(); 
+            bze.SaveConfig($"{bze.vHudMenyooDirectory}/misc_Settings.ini", "ALL_TOGGLES");
         };
 
         // Created here but added to the menu further down, after the charger item.
-        var showmFuelBlipsItem = new UIMenuListItem(language.mFuel(), new List<object> { language.Show(), language.Hide() }, vHud_Mod.showmFuelBlips ? 0 : 1);
+        var showmFuelBlipsItem = new UIMenuListItem(language.mFuel(), new List<object> { language.Show(), language.Hide() }, bze.showmFuelBlips ? 0 : 1);
         showmFuelBlipsItem.OnListChanged += (_, __) => 
         { 
-            vHud_Mod.ShowmFuelBlips(); 
-            vHud_Mod.SaveConfig($"{vHud_Mod.vHudMenyooDirectory}/misc_Settings.ini", "ALL_TOGGLES");
+            bze.ShowmFuelBlips(); 
+            bze.SaveConfig($"{bze.vHudMenyooDirectory}/misc_Settings.ini", "ALL_TOGGLES");
         };
 
-        var showChargerBlipsItem = new UIMenuListItem(language.Charger(), new List<object> { language.Show(), language.Hide() }, vHud_Mod.showChargerBlips ? 0 : 1);
+        var showChargerBlipsItem = new UIMenuListItem(language.Charger(), new List<object> { language.Show(), language.Hide() }, bze.showChargerBlips ? 0 : 1);
         showChargerBlipsItem.OnListChanged += (_, __) => 
         { 
-            vHud_Mod.ShowChargerBlips(); 
-            vHud_Mod.SaveConfig($"{vHud_Mod.vHudMenyooDirectory}/misc_Settings.ini", "ALL_TOGGLES");
+            bze.ShowChargerBlips(); 
+            bze.SaveConfig($"{bze.vHudMenyooDirectory}/misc_Settings.ini", "ALL_TOGGLES");
         };
 
         // Items are shown in AddItem order, not creation order, so the menu lists Charger, then
@@ -467,29 +467,29 @@ public partial class HudMenuManager
         miscMenu.AddItem(showFuelBlipsItem);
         miscMenu.AddItem(showmFuelBlipsItem);
 
-        var showPharmacyBlips = new UIMenuListItem(language.Pharmacy(), new List<object> { language.Show(), language.Hide() }, vHud_Mod.showPharmacyBlips ? 0 : 1);
+        var showPharmacyBlips = new UIMenuListItem(language.Pharmacy(), new List<object> { language.Show(), language.Hide() }, bze.showPharmacyBlips ? 0 : 1);
         showPharmacyBlips.OnListChanged += (_, __) => 
         { 
-            vHud_Mod.ShowPharmacyBlips(); 
-            vHud_Mod.SaveConfig($"{vHud_Mod.vHudMenyooDirectory}/misc_Settings.ini", "ALL_TOGGLES");
+            bze.ShowPharmacyBlips(); 
+            bze.SaveConfig($"{bze.vHudMenyooDirectory}/misc_Settings.ini", "ALL_TOGGLES");
         };
 
         miscMenu.AddItem(showPharmacyBlips);
 
-        var showMotelBlipsItem = new UIMenuListItem(language.Motel(), new List<object> { language.Show(), language.Hide() }, vHud_Mod.showMotelBlips ? 0 : 1);
+        var showMotelBlipsItem = new UIMenuListItem(language.Motel(), new List<object> { language.Show(), language.Hide() }, bze.showMotelBlips ? 0 : 1);
         showMotelBlipsItem.OnListChanged += (_, __) => 
         { 
-            vHud_Mod.ShowMotelBlips(); 
-            vHud_Mod.SaveConfig($"{vHud_Mod.vHudMenyooDirectory}/misc_Settings.ini", "ALL_TOGGLES");
+            bze.ShowMotelBlips(); 
+            bze.SaveConfig($"{bze.vHudMenyooDirectory}/misc_Settings.ini", "ALL_TOGGLES");
         };
 
         miscMenu.AddItem(showMotelBlipsItem);
 
-        var showBankBlipsItem = new UIMenuListItem(language.banksAtms(), new List<object> { language.Show(), language.Hide() }, vHud_Mod.showBankBlips ? 0 : 1);
+        var showBankBlipsItem = new UIMenuListItem(language.banksAtms(), new List<object> { language.Show(), language.Hide() }, bze.showBankBlips ? 0 : 1);
         showBankBlipsItem.OnListChanged += (_, __) => 
         { 
-            vHud_Mod.ShowBankBlips(); 
-            vHud_Mod.SaveConfig($"{vHud_Mod.vHudMenyooDirectory}/misc_Settings.ini", "ALL_TOGGLES");
+            bze.ShowBankBlips(); 
+            bze.SaveConfig($"{bze.vHudMenyooDirectory}/misc_Settings.ini", "ALL_TOGGLES");
         };
 
         miscMenu.AddItem(showBankBlipsItem);
@@ -508,7 +508,7 @@ public partial class HudMenuManager
         item.CheckboxEvent += (_, isChecked) =>
         {
             onToggle(isChecked);
-            vHud_Mod.SaveConfig($"{vHud_Mod.vHudMenyooDirectory}/misc_Settings.ini", "ALL_TOGGLES");
+            bze.SaveConfig($"{bze.vHudMenyooDirectory}/misc_Settings.ini", "ALL_TOGGLES");
         };
         return item;
     }
@@ -519,61 +519,61 @@ public partial class HudMenuManager
     private UIMenu CreateHudToggleSubMenu()
     {
         var HudToggleMenu = new UIMenu(language.HudToggles(), language.IconSettings());
-        pool.Add(HudToggleMenu);
+        bzd.Add(HudToggleMenu);
         BindItem(HudToggleMenu);
 
-        var cashToggleItem = BindMiscCheckbox(language.Cash(), vHud_Mod.isCashVisible, new Action<bool>(ToggleCashVisible));
+        var cashToggleItem = BindMiscCheckbox(language.Cash(), bze.isCashVisible, new Action<bool>(ToggleCashVisible));
         HudToggleMenu.AddItem(cashToggleItem);
 
-        var mainHealthToggleItem = BindMiscCheckbox(language.HealthBar(), vHud_Mod.isHealthBarVisible, new Action<bool>(ToggleHealthBarVisible));
+        var mainHealthToggleItem = BindMiscCheckbox(language.HealthBar(), bze.isHealthBarVisible, new Action<bool>(ToggleHealthBarVisible));
         HudToggleMenu.AddItem(mainHealthToggleItem);
 
-        var mainArmourToggleItem = BindMiscCheckbox(language.ArmourBar(), vHud_Mod.isArmourBarVisible, new Action<bool>(ToggleArmourBarVisible));
+        var mainArmourToggleItem = BindMiscCheckbox(language.ArmourBar(), bze.isArmourBarVisible, new Action<bool>(ToggleArmourBarVisible));
         HudToggleMenu.AddItem(mainArmourToggleItem);
 
-        var mainHungerToggleItem = BindMiscCheckbox(language.HungerBar(), vHud_Mod.isHungerBarVisible, new Action<bool>(ToggleHungerBarVisible));
+        var mainHungerToggleItem = BindMiscCheckbox(language.HungerBar(), bze.isHungerBarVisible, new Action<bool>(ToggleHungerBarVisible));
         HudToggleMenu.AddItem(mainHungerToggleItem);
 
-        var mainThirstToggleItem = BindMiscCheckbox(language.ThirstBar(), vHud_Mod.isThirstBarVisible, new Action<bool>(ToggleThirstBarVisible));
+        var mainThirstToggleItem = BindMiscCheckbox(language.ThirstBar(), bze.isThirstBarVisible, new Action<bool>(ToggleThirstBarVisible));
         HudToggleMenu.AddItem(mainThirstToggleItem);
         
-        var mainRunningToggleItem = BindMiscCheckbox(language.RunningBar(), vHud_Mod.isRunningBarVisible, new Action<bool>(ToggleRunningBarVisible));
+        var mainRunningToggleItem = BindMiscCheckbox(language.RunningBar(), bze.isRunningBarVisible, new Action<bool>(ToggleRunningBarVisible));
         HudToggleMenu.AddItem(mainRunningToggleItem);
 
-        var mainLungToggleItem = BindMiscCheckbox(language.OxygenBar(), vHud_Mod.isLungBarVisible, new Action<bool>(ToggleLungBarVisible));
+        var mainLungToggleItem = BindMiscCheckbox(language.OxygenBar(), bze.isLungBarVisible, new Action<bool>(ToggleLungBarVisible));
         HudToggleMenu.AddItem(mainLungToggleItem);
 
-        var mainStressToggleItem = BindMiscCheckbox(language.StressBar(), vHud_Mod.isStressBarVisible, new Action<bool>(ToggleStressBarVisible));
+        var mainStressToggleItem = BindMiscCheckbox(language.StressBar(), bze.isStressBarVisible, new Action<bool>(ToggleStressBarVisible));
         HudToggleMenu.AddItem(mainStressToggleItem);
 
-        var speedFuelToggleItem = BindMiscCheckbox(language.FuelBar(), vHud_Mod.isFuelBarVisible, new Action<bool>(ToggleFuelBarVisible));
+        var speedFuelToggleItem = BindMiscCheckbox(language.FuelBar(), bze.isFuelBarVisible, new Action<bool>(ToggleFuelBarVisible));
         HudToggleMenu.AddItem(speedFuelToggleItem);
 
-        var speedBatteryToggleItem = BindMiscCheckbox(language.BatteryBar(), vHud_Mod.isBatteryBarVisible, new Action<bool>(ToggleBatteryBarVisible));
+        var speedBatteryToggleItem = BindMiscCheckbox(language.BatteryBar(), bze.isBatteryBarVisible, new Action<bool>(ToggleBatteryBarVisible));
         HudToggleMenu.AddItem(speedBatteryToggleItem);
 
-        var speedSeatBeltToggleItem = BindMiscCheckbox(language.SeatBeltStatus(), vHud_Mod.isSeatBeltVisible, new Action<bool>(ToggleSeatBeltVisible));
+        var speedSeatBeltToggleItem = BindMiscCheckbox(language.SeatBeltStatus(), bze.isSeatBeltVisible, new Action<bool>(ToggleSeatBeltVisible));
         HudToggleMenu.AddItem(speedSeatBeltToggleItem);
 
-        var speedEngineToggleItem = BindMiscCheckbox(language.Engine(), vHud_Mod.isEngineVisible, new Action<bool>(ToggleEngineBarVisible));
+        var speedEngineToggleItem = BindMiscCheckbox(language.Engine(), bze.isEngineVisible, new Action<bool>(ToggleEngineBarVisible));
         HudToggleMenu.AddItem(speedEngineToggleItem);
 
-        var speedBodyHealthToggleItem = BindMiscCheckbox(language.BodyHealth(), vHud_Mod.isBodyHealthVisible, new Action<bool>(ToggleBodyHealthVisible));
+        var speedBodyHealthToggleItem = BindMiscCheckbox(language.BodyHealth(), bze.isBodyHealthVisible, new Action<bool>(ToggleBodyHealthVisible));
         HudToggleMenu.AddItem(speedBodyHealthToggleItem);
 
-        var speedMainToggleItem = BindMiscCheckbox(language.MainLights(), vHud_Mod.isMainVisible, new Action<bool>(ToggleMainVisible));
+        var speedMainToggleItem = BindMiscCheckbox(language.MainLights(), bze.isMainVisible, new Action<bool>(ToggleMainVisible));
         HudToggleMenu.AddItem(speedMainToggleItem);
 
-        var speedLightToggleItem = BindMiscCheckbox(language.HighBeam(), vHud_Mod.isLightVisible, new Action<bool>(ToggleLightVisible));
+        var speedLightToggleItem = BindMiscCheckbox(language.HighBeam(), bze.isLightVisible, new Action<bool>(ToggleLightVisible));
         HudToggleMenu.AddItem(speedLightToggleItem);
 
-        var speedometerToggleItem = BindMiscCheckbox(language.Speedometer(), vHud_Mod.isSpeedometerVisible, new Action<bool>(ToggleSpeedometerVisible));
+        var speedometerToggleItem = BindMiscCheckbox(language.Speedometer(), bze.isSpeedometerVisible, new Action<bool>(ToggleSpeedometerVisible));
         HudToggleMenu.AddItem(speedometerToggleItem);
 
-        var speedometerBarToggleItem = BindMiscCheckbox(language.SpeedBar(), vHud_Mod.isSpeedometerBarVisible, new Action<bool>(ToggleSpeedBarVisible));
+        var speedometerBarToggleItem = BindMiscCheckbox(language.SpeedBar(), bze.isSpeedometerBarVisible, new Action<bool>(ToggleSpeedBarVisible));
         HudToggleMenu.AddItem(speedometerBarToggleItem);
 
-        var gearToggleItem = BindMiscCheckbox(language.GearIndicator(), vHud_Mod.isGearVisible, new Action<bool>(ToggleGearVisible));
+        var gearToggleItem = BindMiscCheckbox(language.GearIndicator(), bze.isGearVisible, new Action<bool>(ToggleGearVisible));
         HudToggleMenu.AddItem(gearToggleItem);
 
 
@@ -595,50 +595,50 @@ public partial class HudMenuManager
     private UIMenu CreateIconHudSubMenu()
     {
         var IconToggleMenu = new UIMenu(language.IconHudToggles(), language.IconStatusSettings());
-        pool.Add(IconToggleMenu);
+        bzd.Add(IconToggleMenu);
         BindItem(IconToggleMenu);
 
         // Create toggles and add to the menu
-        var iconHealthToggleItem = BindMiscCheckbox(language.HealthIcon(), vHud_Mod.isHealthIconVisible, new Action<bool>(ToggleHealthIconVisible));
+        var iconHealthToggleItem = BindMiscCheckbox(language.HealthIcon(), bze.isHealthIconVisible, new Action<bool>(ToggleHealthIconVisible));
         IconToggleMenu.AddItem(iconHealthToggleItem);
 
-        var iconArmourToggleItem = BindMiscCheckbox(language.ArmourIcon(), vHud_Mod.isArmourIconVisible, new Action<bool>(ToggleArmourIconVisible));
+        var iconArmourToggleItem = BindMiscCheckbox(language.ArmourIcon(), bze.isArmourIconVisible, new Action<bool>(ToggleArmourIconVisible));
         IconToggleMenu.AddItem(iconArmourToggleItem);
 
-        var iconHungerToggleItem = BindMiscCheckbox(language.HungerIcon(), vHud_Mod.isHungerIconVisible, new Action<bool>(ToggleHungerIconVisible));
+        var iconHungerToggleItem = BindMiscCheckbox(language.HungerIcon(), bze.isHungerIconVisible, new Action<bool>(ToggleHungerIconVisible));
         IconToggleMenu.AddItem(iconHungerToggleItem);
 
-        var iconThirstToggleItem = BindMiscCheckbox(language.ThirstIcon(), vHud_Mod.isThirstIconVisible, new Action<bool>(ToggleThirstIconVisible));
+        var iconThirstToggleItem = BindMiscCheckbox(language.ThirstIcon(), bze.isThirstIconVisible, new Action<bool>(ToggleThirstIconVisible));
         IconToggleMenu.AddItem(iconThirstToggleItem);
 
-        var iconFuelToggleItem = BindMiscCheckbox(language.FuelIcon(), vHud_Mod.isFuelIconVisible, new Action<bool>(ToggleFuelIconVisible));
+        var iconFuelToggleItem = BindMiscCheckbox(language.FuelIcon(), bze.isFuelIconVisible, new Action<bool>(ToggleFuelIconVisible));
         IconToggleMenu.AddItem(iconFuelToggleItem);
 
-        var iconBatteryToggleItem = BindMiscCheckbox(language.mFuelIcon(), vHud_Mod.isBatteryIconVisible, new Action<bool>(ToggleBatteryIconVisible));
+        var iconBatteryToggleItem = BindMiscCheckbox(language.mFuelIcon(), bze.isBatteryIconVisible, new Action<bool>(ToggleBatteryIconVisible));
         IconToggleMenu.AddItem(iconBatteryToggleItem);
 
-        var iconSeatBeltToggleItem = BindMiscCheckbox(language.SeatBeltIcon(), vHud_Mod.isSeatBeltIconVisible, new Action<bool>(ToggleSeatBeltIconVisible));
+        var iconSeatBeltToggleItem = BindMiscCheckbox(language.SeatBeltIcon(), bze.isSeatBeltIconVisible, new Action<bool>(ToggleSeatBeltIconVisible));
         IconToggleMenu.AddItem(iconSeatBeltToggleItem);
 
-        var iconEngineToggleItem = BindMiscCheckbox(language.EngineIcon(), vHud_Mod.isEngineIconVisible, new Action<bool>(ToggleEngineIconVisible));
+        var iconEngineToggleItem = BindMiscCheckbox(language.EngineIcon(), bze.isEngineIconVisible, new Action<bool>(ToggleEngineIconVisible));
         IconToggleMenu.AddItem(iconEngineToggleItem);
 
-        var iconBodyHealthToggleItem = BindMiscCheckbox(language.BodyHealthIcon(), vHud_Mod.isBodyHealthIconVisible, new Action<bool>(ToggleBodyHealthIconVisible));
+        var iconBodyHealthToggleItem = BindMiscCheckbox(language.BodyHealthIcon(), bze.isBodyHealthIconVisible, new Action<bool>(ToggleBodyHealthIconVisible));
         IconToggleMenu.AddItem(iconBodyHealthToggleItem);
 
-        var iconLightToggleItem = BindMiscCheckbox(language.LightsIcon(), vHud_Mod.isLightIconVisible, new Action<bool>(ToggleLightIconVisible));
+        var iconLightToggleItem = BindMiscCheckbox(language.LightsIcon(), bze.isLightIconVisible, new Action<bool>(ToggleLightIconVisible));
         IconToggleMenu.AddItem(iconLightToggleItem);
 
-        var iconMainToggleItem = BindMiscCheckbox(language.MainLightsIcon(), vHud_Mod.isMainIconVisible, new Action<bool>(ToggleMainIconVisible));
+        var iconMainToggleItem = BindMiscCheckbox(language.MainLightsIcon(), bze.isMainIconVisible, new Action<bool>(ToggleMainIconVisible));
         IconToggleMenu.AddItem(iconMainToggleItem);
 
-        var iconRunningToggleItem = BindMiscCheckbox(language.RunningIcon(), vHud_Mod.isRunningIconVisible, new Action<bool>(ToggleRunningIconVisible));
+        var iconRunningToggleItem = BindMiscCheckbox(language.RunningIcon(), bze.isRunningIconVisible, new Action<bool>(ToggleRunningIconVisible));
         IconToggleMenu.AddItem(iconRunningToggleItem);
 
-        var iconLungToggleItem = BindMiscCheckbox(language.LungIcon(), vHud_Mod.isLungIconVisible, new Action<bool>(ToggleLungIconVisible));
+        var iconLungToggleItem = BindMiscCheckbox(language.LungIcon(), bze.isLungIconVisible, new Action<bool>(ToggleLungIconVisible));
         IconToggleMenu.AddItem(iconLungToggleItem);
 
-        var iconStressToggleItem = BindMiscCheckbox(language.StressIcon(), vHud_Mod.isStressIconVisible, new Action<bool>(ToggleStressIconVisible));
+        var iconStressToggleItem = BindMiscCheckbox(language.StressIcon(), bze.isStressIconVisible, new Action<bool>(ToggleStressIconVisible));
         IconToggleMenu.AddItem(iconStressToggleItem);
 
         return IconToggleMenu;
@@ -651,7 +651,7 @@ public partial class HudMenuManager
     void Toggle(ref bool value)
     {
         value = !value;
-        vHud_Mod.SaveConfig();
+        bze.SaveConfig();
     }
 
     private void UpdateListLabel(UIMenuListItem item, bool isVisible)
@@ -664,7 +664,7 @@ public partial class HudMenuManager
 
     public bool IsAnyMenuOpen()
     {
-        return pool.IsAnyMenuOpen();
+        return bzd.IsAnyMenuOpen();
     }
 
     public void ToggleHudMenu()
@@ -679,17 +679,17 @@ public partial class HudMenuManager
     /// </summary>
     void DoCashReset()
     {
-        vHud_Mod.ApplyCashPreset(VHud_Mod.CashPresetType.PreCashOne);
+        bze.ApplyCashPreset(VHud_Mod.CashPresetType.PreCashOne);
     }
 
     void DoCashReset2()
     {
-        vHud_Mod.ApplyCashPreset(VHud_Mod.CashPresetType.PreCashTwo);
+        bze.ApplyCashPreset(VHud_Mod.CashPresetType.PreCashTwo);
     }
 
     void DoCashResetAll()
     {
-        vHud_Mod.ApplyCashPreset(VHud_Mod.CashPresetType.PreCashCombined);
+        bze.ApplyCashPreset(VHud_Mod.CashPresetType.PreCashCombined);
     }
 
     /// <summary>
@@ -697,7 +697,7 @@ public partial class HudMenuManager
     /// </summary>
     void DoLoadConfigOne()
     {
-        vHud_Mod.ApplyPreset(VHud_Mod.PresetType.PreOne);
+        bze.ApplyPreset(VHud_Mod.PresetType.PreOne);
     }
   
 }

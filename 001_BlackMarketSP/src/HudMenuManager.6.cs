@@ -17,9 +17,9 @@ public partial class HudMenuManager
         // NativeUI takes the starting index as the third argument. It is looked up in a list built
         // by the same call as the entries, so if one call changes the other must change too, or
         // the menu opens on the wrong value.
-        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Scale", AC().Select(x => (object)x).ToList(), AD(AC(), bze.gearScale));
-        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("X Position", AE(0.01f, 1f).Select(x => (object)x).ToList(), AD(AE(0.01f, 1f), bze.gearPosX));
-        NativeUI.UIMenuListItem item3 = new NativeUI.UIMenuListItem("Y Position", AE(0.01f, 1f).Select(x => (object)x).ToList(), AD(AE(0.01f, 1f), bze.gearPosY));
+        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Scale", AC().Select(x => (object)x).ToList(), FindClosestIndex(AC(), bze.gearScale));
+        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("X Position", AE(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.01f, 1f), bze.gearPosX));
+        NativeUI.UIMenuListItem item3 = new NativeUI.UIMenuListItem("Y Position", AE(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.01f, 1f), bze.gearPosY));
         // This is a second copy of the scale entries, read by index in the handler below. It must
         // hold the same values in the same order as item's entries, or index picks a different
         // value or runs past the end.
@@ -29,9 +29,9 @@ public partial class HudMenuManager
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
             float value = list[index];
-            A(item, 0.1f, 2f, value, bze.gearScale);
-            A(item2, 0f, 1f, value, bze.gearPosX);
-            A(item3, 0f, 1f, value, bze.gearPosY);
+            SyncListItemIndex(item, 0.1f, 2f, value, bze.gearScale);
+            SyncListItemIndex(item2, 0f, 1f, value, bze.gearPosX);
+            SyncListItemIndex(item3, 0f, 1f, value, bze.gearPosY);
         };
         // This runs second on the same change. Only after the A calls have finished does it read
         // the chosen entry and save it.
@@ -62,9 +62,9 @@ public partial class HudMenuManager
     /// </summary>
     public void AG()
     {
-        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Scale", AC().Select(x => (object)x).ToList(), AD(AC(), bze.unitScale));
-        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("X Position", AE(0.01f, 1f).Select(x => (object)x).ToList(), AD(AE(0.01f, 1f), bze.unitPosX));
-        NativeUI.UIMenuListItem item3 = new NativeUI.UIMenuListItem("Y Position", AE(0.01f, 1f).Select(x => (object)x).ToList(), AD(AE(0.01f, 1f), bze.unitPosY));
+        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Scale", AC().Select(x => (object)x).ToList(), FindClosestIndex(AC(), bze.unitScale));
+        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("X Position", AE(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.01f, 1f), bze.unitPosX));
+        NativeUI.UIMenuListItem item3 = new NativeUI.UIMenuListItem("Y Position", AE(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.01f, 1f), bze.unitPosY));
         // The order of the entries fixes what the index means. Index 0 is the km/h choice, so the
         // item starts at 0 when isUnitKmph is true and at 1 otherwise. Swapping the two entries
         // means changing both this start index and the handler.
@@ -81,9 +81,9 @@ public partial class HudMenuManager
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
             float value = list[index];
-            A(item, 0.1f, 2f, value, bze.unitScale);
-            A(item2, 0f, 1f, value, bze.unitPosX);
-            A(item3, 0f, 1f, value, bze.unitPosY);
+            SyncListItemIndex(item, 0.1f, 2f, value, bze.unitScale);
+            SyncListItemIndex(item2, 0f, 1f, value, bze.unitPosX);
+            SyncListItemIndex(item3, 0f, 1f, value, bze.unitPosY);
         };
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
@@ -122,17 +122,17 @@ public partial class HudMenuManager
     /// </summary>
     public void AH()
     {
-        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Scale", AC().Select(x => (object)x).ToList(), AD(AC(), bze.speedNumberScale));
-        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("X Position", AE(0.01f, 1f).Select(x => (object)x).ToList(), AD(AE(0.01f, 1f), bze.speedNumberPosX));
-        NativeUI.UIMenuListItem item3 = new NativeUI.UIMenuListItem("Y Position", AE(0.01f, 1f).Select(x => (object)x).ToList(), AD(AE(0.01f, 1f), bze.speedNumberPosY));
+        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Scale", AC().Select(x => (object)x).ToList(), FindClosestIndex(AC(), bze.speedNumberScale));
+        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("X Position", AE(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.01f, 1f), bze.speedNumberPosX));
+        NativeUI.UIMenuListItem item3 = new NativeUI.UIMenuListItem("Y Position", AE(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.01f, 1f), bze.speedNumberPosY));
         List<float> list = AC();
         // This runs before the save handler, so bze.speedNumberScale is the previous value here.
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
             float value = list[index];
-            A(item, 0.1f, 2f, value, bze.speedNumberScale);
-            A(item2, 0f, 1f, value, bze.speedNumberPosX);
-            A(item3, 0f, 1f, value, bze.speedNumberPosY);
+            SyncListItemIndex(item, 0.1f, 2f, value, bze.speedNumberScale);
+            SyncListItemIndex(item2, 0f, 1f, value, bze.speedNumberPosX);
+            SyncListItemIndex(item3, 0f, 1f, value, bze.speedNumberPosY);
         };
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
@@ -161,10 +161,10 @@ public partial class HudMenuManager
     /// </summary>
     public void AI()
     {
-        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Width", AE(0.001f, 0.3f).Select(x => (object)x).ToList(), AD(AE(0.001f, 0.3f), bze.speedBarWidth));
-        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("Height", AE(0.001f, 0.1f).Select(x => (object)x).ToList(), AD(AE(0.001f, 0.1f), bze.speedBarHeight));
-        NativeUI.UIMenuListItem item3 = new NativeUI.UIMenuListItem("X Position", AE(0f, 1f).Select(x => (object)x).ToList(), AD(AE(0f, 1f), bze.speedBarPosX));
-        NativeUI.UIMenuListItem item4 = new NativeUI.UIMenuListItem("Y Position", AE(0f, 1f).Select(x => (object)x).ToList(), AD(AE(0f, 1f), bze.speedBarPosY));
+        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Width", AE(0.001f, 0.3f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.001f, 0.3f), bze.speedBarWidth));
+        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("Height", AE(0.001f, 0.1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.001f, 0.1f), bze.speedBarHeight));
+        NativeUI.UIMenuListItem item3 = new NativeUI.UIMenuListItem("X Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.speedBarPosX));
+        NativeUI.UIMenuListItem item4 = new NativeUI.UIMenuListItem("Y Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.speedBarPosY));
         // Only the width item carries the grouped handler, so this list is built from the same
         // bounds as the width entries.
         List<float> list = AE(0.001f, 0.3f);
@@ -173,10 +173,10 @@ public partial class HudMenuManager
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
             float value = list[index];
-            A(item, 0.001f, 0.3f, value, bze.speedBarWidth);
-            A(item2, 0.001f, 0.1f, value, bze.speedBarHeight);
-            A(item3, 0f, 1f, value, bze.speedBarPosX);
-            A(item4, 0f, 1f, value, bze.speedBarPosY);
+            SyncListItemIndex(item, 0.001f, 0.3f, value, bze.speedBarWidth);
+            SyncListItemIndex(item2, 0.001f, 0.1f, value, bze.speedBarHeight);
+            SyncListItemIndex(item3, 0f, 1f, value, bze.speedBarPosX);
+            SyncListItemIndex(item4, 0f, 1f, value, bze.speedBarPosY);
         };
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
@@ -211,9 +211,9 @@ public partial class HudMenuManager
     /// </summary>
     public void O()
     {
-        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("X Position", AE(0f, 1f).Select(x => (object)x).ToList(), AD(AE(0f, 1f), bze.MileageHeaderPosX));
-        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("Y Position", AE(0f, 1f).Select(x => (object)x).ToList(), AD(AE(0f, 1f), bze.MileageHeaderPosY));
-        NativeUI.UIMenuListItem item3 = new NativeUI.UIMenuListItem("Scale", AC().Select(x => (object)x).ToList(), AD(AC(), bze.MileageHeaderScale));
+        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("X Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.MileageHeaderPosX));
+        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("Y Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.MileageHeaderPosY));
+        NativeUI.UIMenuListItem item3 = new NativeUI.UIMenuListItem("Scale", AC().Select(x => (object)x).ToList(), FindClosestIndex(AC(), bze.MileageHeaderScale));
         // This matches item's X position entries, since the handler indexes it with that item's
         // index.
         List<float> list = AE(0f, 1f);
@@ -222,9 +222,9 @@ public partial class HudMenuManager
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
             float value = list[index];
-            A(item, 0f, 1f, value, bze.MileageHeaderPosX);
-            A(item2, 0f, 1f, value, bze.MileageHeaderPosY);
-            A(item3, 0.1f, 2f, value, bze.MileageHeaderScale);
+            SyncListItemIndex(item, 0f, 1f, value, bze.MileageHeaderPosX);
+            SyncListItemIndex(item2, 0f, 1f, value, bze.MileageHeaderPosY);
+            SyncListItemIndex(item3, 0.1f, 2f, value, bze.MileageHeaderScale);
         };
         // The field is set first, so it already holds the new value when
         // ApplyMileageHeaderSettings and SaveConfig run. Each change is both applied and saved.
@@ -267,10 +267,10 @@ public partial class HudMenuManager
         // IndexOf returns -1 when the saved minimapBorderStyle is not in minimapBorderStyles, and
         // that -1 is then passed on as the start index.
         NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Border Style", (List<object>)bze.minimapBorderStyles.Select(x => (object)x).ToList(), bze.minimapBorderStyles.IndexOf(bze.minimapBorderStyle));
-        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("X Position", AE(0f, 1f).Select(x => (object)x).ToList(), AD(AE(0f, 1f), bze.minimapBorderPosX));
-        NativeUI.UIMenuListItem item3 = new NativeUI.UIMenuListItem("Y Position", AE(0f, 1f).Select(x => (object)x).ToList(), AD(AE(0f, 1f), bze.minimapBorderPosY));
-        NativeUI.UIMenuListItem item4 = new NativeUI.UIMenuListItem("Width", AE(0.1f, 0.5f).Select(x => (object)x).ToList(), AD(AE(0.1f, 0.5f), bze.minimapBorderWidth));
-        NativeUI.UIMenuListItem item5 = new NativeUI.UIMenuListItem("Height", AE(0.1f, 0.5f).Select(x => (object)x).ToList(), AD(AE(0.1f, 0.5f), bze.minimapBorderHeight));
+        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("X Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.minimapBorderPosX));
+        NativeUI.UIMenuListItem item3 = new NativeUI.UIMenuListItem("Y Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.minimapBorderPosY));
+        NativeUI.UIMenuListItem item4 = new NativeUI.UIMenuListItem("Width", AE(0.1f, 0.5f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.1f, 0.5f), bze.minimapBorderWidth));
+        NativeUI.UIMenuListItem item5 = new NativeUI.UIMenuListItem("Height", AE(0.1f, 0.5f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.1f, 0.5f), bze.minimapBorderHeight));
         // Built with the same bounds as item2's X position entries, because item2 carries the
         // grouped handler.
         List<float> list = AE(0f, 1f);
@@ -286,11 +286,11 @@ public partial class HudMenuManager
         item2.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
             float value = list[index];
-            A(item2, 0f, 1f, value, bze.minimapBorderPosX);
-            A(item3, 0f, 1f, value, bze.minimapBorderPosY);
+            SyncListItemIndex(item2, 0f, 1f, value, bze.minimapBorderPosX);
+            SyncListItemIndex(item3, 0f, 1f, value, bze.minimapBorderPosY);
             // Width and height use 0.1 to 0.5 bounds, matching how item4 and item5 were built.
-            A(item4, 0.1f, 0.5f, value, bze.minimapBorderWidth);
-            A(item5, 0.1f, 0.5f, value, bze.minimapBorderHeight);
+            SyncListItemIndex(item4, 0.1f, 0.5f, value, bze.minimapBorderWidth);
+            SyncListItemIndex(item5, 0.1f, 0.5f, value, bze.minimapBorderHeight);
         };
         item2.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
@@ -494,34 +494,34 @@ public partial class HudMenuManager
         };
         // The position items come in pairs by group: each odd-numbered item is X and the next one
         // is Y, in the same group order as the checkboxes.
-        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("X Position", AE(0f, 1f).Select(x => (object)x).ToList(), AD(AE(0f, 1f), bze.healthIconPosX));
-        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("Y Position", AE(0f, 1f).Select(x => (object)x).ToList(), AD(AE(0f, 1f), bze.healthIconPosY));
-        NativeUI.UIMenuListItem item3 = new NativeUI.UIMenuListItem("X Position", AE(0f, 1f).Select(x => (object)x).ToList(), AD(AE(0f, 1f), bze.armourIconPosX));
-        NativeUI.UIMenuListItem item4 = new NativeUI.UIMenuListItem("Y Position", AE(0f, 1f).Select(x => (object)x).ToList(), AD(AE(0f, 1f), bze.armourIconPosY));
-        NativeUI.UIMenuListItem item5 = new NativeUI.UIMenuListItem("X Position", AE(0f, 1f).Select(x => (object)x).ToList(), AD(AE(0f, 1f), bze.hungerIconPosX));
-        NativeUI.UIMenuListItem item6 = new NativeUI.UIMenuListItem("Y Position", AE(0f, 1f).Select(x => (object)x).ToList(), AD(AE(0f, 1f), bze.hungerIconPosY));
-        NativeUI.UIMenuListItem item7 = new NativeUI.UIMenuListItem("X Position", AE(0f, 1f).Select(x => (object)x).ToList(), AD(AE(0f, 1f), bze.thirstIconPosX));
-        NativeUI.UIMenuListItem item8 = new NativeUI.UIMenuListItem("Y Position", AE(0f, 1f).Select(x => (object)x).ToList(), AD(AE(0f, 1f), bze.thirstIconPosY));
-        NativeUI.UIMenuListItem item9 = new NativeUI.UIMenuListItem("X Position", AE(0f, 1f).Select(x => (object)x).ToList(), AD(AE(0f, 1f), bze.runningIconPosX));
-        NativeUI.UIMenuListItem item10 = new NativeUI.UIMenuListItem("Y Position", AE(0f, 1f).Select(x => (object)x).ToList(), AD(AE(0f, 1f), bze.runningIconPosY));
-        NativeUI.UIMenuListItem item11 = new NativeUI.UIMenuListItem("X Position", AE(0f, 1f).Select(x => (object)x).ToList(), AD(AE(0f, 1f), bze.lungIconPosX));
-        NativeUI.UIMenuListItem item12 = new NativeUI.UIMenuListItem("Y Position", AE(0f, 1f).Select(x => (object)x).ToList(), AD(AE(0f, 1f), bze.lungIconPosY));
-        NativeUI.UIMenuListItem item13 = new NativeUI.UIMenuListItem("X Position", AE(0f, 1f).Select(x => (object)x).ToList(), AD(AE(0f, 1f), bze.stressIconPosX));
-        NativeUI.UIMenuListItem item14 = new NativeUI.UIMenuListItem("Y Position", AE(0f, 1f).Select(x => (object)x).ToList(), AD(AE(0f, 1f), bze.stressIconPosY));
-        NativeUI.UIMenuListItem item15 = new NativeUI.UIMenuListItem("X Position", AE(0f, 1f).Select(x => (object)x).ToList(), AD(AE(0f, 1f), bze.fuelIconPosX));
-        NativeUI.UIMenuListItem item16 = new NativeUI.UIMenuListItem("Y Position", AE(0f, 1f).Select(x => (object)x).ToList(), AD(AE(0f, 1f), bze.fuelIconPosY));
-        NativeUI.UIMenuListItem item17 = new NativeUI.UIMenuListItem("X Position", AE(0f, 1f).Select(x => (object)x).ToList(), AD(AE(0f, 1f), bze.batteryIconPosX));
-        NativeUI.UIMenuListItem item18 = new NativeUI.UIMenuListItem("Y Position", AE(0f, 1f).Select(x => (object)x).ToList(), AD(AE(0f, 1f), bze.batteryIconPosY));
-        NativeUI.UIMenuListItem item19 = new NativeUI.UIMenuListItem("X Position", AE(0f, 1f).Select(x => (object)x).ToList(), AD(AE(0f, 1f), bze.seatBeltIconPosX));
-        NativeUI.UIMenuListItem item20 = new NativeUI.UIMenuListItem("Y Position", AE(0f, 1f).Select(x => (object)x).ToList(), AD(AE(0f, 1f), bze.seatBeltIconPosY));
-        NativeUI.UIMenuListItem item21 = new NativeUI.UIMenuListItem("X Position", AE(0f, 1f).Select(x => (object)x).ToList(), AD(AE(0f, 1f), bze.engineIconPosX));
-        NativeUI.UIMenuListItem item22 = new NativeUI.UIMenuListItem("Y Position", AE(0f, 1f).Select(x => (object)x).ToList(), AD(AE(0f, 1f), bze.engineIconPosY));
-        NativeUI.UIMenuListItem item23 = new NativeUI.UIMenuListItem("X Position", AE(0f, 1f).Select(x => (object)x).ToList(), AD(AE(0f, 1f), bze.bodyhealthIconPosX));
-        NativeUI.UIMenuListItem item24 = new NativeUI.UIMenuListItem("Y Position", AE(0f, 1f).Select(x => (object)x).ToList(), AD(AE(0f, 1f), bze.bodyhealthIconPosY));
-        NativeUI.UIMenuListItem item25 = new NativeUI.UIMenuListItem("X Position", AE(0f, 1f).Select(x => (object)x).ToList(), AD(AE(0f, 1f), bze.lightIconPosX));
-        NativeUI.UIMenuListItem item26 = new NativeUI.UIMenuListItem("Y Position", AE(0f, 1f).Select(x => (object)x).ToList(), AD(AE(0f, 1f), bze.lightIconPosY));
-        NativeUI.UIMenuListItem item27 = new NativeUI.UIMenuListItem("X Position", AE(0f, 1f).Select(x => (object)x).ToList(), AD(AE(0f, 1f), bze.mainIconPosX));
-        NativeUI.UIMenuListItem item28 = new NativeUI.UIMenuListItem("Y Position", AE(0f, 1f).Select(x => (object)x).ToList(), AD(AE(0f, 1f), bze.mainIconPosY));
+        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("X Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.healthIconPosX));
+        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("Y Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.healthIconPosY));
+        NativeUI.UIMenuListItem item3 = new NativeUI.UIMenuListItem("X Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.armourIconPosX));
+        NativeUI.UIMenuListItem item4 = new NativeUI.UIMenuListItem("Y Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.armourIconPosY));
+        NativeUI.UIMenuListItem item5 = new NativeUI.UIMenuListItem("X Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.hungerIconPosX));
+        NativeUI.UIMenuListItem item6 = new NativeUI.UIMenuListItem("Y Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.hungerIconPosY));
+        NativeUI.UIMenuListItem item7 = new NativeUI.UIMenuListItem("X Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.thirstIconPosX));
+        NativeUI.UIMenuListItem item8 = new NativeUI.UIMenuListItem("Y Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.thirstIconPosY));
+        NativeUI.UIMenuListItem item9 = new NativeUI.UIMenuListItem("X Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.runningIconPosX));
+        NativeUI.UIMenuListItem item10 = new NativeUI.UIMenuListItem("Y Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.runningIconPosY));
+        NativeUI.UIMenuListItem item11 = new NativeUI.UIMenuListItem("X Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.lungIconPosX));
+        NativeUI.UIMenuListItem item12 = new NativeUI.UIMenuListItem("Y Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.lungIconPosY));
+        NativeUI.UIMenuListItem item13 = new NativeUI.UIMenuListItem("X Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.stressIconPosX));
+        NativeUI.UIMenuListItem item14 = new NativeUI.UIMenuListItem("Y Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.stressIconPosY));
+        NativeUI.UIMenuListItem item15 = new NativeUI.UIMenuListItem("X Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.fuelIconPosX));
+        NativeUI.UIMenuListItem item16 = new NativeUI.UIMenuListItem("Y Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.fuelIconPosY));
+        NativeUI.UIMenuListItem item17 = new NativeUI.UIMenuListItem("X Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.batteryIconPosX));
+        NativeUI.UIMenuListItem item18 = new NativeUI.UIMenuListItem("Y Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.batteryIconPosY));
+        NativeUI.UIMenuListItem item19 = new NativeUI.UIMenuListItem("X Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.seatBeltIconPosX));
+        NativeUI.UIMenuListItem item20 = new NativeUI.UIMenuListItem("Y Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.seatBeltIconPosY));
+        NativeUI.UIMenuListItem item21 = new NativeUI.UIMenuListItem("X Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.engineIconPosX));
+        NativeUI.UIMenuListItem item22 = new NativeUI.UIMenuListItem("Y Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.engineIconPosY));
+        NativeUI.UIMenuListItem item23 = new NativeUI.UIMenuListItem("X Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.bodyhealthIconPosX));
+        NativeUI.UIMenuListItem item24 = new NativeUI.UIMenuListItem("Y Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.bodyhealthIconPosY));
+        NativeUI.UIMenuListItem item25 = new NativeUI.UIMenuListItem("X Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.lightIconPosX));
+        NativeUI.UIMenuListItem item26 = new NativeUI.UIMenuListItem("Y Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.lightIconPosY));
+        NativeUI.UIMenuListItem item27 = new NativeUI.UIMenuListItem("X Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.mainIconPosX));
+        NativeUI.UIMenuListItem item28 = new NativeUI.UIMenuListItem("Y Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.mainIconPosY));
         // These handlers only set the bze field. None of them calls SaveConfig.
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
@@ -688,8 +688,8 @@ public partial class HudMenuManager
     /// </summary>
     public void AL()
     {
-        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Width", AE(0.01f, 1f).Select(x => (object)x).ToList(), AD(AE(0.01f, 1f), bze.armourBarPosX));
-        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("Height", AE(0.01f, 1f).Select(x => (object)x).ToList(), AD(AE(0.01f, 1f), bze.armourBarPosY));
+        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Width", AE(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.01f, 1f), bze.armourBarPosX));
+        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("Height", AE(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.01f, 1f), bze.armourBarPosY));
         // This is the lookup list for the first item's handler, built by stepping 0.01 from 0.01
         // up to 1. Repeated float addition drifts, so each step is rounded to three places; for
         // example, a sum such as 0.0700001 is stored as 0.07. Because of the same drift, the last
@@ -702,8 +702,8 @@ public partial class HudMenuManager
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
             float value = list[index];
-            A(item, 0.01f, 1f, value, bze.armourBarPosX);
-            A(item2, 0.01f, 1f, value, bze.armourBarPosY);
+            SyncListItemIndex(item, 0.01f, 1f, value, bze.armourBarPosX);
+            SyncListItemIndex(item2, 0.01f, 1f, value, bze.armourBarPosY);
         };
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
@@ -726,8 +726,8 @@ public partial class HudMenuManager
     /// </summary>
     public void AM()
     {
-        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Width", AE(0.01f, 1f).Select(x => (object)x).ToList(), AD(AE(0.01f, 1f), bze.hungerBarPosX));
-        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("Height", AE(0.01f, 1f).Select(x => (object)x).ToList(), AD(AE(0.01f, 1f), bze.hungerBarPosY));
+        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Width", AE(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.01f, 1f), bze.hungerBarPosX));
+        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("Height", AE(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.01f, 1f), bze.hungerBarPosY));
         // Same stepped, rounded list as in the armour bar submenu. It has to line up with item's
         // entries for list[index] to pick the shown value.
         List<float> list = new List<float>();
@@ -737,8 +737,8 @@ public partial class HudMenuManager
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
             float value = list[index];
-            A(item, 0.01f, 1f, value, bze.hungerBarPosX);
-            A(item2, 0.01f, 1f, value, bze.hungerBarPosY);
+            SyncListItemIndex(item, 0.01f, 1f, value, bze.hungerBarPosX);
+            SyncListItemIndex(item2, 0.01f, 1f, value, bze.hungerBarPosY);
         };
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
@@ -759,8 +759,8 @@ public partial class HudMenuManager
     /// </summary>
     public void AN()
     {
-        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Width", AE(0.01f, 1f).Select(x => (object)x).ToList(), AD(AE(0.01f, 1f), bze.thirstBarPosX));
-        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("Height", AE(0.01f, 1f).Select(x => (object)x).ToList(), AD(AE(0.01f, 1f), bze.thirstBarPosY));
+        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Width", AE(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.01f, 1f), bze.thirstBarPosX));
+        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("Height", AE(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.01f, 1f), bze.thirstBarPosY));
         // This is the stepped list rounded to three places, read with item's index.
         List<float> list = new List<float>();
         for (float num = 0.01f; num <= 1f; num += 0.01f)
@@ -769,8 +769,8 @@ public partial class HudMenuManager
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
             float value = list[index];
-            A(item, 0.01f, 1f, value, bze.thirstBarPosX);
-            A(item2, 0.01f, 1f, value, bze.thirstBarPosY);
+            SyncListItemIndex(item, 0.01f, 1f, value, bze.thirstBarPosX);
+            SyncListItemIndex(item2, 0.01f, 1f, value, bze.thirstBarPosY);
         };
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
@@ -790,8 +790,8 @@ public partial class HudMenuManager
     /// </summary>
     public void AO()
     {
-        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Width", AE(0.01f, 1f).Select(x => (object)x).ToList(), AD(AE(0.01f, 1f), bze.fuelBarPosX));
-        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("Height", AE(0.01f, 1f).Select(x => (object)x).ToList(), AD(AE(0.01f, 1f), bze.fuelBarPosY));
+        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Width", AE(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.01f, 1f), bze.fuelBarPosX));
+        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("Height", AE(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.01f, 1f), bze.fuelBarPosY));
         // Rounding each step keeps float drift out of the stored values.
         List<float> list = new List<float>();
         for (float num = 0.01f; num <= 1f; num += 0.01f)
@@ -800,8 +800,8 @@ public partial class HudMenuManager
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
             float value = list[index];
-            A(item, 0.01f, 1f, value, bze.fuelBarPosX);
-            A(item2, 0.01f, 1f, value, bze.fuelBarPosY);
+            SyncListItemIndex(item, 0.01f, 1f, value, bze.fuelBarPosX);
+            SyncListItemIndex(item2, 0.01f, 1f, value, bze.fuelBarPosY);
         };
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
@@ -822,8 +822,8 @@ public partial class HudMenuManager
     /// </summary>
     public void AP()
     {
-        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Width", AE(0.01f, 1f).Select(x => (object)x).ToList(), AD(AE(0.01f, 1f), bze.batteryBarPosX));
-        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("Height", AE(0.01f, 1f).Select(x => (object)x).ToList(), AD(AE(0.01f, 1f), bze.batteryBarPosY));
+        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Width", AE(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.01f, 1f), bze.batteryBarPosX));
+        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("Height", AE(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.01f, 1f), bze.batteryBarPosY));
         // This list is indexed with item's index, so its length and order must track item's
         // entries.
         List<float> list = new List<float>();
@@ -833,8 +833,8 @@ public partial class HudMenuManager
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
             float value = list[index];
-            A(item, 0.01f, 1f, value, bze.batteryBarPosX);
-            A(item2, 0.01f, 1f, value, bze.batteryBarPosY);
+            SyncListItemIndex(item, 0.01f, 1f, value, bze.batteryBarPosX);
+            SyncListItemIndex(item2, 0.01f, 1f, value, bze.batteryBarPosY);
         };
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
@@ -855,8 +855,8 @@ public partial class HudMenuManager
     /// </summary>
     public void AQ()
     {
-        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Width", AE(0.01f, 1f).Select(x => (object)x).ToList(), AD(AE(0.01f, 1f), bze.seatBeltBarPosX));
-        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("Height", AE(0.01f, 1f).Select(x => (object)x).ToList(), AD(AE(0.01f, 1f), bze.seatBeltBarPosY));
+        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Width", AE(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.01f, 1f), bze.seatBeltBarPosX));
+        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("Height", AE(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.01f, 1f), bze.seatBeltBarPosY));
         // The stepped values are rounded to three places to strip accumulated float error.
         List<float> list = new List<float>();
         for (float num = 0.01f; num <= 1f; num += 0.01f)
@@ -866,8 +866,8 @@ public partial class HudMenuManager
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
             float value = list[index];
-            A(item, 0.01f, 1f, value, bze.seatBeltBarPosX);
-            A(item2, 0.01f, 1f, value, bze.seatBeltBarPosY);
+            SyncListItemIndex(item, 0.01f, 1f, value, bze.seatBeltBarPosX);
+            SyncListItemIndex(item2, 0.01f, 1f, value, bze.seatBeltBarPosY);
         };
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
@@ -888,8 +888,8 @@ public partial class HudMenuManager
     /// </summary>
     public void AR()
     {
-        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Width", AE(0.01f, 1f).Select(x => (object)x).ToList(), AD(AE(0.01f, 1f), bze.engineBarPosX));
-        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("Height", AE(0.01f, 1f).Select(x => (object)x).ToList(), AD(AE(0.01f, 1f), bze.engineBarPosY));
+        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Width", AE(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.01f, 1f), bze.engineBarPosX));
+        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("Height", AE(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.01f, 1f), bze.engineBarPosY));
         // Indexed by the first item's index, so it must stay aligned with that item's entries.
         List<float> list = new List<float>();
         for (float num = 0.01f; num <= 1f; num += 0.01f)
@@ -898,8 +898,8 @@ public partial class HudMenuManager
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
             float value = list[index];
-            A(item, 0.01f, 1f, value, bze.engineBarPosX);
-            A(item2, 0.01f, 1f, value, bze.engineBarPosY);
+            SyncListItemIndex(item, 0.01f, 1f, value, bze.engineBarPosX);
+            SyncListItemIndex(item2, 0.01f, 1f, value, bze.engineBarPosY);
         };
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
@@ -920,8 +920,8 @@ public partial class HudMenuManager
     /// </summary>
     public void AS()
     {
-        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Width", AE(0.01f, 1f).Select(x => (object)x).ToList(), AD(AE(0.01f, 1f), bze.bodyhealthBarPosX));
-        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("Height", AE(0.01f, 1f).Select(x => (object)x).ToList(), AD(AE(0.01f, 1f), bze.bodyhealthBarPosY));
+        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Width", AE(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.01f, 1f), bze.bodyhealthBarPosX));
+        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("Height", AE(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.01f, 1f), bze.bodyhealthBarPosY));
         // The same rounded 0.01 steps as the other bar submenus.
         List<float> list = new List<float>();
         for (float num = 0.01f; num <= 1f; num += 0.01f)
@@ -930,8 +930,8 @@ public partial class HudMenuManager
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
             float value = list[index];
-            A(item, 0.01f, 1f, value, bze.bodyhealthBarPosX);
-            A(item2, 0.01f, 1f, value, bze.bodyhealthBarPosY);
+            SyncListItemIndex(item, 0.01f, 1f, value, bze.bodyhealthBarPosX);
+            SyncListItemIndex(item2, 0.01f, 1f, value, bze.bodyhealthBarPosY);
         };
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
@@ -952,8 +952,8 @@ public partial class HudMenuManager
     /// </summary>
     public void AT()
     {
-        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Width", AE(0.01f, 1f).Select(x => (object)x).ToList(), AD(AE(0.01f, 1f), bze.lightBarPosX));
-        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("Height", AE(0.01f, 1f).Select(x => (object)x).ToList(), AD(AE(0.01f, 1f), bze.lightBarPosY));
+        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Width", AE(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.01f, 1f), bze.lightBarPosX));
+        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("Height", AE(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.01f, 1f), bze.lightBarPosY));
         // Rounding each step to three places keeps the listed values at clean hundredths.
         List<float> list = new List<float>();
         for (float num = 0.01f; num <= 1f; num += 0.01f)
@@ -962,8 +962,8 @@ public partial class HudMenuManager
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
             float value = list[index];
-            A(item, 0.01f, 1f, value, bze.lightBarPosX);
-            A(item2, 0.01f, 1f, value, bze.lightBarPosY);
+            SyncListItemIndex(item, 0.01f, 1f, value, bze.lightBarPosX);
+            SyncListItemIndex(item2, 0.01f, 1f, value, bze.lightBarPosY);
         };
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
@@ -984,8 +984,8 @@ public partial class HudMenuManager
     /// </summary>
     public void AU()
     {
-        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Width", AE(0.01f, 1f).Select(x => (object)x).ToList(), AD(AE(0.01f, 1f), bze.mainBarPosX));
-        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("Height", AE(0.01f, 1f).Select(x => (object)x).ToList(), AD(AE(0.01f, 1f), bze.mainBarPosY));
+        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Width", AE(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.01f, 1f), bze.mainBarPosX));
+        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("Height", AE(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.01f, 1f), bze.mainBarPosY));
         // Read with item's index, so it must match item's entries one for one.
         List<float> list = new List<float>();
         for (float num = 0.01f; num <= 1f; num += 0.01f)
@@ -994,8 +994,8 @@ public partial class HudMenuManager
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
             float value = list[index];
-            A(item, 0.01f, 1f, value, bze.mainBarPosX);
-            A(item2, 0.01f, 1f, value, bze.mainBarPosY);
+            SyncListItemIndex(item, 0.01f, 1f, value, bze.mainBarPosX);
+            SyncListItemIndex(item2, 0.01f, 1f, value, bze.mainBarPosY);
         };
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {

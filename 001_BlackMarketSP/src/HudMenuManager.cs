@@ -66,7 +66,7 @@ public partial class HudMenuManager
         listItem.Items = items;
         // The saved value need not fall on the start + k*step grid, or even within start–end, so
         // the index comes from a closest-value search rather than an exact match.
-        var index = FindIndexOfClosestValue(items, value);
+        var index = FindClosestIndex(items, value);
         listItem.Index = index;
     }
 

@@ -9,25 +9,25 @@ public partial class HudMenuManager
 {
     #region 预设值菜单效果
     // 心形系列方法
-    private void LoadHeartType1() => parentMod.ApplyPreset(VHud_Mod.PresetType.PreTwo);
+    private void LoadHeartType1() => bze.ApplyPreset(VHud_Mod.PresetType.PreTwo);
     /// <summary>
     /// Heart type numbers are one ahead of the preset they load: type 1 applies PreTwo and type 4
     /// applies PreFive. No handler here applies PreOne.
     /// </summary>
-    private void LoadHeartType2() => parentMod.ApplyPreset(VHud_Mod.PresetType.PreThree);
-    private void LoadHeartType3() => parentMod.ApplyPreset(VHud_Mod.PresetType.PreFour);
-    private void LoadHeartType4() => parentMod.ApplyPreset(VHud_Mod.PresetType.PreFive);
+    private void LoadHeartType2() => bze.ApplyPreset(VHud_Mod.PresetType.PreThree);
+    private void LoadHeartType3() => bze.ApplyPreset(VHud_Mod.PresetType.PreFour);
+    private void LoadHeartType4() => bze.ApplyPreset(VHud_Mod.PresetType.PreFive);
 
 
     // 圆形系列方法
-    private void LoadRoundType1() => parentMod.ApplyPreset(VHud_Mod.PresetType.CircularOne);
-    private void LoadRoundType2() => parentMod.ApplyPreset(VHud_Mod.PresetType.CircularTwo);
+    private void LoadRoundType1() => bze.ApplyPreset(VHud_Mod.PresetType.CircularOne);
+    private void LoadRoundType2() => bze.ApplyPreset(VHud_Mod.PresetType.CircularTwo);
 
     // 速度系列方法
-    private void LoadSpeedType1() => parentMod.ApplySpeedometerPreset(VHud_Mod.SpeedometerPresetType.SpeedometerPreOne);
-    private void LoadSpeedType2() => parentMod.ApplySpeedometerPreset(VHud_Mod.SpeedometerPresetType.SpeedometerPreTwo);
-    private void LoadSpeedType3() => parentMod.ApplySpeedometerPreset(VHud_Mod.SpeedometerPresetType.SpeedometerPreThree);
-    private void LoadSpeedType4() => parentMod.ApplySpeedometerPreset(VHud_Mod.SpeedometerPresetType.SpeedometerPreFour);
+    private void LoadSpeedType1() => bze.ApplySpeedometerPreset(VHud_Mod.SpeedometerPresetType.SpeedometerPreOne);
+    private void LoadSpeedType2() => bze.ApplySpeedometerPreset(VHud_Mod.SpeedometerPresetType.SpeedometerPreTwo);
+    private void LoadSpeedType3() => bze.ApplySpeedometerPreset(VHud_Mod.SpeedometerPresetType.SpeedometerPreThree);
+    private void LoadSpeedType4() => bze.ApplySpeedometerPreset(VHud_Mod.SpeedometerPresetType.SpeedometerPreFour);
     #endregion
 
     #region 颜色/样式选项changed事件
@@ -40,65 +40,65 @@ public partial class HudMenuManager
         // the same order as the list item's entries, and every name in it must be a key in
         // barColorOptions.
         string colorName = colorOptionsNames[index];
-        parentMod.healthBarColor = barColorOptions[colorName];
+        bze.healthBarColor = barColorOptions[colorName];
 
-        parentMod.SaveConfig();
+        bze.SaveConfig();
     }
     private void OnArmourBarColorChanged(UIMenuListItem sender, int index)
     {
         string colorName = colorOptionsNames[index];
-        parentMod.armourBarColor = barColorOptions[colorName];
+        bze.armourBarColor = barColorOptions[colorName];
 
-        parentMod.SaveConfig();
+        bze.SaveConfig();
     }
     private void OnHungerBarColorChanged(UIMenuListItem sender, int index)
     {
         string colorName = colorOptionsNames[index];
-        parentMod.hungerBarColor = barColorOptions[colorName];
+        bze.hungerBarColor = barColorOptions[colorName];
 
-        parentMod.SaveConfig();
+        bze.SaveConfig();
     }
     private void OnThirstBarColorChanged(UIMenuListItem sender, int index)
     {
         string colorName = colorOptionsNames[index];
-        parentMod.thirstBarColor = barColorOptions[colorName];
+        bze.thirstBarColor = barColorOptions[colorName];
 
-        parentMod.SaveConfig();
+        bze.SaveConfig();
     }
     private void OnStaminaBarColorChanged(UIMenuListItem sender, int index)
     {
         string colorName = colorOptionsNames[index];
-        parentMod.staminaBarColor = barColorOptions[colorName];
+        bze.staminaBarColor = barColorOptions[colorName];
 
-        parentMod.SaveConfig();
+        bze.SaveConfig();
     }
     private void OnLungBarColorChanged(UIMenuListItem sender, int index)
     {
         string colorName = colorOptionsNames[index];
-        parentMod.lungBarColor = barColorOptions[colorName];
+        bze.lungBarColor = barColorOptions[colorName];
 
-        parentMod.SaveConfig();
+        bze.SaveConfig();
     }
     private void OnStressBarColorChanged(UIMenuListItem sender, int index)
     {
         string colorName = colorOptionsNames[index];
-        parentMod.stressBarColor = barColorOptions[colorName];
+        bze.stressBarColor = barColorOptions[colorName];
 
-        parentMod.SaveConfig();
+        bze.SaveConfig();
     }
     private void OnFuelBarColorChanged(UIMenuListItem sender, int index)
     {
         string colorName = colorOptionsNames[index];
-        parentMod.fuelBarColor = barColorOptions[colorName];
+        bze.fuelBarColor = barColorOptions[colorName];
 
-        parentMod.SaveConfig();
+        bze.SaveConfig();
     }
     private void OnbatteryBarColorChanged(UIMenuListItem sender, int index)
     {
         string colorName = colorOptionsNames[index];
-        parentMod.batteryBarColor = barColorOptions[colorName];
+        bze.batteryBarColor = barColorOptions[colorName];
 
-        parentMod.SaveConfig();
+        bze.SaveConfig();
     }
     /// <summary>
     /// Reordering the seat-belt list entries changes which type ID each saved value refers to.
@@ -110,9 +110,9 @@ public partial class HudMenuManager
         int typeId = index + 1;
 
         // 直接用下标+1作为类型ID
-        parentMod.seatBeltType = typeId;
+        bze.seatBeltType = typeId;
 
-        parentMod.SaveConfig();
+        bze.SaveConfig();
     }
 
     // 百分比开关处理
@@ -120,22 +120,22 @@ public partial class HudMenuManager
     {
         // Only index 1 turns the percentage text on, and every other index turns it off. The blip
         // lists below use the opposite order, where index 0 means shown.
-        parentMod.showTextPercentage = (index == 1);
-        parentMod.SaveConfig();
+        bze.showTextPercentage = (index == 1);
+        bze.SaveConfig();
     }
     private void OnHudDirectionChanged(UIMenuListItem sender, int index)
     {
         // The raw list index is stored and saved. Reordering the direction entries would change
         // the meaning of values already in saved configs.
-        parentMod.selectedBarDirection = index; // 用索引直接存储方向标识
-        parentMod.SaveConfig();
+        bze.selectedBarDirection = index; // 用索引直接存储方向标识
+        bze.SaveConfig();
     }
     private void OnfbHudDirectionChanged(UIMenuListItem sender, int index)
     {
         // This works the same way as the bar direction above but uses its own field, so each
         // direction can be set on its own.
-        parentMod.selectedfbBarDirection = index; // 用索引直接存储方向标识
-        parentMod.SaveConfig();
+        bze.selectedfbBarDirection = index; // 用索引直接存储方向标识
+        bze.SaveConfig();
     }
 
     #endregion
@@ -143,8 +143,8 @@ public partial class HudMenuManager
     #region 复选框/设置 changed事件
     private void OnUiSwitchCheckboxChanged(bool isChecked)
     {
-        parentMod.enableNPCInteract = isChecked;
-        parentMod.SaveConfig(); // 保存配置
+        bze.enableNPCInteract = isChecked;
+        bze.SaveConfig(); // 保存配置
     }
     private void OnGymSystemCheckboxChanged(bool isChecked)
     {
@@ -152,19 +152,19 @@ public partial class HudMenuManager
         GymMod.SetGymEnabled(isChecked);
 
         // 保存配置（确保重启/重载游戏后保留设置）
-        parentMod.SaveConfig();
+        bze.SaveConfig();
     }
 
     private void OnMileageSystemCheckboxChanged(bool isChecked)
     {
         // 直接调用萃取的静态方法（强制执行系统开关+数据逻辑）
-        parentMod.enableMileageSystem = isChecked;
+        bze.enableMileageSystem = isChecked;
         // Both the menu flag and the mileage system's own switch are set, so the saved flag and
         // the running state agree.
         MileageV.SetSystemEnabled(isChecked);
 
         // 保存配置（菜单总开关+系统开关均保存）
-        parentMod.SaveConfig();
+        bze.SaveConfig();
     }
     /// <summary>
     /// Visibility is refreshed before the config is written, so the map changes even if only the
@@ -173,66 +173,66 @@ public partial class HudMenuManager
     private void OnShopBlipsChanged(UIMenuListItem sender, int index)
     {
         // 按钮逻辑：0=开启（显示），1=关闭（隐藏）
-        parentMod.showShopBlips = (index == 0);
-        parentMod.UpdateStoreBlipVisibility();
-        parentMod.SaveConfig();
+        bze.showShopBlips = (index == 0);
+        bze.UpdateStoreBlipVisibility();
+        bze.SaveConfig();
     }
 
     private void OnFruitStandBlipsChanged(UIMenuListItem sender, int index)
     {
         // 按钮逻辑：0=开启（显示），1=关闭（隐藏）
-        parentMod.showFruitStandBlips = (index == 0);
-        parentMod.UpdateFruitStandBlipVisibility();
-        parentMod.SaveConfig();
+        bze.showFruitStandBlips = (index == 0);
+        bze.UpdateFruitStandBlipVisibility();
+        bze.SaveConfig();
     }
 
     private void OnFuelBlipsChanged(UIMenuListItem sender, int index)
     {
         // 按钮逻辑：0=开启（显示），1=关闭（隐藏）
-        parentMod.showFuelBlips = (index == 0);
-        parentMod.UpdateFuelBlipVisibility();
-        parentMod.SaveConfig();
+        bze.showFuelBlips = (index == 0);
+        bze.UpdateFuelBlipVisibility();
+        bze.SaveConfig();
     }
 
     private void OnmFuelBlipsChanged(UIMenuListItem sender, int index)
     {
         // 按钮逻辑：0=开启（显示），1=关闭（隐藏）
-        parentMod.showmFuelBlips = (index == 0);
+        bze.showmFuelBlips = (index == 0);
         // The fuel-station refresh is reused here, so it runs for this flag as well.
-        parentMod.UpdateFuelBlipVisibility();
-        parentMod.SaveConfig();
+        bze.UpdateFuelBlipVisibility();
+        bze.SaveConfig();
     }
 
     private void OnChargerBlipsChanged(UIMenuListItem sender, int index)
     {
         // 按钮逻辑：0=开启（显示），1=关闭（隐藏）
-        parentMod.showChargerBlips = (index == 0);
-        parentMod.UpdateChargerBlipVisibility();
-        parentMod.SaveConfig();
+        bze.showChargerBlips = (index == 0);
+        bze.UpdateChargerBlipVisibility();
+        bze.SaveConfig();
     }
 
     private void OnPharmacyBlipsChanged(UIMenuListItem sender, int index)
     {
         // 按钮逻辑：0=开启（显示），1=关闭（隐藏）
-        parentMod.showPharmacyBlips = (index == 0);
-        parentMod.UpdatePharmacyBlipVisibility();
-        parentMod.SaveConfig();
+        bze.showPharmacyBlips = (index == 0);
+        bze.UpdatePharmacyBlipVisibility();
+        bze.SaveConfig();
     }
 
     private void OnMotelBlipsChanged(UIMenuListItem sender, int index)
     {
         // 按钮逻辑：0=开启（显示），1=关闭（隐藏）
-        parentMod.showMotelBlips = (index == 0);
-        parentMod.UpdateMotelBlipVisibility();
-        parentMod.SaveConfig();
+        bze.showMotelBlips = (index == 0);
+        bze.UpdateMotelBlipVisibility();
+        bze.SaveConfig();
     }
 
     private void OnBankBlipsChanged(UIMenuListItem sender, int index)
     {
         // 按钮逻辑：0=开启（显示），1=关闭（隐藏）
-        parentMod.showBankBlips = (index == 0);
-        parentMod.UpdateBankBlipVisibility();
-        parentMod.SaveConfig();
+        bze.showBankBlips = (index == 0);
+        bze.UpdateBankBlipVisibility();
+        bze.SaveConfig();
     }
 
     #endregion
@@ -244,7 +244,7 @@ public partial class HudMenuManager
     /// </summary>
     private void OnCashCheckboxChanged(bool isChecked)
     {
-        parentMod.isCashVisible = isChecked;
+        bze.isCashVisible = isChecked;
     }
 
     #endregion
@@ -255,128 +255,128 @@ public partial class HudMenuManager
     /// </summary>
     private void OnHealthCheckboxChanged(bool isChecked)
     {
-        parentMod.isHealthBarVisible = isChecked;
+        bze.isHealthBarVisible = isChecked;
     }
     private void OnArmourCheckboxChanged(bool isChecked)
     {
-        parentMod.isArmourBarVisible = isChecked;
+        bze.isArmourBarVisible = isChecked;
     }
     private void OnHungerCheckboxChanged(bool isChecked)
     {
-        parentMod.isHungerBarVisible = isChecked;
+        bze.isHungerBarVisible = isChecked;
     }
     private void OnThirstCheckboxChanged(bool isChecked)
     {
-        parentMod.isThirstBarVisible = isChecked;
+        bze.isThirstBarVisible = isChecked;
     }
     private void OnRunningCheckboxChanged(bool isChecked)
     {
-        parentMod.isRunningBarVisible = isChecked;
+        bze.isRunningBarVisible = isChecked;
     }
     private void OnLungCheckboxChanged(bool isChecked)
     {
-        parentMod.isLungBarVisible = isChecked;
+        bze.isLungBarVisible = isChecked;
     }
     private void OnStressCheckboxChanged(bool isChecked)
     {
-        parentMod.isStressBarVisible = isChecked;
+        bze.isStressBarVisible = isChecked;
     }
     private void OnFuelCheckboxChanged(bool isChecked)
     {
-        parentMod.isFuelBarVisible = isChecked;
+        bze.isFuelBarVisible = isChecked;
     }
     private void OnBatteryCheckboxChanged(bool isChecked)
     {
-        parentMod.isBatteryBarVisible = isChecked;
+        bze.isBatteryBarVisible = isChecked;
     }
     private void OnSeatBeltCheckboxChanged(bool isChecked)
     {
-        parentMod.isSeatBeltVisible = isChecked;
+        bze.isSeatBeltVisible = isChecked;
     }
 
     private void OnEngineCheckboxChanged(bool isChecked)
     {
-        parentMod.isEngineVisible = isChecked;
+        bze.isEngineVisible = isChecked;
     }
     private void OnBodyHealthCheckboxChanged(bool isChecked)
     {
-        parentMod.isBodyHealthVisible = isChecked;
+        bze.isBodyHealthVisible = isChecked;
     }
     private void OnMainCheckboxChanged(bool isChecked)
     {
-        parentMod.isMainVisible = isChecked;
+        bze.isMainVisible = isChecked;
     }
     private void OnLightCheckboxChanged(bool isChecked)
     {
-        parentMod.isLightVisible = isChecked;
+        bze.isLightVisible = isChecked;
     }
     private void OnSpeedometerCheckboxChanged(bool isChecked)
     {
-        parentMod.isSpeedometerVisible = isChecked;
+        bze.isSpeedometerVisible = isChecked;
     }
     private void OnSpeedometerBarCheckboxChanged(bool isChecked)
     {
-        parentMod.isSpeedometerBarVisible = isChecked;
+        bze.isSpeedometerBarVisible = isChecked;
     }
     private void OnGearCheckboxChanged(bool isChecked)
     {
-        parentMod.isGearVisible = isChecked;
+        bze.isGearVisible = isChecked;
     }
     private void OnHealthIconCheckboxChanged(bool isChecked)
     {
-        parentMod.isHealthIconVisible = isChecked;
+        bze.isHealthIconVisible = isChecked;
     }
     private void OnArmourIconCheckboxChanged(bool isChecked)
     {
-        parentMod.isArmourIconVisible = isChecked;
+        bze.isArmourIconVisible = isChecked;
     }
     private void OnHungerIconCheckboxChanged(bool isChecked)
     {
-        parentMod.isHungerIconVisible = isChecked;
+        bze.isHungerIconVisible = isChecked;
     }
     private void OnThirstIconCheckboxChanged(bool isChecked)
     {
-        parentMod.isThirstIconVisible = isChecked;
+        bze.isThirstIconVisible = isChecked;
     }
     private void OnFuelIconCheckboxChanged(bool isChecked)
     {
-        parentMod.isFuelIconVisible = isChecked;
+        bze.isFuelIconVisible = isChecked;
     }
     private void OnBatteryIconCheckboxChanged(bool isChecked)
     {
-        parentMod.isBatteryIconVisible = isChecked;
+        bze.isBatteryIconVisible = isChecked;
     }
     private void OnSeatBeltIconCheckboxChanged(bool isChecked)
     {
-        parentMod.isSeatBeltIconVisible = isChecked;
+        bze.isSeatBeltIconVisible = isChecked;
     }
     private void OnEngineIconCheckboxChanged(bool isChecked)
     {
-        parentMod.isEngineIconVisible = isChecked;
+        bze.isEngineIconVisible = isChecked;
     }
     private void OnBodyHealthIconCheckboxChanged(bool isChecked)
     {
-        parentMod.isBodyHealthIconVisible = isChecked;
+        bze.isBodyHealthIconVisible = isChecked;
     }
     private void OnLightIconCheckboxChanged(bool isChecked)
     {
-        parentMod.isLightIconVisible = isChecked;
+        bze.isLightIconVisible = isChecked;
     }
     private void OnMainIconCheckboxChanged(bool isChecked)
     {
-        parentMod.isMainIconVisible = isChecked;
+        bze.isMainIconVisible = isChecked;
     }
     private void OnRunningIconCheckboxChanged(bool isChecked)
     {
-        parentMod.isRunningIconVisible = isChecked;
+        bze.isRunningIconVisible = isChecked;
     }
     private void OnLungIconCheckboxChanged(bool isChecked)
     {
-        parentMod.isLungIconVisible = isChecked;
+        bze.isLungIconVisible = isChecked;
     }
     private void OnStressIconCheckboxChanged(bool isChecked)
     {
-        parentMod.isStressIconVisible = isChecked;
+        bze.isStressIconVisible = isChecked;
     }
     #endregion
 
