@@ -497,22 +497,21 @@ public partial class HudMenuManager
 
         (string, Func<UIMenu>)[] menuItems = {
         (sollatix.ModText.cashPositionText, CreateCashMenu),
-        (sollatix.ModText.transparencyText, CreateAlphaMenu),
         (sollatix.ModText.colorOptionsText, CreateColorOptionsMenu),
-        (sollatix.ModText.healthBarText, CreateHealthMenu),
-        (sollatix.ModText.armourBarText, CreateArmourMenu),
-        (sollatix.ModText.hungerBarText, CreateHungerMenu),
-        (sollatix.ModText.thirstBarText, CreateThirstMenu),
+        (sollatix.ModText.healthBarText, PageMenuBarSize),
+        (sollatix.ModText.armourBarText, PageMenuArmourBarSize),
+        (sollatix.ModText.hungerBarText, PageMenuHungerBarSize),
+        (sollatix.ModText.thirstBarText, PageMenuThirstBarSize),
         (sollatix.ModText.runningBarText, CreateRunningMenu),
         (sollatix.ModText.lungBarText, CreateLungMenu),
         (sollatix.ModText.stressBarText, CreateTextOptionsMenu),
-        (sollatix.ModText.fuelBarText, CreateFuelPositionMenu),
-        (sollatix.ModText.batteryBarText, CreateBatteryPositionMenu),
-        (sollatix.ModText.seatBeltText, CreateSeatBeltPositionMenu),
-        (sollatix.ModText.engineBarText, CreateEngineHealthPositionMenu),
-        (sollatix.ModText.bodyHealthBarText, CreateBodyHealthPositionMenu),
-        (sollatix.ModText.lightsBarText, CreateLightsPositionMenu),
-        (sollatix.ModText.barPosOptionsText, CreateMainBarPositionMenu),
+        (sollatix.ModText.fuelBarText, PageMenuFuelBarSize),
+        (sollatix.ModText.batteryBarText, PageMenuBatteryBarSize),
+        (sollatix.ModText.seatBeltText, PageMenuSeatBeltBarSize),
+        (sollatix.ModText.engineBarText, PageMenuEngineBarSize),
+        (sollatix.ModText.bodyHealthBarText, PageMenuBodyhealthBarSize),
+        (sollatix.ModText.lightsBarText, PageMenuLightBarSize),
+        (sollatix.ModText.barPosOptionsText, PageMenuMainBarSize),
     };
 
         foreach ((string itemText, Func<UIMenu> submenuFunction) in menuItems)
@@ -610,8 +609,8 @@ public partial class HudMenuManager
         textOptionsMenu.AddItem(stepList);
 
         float selectedStep = stepValues[stepList.Index];
-        UIMenuListItem r300 = CreatePositionListMenuItem(sollatix.ModText.stressBarText + sollatix.ModText.textOptionsPosX, 0.01f, 1f, selectedStep, bze.stressBarPosX);
-        UIMenuListItem r310 = CreatePositionListMenuItem(sollatix.ModText.stressBarText + sollatix.ModText.textOptionsPosY, 0.01f, 1f, selectedStep, bze.stressBarPosY);
+        UIMenuListItem r300 = CreateStepListMenuItem(sollatix.ModText.stressBarText + sollatix.ModText.textOptionsPosX, 0.01f, 1f, selectedStep, bze.stressBarPosX);
+        UIMenuListItem r310 = CreateStepListMenuItem(sollatix.ModText.stressBarText + sollatix.ModText.textOptionsPosY, 0.01f, 1f, selectedStep, bze.stressBarPosY);
 
         textOptionsMenu.AddItem(r300);
         textOptionsMenu.AddItem(r310);
@@ -642,8 +641,8 @@ public partial class HudMenuManager
         textOptionsMenu.AddItem(stepList);
 
         float selectedStep = stepValues[stepList.Index];
-        UIMenuListItem r300 = CreatePositionListMenuItem(sollatix.ModText.runningBarText + sollatix.ModText.textOptionsPosX, 0.01f, 1f, selectedStep, bze.runningBarPosX);
-        UIMenuListItem r310 = CreatePositionListMenuItem(sollatix.ModText.runningBarText + sollatix.ModText.textOptionsPosY, 0.01f, 1f, selectedStep, bze.runningBarPosY);
+        UIMenuListItem r300 = CreateStepListMenuItem(sollatix.ModText.runningBarText + sollatix.ModText.textOptionsPosX, 0.01f, 1f, selectedStep, bze.runningBarPosX);
+        UIMenuListItem r310 = CreateStepListMenuItem(sollatix.ModText.runningBarText + sollatix.ModText.textOptionsPosY, 0.01f, 1f, selectedStep, bze.runningBarPosY);
 
         textOptionsMenu.AddItem(r300);
         textOptionsMenu.AddItem(r310);
@@ -672,8 +671,8 @@ public partial class HudMenuManager
         textOptionsMenu.AddItem(stepList);
 
         float selectedStep = stepValues[stepList.Index];
-        UIMenuListItem r300 = CreatePositionListMenuItem(sollatix.ModText.lungBarText + sollatix.ModText.textOptionsPosX, 0.01f, 1f, selectedStep, bze.lungBarPosX);
-        UIMenuListItem r310 = CreatePositionListMenuItem(sollatix.ModText.lungBarText + sollatix.ModText.textOptionsPosY, 0.01f, 1f, selectedStep, bze.lungBarPosY);
+        UIMenuListItem r300 = CreateStepListMenuItem(sollatix.ModText.lungBarText + sollatix.ModText.textOptionsPosX, 0.01f, 1f, selectedStep, bze.lungBarPosX);
+        UIMenuListItem r310 = CreateStepListMenuItem(sollatix.ModText.lungBarText + sollatix.ModText.textOptionsPosY, 0.01f, 1f, selectedStep, bze.lungBarPosY);
 
         textOptionsMenu.AddItem(r300);
         textOptionsMenu.AddItem(r310);
@@ -704,16 +703,16 @@ public partial class HudMenuManager
         float selectedStep = stepValues[stepList.Index];
         // Eight position items: X and Y for the cash text, the bank text, and each of their
         // backgrounds. They appear in the menu in the order they are added below.
-        UIMenuListItem r300 = CreatePositionListMenuItem(sollatix.ModText.moneyImageText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, bze.cashPosX);
-        UIMenuListItem r310 = CreatePositionListMenuItem(sollatix.ModText.moneyImageText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, bze.cashPosY);
-        UIMenuListItem r320 = CreatePositionListMenuItem(sollatix.ModText.uiBankText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, bze.bankcashPosX);
-        UIMenuListItem r330 = CreatePositionListMenuItem(sollatix.ModText.uiBankText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, bze.bankcashPosY);
+        UIMenuListItem r300 = CreateStepListMenuItem(sollatix.ModText.moneyImageText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, bze.cashPosX);
+        UIMenuListItem r310 = CreateStepListMenuItem(sollatix.ModText.moneyImageText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, bze.cashPosY);
+        UIMenuListItem r320 = CreateStepListMenuItem(sollatix.ModText.uiBankText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, bze.bankcashPosX);
+        UIMenuListItem r330 = CreateStepListMenuItem(sollatix.ModText.uiBankText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, bze.bankcashPosY);
 
 
-        UIMenuListItem r340 = CreatePositionListMenuItem(sollatix.ModText.moneyImageText + " " +sollatix.ModText.backgroundText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, bze.cashBgPosX);
-        UIMenuListItem r350 = CreatePositionListMenuItem(sollatix.ModText.moneyImageText + " " + sollatix.ModText.backgroundText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, bze.cashBgPosY);
-        UIMenuListItem r360 = CreatePositionListMenuItem(sollatix.ModText.uiBankText + " " + sollatix.ModText.backgroundText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, bze.bankBgPosX);
-        UIMenuListItem r370 = CreatePositionListMenuItem(sollatix.ModText.uiBankText + " " + sollatix.ModText.backgroundText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, bze.bankBgPosY);
+        UIMenuListItem r340 = CreateStepListMenuItem(sollatix.ModText.moneyImageText + " " +sollatix.ModText.backgroundText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, bze.cashBgPosX);
+        UIMenuListItem r350 = CreateStepListMenuItem(sollatix.ModText.moneyImageText + " " + sollatix.ModText.backgroundText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, bze.cashBgPosY);
+        UIMenuListItem r360 = CreateStepListMenuItem(sollatix.ModText.uiBankText + " " + sollatix.ModText.backgroundText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, bze.bankBgPosX);
+        UIMenuListItem r370 = CreateStepListMenuItem(sollatix.ModText.uiBankText + " " + sollatix.ModText.backgroundText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, bze.bankBgPosY);
         textOptionsMenu.AddItem(r300);
         textOptionsMenu.AddItem(r310);
         textOptionsMenu.AddItem(r320);

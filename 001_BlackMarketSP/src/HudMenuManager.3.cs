@@ -16,7 +16,7 @@ public partial class HudMenuManager
     {
         var menu = new UIMenu(Lang.COMPONENT_SIZE, Lang.CONFIG_COMPONENT_SIZE_SPR);
         bzd.Add(menu);
-        InitBackMenu(menu);
+        SetMenuBanner(menu);
         
         // 设置精度
         var percent = new List<float> { 1f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
@@ -71,7 +71,7 @@ public partial class HudMenuManager
     {
         var menu = new UIMenu(Lang.ICON_SIZE, Lang.CONFIG_ICON_SIZE_SPR);
         bzd.Add(menu);
-        InitBackMenu(menu);
+        SetMenuBanner(menu);
         
         // 设置精度
         var percent = new List<float> { 1f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
@@ -293,7 +293,7 @@ public partial class HudMenuManager
     {
         var menu = new UIMenu(Lang.ARMOUR_SERVICE, Lang.CONFIG_ARMOUR_SIZE_SPR);
         bzd.Add(menu);
-        InitBackMenu(menu);
+        SetMenuBanner(menu);
         
         // 设置精度
         var percent = new List<float> { 1f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
@@ -333,7 +333,7 @@ public partial class HudMenuManager
     {
         var menu = new UIMenu(Lang.HUNGER_SERVICE, Lang.CONFIG_HUNGER_SIZE_SPR);
         bzd.Add(menu);
-        InitBackMenu(menu);
+        SetMenuBanner(menu);
         
         // 设置精度
         var percent = new List<float> { 1f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
@@ -373,7 +373,7 @@ public partial class HudMenuManager
     {
         var menu = new UIMenu(Lang.THIRST_SERVICE, Lang.CONFIG_THIRST_SIZE_SPR);
         bzd.Add(menu);
-        InitBackMenu(menu);
+        SetMenuBanner(menu);
         
         // 设置精度
         var percent = new List<float> { 1f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
@@ -413,7 +413,7 @@ public partial class HudMenuManager
     {
         var menu = new UIMenu(Lang.FUEL_SERVICE, Lang.CONFIG_FUEL_SIZE_SPR);
         bzd.Add(menu);
-        InitBackMenu(menu);
+        SetMenuBanner(menu);
         
         // 设置精度
         var percent = new List<float> { 1f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
@@ -454,7 +454,7 @@ public partial class HudMenuManager
     {
         var menu = new UIMenu(Lang.BATTERY_SERVICE, Lang.CONFIG_BATTERY_SIZE_SPR);
         bzd.Add(menu);
-        InitBackMenu(menu);
+        SetMenuBanner(menu);
         
         // 设置精度
         var percent = new List<float> { 1f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
@@ -495,7 +495,7 @@ public partial class HudMenuManager
     {
         var menu = new UIMenu(Lang.SEAT_BELT_SERVICE, Lang.CONFIG_SEAT_BELT_SIZE_SPR);
         bzd.Add(menu);
-        InitBackMenu(menu);
+        SetMenuBanner(menu);
         
         // 设置精度
         var percent = new List<float> { 1f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
@@ -536,7 +536,7 @@ public partial class HudMenuManager
     {
         var menu = new UIMenu(Lang.ENGINE_SERVICE, Lang.CONFIG_ENGINE_SIZE_SPR);
         bzd.Add(menu);
-        InitBackMenu(menu);
+        SetMenuBanner(menu);
         
         // 设置精度
         var percent = new List<float> { 1f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
@@ -577,7 +577,7 @@ public partial class HudMenuManager
     {
         var menu = new UIMenu(Lang.BODY_HEALTH_SERVICE, Lang.CONFIG_BODYHEALTH_SIZE_SPR);
         bzd.Add(menu);
-        InitBackMenu(menu);
+        SetMenuBanner(menu);
         
         // 设置精度
         var percent = new List<float> { 1f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
@@ -618,7 +618,7 @@ public partial class HudMenuManager
     {
         var menu = new UIMenu(Lang.LIGHT_SERVICE, Lang.CONFIG_LIGHT_SIZE_SPR);
         bzd.Add(menu);
-        InitBackMenu(menu);
+        SetMenuBanner(menu);
         
         // 设置精度
         var percent = new List<float> { 1f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
@@ -659,7 +659,7 @@ public partial class HudMenuManager
     {
         var menu = new UIMenu(Lang.MAIN_SERVICE, Lang.CONFIG_MAIN_SIZE_SPR);
         bzd.Add(menu);
-        InitBackMenu(menu);
+        SetMenuBanner(menu);
         
         // 设置精度
         var percent = new List<float> { 1f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
@@ -732,10 +732,10 @@ public partial class HudMenuManager
         // order the entries appear in the menu.
         foreach (var item in new (UIMenuItem, Func<UIMenu>)[]
                  {
-                     (new UIMenuItem(Lang.VEHICLE_HUD_HEALTH_AMOUR), V),
-                     (new UIMenuItem(Lang.VEHICLE_HUD_AMOUR), v),
-                     (new UIMenuItem(Lang.VEHICLE_HUD_HUNGER), W),
-                     (new UIMenuItem(Lang.VEHICLE_HUD_THIRST), u),
+                     (new UIMenuItem(Lang.VEHICLE_HUD_HEALTH_AMOUR), PageMenuBarSize),
+                     (new UIMenuItem(Lang.VEHICLE_HUD_AMOUR), PageMenuArmourBarSize),
+                     (new UIMenuItem(Lang.VEHICLE_HUD_HUNGER), PageMenuHungerBarSize),
+                     (new UIMenuItem(Lang.VEHICLE_HUD_THIRST), PageMenuThirstBarSize),
                  })
         {
             // The tuple is deconstructed so that the entry and its factory can be used apart.

@@ -14,7 +14,7 @@ public partial class HudMenuManager
     {
         var gearMenu = new UIMenu(language.Gear(), language.SelectDigits());
         bzd.Add(gearMenu);
-        BindItem(gearMenu);
+        SetMenuBanner(gearMenu);
 
         // Each step is a tenth of the one before it, from 1 at index 0 down to 0.00001 at index 5.
         var gearStepValues = new List<float> { 1f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
@@ -28,9 +28,9 @@ public partial class HudMenuManager
         float selectedStep = gearStepValues[gearStepList.Index];
         // Scale is bounded to 0.1 through 2 and both positions to 0 through 1. The same bounds are
         // used for unit, speed number and mileage.
-        var gearScaleItem   = BindGenericItem(language.GearScale(), 0.1f,  2f, selectedStep, bze.gearScale);
-        var gearPosXItem    = BindPositionItem(language.GearMove_X(),  0f,    1f, selectedStep, bze.gearPosX);
-        var gearPosYItem    = BindPositionItem(language.GearMove_Y(),  0f,    1f, selectedStep, bze.gearPosY);
+        var gearScaleItem   = CreateStepListMenuItem(language.GearScale(), 0.1f,  2f, selectedStep, bze.gearScale);
+        var gearPosXItem    = CreateStepListMenuItem(language.GearMove_X(),  0f,    1f, selectedStep, bze.gearPosX);
+        var gearPosYItem    = CreateStepListMenuItem(language.GearMove_Y(),  0f,    1f, selectedStep, bze.gearPosY);
 
         gearMenu.AddItem(gearScaleItem);
         gearMenu.AddItem(gearPosXItem);
@@ -53,16 +53,16 @@ public partial class HudMenuManager
     {
         var unitMenu = new UIMenu(language.Unit(), language.UnitSelectDigits());
         bzd.Add(unitMenu);
-        BindItem(unitMenu);
+        SetMenuBanner(unitMenu);
 
         var stepValues = new List<float> { 1f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
         var stepList = new UIMenuListItem(language.NumMove(), stepValues.Select(v => (object)v).ToList(), 3, language.NumMoveInfo());
         unitMenu.AddItem(stepList);
 
         float selectedStep = stepValues[stepList.Index];
-        var scaleItem   = BindGenericItem(language.UnitScale(), 0.1f, 2f,   selectedStep, bze.unitScale);
-        var posXItem    = BindPositionItem(language.UnitMove_X(),  0f,   1f,   selectedStep, bze.unitPosX);
-        var posYItem    = BindPositionItem(language.UnitMove_Y(),  0f,   1f,   selectedStep, bze.unitPosY);
+        var scaleItem   = CreateStepListMenuItem(language.UnitScale(), 0.1f, 2f,   selectedStep, bze.unitScale);
+        var posXItem    = CreateStepListMenuItem(language.UnitMove_X(),  0f,   1f,   selectedStep, bze.unitPosX);
+        var posYItem    = CreateStepListMenuItem(language.UnitMove_Y(),  0f,   1f,   selectedStep, bze.unitPosY);
 
         unitMenu.AddItem(scaleItem);
         unitMenu.AddItem(posXItem);
@@ -96,16 +96,16 @@ public partial class HudMenuManager
     {
         var speedNumberMenu = new UIMenu(language.SpeedometerNumber(), language.NumSelectDigits());
         bzd.Add(speedNumberMenu);
-        BindItem(speedNumberMenu);
+        SetMenuBanner(speedNumberMenu);
 
         var stepValues = new List<float> { 1f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
         var stepList = new UIMenuListItem(language.NumMove(), stepValues.Select(v => (object)v).ToList(), 3, language.NumMoveInfo());
         speedNumberMenu.AddItem(stepList);
 
         float selectedStep = stepValues[stepList.Index];
-        var numScaleItem = BindGenericItem(language.NumScale(), 0.1f, 2f, selectedStep, bze.speedNumberScale);
-        var numPosXItem  = BindPositionItem(language.NumMove_X(),  0f,   1f, selectedStep, bze.speedNumberPosX);
-        var numPosYItem  = BindPositionItem(language.NumMove_Y(),  0f,   1f, selectedStep, bze.speedNumberPosY);
+        var numScaleItem = CreateStepListMenuItem(language.NumScale(), 0.1f, 2f, selectedStep, bze.speedNumberScale);
+        var numPosXItem  = CreateStepListMenuItem(language.NumMove_X(),  0f,   1f, selectedStep, bze.speedNumberPosX);
+        var numPosYItem  = CreateStepListMenuItem(language.NumMove_Y(),  0f,   1f, selectedStep, bze.speedNumberPosY);
 
         speedNumberMenu.AddItem(numScaleItem);
         speedNumberMenu.AddItem(numPosXItem);
@@ -126,7 +126,7 @@ public partial class HudMenuManager
     {
         var speedBarMenu = new UIMenu(language.SpeedometerBar(), language.BarSelectDigits());
         bzd.Add(speedBarMenu);
-        BindItem(speedBarMenu);
+        SetMenuBanner(speedBarMenu);
 
         var stepValues = new List<float> { 1f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
         var stepList = new UIMenuListItem(language.NumMove(), stepValues.Select(v => (object)v).ToList(), 3, language.NumMoveInfo());
@@ -135,10 +135,10 @@ public partial class HudMenuManager
         float selectedStep = stepValues[stepList.Index];
         // Width is bounded to 0.001 through 0.3 and height to 0.001 through 0.1, far narrower than
         // the 0 to 1 position range.
-        var barWidthItem  = BindGenericItem(language.BarWidth(),  0.001f, 0.3f, selectedStep, bze.speedBarWidth);
-        var barHeightItem = BindGenericItem(language.BarHeight(), 0.001f, 0.1f,  selectedStep, bze.speedBarHeight);
-        var barPosXItem   = BindPositionItem(language.Move_X(),   0f,    1f,     selectedStep, bze.speedBarPosX);
-        var barPosYItem   = BindPositionItem(language.Move_Y(),   0f,    1f,     selectedStep, bze.speedBarPosY);
+        var barWidthItem  = CreateStepListMenuItem(language.BarWidth(),  0.001f, 0.3f, selectedStep, bze.speedBarWidth);
+        var barHeightItem = CreateStepListMenuItem(language.BarHeight(), 0.001f, 0.1f,  selectedStep, bze.speedBarHeight);
+        var barPosXItem   = CreateStepListMenuItem(language.Move_X(),   0f,    1f,     selectedStep, bze.speedBarPosX);
+        var barPosYItem   = CreateStepListMenuItem(language.Move_Y(),   0f,    1f,     selectedStep, bze.speedBarPosY);
 
         speedBarMenu.AddItem(barWidthItem);
         speedBarMenu.AddItem(barHeightItem);
@@ -247,7 +247,7 @@ public partial class HudMenuManager
     {
         var mileageMenu = new UIMenu(language.MileageConfiguration(), language.MileageSelectDigits());
         bzd.Add(mileageMenu);
-        BindItem(mileageMenu);
+        SetMenuBanner(mileageMenu);
 
         var stepValues = new List<float> { 1f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
         var stepList = new UIMenuListItem(language.NumMove(), stepValues.Select(v => (object)v).ToList(), 3, language.NumMoveInfo());
@@ -256,9 +256,9 @@ public partial class HudMenuManager
         float selectedStep = stepValues[stepList.Index];
 
         // create items
-        var posXItem   = BindPositionItem(language.Move_X(),    0f,  1f, selectedStep, bze.MileageHeaderPosX);
-        var posYItem   = BindPositionItem(language.Move_Y(),    0f,  1f, selectedStep, bze.MileageHeaderPosY);
-        var scaleItem  = BindGenericItem(language.MileageScale(), 0.1f, 2f, selectedStep, bze.MileageHeaderScale);
+        var posXItem   = CreateStepListMenuItem(language.Move_X(),    0f,  1f, selectedStep, bze.MileageHeaderPosX);
+        var posYItem   = CreateStepListMenuItem(language.Move_Y(),    0f,  1f, selectedStep, bze.MileageHeaderPosY);
+        var scaleItem  = CreateStepListMenuItem(language.MileageScale(), 0.1f, 2f, selectedStep, bze.MileageHeaderScale);
 
 
         mileageMenu.AddItem(posXItem);
@@ -280,7 +280,7 @@ public partial class HudMenuManager
     {
         var MinimapMenu = new UIMenu(language.MinimapBorder(), language.MinimapSelectDigits());
         bzd.Add(MinimapMenu);
-        BindItem(MinimapMenu);
+        SetMenuBanner(MinimapMenu);
 
         // The checkbox starts from isMinimapBorderVisible. Its handler does not read the new
         // state; it leaves the change to UpdateMinimap().
@@ -305,11 +305,11 @@ public partial class HudMenuManager
         float selectedStep = stepValues[stepList.Index];
 
         // create items
-        var posXItem   = BindPositionItem(language.Move_X(),      0f, 1f, selectedStep, bze.minimapBorderPosX);
-        var posYItem   = BindPositionItem(language.Move_Y(),      0f, 1f, selectedStep, bze.minimapBorderPosY);
+        var posXItem   = CreateStepListMenuItem(language.Move_X(),      0f, 1f, selectedStep, bze.minimapBorderPosX);
+        var posYItem   = CreateStepListMenuItem(language.Move_Y(),      0f, 1f, selectedStep, bze.minimapBorderPosY);
         // Border width and height share the bounds 0.1 through 0.5.
-        var widthItem  = BindGenericItem(language.BarWidth(),  0.1f, 0.5f, selectedStep, bze.minimapBorderWidth);
-        var heightItem = BindGenericItem(language.BarHeight(), 0.1f, 0.5f, selectedStep, bze.minimapBorderHeight);
+        var widthItem  = CreateStepListMenuItem(language.BarWidth(),  0.1f, 0.5f, selectedStep, bze.minimapBorderWidth);
+        var heightItem = CreateStepListMenuItem(language.BarHeight(), 0.1f, 0.5f, selectedStep, bze.minimapBorderHeight);
 
         stepList.OnListChanged  += (_, __) => UpdateMinimap();
         posXItem.OnListChanged  += (_, __) => UpdateMinimap();
@@ -334,7 +334,7 @@ public partial class HudMenuManager
     {
         var miscMenu = new UIMenu(language.Misc(), language.ChoiceWords());
         bzd.Add(miscMenu);
-        BindItem(miscMenu);
+        SetMenuBanner(miscMenu);
 
         // seatBeltType is one-based here: type 1 selects index 0 (Toggle) and type 2 selects index
         // 1 (Hold).
@@ -520,7 +520,7 @@ public partial class HudMenuManager
     {
         var HudToggleMenu = new UIMenu(language.HudToggles(), language.IconSettings());
         bzd.Add(HudToggleMenu);
-        BindItem(HudToggleMenu);
+        SetMenuBanner(HudToggleMenu);
 
         var cashToggleItem = BindMiscCheckbox(language.Cash(), bze.isCashVisible, new Action<bool>(ToggleCashVisible));
         HudToggleMenu.AddItem(cashToggleItem);
@@ -596,7 +596,7 @@ public partial class HudMenuManager
     {
         var IconToggleMenu = new UIMenu(language.IconHudToggles(), language.IconStatusSettings());
         bzd.Add(IconToggleMenu);
-        BindItem(IconToggleMenu);
+        SetMenuBanner(IconToggleMenu);
 
         // Create toggles and add to the menu
         var iconHealthToggleItem = BindMiscCheckbox(language.HealthIcon(), bze.isHealthIconVisible, new Action<bool>(ToggleHealthIconVisible));

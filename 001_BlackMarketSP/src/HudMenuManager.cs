@@ -29,14 +29,14 @@ public partial class HudMenuManager
             (I18n.VHud_Hud_Text.Thirst, thristBarColorMenu),
             (I18n.VHud_Hud_Text.Running, runningBarColorMenu),
             (I18n.VHud_Hud_Text.Lung, lungBarColorMenu),
-            (I18n.VHud_Hud_Text.Stress, stressBarColorMenu),
-            (I18n.VHud_Hud_Text.Fuel, fuelBarColorMenu),
-            (I18n.VHud_Hud_Text.Battery, batteryBarColorMenu),
-            (I18n.VHud_Hud_Text.SeatBelt, seatBeltMenu),
-            (I18n.VHud_Hud_Text.Engine, engineMenu),
-            (I18n.VHud_Hud_Text.BodyHealth, bodyHealthMenu),
-            (I18n.VHud_Hud_Text.Light, lightMenu),
-            (I18n.VHud_Hud_Text.MainIcon, mainIconMenu),
+            (I18n.VHud_Hud_Text.Stress, CreateStressMenu),
+            (I18n.VHud_Hud_Text.Fuel, CreateFuelMenu),
+            (I18n.VHud_Hud_Text.Battery, CreateBatteryMenu),
+            (I18n.VHud_Hud_Text.SeatBelt, CreateSeatBeltMenu),
+            (I18n.VHud_Hud_Text.Engine, CreateEngineHealthMenu),
+            (I18n.VHud_Hud_Text.BodyHealth, CreateBodyHealthMenu),
+            (I18n.VHud_Hud_Text.Light, CreateLightsMenu),
+            (I18n.VHud_Hud_Text.MainIcon, CreateMainBarMenu),
         };
 
         foreach (var (name, func) in submenus)
@@ -77,7 +77,7 @@ public partial class HudMenuManager
     {
         var menu = new UIMenu(I18n.VHud_Icon.IconSetting, I18n.VHud_Icon.IconMenuDesc);
         bzd.Add(menu);
-        AddOriInfo(menu);
+        SetMenuBanner(menu);
 
         // 显示步长选择
         List<float> availableSteps = new List<float> { 1f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
@@ -241,7 +241,7 @@ public partial class HudMenuManager
     {
         var menu = new UIMenu(I18n.VHud_Hud_Text.Text, I18n.VHud_Hud_Text.TextMenuDesc);
         bzd.Add(menu);
-        AddOriInfo(menu);
+        SetMenuBanner(menu);
 
         // 显示步长选择
         List<float> availableSteps = new List<float> { 1f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
@@ -294,7 +294,7 @@ public partial class HudMenuManager
     private UIMenu infoMenu() {
         var menu = new UIMenu(I18n.VHud_Info.VideoInfo,I18n.VHud_Info.VideoInfoDesc);
         bzd.Add(menu);
-        AddOriInfo(menu);
+        SetMenuBanner(menu);
 
         // 显示步长选择
         List<float> availableSteps = new List<float> { 1f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
@@ -350,7 +350,7 @@ public partial class HudMenuManager
     {
         var menu = new UIMenu(I18n.VHud_HealthBarColor.Index, I18n.VHud_HealthBarColor.IndexDesc);
         bzd.Add(menu);
-        AddOriInfo(menu);
+        SetMenuBanner(menu);
 
         var currentValueMin = 0.001f;
 
@@ -395,7 +395,7 @@ public partial class HudMenuManager
     {
         var menu = new UIMenu(I18n.VHud_ArmourBarColor.Index, I18n.VHud_ArmourBarColor.IndexDesc);
         bzd.Add(menu);
-        AddOriInfo(menu);
+        SetMenuBanner(menu);
 
         // 显示步长选择
         List<float> availableSteps = new List<float> { 1f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
@@ -431,7 +431,7 @@ public partial class HudMenuManager
     {
         var menu = new UIMenu(I18n.VHud_HungerBarColor.Index, I18n.VHud_HungerBarColor.IndexDesc);
         bzd.Add(menu);
-        AddOriInfo(menu);
+        SetMenuBanner(menu);
 
         // 显示步长选择
         List<float> availableSteps = new List<float> { 1f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
@@ -466,7 +466,7 @@ public partial class HudMenuManager
     {
         var menu = new UIMenu(I18n.VHud_ThirstBarColor.Index, I18n.VHud_ThirstBarColor.IndexDesc);
         bzd.Add(menu);
-        AddOriInfo(menu);
+        SetMenuBanner(menu);
 
         // 显示步长选择
         List<float> availableSteps = new List<float> { 1f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
@@ -502,7 +502,7 @@ public partial class HudMenuManager
     {
         var menu = new UIMenu(I18n.VHud_RunningBarColor.Index, I18n.VHud_RunningBarColor.IndexDesc);
         bzd.Add(menu);
-        AddOriInfo(menu);
+        SetMenuBanner(menu);
 
         // 显示步长选择
         List<float> availableSteps = new List<float> { 1f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
@@ -537,7 +537,7 @@ public partial class HudMenuManager
     {
         var menu = new UIMenu(I18n.VHud_LungBarColor.Index, I18n.VHud_LungBarColor.IndexDesc);
         bzd.Add(menu);
-        AddOriInfo(menu);
+        SetMenuBanner(menu);
 
         // 显示步长选择
         List<float> availableSteps = new List<float> { 1f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };

@@ -1,0 +1,87 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using NativeUI;
+
+// The settings menu of VHud_Mod: the HUD script it edits (bze), the menu pool (bzd), and the one root menu that
+// ToggleHudMenu shows. Each group of settings comes from the fullest of the partial files' copies.
+public partial class HudMenuManager
+{
+    private readonly VHud_Mod bze;
+    private readonly MenuPool bzd;
+    private UIMenu mainMenu;
+
+    // The menus HudMenuManager.5.cs fills (SetupStatusMenu).
+    private UIMenu optionsMenu;
+    private UIMenu StatusMenu;
+    private UIMenu CornerZoneMenu;
+    private UIMenu ArrowIconsMenu;
+    private UIMenu StatusPosMenu;
+
+    // The menus and checkboxes HudMenuManager.6.cs fills and reads.
+    private static class AF
+    {
+        public static UIMenu _gearPositionMenu, _unitMenu, _speedNumberMenu, _speedBarMenu, _mileageHeaderMenu, _minimapBorderMenu;
+    }
+
+    public HudMenuManager(VHud_Mod bze, MenuPool bzd)
+    {
+        this.bze = bze;
+        this.bzd = bzd;
+
+        mainMenu = NewMenu("HUD settings");
+        AddSubMenu(mainMenu, "Sizes", interfaceMenu());
+        AddSubMenu(mainMenu, "Bar positions", CreateModOptionsMenu());
+        AddSubMenu(mainMenu, "Icon positions", PageMenuIconSize());
+
+        optionsMenu = NewMenu("Options");
+        StatusMenu = NewMenu("Status");
+        CornerZoneMenu = NewMenu("Text and cash positions");
+        ArrowIconsMenu = NewMenu("Icons");
+        StatusPosMenu = NewMenu("Status position");
+        SetupMenu();
+        AddSubMenu(mainMenu, "Text and cash positions", CornerZoneMenu);
+
+        AF._gearPositionMenu = NewMenu("Gear");
+        AF._unitMenu = NewMenu("Speed unit");
+        AF._speedNumberMenu = NewMenu("Speed number");
+        AF._speedBarMenu = NewMenu("Speed bar");
+        AF._mileageHeaderMenu = NewMenu("Mileage header");
+        AF._minimapBorderMenu = NewMenu("Minimap border");
+        AB(); AG(); AH(); AI(); O(); X();
+        AddSubMenu(mainMenu, "Gear", AF._gearPositionMenu);
+        AddSubMenu(mainMenu, "Speed unit", AF._unitMenu);
+        AddSubMenu(mainMenu, "Speed number", AF._speedNumberMenu);
+        AddSubMenu(mainMenu, "Speed bar", AF._speedBarMenu);
+        AddSubMenu(mainMenu, "Mileage header", AF._mileageHeaderMenu);
+        AddSubMenu(mainMenu, "Minimap border", AF._minimapBorderMenu);
+
+        AddSubMenu(mainMenu, "Bar colours", CreateColorSubMenu());
+        AddSubMenu(mainMenu, "Misc", CreateMiscSubMenu());
+        AddSubMenu(mainMenu, "HUD visibility", CreateHudToggleSubMenu());
+        AddSubMenu(mainMenu, "Icon visibility", CreateIconHudSubMenu());
+    }
+
+    private UIMenu NewMenu(string title)
+    {
+        var menu = new UIMenu(title, title);
+        bzd.Add(menu);
+        SetMenuBanner(menu);
+        return menu;
+    }
+
+    private static void AddSubMenu(UIMenu parent, string text, UIMenu sub)
+    {
+        var item = new UIMenuItem(text);
+        parent.AddItem(item);
+        parent.BindMenuToItem(sub, item);
+    }
+
+    // 100 evenly spaced entries from min to max: the spacing SyncListItemIndex assumes.
+    private List<float> AE(float min, float max) => Enumerable.Range(0, 100).Select(i => min + i * (max - min) / (100 - 1)).ToList();
+
+    // The scale entries, 0.1 to 2, the bounds the scale handlers pass to SyncListItemIndex.
+    private List<float> AC() => AE(0.1f, 2f);
+
+    private int FindClosestIndex(List<float> options, float value) => FindClosestIndex(options.Cast<object>().ToList(), value);
+}
