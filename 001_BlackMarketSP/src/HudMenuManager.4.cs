@@ -170,7 +170,7 @@ public partial class HudMenuManager
             colorNames.Select(color => (object)color).ToList(),
             GetColorIndex(bze.healthBarColor)
         );
-        healthColorItem.OnListChanged += new ItemListEvent(healthColorChange);
+        healthColorItem.OnListChanged += new ItemListEvent(OnHealthBarColorChanged);
         ColorMenu.AddItem(healthColorItem);
 
         UIMenuListItem armourColorItem = new UIMenuListItem(
@@ -178,7 +178,7 @@ public partial class HudMenuManager
             colorNames.Select(color => (object)color).ToList(),
             GetColorIndex(bze.armourBarColor)
         );
-        armourColorItem.OnListChanged += new ItemListEvent(armourColorChange);
+        armourColorItem.OnListChanged += new ItemListEvent(OnArmourBarColorChanged);
         ColorMenu.AddItem(armourColorItem);
 
         UIMenuListItem hungerColorItem = new UIMenuListItem(
@@ -186,7 +186,7 @@ public partial class HudMenuManager
             colorNames.Select(color => (object)color).ToList(),
             GetColorIndex(bze.hungerBarColor)
         );
-        hungerColorItem.OnListChanged += new ItemListEvent(hungerColorChange);
+        hungerColorItem.OnListChanged += new ItemListEvent(OnHungerBarColorChanged);
         ColorMenu.AddItem(hungerColorItem);
 
         UIMenuListItem thirstColorItem = new UIMenuListItem(
@@ -194,7 +194,7 @@ public partial class HudMenuManager
             colorNames.Select(color => (object)color).ToList(),
             GetColorIndex(bze.thirstBarColor)
         );
-        thirstColorItem.OnListChanged += new ItemListEvent(thirstColorChange);
+        thirstColorItem.OnListChanged += new ItemListEvent(OnThirstBarColorChanged);
         ColorMenu.AddItem(thirstColorItem);
 
         UIMenuListItem staminaColorItem = new UIMenuListItem(
@@ -202,7 +202,7 @@ public partial class HudMenuManager
             colorNames.Select(color => (object)color).ToList(),
             GetColorIndex(bze.staminaBarColor)
         );
-        staminaColorItem.OnListChanged += new ItemListEvent(staminaColorChange);
+        staminaColorItem.OnListChanged += new ItemListEvent(OnStaminaBarColorChanged);
         ColorMenu.AddItem(staminaColorItem);
 
         UIMenuListItem oxygenColorItem = new UIMenuListItem(
@@ -210,7 +210,7 @@ public partial class HudMenuManager
             colorNames.Select(color => (object)color).ToList(),
             GetColorIndex(bze.lungBarColor)
         );
-        oxygenColorItem.OnListChanged += new ItemListEvent(lungBarColorChange);
+        oxygenColorItem.OnListChanged += new ItemListEvent(OnLungBarColorChanged);
         ColorMenu.AddItem(oxygenColorItem);
 
         UIMenuListItem stressColorItem = new UIMenuListItem(
@@ -218,7 +218,7 @@ public partial class HudMenuManager
             colorNames.Select(color => (object)color).ToList(),
             GetColorIndex(bze.stressBarColor)
         );
-        stressColorItem.OnListChanged += new ItemListEvent(stressColorChange);
+        stressColorItem.OnListChanged += new ItemListEvent(OnStressBarColorChanged);
         ColorMenu.AddItem(stressColorItem);
 
         UIMenuListItem fuelColorItem = new UIMenuListItem(
@@ -226,7 +226,7 @@ public partial class HudMenuManager
             colorNames.Select(color => (object)color).ToList(),
             GetColorIndex(bze.fuelBarColor)
         );
-        fuelColorItem.OnListChanged += new ItemListEvent(fuelColorChange);
+        fuelColorItem.OnListChanged += new ItemListEvent(OnFuelBarColorChanged);
         ColorMenu.AddItem(fuelColorItem);
 
         UIMenuListItem batteryColorItem = new UIMenuListItem(
@@ -234,7 +234,7 @@ public partial class HudMenuManager
             colorNames.Select(color => (object)color).ToList(),
             GetColorIndex(bze.batteryBarColor)
         );
-        batteryColorItem.OnListChanged += new ItemListEvent(batteryColorChange);
+        batteryColorItem.OnListChanged += new ItemListEvent(OnbatteryBarColorChanged);
         ColorMenu.AddItem(batteryColorItem);
 
         return ColorMenu;
@@ -339,127 +339,64 @@ public partial class HudMenuManager
         // seatBeltType is one-based here: type 1 selects index 0 (Toggle) and type 2 selects index
         // 1 (Hold).
         UIMenuListItem seatBeltList = new UIMenuListItem(language.SeatBelt(), new List<object>() { language.Toggle(), language.Hold() }, bze.seatBeltType - 1, language.Seatbeltinfo());
-        // The new index is ignored and ToggleSeatBeltType() flips the stored type on every change.
-        // This stays in step with the list only while it has exactly two entries, because then any
-        // move left or right lands on the other entry.
-        seatBeltList.OnListChanged += (_, __) => 
-        { 
-            bze.ToggleSeatBeltType(); 
-            bze.SaveConfig($"{bze.vHudMenyooDirectory}/misc_Settings.ini", "ALL_TOGGLES");
-        };
+        seatBeltList.OnListChanged += OnSeatBeltTypeChanged;
 
         miscMenu.AddItem(seatBeltList);
 
-        // showTextPercentage true selects index 1 and false selects index 0. The handler flips the
-        // flag without reading the index, so the list must keep two entries.
+        // showTextPercentage true selects index 1 and false selects index 0.
         UIMenuListItem showTextPercentageItem = new UIMenuListItem(language.play_Text(), new List<object>() { language.percentage(), language.value() }, bze.showTextPercentage ? 1 : 0);
-        showTextPercentageItem.OnListChanged += (_, __) => 
-        { 
-            bze.TogglePlayTextPercentage(); 
-            bze.SaveConfig($"{bze.vHudMenyooDirectory}/misc_Settings.ini", "ALL_TOGGLES");
-        };
+        showTextPercentageItem.OnListChanged += OnShowtextPercentageChanged;
 
         miscMenu.AddItem(showTextPercentageItem);
 
         // selectedBarDirection is used directly as the list index: 0 is horizontal and 1 is
-        // vertical. The handler flips the state without reading the index.
+        // vertical.
         UIMenuListItem directionListItem = new UIMenuListItem(language.BarDir(),new List<object>() { language.horizontal(), language.vertical() }, bze.selectedBarDirection);
-        directionListItem.OnListChanged += (_, __) => 
-        {
-            bze.SelectedBarDirection();
-            bze.SaveConfig($"{bze.vHudMenyooDirectory}/misc_Settings.ini", "ALL_TOGGLES"); 
-        };
+        directionListItem.OnListChanged += OnHudDirectionChanged;
 
         miscMenu.AddItem(directionListItem);
 
         // selectedfbBarDirection uses the same 0 = horizontal, 1 = vertical indexing. It is a
         // separate setting from the bar direction above.
         UIMenuListItem directionFBItem = new UIMenuListItem(language.SpeedoBarDir(), new List<object>() { language.horizontal(), language.vertical() }, bze.selectedfbBarDirection);
-        directionFBItem.OnListChanged += (_, __) => 
-        { 
-            bze.SelectedFuelBarDirection(); 
-            bze.SaveConfig($"{bze.vHudMenyooDirectory}/misc_Settings.ini", "ALL_TOGGLES");
-        };
+        directionFBItem.OnListChanged += OnfbHudDirectionChanged;
 
         miscMenu.AddItem(directionFBItem);
 
 
-        // The field is set before BindMiscCheckbox saves, so the written file holds the new value.
-        var enableNPCInteractItem = BindMiscCheckbox(language.Enable_NPC_Interact(), bze.enableNPCInteract, (val) =>
-        {
-            bze.enableNPCInteract = val;
-        });
+        var enableNPCInteractItem = BindMiscCheckbox(language.Enable_NPC_Interact(), bze.enableNPCInteract, OnUiSwitchCheckboxChanged);
         miscMenu.AddItem(enableNPCInteractItem);
 
                     // 1) Create a checkbox bound to whether GYM is enabled.
                 // 2) Toggle it and disable or enable your custom module accordingly.
-        var enableGymItem = BindMiscCheckbox(language.Gym(), GymMod.IsGymEnabled(), (val) =>
-        {
-            // Unlike the mileage item, this handler acts on the checkbox's new state rather than
-            // flipping. Enabling goes through TryEnablePlayerCompanion(), and disabling goes
-            // through DisablePlayerCompanionMod().
-            if (val)
-            {
-                GymMod.TryEnablePlayerCompanion();
-            }
-            else
-            {
-                GymMod.DisablePlayerCompanionMod();
-            }
-        });
+        var enableGymItem = BindMiscCheckbox(language.Gym(), GymMod.IsGymEnabled(), OnGymSystemCheckboxChanged);
         miscMenu.AddItem(enableGymItem);
 
-        // val is not used. ToggleMileageSystem() flips enableMileageSystem on each event, so the
-        // checkbox and the field agree only while both start from the same value, which the
-        // constructor argument above ensures.
-        var mileageEnableItem = BindMiscCheckbox(language.Enable_Mile(), bze.enableMileageSystem, (val) =>
-        {
-            bze.ToggleMileageSystem(); // This toggles the mod & UI showing/hiding
-        });
+        var mileageEnableItem = BindMiscCheckbox(language.Enable_Mile(), bze.enableMileageSystem, OnMileageSystemCheckboxChanged);
 
         miscMenu.AddItem(mileageEnableItem);
 
         // Blip lists start at index 0 (Show) when the flag is true and index 1 (Hide) when it is
-        // false. Each handler flips its flag and saves, so these lists must stay two entries long.
+        // false.
         var showShopBlipsItem = new UIMenuListItem(language.Shop_Show(), new List<object> {language.Show(), language.Hide() }, bze.showShopBlips ? 0 : 1);
-        showShopBlipsItem.OnListChanged += (_, __) => 
-        { 
-            bze.ShowShopBlips(); 
-            bze.SaveConfig($"{bze.vHudMenyooDirectory}/misc_Settings.ini", "ALL_TOGGLES");
-        };
+        showShopBlipsItem.OnListChanged += OnShopBlipsChanged;
 
         miscMenu.AddItem(showShopBlipsItem);
 
         var showFruitStandBlipsItem = new UIMenuListItem(language.FruitStand(), new List<object> { language.Show(), language.Hide() }, bze.showFruitStandBlips ? 0 : 1);
-        showFruitStandBlipsItem.OnListChanged += (_, __) => 
-        { 
-            bze.ShowFruitBlips(); 
-            bze.SaveConfig($"{bze.vHudMenyooDirectory}/misc_Settings.ini", "ALL_TOGGLES");
-        };
+        showFruitStandBlipsItem.OnListChanged += OnFruitStandBlipsChanged;
 
         miscMenu.AddItem(showFruitStandBlipsItem);
 
         var showFuelBlipsItem = new UIMenuListItem(language.Fuel(), new List<object> { language.Show(), language.Hide() }, bze.showFuelBlips ? 0 : 1);
-        showFuelBlipsItem.OnListChanged += (_, __) => 
-        { 
-            bze.ShowFuelBlips(); 
-            bze.SaveConfig($"{bze.vHudMenyooDirectory}/misc_Settings.ini", "ALL_TOGGLES");
-        };
+        showFuelBlipsItem.OnListChanged += OnFuelBlipsChanged;
 
         // Created here but added to the menu further down, after the charger item.
         var showmFuelBlipsItem = new UIMenuListItem(language.mFuel(), new List<object> { language.Show(), language.Hide() }, bze.showmFuelBlips ? 0 : 1);
-        showmFuelBlipsItem.OnListChanged += (_, __) => 
-        { 
-            bze.ShowmFuelBlips(); 
-            bze.SaveConfig($"{bze.vHudMenyooDirectory}/misc_Settings.ini", "ALL_TOGGLES");
-        };
+        showmFuelBlipsItem.OnListChanged += OnmFuelBlipsChanged;
 
         var showChargerBlipsItem = new UIMenuListItem(language.Charger(), new List<object> { language.Show(), language.Hide() }, bze.showChargerBlips ? 0 : 1);
-        showChargerBlipsItem.OnListChanged += (_, __) => 
-        { 
-            bze.ShowChargerBlips(); 
-            bze.SaveConfig($"{bze.vHudMenyooDirectory}/misc_Settings.ini", "ALL_TOGGLES");
-        };
+        showChargerBlipsItem.OnListChanged += OnChargerBlipsChanged;
 
         // Items are shown in AddItem order, not creation order, so the menu lists Charger, then
         // Fuel, then mFuel. Reorder these three calls to change the on-screen order.
@@ -468,29 +405,17 @@ public partial class HudMenuManager
         miscMenu.AddItem(showmFuelBlipsItem);
 
         var showPharmacyBlips = new UIMenuListItem(language.Pharmacy(), new List<object> { language.Show(), language.Hide() }, bze.showPharmacyBlips ? 0 : 1);
-        showPharmacyBlips.OnListChanged += (_, __) => 
-        { 
-            bze.ShowPharmacyBlips(); 
-            bze.SaveConfig($"{bze.vHudMenyooDirectory}/misc_Settings.ini", "ALL_TOGGLES");
-        };
+        showPharmacyBlips.OnListChanged += OnPharmacyBlipsChanged;
 
         miscMenu.AddItem(showPharmacyBlips);
 
         var showMotelBlipsItem = new UIMenuListItem(language.Motel(), new List<object> { language.Show(), language.Hide() }, bze.showMotelBlips ? 0 : 1);
-        showMotelBlipsItem.OnListChanged += (_, __) => 
-        { 
-            bze.ShowMotelBlips(); 
-            bze.SaveConfig($"{bze.vHudMenyooDirectory}/misc_Settings.ini", "ALL_TOGGLES");
-        };
+        showMotelBlipsItem.OnListChanged += OnMotelBlipsChanged;
 
         miscMenu.AddItem(showMotelBlipsItem);
 
         var showBankBlipsItem = new UIMenuListItem(language.banksAtms(), new List<object> { language.Show(), language.Hide() }, bze.showBankBlips ? 0 : 1);
-        showBankBlipsItem.OnListChanged += (_, __) => 
-        { 
-            bze.ShowBankBlips(); 
-            bze.SaveConfig($"{bze.vHudMenyooDirectory}/misc_Settings.ini", "ALL_TOGGLES");
-        };
+        showBankBlipsItem.OnListChanged += OnBankBlipsChanged;
 
         miscMenu.AddItem(showBankBlipsItem);
 
@@ -499,8 +424,7 @@ public partial class HudMenuManager
 
     /// <summary>
     /// Shared by the misc, HUD toggle and icon toggle menus. The callback runs before SaveConfig so
-    /// the file gets the new value, and every checkbox built here writes the whole ALL_TOGGLES
-    /// section of misc_Settings.ini.
+    /// the file gets the new value.
     /// </summary>
     private UIMenuCheckboxItem BindMiscCheckbox(string text, bool currentValue, Action<bool> onToggle)
     {
@@ -508,7 +432,7 @@ public partial class HudMenuManager
         item.CheckboxEvent += (_, isChecked) =>
         {
             onToggle(isChecked);
-            bze.SaveConfig($"{bze.vHudMenyooDirectory}/misc_Settings.ini", "ALL_TOGGLES");
+            bze.SaveConfig();
         };
         return item;
     }
@@ -522,58 +446,58 @@ public partial class HudMenuManager
         bzd.Add(HudToggleMenu);
         SetMenuBanner(HudToggleMenu);
 
-        var cashToggleItem = BindMiscCheckbox(language.Cash(), bze.isCashVisible, new Action<bool>(ToggleCashVisible));
+        var cashToggleItem = BindMiscCheckbox(language.Cash(), bze.isCashVisible, new Action<bool>(OnCashCheckboxChanged));
         HudToggleMenu.AddItem(cashToggleItem);
 
-        var mainHealthToggleItem = BindMiscCheckbox(language.HealthBar(), bze.isHealthBarVisible, new Action<bool>(ToggleHealthBarVisible));
+        var mainHealthToggleItem = BindMiscCheckbox(language.HealthBar(), bze.isHealthBarVisible, new Action<bool>(OnHealthCheckboxChanged));
         HudToggleMenu.AddItem(mainHealthToggleItem);
 
-        var mainArmourToggleItem = BindMiscCheckbox(language.ArmourBar(), bze.isArmourBarVisible, new Action<bool>(ToggleArmourBarVisible));
+        var mainArmourToggleItem = BindMiscCheckbox(language.ArmourBar(), bze.isArmourBarVisible, new Action<bool>(OnArmourCheckboxChanged));
         HudToggleMenu.AddItem(mainArmourToggleItem);
 
-        var mainHungerToggleItem = BindMiscCheckbox(language.HungerBar(), bze.isHungerBarVisible, new Action<bool>(ToggleHungerBarVisible));
+        var mainHungerToggleItem = BindMiscCheckbox(language.HungerBar(), bze.isHungerBarVisible, new Action<bool>(OnHungerCheckboxChanged));
         HudToggleMenu.AddItem(mainHungerToggleItem);
 
-        var mainThirstToggleItem = BindMiscCheckbox(language.ThirstBar(), bze.isThirstBarVisible, new Action<bool>(ToggleThirstBarVisible));
+        var mainThirstToggleItem = BindMiscCheckbox(language.ThirstBar(), bze.isThirstBarVisible, new Action<bool>(OnThirstCheckboxChanged));
         HudToggleMenu.AddItem(mainThirstToggleItem);
         
-        var mainRunningToggleItem = BindMiscCheckbox(language.RunningBar(), bze.isRunningBarVisible, new Action<bool>(ToggleRunningBarVisible));
+        var mainRunningToggleItem = BindMiscCheckbox(language.RunningBar(), bze.isRunningBarVisible, new Action<bool>(OnRunningCheckboxChanged));
         HudToggleMenu.AddItem(mainRunningToggleItem);
 
-        var mainLungToggleItem = BindMiscCheckbox(language.OxygenBar(), bze.isLungBarVisible, new Action<bool>(ToggleLungBarVisible));
+        var mainLungToggleItem = BindMiscCheckbox(language.OxygenBar(), bze.isLungBarVisible, new Action<bool>(OnLungCheckboxChanged));
         HudToggleMenu.AddItem(mainLungToggleItem);
 
-        var mainStressToggleItem = BindMiscCheckbox(language.StressBar(), bze.isStressBarVisible, new Action<bool>(ToggleStressBarVisible));
+        var mainStressToggleItem = BindMiscCheckbox(language.StressBar(), bze.isStressBarVisible, new Action<bool>(OnStressCheckboxChanged));
         HudToggleMenu.AddItem(mainStressToggleItem);
 
-        var speedFuelToggleItem = BindMiscCheckbox(language.FuelBar(), bze.isFuelBarVisible, new Action<bool>(ToggleFuelBarVisible));
+        var speedFuelToggleItem = BindMiscCheckbox(language.FuelBar(), bze.isFuelBarVisible, new Action<bool>(OnFuelCheckboxChanged));
         HudToggleMenu.AddItem(speedFuelToggleItem);
 
-        var speedBatteryToggleItem = BindMiscCheckbox(language.BatteryBar(), bze.isBatteryBarVisible, new Action<bool>(ToggleBatteryBarVisible));
+        var speedBatteryToggleItem = BindMiscCheckbox(language.BatteryBar(), bze.isBatteryBarVisible, new Action<bool>(OnBatteryCheckboxChanged));
         HudToggleMenu.AddItem(speedBatteryToggleItem);
 
-        var speedSeatBeltToggleItem = BindMiscCheckbox(language.SeatBeltStatus(), bze.isSeatBeltVisible, new Action<bool>(ToggleSeatBeltVisible));
+        var speedSeatBeltToggleItem = BindMiscCheckbox(language.SeatBeltStatus(), bze.isSeatBeltVisible, new Action<bool>(OnSeatBeltCheckboxChanged));
         HudToggleMenu.AddItem(speedSeatBeltToggleItem);
 
-        var speedEngineToggleItem = BindMiscCheckbox(language.Engine(), bze.isEngineVisible, new Action<bool>(ToggleEngineBarVisible));
+        var speedEngineToggleItem = BindMiscCheckbox(language.Engine(), bze.isEngineVisible, new Action<bool>(OnEngineCheckboxChanged));
         HudToggleMenu.AddItem(speedEngineToggleItem);
 
-        var speedBodyHealthToggleItem = BindMiscCheckbox(language.BodyHealth(), bze.isBodyHealthVisible, new Action<bool>(ToggleBodyHealthVisible));
+        var speedBodyHealthToggleItem = BindMiscCheckbox(language.BodyHealth(), bze.isBodyHealthVisible, new Action<bool>(OnBodyHealthCheckboxChanged));
         HudToggleMenu.AddItem(speedBodyHealthToggleItem);
 
-        var speedMainToggleItem = BindMiscCheckbox(language.MainLights(), bze.isMainVisible, new Action<bool>(ToggleMainVisible));
+        var speedMainToggleItem = BindMiscCheckbox(language.MainLights(), bze.isMainVisible, new Action<bool>(OnMainCheckboxChanged));
         HudToggleMenu.AddItem(speedMainToggleItem);
 
-        var speedLightToggleItem = BindMiscCheckbox(language.HighBeam(), bze.isLightVisible, new Action<bool>(ToggleLightVisible));
+        var speedLightToggleItem = BindMiscCheckbox(language.HighBeam(), bze.isLightVisible, new Action<bool>(OnLightCheckboxChanged));
         HudToggleMenu.AddItem(speedLightToggleItem);
 
-        var speedometerToggleItem = BindMiscCheckbox(language.Speedometer(), bze.isSpeedometerVisible, new Action<bool>(ToggleSpeedometerVisible));
+        var speedometerToggleItem = BindMiscCheckbox(language.Speedometer(), bze.isSpeedometerVisible, new Action<bool>(OnSpeedometerCheckboxChanged));
         HudToggleMenu.AddItem(speedometerToggleItem);
 
-        var speedometerBarToggleItem = BindMiscCheckbox(language.SpeedBar(), bze.isSpeedometerBarVisible, new Action<bool>(ToggleSpeedBarVisible));
+        var speedometerBarToggleItem = BindMiscCheckbox(language.SpeedBar(), bze.isSpeedometerBarVisible, new Action<bool>(OnSpeedometerBarCheckboxChanged));
         HudToggleMenu.AddItem(speedometerBarToggleItem);
 
-        var gearToggleItem = BindMiscCheckbox(language.GearIndicator(), bze.isGearVisible, new Action<bool>(ToggleGearVisible));
+        var gearToggleItem = BindMiscCheckbox(language.GearIndicator(), bze.isGearVisible, new Action<bool>(OnGearCheckboxChanged));
         HudToggleMenu.AddItem(gearToggleItem);
 
 
@@ -599,46 +523,46 @@ public partial class HudMenuManager
         SetMenuBanner(IconToggleMenu);
 
         // Create toggles and add to the menu
-        var iconHealthToggleItem = BindMiscCheckbox(language.HealthIcon(), bze.isHealthIconVisible, new Action<bool>(ToggleHealthIconVisible));
+        var iconHealthToggleItem = BindMiscCheckbox(language.HealthIcon(), bze.isHealthIconVisible, new Action<bool>(OnHealthIconCheckboxChanged));
         IconToggleMenu.AddItem(iconHealthToggleItem);
 
-        var iconArmourToggleItem = BindMiscCheckbox(language.ArmourIcon(), bze.isArmourIconVisible, new Action<bool>(ToggleArmourIconVisible));
+        var iconArmourToggleItem = BindMiscCheckbox(language.ArmourIcon(), bze.isArmourIconVisible, new Action<bool>(OnArmourIconCheckboxChanged));
         IconToggleMenu.AddItem(iconArmourToggleItem);
 
-        var iconHungerToggleItem = BindMiscCheckbox(language.HungerIcon(), bze.isHungerIconVisible, new Action<bool>(ToggleHungerIconVisible));
+        var iconHungerToggleItem = BindMiscCheckbox(language.HungerIcon(), bze.isHungerIconVisible, new Action<bool>(OnHungerIconCheckboxChanged));
         IconToggleMenu.AddItem(iconHungerToggleItem);
 
-        var iconThirstToggleItem = BindMiscCheckbox(language.ThirstIcon(), bze.isThirstIconVisible, new Action<bool>(ToggleThirstIconVisible));
+        var iconThirstToggleItem = BindMiscCheckbox(language.ThirstIcon(), bze.isThirstIconVisible, new Action<bool>(OnThirstIconCheckboxChanged));
         IconToggleMenu.AddItem(iconThirstToggleItem);
 
-        var iconFuelToggleItem = BindMiscCheckbox(language.FuelIcon(), bze.isFuelIconVisible, new Action<bool>(ToggleFuelIconVisible));
+        var iconFuelToggleItem = BindMiscCheckbox(language.FuelIcon(), bze.isFuelIconVisible, new Action<bool>(OnFuelIconCheckboxChanged));
         IconToggleMenu.AddItem(iconFuelToggleItem);
 
-        var iconBatteryToggleItem = BindMiscCheckbox(language.mFuelIcon(), bze.isBatteryIconVisible, new Action<bool>(ToggleBatteryIconVisible));
+        var iconBatteryToggleItem = BindMiscCheckbox(language.mFuelIcon(), bze.isBatteryIconVisible, new Action<bool>(OnBatteryIconCheckboxChanged));
         IconToggleMenu.AddItem(iconBatteryToggleItem);
 
-        var iconSeatBeltToggleItem = BindMiscCheckbox(language.SeatBeltIcon(), bze.isSeatBeltIconVisible, new Action<bool>(ToggleSeatBeltIconVisible));
+        var iconSeatBeltToggleItem = BindMiscCheckbox(language.SeatBeltIcon(), bze.isSeatBeltIconVisible, new Action<bool>(OnSeatBeltIconCheckboxChanged));
         IconToggleMenu.AddItem(iconSeatBeltToggleItem);
 
-        var iconEngineToggleItem = BindMiscCheckbox(language.EngineIcon(), bze.isEngineIconVisible, new Action<bool>(ToggleEngineIconVisible));
+        var iconEngineToggleItem = BindMiscCheckbox(language.EngineIcon(), bze.isEngineIconVisible, new Action<bool>(OnEngineIconCheckboxChanged));
         IconToggleMenu.AddItem(iconEngineToggleItem);
 
-        var iconBodyHealthToggleItem = BindMiscCheckbox(language.BodyHealthIcon(), bze.isBodyHealthIconVisible, new Action<bool>(ToggleBodyHealthIconVisible));
+        var iconBodyHealthToggleItem = BindMiscCheckbox(language.BodyHealthIcon(), bze.isBodyHealthIconVisible, new Action<bool>(OnBodyHealthIconCheckboxChanged));
         IconToggleMenu.AddItem(iconBodyHealthToggleItem);
 
-        var iconLightToggleItem = BindMiscCheckbox(language.LightsIcon(), bze.isLightIconVisible, new Action<bool>(ToggleLightIconVisible));
+        var iconLightToggleItem = BindMiscCheckbox(language.LightsIcon(), bze.isLightIconVisible, new Action<bool>(OnLightIconCheckboxChanged));
         IconToggleMenu.AddItem(iconLightToggleItem);
 
-        var iconMainToggleItem = BindMiscCheckbox(language.MainLightsIcon(), bze.isMainIconVisible, new Action<bool>(ToggleMainIconVisible));
+        var iconMainToggleItem = BindMiscCheckbox(language.MainLightsIcon(), bze.isMainIconVisible, new Action<bool>(OnMainIconCheckboxChanged));
         IconToggleMenu.AddItem(iconMainToggleItem);
 
-        var iconRunningToggleItem = BindMiscCheckbox(language.RunningIcon(), bze.isRunningIconVisible, new Action<bool>(ToggleRunningIconVisible));
+        var iconRunningToggleItem = BindMiscCheckbox(language.RunningIcon(), bze.isRunningIconVisible, new Action<bool>(OnRunningIconCheckboxChanged));
         IconToggleMenu.AddItem(iconRunningToggleItem);
 
-        var iconLungToggleItem = BindMiscCheckbox(language.LungIcon(), bze.isLungIconVisible, new Action<bool>(ToggleLungIconVisible));
+        var iconLungToggleItem = BindMiscCheckbox(language.LungIcon(), bze.isLungIconVisible, new Action<bool>(OnLungIconCheckboxChanged));
         IconToggleMenu.AddItem(iconLungToggleItem);
 
-        var iconStressToggleItem = BindMiscCheckbox(language.StressIcon(), bze.isStressIconVisible, new Action<bool>(ToggleStressIconVisible));
+        var iconStressToggleItem = BindMiscCheckbox(language.StressIcon(), bze.isStressIconVisible, new Action<bool>(OnStressIconCheckboxChanged));
         IconToggleMenu.AddItem(iconStressToggleItem);
 
         return IconToggleMenu;

@@ -22,6 +22,8 @@ public partial class HudMenuManager
     private static class AF
     {
         public static UIMenu _gearPositionMenu, _unitMenu, _speedNumberMenu, _speedBarMenu, _mileageHeaderMenu, _minimapBorderMenu;
+        public static UIMenu _armourBarMenu, _armourIconsMenu, _batteryBarMenu, _batteryIconsMenu, _bodyHealthBarMenu, _bodyHealthBarsMenu, _engineBarMenu, _engineIconsMenu, _fuelBarMenu, _fuelIconsMenu, _healthIconsMenu, _hungerBarMenu, _hungerIconsMenu, _lightBarMenu, _lightIconsMenu, _lungIconsMenu, _mainBarMenu, _mainIconsMenu, _runningIconsMenu, _seatBeltBarMenu, _seatBeltIconsMenu, _stressIconsMenu, _thirstBarMenu, _thirstIconsMenu;
+        public static UIMenuCheckboxItem _armourIconsVisibleCheckbox, _batteryIconsVisibleCheckbox, _bodyHealthBarsVisibleCheckbox, _engineIconsVisibleCheckbox, _fuelIconsVisibleCheckbox, _healthIconsVisibleCheckbox, _hungerIconsVisibleCheckbox, _lightIconsVisibleCheckbox, _lungIconsVisibleCheckbox, _mainIconsVisibleCheckbox, _runningIconsVisibleCheckbox, _seatBeltIconsVisibleCheckbox, _stressIconsVisibleCheckbox, _thirstIconsVisibleCheckbox;
     }
 
     public HudMenuManager(VHud_Mod bze, MenuPool bzd)
@@ -82,6 +84,10 @@ public partial class HudMenuManager
 
     // The scale entries, 0.1 to 2, the bounds the scale handlers pass to SyncListItemIndex.
     private List<float> AC() => AE(0.1f, 2f);
+
+    // The two speed unit entries of the unit menu (HudMenuManager.6.cs).
+    private static string MZ() => "MZ";
+    private static string Mb() => "Mb";
 
     private int FindClosestIndex(List<float> options, float value) => FindClosestIndex(options.Cast<object>().ToList(), value);
 }

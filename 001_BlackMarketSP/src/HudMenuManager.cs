@@ -94,75 +94,75 @@ public partial class HudMenuManager
         var localizationItems = new List<UIMenuListItem>();
         // Each width/height pair uses the range 0.001–0.1. With the default step that is about 100
         // entries. With step 0.00001 it is about 9,901.
-        var health_icon_width = SetListItems(I18n.VHud_Icon.HealthIconWidth, 0.001f, 0.1f, step, bze.healthIconWidth);
-        var health_icon_height = SetListItems(I18n.VHud_Icon.HealthIconHeight, 0.001f, 0.1f, step, bze.healthIconHeight);
+        var health_icon_width = CreateStepListMenuItem(I18n.VHud_Icon.HealthIconWidth, 0.001f, 0.1f, step, bze.healthIconWidth);
+        var health_icon_height = CreateStepListMenuItem(I18n.VHud_Icon.HealthIconHeight, 0.001f, 0.1f, step, bze.healthIconHeight);
         localizationItems.Add(health_icon_width);
         localizationItems.Add(health_icon_height);
 
-        var armour_icon_width = SetListItems(I18n.VHud_Icon.ArmourIconWidth, 0.001f, 0.1f, step, bze.armourIconWidth);
-        var armour_icon_height = SetListItems(I18n.VHud_Icon.ArmourIconHeight, 0.001f, 0.1f, step, bze.armourIconHeight);
+        var armour_icon_width = CreateStepListMenuItem(I18n.VHud_Icon.ArmourIconWidth, 0.001f, 0.1f, step, bze.armourIconWidth);
+        var armour_icon_height = CreateStepListMenuItem(I18n.VHud_Icon.ArmourIconHeight, 0.001f, 0.1f, step, bze.armourIconHeight);
         localizationItems.Add(armour_icon_width);
         localizationItems.Add(armour_icon_height);
 
-        var hunger_icon_width = SetListItems(I18n.VHud_Icon.FoodIconWidth, 0.001f, 0.1f, step, bze.hungerIconWidth);
-        var hunger_icon_height = SetListItems(I18n.VHud_Icon.FoodIconHeight, 0.001f, 0.1f, step, bze.hungerIconHeight);
+        var hunger_icon_width = CreateStepListMenuItem(I18n.VHud_Icon.FoodIconWidth, 0.001f, 0.1f, step, bze.hungerIconWidth);
+        var hunger_icon_height = CreateStepListMenuItem(I18n.VHud_Icon.FoodIconHeight, 0.001f, 0.1f, step, bze.hungerIconHeight);
         localizationItems.Add(hunger_icon_width);
         localizationItems.Add(hunger_icon_height);
 
-        var thirst_icon_width = SetListItems(I18n.VHud_Icon.WaterIconWidth, 0.001f, 0.1f, step, bze.thirstIconWidth);
-        var thirst_icon_height = SetListItems(I18n.VHud_Icon.WaterIconHeight, 0.001f, 0.1f, step, bze.thirstIconHeight);
+        var thirst_icon_width = CreateStepListMenuItem(I18n.VHud_Icon.WaterIconWidth, 0.001f, 0.1f, step, bze.thirstIconWidth);
+        var thirst_icon_height = CreateStepListMenuItem(I18n.VHud_Icon.WaterIconHeight, 0.001f, 0.1f, step, bze.thirstIconHeight);
         localizationItems.Add(thirst_icon_width);
         localizationItems.Add(thirst_icon_height);
         
-        var fuel_icon_width = SetListItems(I18n.VHud_Icon.FuelIconWidth, 0.001f, 0.1f, step, bze.fuelIconWidth);
-        var fuel_icon_height = SetListItems(I18n.VHud_Icon.FuelIconHeight, 0.001f, 0.1f, step, bze.fuelIconHeight);
+        var fuel_icon_width = CreateStepListMenuItem(I18n.VHud_Icon.FuelIconWidth, 0.001f, 0.1f, step, bze.fuelIconWidth);
+        var fuel_icon_height = CreateStepListMenuItem(I18n.VHud_Icon.FuelIconHeight, 0.001f, 0.1f, step, bze.fuelIconHeight);
         localizationItems.Add(fuel_icon_width);
         localizationItems.Add(fuel_icon_height);
 
-        var battery_icon_width = SetListItems(I18n.VHud_Icon.BatteryIconWidth, 0.001f, 0.1f, step, bze.batteryIconWidth);
-        var battery_icon_height = SetListItems(I18n.VHud_Icon.BatteryIconHeight, 0.001f, 0.1f, step, bze.batteryIconHeight);
+        var battery_icon_width = CreateStepListMenuItem(I18n.VHud_Icon.BatteryIconWidth, 0.001f, 0.1f, step, bze.batteryIconWidth);
+        var battery_icon_height = CreateStepListMenuItem(I18n.VHud_Icon.BatteryIconHeight, 0.001f, 0.1f, step, bze.batteryIconHeight);
         localizationItems.Add(battery_icon_width);
         localizationItems.Add(battery_icon_height);
 
-        var seat_belt_icon_width = SetListItems(I18n.VHud_Icon.SeatbeltIconWidth, 0.001f, 0.1f, step, bze.seatBeltIconWidth);
-        var seat_belt_icon_height = SetListItems(I18n.VHud_Icon.SeatbeltIconHeight, 0.001f, 0.1f, step, bze.seatBeltIconHeight);
+        var seat_belt_icon_width = CreateStepListMenuItem(I18n.VHud_Icon.SeatbeltIconWidth, 0.001f, 0.1f, step, bze.seatBeltIconWidth);
+        var seat_belt_icon_height = CreateStepListMenuItem(I18n.VHud_Icon.SeatbeltIconHeight, 0.001f, 0.1f, step, bze.seatBeltIconHeight);
         localizationItems.Add(seat_belt_icon_width);
         localizationItems.Add(seat_belt_icon_height);
 
-        var engine_icon_width = SetListItems(I18n.VHud_Icon.EngineIconWidth, 0.001f, 0.1f, step, bze.engineIconWidth);
-        var engine_icon_height = SetListItems(I18n.VHud_Icon.EngineIconHeight, 0.001f, 0.1f, step, bze.engineIconHeight);
+        var engine_icon_width = CreateStepListMenuItem(I18n.VHud_Icon.EngineIconWidth, 0.001f, 0.1f, step, bze.engineIconWidth);
+        var engine_icon_height = CreateStepListMenuItem(I18n.VHud_Icon.EngineIconHeight, 0.001f, 0.1f, step, bze.engineIconHeight);
         localizationItems.Add(engine_icon_width);
         localizationItems.Add(engine_icon_height);
 
-        var body_health_icon_width = SetListItems(I18n.VHud_Icon.WrenchIconWidth, 0.001f, 0.1f, step, bze.bodyhealthIconWidth);
-        var body_health_icon_height = SetListItems(I18n.VHud_Icon.WrenchIconHeight, 0.001f, 0.1f, step, bze.bodyhealthIconHeight);
+        var body_health_icon_width = CreateStepListMenuItem(I18n.VHud_Icon.WrenchIconWidth, 0.001f, 0.1f, step, bze.bodyhealthIconWidth);
+        var body_health_icon_height = CreateStepListMenuItem(I18n.VHud_Icon.WrenchIconHeight, 0.001f, 0.1f, step, bze.bodyhealthIconHeight);
         localizationItems.Add(body_health_icon_width);
         localizationItems.Add(body_health_icon_height);
 
-        var light_icon_width = SetListItems(I18n.VHud_Icon.LightIconWidth, 0.001f, 0.1f, step, bze.lightIconWidth);
-        var light_icon_height = SetListItems(I18n.VHud_Icon.LightIconHeight, 0.001f, 0.1f, step, bze.lightIconHeight);
+        var light_icon_width = CreateStepListMenuItem(I18n.VHud_Icon.LightIconWidth, 0.001f, 0.1f, step, bze.lightIconWidth);
+        var light_icon_height = CreateStepListMenuItem(I18n.VHud_Icon.LightIconHeight, 0.001f, 0.1f, step, bze.lightIconHeight);
         localizationItems.Add(light_icon_width);
         localizationItems.Add(light_icon_height);
 
         // Only the main icon width goes up to 0.5, which is about 500 entries at step 0.001. Its
         // height keeps the 0.1 limit.
-        var main_icon_width = SetListItems(I18n.VHud_Icon.MainIconWidth, 0.001f, 0.5f, step, bze.mainIconWidth);
-        var main_icon_height = SetListItems(I18n.VHud_Icon.MainIconHeight, 0.001f, 0.1f, step, bze.mainIconHeight);
+        var main_icon_width = CreateStepListMenuItem(I18n.VHud_Icon.MainIconWidth, 0.001f, 0.5f, step, bze.mainIconWidth);
+        var main_icon_height = CreateStepListMenuItem(I18n.VHud_Icon.MainIconHeight, 0.001f, 0.1f, step, bze.mainIconHeight);
         localizationItems.Add(main_icon_width);
         localizationItems.Add(main_icon_height);
 
-        var running_icon_width = SetListItems(I18n.VHud_Icon.RunningIconWidth, 0.001f, 0.1f, step, bze.runningIconWidth);
-        var running_icon_height = SetListItems(I18n.VHud_Icon.RunningIconHeight, 0.001f, 0.1f, step, bze.runningIconHeight);
+        var running_icon_width = CreateStepListMenuItem(I18n.VHud_Icon.RunningIconWidth, 0.001f, 0.1f, step, bze.runningIconWidth);
+        var running_icon_height = CreateStepListMenuItem(I18n.VHud_Icon.RunningIconHeight, 0.001f, 0.1f, step, bze.runningIconHeight);
         localizationItems.Add(running_icon_width);
         localizationItems.Add(running_icon_height);
 
-        var lung_icon_width = SetListItems(I18n.VHud_Icon.LungIconWidth, 0.001f, 0.1f, step, bze.lungIconWidth);
-        var lung_icon_height = SetListItems(I18n.VHud_Icon.LungIconHeight, 0.001f, 0.1f, step, bze.lungIconHeight);
+        var lung_icon_width = CreateStepListMenuItem(I18n.VHud_Icon.LungIconWidth, 0.001f, 0.1f, step, bze.lungIconWidth);
+        var lung_icon_height = CreateStepListMenuItem(I18n.VHud_Icon.LungIconHeight, 0.001f, 0.1f, step, bze.lungIconHeight);
         localizationItems.Add(lung_icon_width);
         localizationItems.Add(lung_icon_height);
 
-        var stress_icon_width = SetListItems(I18n.VHud_Icon.StressIconWidth, 0.001f, 0.1f, step, bze.stressIconWidth);
-        var stress_icon_height = SetListItems(I18n.VHud_Icon.StressIconHeight, 0.001f, 0.1f, step, bze.stressIconHeight);
+        var stress_icon_width = CreateStepListMenuItem(I18n.VHud_Icon.StressIconWidth, 0.001f, 0.1f, step, bze.stressIconWidth);
+        var stress_icon_height = CreateStepListMenuItem(I18n.VHud_Icon.StressIconHeight, 0.001f, 0.1f, step, bze.stressIconHeight);
         localizationItems.Add(stress_icon_width);
         localizationItems.Add(stress_icon_height);
 
@@ -274,7 +274,7 @@ public partial class HudMenuManager
         {
             // item is declared inside the loop body, so each handler below captures its own list
             // and not the last one built.
-            var item = SetListItems(name, 0.1f, 2f, step, currentValue);
+            var item = CreateStepListMenuItem(name, 0.1f, 2f, step, currentValue);
             // The handler passes the selected entry itself, so the setter receives a value that
             // lies on the step grid.
             item.OnListChanged += (sender, index) => updateAction((float)item.SelectedItem);
@@ -307,14 +307,14 @@ public partial class HudMenuManager
         var step = availableSteps[displayStepValue.Index];
 
         // 初始化列表项
-        var cash_text_scale = SetListItems(I18n.VHud_Info.CashTextScale, 0.1f, 2f, step, bze.cashScale);
-        var bank_text_scale = SetListItems(I18n.VHud_Info.BankTextScale, 0.1f, 2f, step, bze.bankcashScale);
-        var cash_icon_width = SetListItems(I18n.VHud_Info.CashIconWidth, 0.01f, 0.1f, step, bze.cashIconWidth);
-        var bank_icon_width = SetListItems(I18n.VHud_Info.BankIconWidth, 0.01f, 0.1f, step, bze.bankIconWidth);
-        var cash_bg_width = SetListItems(I18n.VHud_Info.CashBoxWidth, 0.01f, 0.3f, step, bze.cashBgWidth);
-        var cash_bg_height = SetListItems(I18n.VHud_Info.CashBoxHeight, 0.01f, 0.1f, step, bze.cashBgHeight);
-        var bank_bg_width = SetListItems(I18n.VHud_Info.BankBoxWidth, 0.01f, 0.3f, step, bze.bankBgWidth);
-        var bank_bg_height = SetListItems(I18n.VHud_Info.BankBoxHeight, 0.01f, 0.1f, step, bze.bankBgHeight);
+        var cash_text_scale = CreateStepListMenuItem(I18n.VHud_Info.CashTextScale, 0.1f, 2f, step, bze.cashScale);
+        var bank_text_scale = CreateStepListMenuItem(I18n.VHud_Info.BankTextScale, 0.1f, 2f, step, bze.bankcashScale);
+        var cash_icon_width = CreateStepListMenuItem(I18n.VHud_Info.CashIconWidth, 0.01f, 0.1f, step, bze.cashIconWidth);
+        var bank_icon_width = CreateStepListMenuItem(I18n.VHud_Info.BankIconWidth, 0.01f, 0.1f, step, bze.bankIconWidth);
+        var cash_bg_width = CreateStepListMenuItem(I18n.VHud_Info.CashBoxWidth, 0.01f, 0.3f, step, bze.cashBgWidth);
+        var cash_bg_height = CreateStepListMenuItem(I18n.VHud_Info.CashBoxHeight, 0.01f, 0.1f, step, bze.cashBgHeight);
+        var bank_bg_width = CreateStepListMenuItem(I18n.VHud_Info.BankBoxWidth, 0.01f, 0.3f, step, bze.bankBgWidth);
+        var bank_bg_height = CreateStepListMenuItem(I18n.VHud_Info.BankBoxHeight, 0.01f, 0.1f, step, bze.bankBgHeight);
 
         // 设置OnListChanged事件
         displayStepValue.OnListChanged += (sender, index) => RefreshMenu();
@@ -367,14 +367,14 @@ public partial class HudMenuManager
         var step = availableSteps[displayStepValue.Index];
 
         // 初始化列表项
-        var health_bar_width = SetListItems(I18n.VHud_Common.Width, currentValueMin, currentValueMax, step, bze.healthBarWidth);
+        var health_bar_width = CreateStepListMenuItem(I18n.VHud_Common.Width, currentValueMin, currentValueMax, step, bze.healthBarWidth);
         menu.AddItem(health_bar_width);
 
         // The height list uses the same 0.001–0.1 range as the width list.
         currentValueMin = 0.001f;
         currentValueMax = 0.1f;
 
-        var health_bar_height = SetListItems(I18n.VHud_Common.Height, currentValueMin, currentValueMax, step, bze.healthBarHeight);
+        var health_bar_height = CreateStepListMenuItem(I18n.VHud_Common.Height, currentValueMin, currentValueMax, step, bze.healthBarHeight);
         menu.AddItem(health_bar_height);
 
         // 设置OnListChanged事件
@@ -408,8 +408,8 @@ public partial class HudMenuManager
         var step = availableSteps[displayStepValue.Index];
 
         // 初始化列表项
-        var armour_bar_width = SetListItems(I18n.VHud_Common.Width, 0.001f, 0.1f, step, bze.armourBarWidth);
-        var armour_bar_height = SetListItems(I18n.VHud_Common.Height, 0.001f, 0.1f, step, bze.armourBarHeight);
+        var armour_bar_width = CreateStepListMenuItem(I18n.VHud_Common.Width, 0.001f, 0.1f, step, bze.armourBarWidth);
+        var armour_bar_height = CreateStepListMenuItem(I18n.VHud_Common.Height, 0.001f, 0.1f, step, bze.armourBarHeight);
 
         // 设置OnListChanged事件
         displayStepValue.OnListChanged += (sender, index) => RefreshMenu();
@@ -444,8 +444,8 @@ public partial class HudMenuManager
         var step = availableSteps[displayStepValue.Index];
 
         // 初始化列表项
-        var hunger_bar_width = SetListItems(I18n.VHud_Common.Width, 0.001f, 0.1f, step, bze.hungerBarWidth);
-        var hunger_bar_height = SetListItems(I18n.VHud_Common.Height, 0.001f, 0.1f, step, bze.hungerBarHeight);
+        var hunger_bar_width = CreateStepListMenuItem(I18n.VHud_Common.Width, 0.001f, 0.1f, step, bze.hungerBarWidth);
+        var hunger_bar_height = CreateStepListMenuItem(I18n.VHud_Common.Height, 0.001f, 0.1f, step, bze.hungerBarHeight);
 
         // 设置OnListChanged事件
         displayStepValue.OnListChanged += (sender, index) => RefreshMenu();
@@ -479,8 +479,8 @@ public partial class HudMenuManager
         var step = availableSteps[displayStepValue.Index];
 
         // 初始化列表项
-        var thirst_bar_width = SetListItems(I18n.VHud_Common.Width, 0.001f, 0.1f, step, bze.thirstBarWidth);
-        var thirst_bar_height = SetListItems(I18n.VHud_Common.Height, 0.001f, 0.1f, step, bze.thirstBarHeight);
+        var thirst_bar_width = CreateStepListMenuItem(I18n.VHud_Common.Width, 0.001f, 0.1f, step, bze.thirstBarWidth);
+        var thirst_bar_height = CreateStepListMenuItem(I18n.VHud_Common.Height, 0.001f, 0.1f, step, bze.thirstBarHeight);
 
         // 设置OnListChanged事件
         displayStepValue.OnListChanged += (sender, index) => RefreshMenu();
@@ -515,8 +515,8 @@ public partial class HudMenuManager
         var step = availableSteps[displayStepValue.Index];
 
         // 初始化列表项
-        var running_bar_width = SetListItems(I18n.VHud_Common.Width, 0.001f, 0.1f, step, bze.runningBarWidth);
-        var running_bar_height = SetListItems(I18n.VHud_Common.Height, 0.001f, 0.1f, step, bze.runningBarHeight);
+        var running_bar_width = CreateStepListMenuItem(I18n.VHud_Common.Width, 0.001f, 0.1f, step, bze.runningBarWidth);
+        var running_bar_height = CreateStepListMenuItem(I18n.VHud_Common.Height, 0.001f, 0.1f, step, bze.runningBarHeight);
 
         // 设置OnListChanged事件
         displayStepValue.OnListChanged += (sender, index) => RefreshMenu();
@@ -550,8 +550,8 @@ public partial class HudMenuManager
         var step = availableSteps[displayStepValue.Index];
 
         // 初始化列表项
-        var lung_bar_width = SetListItems(I18n.VHud_Common.Width, 0.001f, 0.1f, step, bze.lungBarWidth);
-        var lung_bar_height = SetListItems(I18n.VHud_Common.Height, 0.001f, 0.1f, step, bze.lungBarHeight);
+        var lung_bar_width = CreateStepListMenuItem(I18n.VHud_Common.Width, 0.001f, 0.1f, step, bze.lungBarWidth);
+        var lung_bar_height = CreateStepListMenuItem(I18n.VHud_Common.Height, 0.001f, 0.1f, step, bze.lungBarHeight);
 
         // 设置OnListChanged事件
         displayStepValue.OnListChanged += (sender, index) => RefreshMenu();

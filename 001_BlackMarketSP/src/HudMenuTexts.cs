@@ -304,6 +304,7 @@ namespace sollatix
     {
         public const string armourBarText = "Armour bar text";
         public const string backgroundText = "Background text";
+        public const string adjustPositionText = "Adjust position text";
         public const string banner_V = "banner_V";
         public const string banner_V_Text = "banner_V_Text";
         public const string barPosOptionsText = "Bar pos options text";

@@ -39,63 +39,63 @@ public partial class HudMenuManager
         // The list index picks a name, and the name picks the colour. colorOptionsNames must keep
         // the same order as the list item's entries, and every name in it must be a key in
         // barColorOptions.
-        string colorName = colorOptionsNames[index];
+        string colorName = colorNames[index];
         bze.healthBarColor = barColorOptions[colorName];
 
         bze.SaveConfig();
     }
     private void OnArmourBarColorChanged(UIMenuListItem sender, int index)
     {
-        string colorName = colorOptionsNames[index];
+        string colorName = colorNames[index];
         bze.armourBarColor = barColorOptions[colorName];
 
         bze.SaveConfig();
     }
     private void OnHungerBarColorChanged(UIMenuListItem sender, int index)
     {
-        string colorName = colorOptionsNames[index];
+        string colorName = colorNames[index];
         bze.hungerBarColor = barColorOptions[colorName];
 
         bze.SaveConfig();
     }
     private void OnThirstBarColorChanged(UIMenuListItem sender, int index)
     {
-        string colorName = colorOptionsNames[index];
+        string colorName = colorNames[index];
         bze.thirstBarColor = barColorOptions[colorName];
 
         bze.SaveConfig();
     }
     private void OnStaminaBarColorChanged(UIMenuListItem sender, int index)
     {
-        string colorName = colorOptionsNames[index];
+        string colorName = colorNames[index];
         bze.staminaBarColor = barColorOptions[colorName];
 
         bze.SaveConfig();
     }
     private void OnLungBarColorChanged(UIMenuListItem sender, int index)
     {
-        string colorName = colorOptionsNames[index];
+        string colorName = colorNames[index];
         bze.lungBarColor = barColorOptions[colorName];
 
         bze.SaveConfig();
     }
     private void OnStressBarColorChanged(UIMenuListItem sender, int index)
     {
-        string colorName = colorOptionsNames[index];
+        string colorName = colorNames[index];
         bze.stressBarColor = barColorOptions[colorName];
 
         bze.SaveConfig();
     }
     private void OnFuelBarColorChanged(UIMenuListItem sender, int index)
     {
-        string colorName = colorOptionsNames[index];
+        string colorName = colorNames[index];
         bze.fuelBarColor = barColorOptions[colorName];
 
         bze.SaveConfig();
     }
     private void OnbatteryBarColorChanged(UIMenuListItem sender, int index)
     {
-        string colorName = colorOptionsNames[index];
+        string colorName = colorNames[index];
         bze.batteryBarColor = barColorOptions[colorName];
 
         bze.SaveConfig();
