@@ -336,104 +336,104 @@ public partial class HudMenuManager
             // The checkbox, the bze flag and the saved config are all set from the one value, so
             // the three stay in agreement.
             AF._healthIconsVisibleCheckbox.Checked = visible;
-            bze.isHealthIconsVisible = visible;
+            bze.isHealthIconVisible = visible;
             bze.SaveConfig();
         };
         Action<bool> setArmourIconsVisible = delegate (bool visible)
         {
             AF._armourIconsVisibleCheckbox.Checked = visible;
-            bze.isArmourIconsVisible = visible;
+            bze.isArmourIconVisible = visible;
             bze.SaveConfig();
         };
         Action<bool> setHungerIconsVisible = delegate (bool visible)
         {
             AF._hungerIconsVisibleCheckbox.Checked = visible;
-            bze.isHungerIconsVisible = visible;
+            bze.isHungerIconVisible = visible;
             bze.SaveConfig();
         };
         Action<bool> setThirstIconsVisible = delegate (bool visible)
         {
             AF._thirstIconsVisibleCheckbox.Checked = visible;
-            bze.isThirstIconsVisible = visible;
+            bze.isThirstIconVisible = visible;
             bze.SaveConfig();
         };
         Action<bool> setRunningIconsVisible = delegate (bool visible)
         {
             AF._runningIconsVisibleCheckbox.Checked = visible;
-            bze.isRunningIconsVisible = visible;
+            bze.isRunningIconVisible = visible;
             bze.SaveConfig();
         };
         Action<bool> setLungIconsVisible = delegate (bool visible)
         {
             AF._lungIconsVisibleCheckbox.Checked = visible;
-            bze.isLungIconsVisible = visible;
+            bze.isLungIconVisible = visible;
             bze.SaveConfig();
         };
         Action<bool> setStressIconsVisible = delegate (bool visible)
         {
             AF._stressIconsVisibleCheckbox.Checked = visible;
-            bze.isStressIconsVisible = visible;
+            bze.isStressIconVisible = visible;
             bze.SaveConfig();
         };
         Action<bool> setFuelIconsVisible = delegate (bool visible)
         {
             AF._fuelIconsVisibleCheckbox.Checked = visible;
-            bze.isFuelIconsVisible = visible;
+            bze.isFuelIconVisible = visible;
             bze.SaveConfig();
         };
         Action<bool> setBatteryIconsVisible = delegate (bool visible)
         {
             AF._batteryIconsVisibleCheckbox.Checked = visible;
-            bze.isBatteryIconsVisible = visible;
+            bze.isBatteryIconVisible = visible;
             bze.SaveConfig();
         };
         Action<bool> setSeatBeltIconsVisible = delegate (bool visible)
         {
             AF._seatBeltIconsVisibleCheckbox.Checked = visible;
-            bze.isSeatBeltIconsVisible = visible;
+            bze.isSeatBeltIconVisible = visible;
             bze.SaveConfig();
         };
         Action<bool> setEngineIconsVisible = delegate (bool visible)
         {
             AF._engineIconsVisibleCheckbox.Checked = visible;
-            bze.isEngineIconsVisible = visible;
+            bze.isEngineIconVisible = visible;
             bze.SaveConfig();
         };
         Action<bool> setBodyHealthBarsVisible = delegate (bool visible)
         {
             AF._bodyHealthBarsVisibleCheckbox.Checked = visible;
-            bze.isBodyHealthBarsVisible = visible;
+            bze.isBodyHealthIconVisible = visible;
             bze.SaveConfig();
         };
         Action<bool> setLightIconsVisible = delegate (bool visible)
         {
             AF._lightIconsVisibleCheckbox.Checked = visible;
-            bze.isLightIconsVisible = visible;
+            bze.isLightIconVisible = visible;
             bze.SaveConfig();
         };
         Action<bool> setMainIconsVisible = delegate (bool visible)
         {
             AF._mainIconsVisibleCheckbox.Checked = visible;
-            bze.isMainIconsVisible = visible;
+            bze.isMainIconVisible = visible;
             bze.SaveConfig();
         };
         // Each checkbox starts from its saved flag. These fields are reassigned every time this
         // method runs, and the actions above always act on whichever checkbox the field holds at
         // that moment.
-        AF._healthIconsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", bze.isHealthIconsVisible, "Toggle the visibility of health icons");
-        AF._armourIconsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", bze.isArmourIconsVisible, "Toggle the visibility of armour icons");
-        AF._hungerIconsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", bze.isHungerIconsVisible, "Toggle the visibility of hunger icons");
-        AF._thirstIconsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", bze.isThirstIconsVisible, "Toggle the visibility of thirst icons");
-        AF._runningIconsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", bze.isRunningIconsVisible, "Toggle the visibility of running icons");
-        AF._lungIconsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", bze.isLungIconsVisible, "Toggle the visibility of lung icons");
-        AF._stressIconsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", bze.isStressIconsVisible, "Toggle the visibility of stress icons");
-        AF._fuelIconsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", bze.isFuelIconsVisible, "Toggle the visibility of fuel icons");
-        AF._batteryIconsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", bze.isBatteryIconsVisible, "Toggle the visibility of battery icons");
-        AF._seatBeltIconsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", bze.isSeatBeltIconsVisible, "Toggle the visibility of seat belt icons");
-        AF._engineIconsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", bze.isEngineIconsVisible, "Toggle the visibility of engine icons");
-        AF._bodyHealthBarsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", bze.isBodyHealthBarsVisible, "Toggle the visibility of body health bars");
-        AF._lightIconsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", bze.isLightIconsVisible, "Toggle the visibility of light icons");
-        AF._mainIconsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", bze.isMainIconsVisible, "Toggle the visibility of main icons");
+        AF._healthIconsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", bze.isHealthIconVisible, "Toggle the visibility of health icons");
+        AF._armourIconsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", bze.isArmourIconVisible, "Toggle the visibility of armour icons");
+        AF._hungerIconsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", bze.isHungerIconVisible, "Toggle the visibility of hunger icons");
+        AF._thirstIconsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", bze.isThirstIconVisible, "Toggle the visibility of thirst icons");
+        AF._runningIconsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", bze.isRunningIconVisible, "Toggle the visibility of running icons");
+        AF._lungIconsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", bze.isLungIconVisible, "Toggle the visibility of lung icons");
+        AF._stressIconsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", bze.isStressIconVisible, "Toggle the visibility of stress icons");
+        AF._fuelIconsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", bze.isFuelIconVisible, "Toggle the visibility of fuel icons");
+        AF._batteryIconsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", bze.isBatteryIconVisible, "Toggle the visibility of battery icons");
+        AF._seatBeltIconsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", bze.isSeatBeltIconVisible, "Toggle the visibility of seat belt icons");
+        AF._engineIconsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", bze.isEngineIconVisible, "Toggle the visibility of engine icons");
+        AF._bodyHealthBarsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", bze.isBodyHealthIconVisible, "Toggle the visibility of body health bars");
+        AF._lightIconsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", bze.isLightIconVisible, "Toggle the visibility of light icons");
+        AF._mainIconsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", bze.isMainIconVisible, "Toggle the visibility of main icons");
         // The handlers forward to the actions, so each group's update-and-save steps live in one
         // place.
         AF._healthIconsVisibleCheckbox.CheckboxEvent += delegate (NativeUI.UIMenuCheckboxItem sender, bool e)

@@ -250,10 +250,10 @@ public partial class VHud_Mod : Script
         }
     }
 
-    private void UpdateStoreBlipVisibility()
+    internal void UpdateStoreBlipVisibility()
     {
         // Check if both hunger and thirst bars are hidden
-        bool shouldHideBlips = !isHungerBarVisible && !isThirstBarVisible;
+        bool shouldHideBlips = !showShopBlips || (!isHungerBarVisible && !isThirstBarVisible);
 
 
         // Loop through all store blips and update their visibility
@@ -263,33 +263,24 @@ public partial class VHud_Mod : Script
         }
     }
 
-    private void UpdateFuelBlipVisibility()
+    internal void UpdateFuelBlipVisibility()
     {
-        // Fuel station blips follow the fuel bar's visibility.
+        // Fuel station blips follow the fuel blip setting and the fuel bar's visibility.
         foreach (var blip in fuelBlips)
-            blip.Alpha = isFuelBarVisible ? 255 : 0;
+            blip.Alpha = showFuelBlips && isFuelBarVisible ? 255 : 0;
     }
 
-    private void UpdateFruitStandBlipVisibility()
-    {
-        // Fruit stands sell food and drink, so their blips follow the hunger and thirst bars like the stores.
-        bool shouldHideBlips = !isHungerBarVisible && !isThirstBarVisible;
-        foreach (var blip in fruitStandBlips)
-            blip.Alpha = shouldHideBlips ? 0 : 255;
-    }
+    // Each kind of blip follows its show setting from the settings menu.
+    internal void UpdateFruitStandBlipVisibility() => SetBlipsVisible(fruitStandBlips, showFruitStandBlips);
+    internal void UpdatePharmacyBlipVisibility() => SetBlipsVisible(pharmacyBlips, showPharmacyBlips);
+    internal void UpdateChargerBlipVisibility() => SetBlipsVisible(chargerBlips, showChargerBlips);
+    internal void UpdateMotelBlipVisibility() => SetBlipsVisible(motelBlips, showMotelBlips);
+    internal void UpdateBankBlipVisibility() => SetBlipsVisible(loanBlips, showBankBlips);
 
-    private void UpdatePharmacyBlipVisibility()
+    private static void SetBlipsVisible(List<Blip> blips, bool visible)
     {
-        // Pharmacy blips follow the health bar's visibility.
-        foreach (var blip in pharmacyBlips)
-            blip.Alpha = isHealthBarVisible ? 255 : 0;
-    }
-
-    private void UpdateChargerBlipVisibility()
-    {
-        // Charger blips follow the battery bar's visibility.
-        foreach (var blip in chargerBlips)
-            blip.Alpha = isBatteryBarVisible ? 255 : 0;
+        foreach (var blip in blips)
+            blip.Alpha = visible ? 255 : 0;
     }
 
     private void SetWaypointToNearestFuelStation(Vector3 position)

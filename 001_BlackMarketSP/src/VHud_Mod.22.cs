@@ -238,6 +238,9 @@ public partial class VHud_Mod : Script
     private string bankIconTexture = "bank_icon";
     private string _seatBeltClickSound = "scripts/V_Hud/seatbelt_on.wav";
     private string _seatBeltUnclickSound = "scripts/V_Hud/seatbelt_off.wav";
+    // The cash board's X and Y gaps (the settings menu's text and cash positions).
+    public float boardPosX;
+    public float boardPosY;
     private bool _ejectTriggered;
     private int _seatbeltTimestamp;
 
