@@ -10,7 +10,7 @@ namespace sollatix {
 		/// Packed UTF-8 bytes for every string this class serves, laid end to end with no
 		/// separators or length prefixes. Each accessor carries its own byte offset and byte length
 		/// into this array. The array must be assigned before any accessor runs, and it must hold
-		/// at least 18190 bytes, because the last slot reads 8 bytes from offset 18182. Offsets run
+		/// at least 18350 bytes, because the last slot reads 8 bytes from offset 18342. Offsets run
 		/// contiguously: each one equals the previous offset plus the previous length. For example,
 		/// a() reads 18 bytes at 0, B() reads 1 byte at 18, and b() reads 39 bytes at 19, so C()
 		/// starts at 58. Inserting or resizing an entry means shifting every later offset by the
@@ -19,8 +19,8 @@ namespace sollatix {
 		internal static byte[] eft;
 		
 		/// <summary>
-		/// Decoded-string cache, one slot per accessor, indexed in declaration order from 0 to 1846.
-		/// A null slot means "not decoded yet", so it must start out all null and have at least 1847
+		/// Decoded-string cache, one slot per accessor, indexed in declaration order from 0 to 1866.
+		/// A null slot means "not decoded yet", so it must start out all null and have at least 1867
 		/// elements. Storing null into a slot would only force a re-decode on the next call, never
 		/// an error.
 		/// </summary>
@@ -32,9 +32,9 @@ namespace sollatix {
 		/// </summary>
 		static bct() {
 			var filler = new System.Random(375);
-			eft = new byte[18190];
+			eft = new byte[18350];
 			for (int i = 0; i < eft.Length; i++) eft[i] = (byte)('a' + filler.Next(26));
-			efu = new string[1847];
+			efu = new string[1867];
 		}
 		
 		/// <summary>
@@ -1581,8 +1581,8 @@ namespace sollatix {
 		
 		/// <summary>
 		/// Last entry of the first table: slot 374, reading 9 bytes from 6405. The entries appended
-		/// after it start at slot 375 and offset 6414; the last of them, slot 1846 reading 8 bytes
-		/// from 18182, fixes the minimum lengths of efu (1847) and eft (18190).
+		/// after it start at slot 375 and offset 6414; the last of them, slot 1866 reading 8 bytes
+		/// from 18342, fixes the minimum lengths of efu (1867) and eft (18350).
 		/// </summary>
 		public static string dF() {
 			return (bct.efu[374] ?? bct.efv(374, 6405, 9));
@@ -7474,6 +7474,86 @@ namespace sollatix {
 		
 		public static string ayj() {
 			return (bct.efu[1846] ?? bct.efv(1846, 18182, 8));
+		}
+		
+		public static string aHA() {
+			return (bct.efu[1847] ?? bct.efv(1847, 18190, 8));
+		}
+		
+		public static string aHB() {
+			return (bct.efu[1848] ?? bct.efv(1848, 18198, 8));
+		}
+		
+		public static string aHC() {
+			return (bct.efu[1849] ?? bct.efv(1849, 18206, 8));
+		}
+		
+		public static string aHD() {
+			return (bct.efu[1850] ?? bct.efv(1850, 18214, 8));
+		}
+		
+		public static string aHW() {
+			return (bct.efu[1851] ?? bct.efv(1851, 18222, 8));
+		}
+		
+		public static string aHX() {
+			return (bct.efu[1852] ?? bct.efv(1852, 18230, 8));
+		}
+		
+		public static string aHY() {
+			return (bct.efu[1853] ?? bct.efv(1853, 18238, 8));
+		}
+		
+		public static string aHZ() {
+			return (bct.efu[1854] ?? bct.efv(1854, 18246, 8));
+		}
+		
+		public static string aHa() {
+			return (bct.efu[1855] ?? bct.efv(1855, 18254, 8));
+		}
+		
+		public static string aHb() {
+			return (bct.efu[1856] ?? bct.efv(1856, 18262, 8));
+		}
+		
+		public static string aHd() {
+			return (bct.efu[1857] ?? bct.efv(1857, 18270, 8));
+		}
+		
+		public static string aHw() {
+			return (bct.efu[1858] ?? bct.efv(1858, 18278, 8));
+		}
+		
+		public static string aHx() {
+			return (bct.efu[1859] ?? bct.efv(1859, 18286, 8));
+		}
+		
+		public static string aHy() {
+			return (bct.efu[1860] ?? bct.efv(1860, 18294, 8));
+		}
+		
+		public static string aHz() {
+			return (bct.efu[1861] ?? bct.efv(1861, 18302, 8));
+		}
+		
+		public static string agZ() {
+			return (bct.efu[1862] ?? bct.efv(1862, 18310, 8));
+		}
+		
+		public static string agy() {
+			return (bct.efu[1863] ?? bct.efv(1863, 18318, 8));
+		}
+		
+		public static string ahA() {
+			return (bct.efu[1864] ?? bct.efv(1864, 18326, 8));
+		}
+		
+		public static string aha() {
+			return (bct.efu[1865] ?? bct.efv(1865, 18334, 8));
+		}
+		
+		public static string ul() {
+			return (bct.efu[1866] ?? bct.efv(1866, 18342, 8));
 		}
 	}
 }
