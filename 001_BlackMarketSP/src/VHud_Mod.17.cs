@@ -190,17 +190,17 @@ public partial class VHud_Mod : Script
                 totalValue += itemTotal;
                 
                 // Individual sale notification
-                UI.Notification.Show($"Sold {actualSold}x {itemName} for ${itemTotal}");
+                GTA.UI.Notification.Show($"Sold {actualSold}x {itemName} for ${itemTotal}");
             }
         }
         
         if (totalValue > 0)
         {
-            UI.Notification.Show($"Total Sale Complete: ${totalValue}");
+            GTA.UI.Notification.Show($"Total Sale Complete: ${totalValue}");
         }
         else
         {
-            UI.Notification.Show("No items to sell");
+            GTA.UI.Notification.Show("No items to sell");
         }
         
         // Clear and refresh
