@@ -6,8 +6,6 @@ using System.Media;
 using GTA;
 using GTA.Math;
 using GTA.Native;
-using NativeUI;
-using iFruitAddon2;
 using Cursor = System.Windows.Forms.Cursor;
 
 
