@@ -1782,10 +1782,10 @@ public class BarberShop : Script
 
             // **Restore Hair First**
             string model = GetModelKey(playerPed);
-            // Hair is read first with separate key names and applied directly with its own waits,
-            // outside ApplyComponent.
-            int hairValue = settings.GetValue(model, qs.w(), _applied[qs.b()].DefaultItem);
-            int hairColorValue = settings.GetValue(model, qs.X(), _applied[qs.b()].DefaultTexture);
+            // Hair is read first, under the keys SaveAppearance writes, and applied directly with
+            // its own waits, outside ApplyComponent.
+            int hairValue = settings.GetValue(model, qs.b() + qs.v(), _applied[qs.b()].DefaultItem);
+            int hairColorValue = settings.GetValue(model, qs.b() + qs.W(), _applied[qs.b()].DefaultTexture);
 
             // Restore Other Components
             foreach (var key in _applied.Keys.ToList())
