@@ -271,10 +271,10 @@ public class SurgeryShop : Script
         var state = immersiveMode ? componentsTemp : currentComponents;
         if (state == null || !state.ContainsKey(categoryKey)) return;
 
-        // A request that matches the stored value returns before anything is pushed, so clicking
-        // an arrow that cannot change the value never adds an empty undo step.
-        if (type == pa.qs.H() && state[categoryKey].Item == targetIndex) return;
-        if (type == pa.qs.h() && state[categoryKey].Texture == targetIndex) return;
+        // In the menu a request that matches the stored value returns before anything is pushed,
+        // so clicking an arrow that cannot change the value never adds an empty undo step.
+        if (immersiveMode && type == pa.qs.H() && state[categoryKey].Item == targetIndex) return;
+        if (immersiveMode && type == pa.qs.h() && state[categoryKey].Texture == targetIndex) return;
 
         if (immersiveMode)
         {
@@ -400,7 +400,7 @@ public class SurgeryShop : Script
         // was loaded for. This keeps one character's saved face from being written onto another.
         if (HeritageHelper.BuildProfileKey(playerPed) != currentProfileKey) return;
 
-        foreach (var kvp in stateDict)
+        foreach (var kvp in stateDict.ToList())
         {
             // The item is written before the texture, so an overlay is switched to its new index
             // before its opacity is applied.

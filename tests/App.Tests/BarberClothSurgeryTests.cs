@@ -46,4 +46,45 @@ namespace Tests
             }
         }
     }
+
+    public class SurgeryShopTests
+    {
+        // Parent 1 +, eye colour +, overlay +, overlay opacity +, first face feature +.
+        const string Open = "at 357.4 -589.0 43.3\ntick 2\nkey E\ntick 3";
+        const string Changes = "mouse 0.095 0.14\nclick\nmouse 0.095 0.62\nclick\nmouse 0.095 0.74\nclick\nmouse 0.205 0.74\nclick\nmouse 0.095 0.86\nclick";
+        const string Buy = "mouse 0.05 0.92\nclick\ntick 2";
+
+        static object Face(EntityData p) => new { p.EyeColor, Overlay = p.HeadOverlays.TryGetValue(9, out var o) ? o[0] + "," + o[1] : "", Feature = p.FaceFeatures[0] };
+
+        [Fact]
+        public void BuyingChargesTheChangedRowsAndAppliesAndSavesTheFace()
+        {
+            using (var game = new GameRun(new[] { typeof(SurgeryShop) }))
+            {
+                GameState.ChangePlayerModel(GameState.Joaat(pa.qs.I()));
+                game.Do("tick 12").Do(Open).Do(Changes).Do(Buy);
+                Assert.Equal(4600, game.Money);
+                Assert.Equal(new { EyeColor = 1, Overlay = "0,0.1", Feature = 0.1f }.ToString(), Face(game.Player).ToString());
+                Assert.Equal(1f, game.Player.HeadBlend[0]);
+                Assert.Contains("= 1", game.Read(pa.qs.EX()));
+            }
+        }
+
+        [Fact]
+        public void CancelRevertsTheFaceAndTheBoughtFaceIsPutBackOnANewPed()
+        {
+            using (var game = new GameRun(new[] { typeof(SurgeryShop) }))
+            {
+                GameState.ChangePlayerModel(GameState.Joaat(pa.qs.I()));
+                game.Do("tick 12").Do(Open).Do(Changes).Do(Buy);
+                var bought = Face(game.Player).ToString();
+                game.Do(Open).Do("mouse 0.095 0.62\nclick\nmouse 0.095 0.86\nclick").Do("mouse 0.12 0.92\nclick\nmouse 0.29 0.08\nclick\ntick 2");
+                Assert.Equal(bought, Face(game.Player).ToString());
+                Assert.Equal(4600, game.Money);
+                GameState.ChangePlayerModel(game.Player.Model);
+                game.Do("tick 12");
+                Assert.Equal(bought, Face(game.Player).ToString());
+            }
+        }
+    }
 }
