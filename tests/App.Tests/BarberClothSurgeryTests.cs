@@ -87,4 +87,38 @@ namespace Tests
             }
         }
     }
+
+    public class ClothShopTests
+    {
+        const string Open = "at 72.3 -1399.1 28.4\ntick 2\nkey E\ntick 3";
+        const string TopNext = "mouse 0.095 0.37\nclick", TopPrev = "mouse 0.035 0.37\nclick", HatNext = "mouse 0.095 0.13\nclick";
+        const string Pay = "mouse 0.05 0.92\nclick\nmouse 0.30 0.11\nclick\ntick 2";
+
+        static GameRun Start()
+        {
+            var game = new GameRun(new[] { typeof(ClothShop) });
+            GameState.ChangePlayerModel(GameState.Joaat(pa.qs.I()));
+            game.Do("tick 2");
+            return game;
+        }
+
+        [Fact]
+        public void CheckingOutChargesTheTotalAndOwnedPiecesAreFreeAfterwards()
+        {
+            using (var game = Start())
+            {
+                game.Do(Open).Do(TopNext).Do(Pay);
+                Assert.Equal(4900, game.Money);
+                game.Do(Open).Do("mouse 0.065 0.37\nclick\ntype 2\nkey Enter\ntick 2").Do(Pay);
+                Assert.Equal(4800, game.Money);
+                Assert.Equal(2, game.Player.Components[11][0]);
+                game.Do(Open).Do(TopPrev).Do(HatNext).Do(Pay);
+                Assert.Equal(4700, game.Money);
+                Assert.Equal(1, game.Player.Components[11][0]);
+                Assert.Equal(0, game.Player.Props[0][0]);
+                Assert.NotEqual("", game.Read(pa.qs.aO()));
+                Assert.Contains("[" + pa.qs.Bc() + game.Player.Model + "]", game.Read(pa.qs.aR()));
+            }
+        }
+    }
 }
