@@ -1970,6 +1970,10 @@ public class ClothShop : Script
             componentData[key].Texture = settings.GetValue<int>(playerPrefix, key + qs.W(), componentData[key].DefaultTexture);
         }
 
+        // Layers go on first: at a model change they were saved from the new ped, so the saved
+        // pieces are put on over them.
+        LoadLayersOfProps(settings,playerPrefix);
+
         bool wasFlagSet = ignoreValueChange;
         ignoreValueChange = true;
         foreach (var kvp in componentData)
@@ -1978,9 +1982,6 @@ public class ClothShop : Script
             ApplyComponent(kvp.Key, qs.h(), kvp.Value.Texture);
         }
         ignoreValueChange = wasFlagSet;
-
-
-        LoadLayersOfProps(settings,playerPrefix);
     }
 
 

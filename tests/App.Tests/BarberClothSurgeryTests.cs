@@ -120,5 +120,51 @@ namespace Tests
                 Assert.Contains("[" + pa.qs.Bc() + game.Player.Model + "]", game.Read(pa.qs.aR()));
             }
         }
+
+        [Fact]
+        public void AnOutfitIsSavedListedWornRenamedAndDeleted()
+        {
+            using (var game = Start())
+            {
+                const string Manage = "mouse 0.18 0.97\nclick\nmouse 0.30 0.035\ntick 2";
+                game.Do(Open).Do("mouse 0.05 0.97\nclick\ntype WORK\nkey Enter\ntick 2");
+                Assert.Contains("WORK", game.Read(pa.qs.aR()));
+                game.Do(Manage).Do("click\ntick 2");
+                Assert.Contains("WORK@", game.Output);
+                Assert.Contains(pa.qs.BA() + "WORK", game.Output);
+                game.Do(Manage).Do("key Right\ntype HOME\nkey Enter\ntick 2");
+                Assert.Contains("HOME", game.Read(pa.qs.aR()));
+                Assert.DoesNotContain("WORK", game.Read(pa.qs.aR()));
+                game.Do("key Delete\ntick 2");
+                Assert.Empty(ClothConfig.Outfits);
+            }
+        }
+
+        [Fact]
+        public void TheLookIsRestoredAfterAModelChangeARespawnAndAnArrest()
+        {
+            using (var game = Start())
+            {
+                int male = game.Player.Model;
+                game.Do(Open).Do(TopNext).Do(Pay);
+                GameState.ChangePlayerModel(GameState.Joaat(pa.qs.i()));
+                game.Do("tick 3");
+                GameState.ChangePlayerModel(male);
+                game.Do("tick 3");
+                Assert.Equal(1, game.Player.Components[11][0]);
+                game.Player.Health = 0;
+                game.Do("tick 2");
+                game.Player.Health = 200;
+                game.Player.Components.Clear();
+                game.Do("tick 2");
+                Assert.Equal(1, game.Player.Components[11][0]);
+                GameState.IsBusted = true;
+                game.Do("tick 2");
+                GameState.IsBusted = false;
+                game.Player.Components.Clear();
+                game.Do("tick 2");
+                Assert.Equal(1, game.Player.Components[11][0]);
+            }
+        }
     }
 }
