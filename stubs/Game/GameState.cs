@@ -245,6 +245,8 @@ namespace GameStandIn
                 ControlsDown.UnionWith(controlsHeld);
                 ScreenText.Clear();
                 helpShownThisFrame = false;
+                // The game starts the engine of the player's vehicle when the driver accelerates.
+                if (Get(Player.Vehicle) is EntityData driven && Player.Seat == -1 && ControlsDown.Contains(71)) driven.Extra.Remove("engineOff");
                 foreach (var e in Entities.Values.ToList())
                 {
                     if (e.Frozen || (e.Velocity.X == 0 && e.Velocity.Y == 0 && e.Velocity.Z == 0)) continue;

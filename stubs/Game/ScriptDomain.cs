@@ -128,6 +128,8 @@ namespace GameStandIn
     {
         public static readonly List<ScriptRunner> Runners = new List<ScriptRunner>();
         public static readonly HashSet<int> ControlsHeld = new HashSet<int>();
+        /// <summary>The keys held down now (Game.IsKeyPressed).</summary>
+        public static readonly HashSet<Keys> KeysHeld = new HashSet<Keys>();
 
         /// <summary>Every public, non-abstract class deriving from a type named GTA.Script.</summary>
         public static IEnumerable<Type> ScriptTypes(Assembly assembly)
@@ -160,6 +162,7 @@ namespace GameStandIn
         public static void QueueKey(Keys key, bool down)
         {
             var e = new KeyEventArgs(key);
+            if (down) KeysHeld.Add(key); else KeysHeld.Remove(key);
             foreach (var r in Runners) r.QueueKey(e, down);
         }
 
@@ -168,6 +171,7 @@ namespace GameStandIn
             foreach (var r in Runners) r.RunFrame(abort: true);
             Runners.Clear();
             ControlsHeld.Clear();
+            KeysHeld.Clear();
         }
     }
 }

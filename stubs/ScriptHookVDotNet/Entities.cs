@@ -97,6 +97,9 @@ namespace GTA
     {
         public Ped(int handle) : base(handle) { }
         public Tasks Task => new Tasks(this);
+#if !V2
+        public WeaponCollection Weapons => new WeaponCollection(this);
+#endif
         public int Armor { get => Data.Armor; set => Data.Armor = value; }
         public bool BlockPermanentEvents { get; set; }
         public bool IsPlayer => Handle == GameState.Player.Handle;
@@ -147,7 +150,23 @@ namespace GTA
         public float EngineHealth { get => Data.Health; set => Data.Health = (int)value; }
         public float BodyHealth { get => Data.Health; set => Data.Health = (int)value; }
         public bool EngineRunning { get => !Data.Extra.ContainsKey("engineOff"); set { if (value) Data.Extra.Remove("engineOff"); else Data.Extra["engineOff"] = true; } }
+#if !V2
+        public bool IsEngineRunning { get => EngineRunning; set => EngineRunning = value; }
+        public VehicleLockStatus LockStatus { get => Data.Extra.TryGetValue("lock", out var l) ? (VehicleLockStatus)l : VehicleLockStatus.None; set => Data.Extra["lock"] = value; }
+#endif
     }
+
+#if !V2
+    public enum VehicleLockStatus { None = 0, Unlocked = 1, Locked = 2 }
+    public enum LeaveVehicleFlags { None = 0, LeaveDoorOpen = 256 }
+
+    public sealed class WeaponCollection
+    {
+        readonly Ped owner;
+        internal WeaponCollection(Ped p) { owner = p; }
+        public void RemoveAll() => Natives.Call("REMOVE_ALL_PED_WEAPONS", new object[] { owner.Handle, true });
+    }
+#endif
 
     public sealed class Prop : Entity
     {
@@ -179,6 +198,9 @@ namespace GTA
         public void Cower(int duration) => ped.Data.Animation = "cower";
         public void EnterVehicle(Vehicle v, VehicleSeat seat) => ped.SetIntoVehicle(v, seat);
         public void LeaveVehicle() { ped.Data.Vehicle = 0; }
+#if !V2
+        public void LeaveVehicle(LeaveVehicleFlags flags) => LeaveVehicle();
+#endif
         public void WarpIntoVehicle(Vehicle v, VehicleSeat seat) => ped.SetIntoVehicle(v, seat);
     }
 

@@ -27,6 +27,7 @@ namespace GTA.Native
             }
         }
         public static implicit operator InputArgument(bool v) => new InputArgument(v);
+        public static implicit operator InputArgument(byte v) => new InputArgument((int)v);
         public static implicit operator InputArgument(int v) => new InputArgument(v);
         public static implicit operator InputArgument(uint v) => new InputArgument(v);
         public static implicit operator InputArgument(long v) => new InputArgument(v);

@@ -8,7 +8,7 @@ using GTA.Math;
 
 namespace GTA
 {
-    public enum BlipSprite { Standard = 1, BigBlip = 2, PoliceOfficer = 3, Waypoint = 8, Store = 52, Barber = 71, Clothes = 73, TattooParlor = 75, ComedyClub = 102, AmmuNation = 110 }
+    public enum BlipSprite { Standard = 1, BigBlip = 2, PoliceOfficer = 3, Waypoint = 8, Store = 52, Barber = 71, PlaneDrop = 90, Clothes = 73, TattooParlor = 75, ComedyClub = 102, AmmuNation = 110 }
     public enum BlipColor { White = 0, Red = 1, Green = 2, Blue = 3, Yellow = 5, Orange = 17, Purple = 27 }
     public enum MarkerType { UpsideDownCone = 0, VerticalCylinder = 1, ThickChevronUp = 2, ThinChevronUp = 3, CheckeredFlagRect = 4, ChevronUpx1 = 20, ChevronUpx2 = 21, ChevronUpx3 = 22, HorizontalCircleFat = 23, VerticalCircle = 27, DebugSphere = 28 }
 
@@ -35,7 +35,7 @@ namespace GTA
             get => GameStandIn.GameState.Waypoint.HasValue ? Vector3.Of(GameStandIn.GameState.Waypoint.Value) : Vector3.Zero;
             set => GameStandIn.GameState.Waypoint = value.V;
         }
-        public static bool IsKeyPressed(Keys key) => false;
+        public static bool IsKeyPressed(Keys key) => GameStandIn.ScriptDomain.KeysHeld.Contains(key);
 #if V2
         public static bool MissionFlag { get => GameStandIn.GameState.MissionFlag; set => GameStandIn.GameState.MissionFlag = value; }
         public static bool IsControlPressed(int index, Control control) => GameStandIn.GameState.IsControlPressed((int)control);
@@ -49,6 +49,7 @@ namespace GTA
         public static float GetControlNormal(int index, Control control) => GameStandIn.GameState.ControlNormal((int)control);
         public static float GetDisabledControlNormal(int index, Control control) => GameStandIn.GameState.ControlNormal((int)control);
 #else
+        public static float TimeScale { get; set; } = 1f;
         public static bool IsMissionActive { get => GameStandIn.GameState.MissionFlag; set => GameStandIn.GameState.MissionFlag = value; }
         public static bool IsControlPressed(Control control) => GameStandIn.GameState.IsControlPressed((int)control);
         public static bool IsControlJustPressed(Control control) => GameStandIn.GameState.IsControlJustPressed((int)control);
