@@ -662,7 +662,7 @@ public class FlightSchoolScript : Script
         if (distToSchool < 25.0f)
         {
             World.DrawMarker(MarkerType.VerticalCylinder, Config.SchoolPosition - new Vector3(0, 0, 1f), Vector3.Zero, Vector3.Zero, new Vector3(1.5f, 1.5f, 1.0f), System.Drawing.Color.FromArgb(80, 255, 255, 0));
-            if (distToSchool < 2.0f)
+            if (distToSchool < 2.0f && !isTheoryActive)
             {
                 GTA.UI.Screen.ShowHelpTextThisFrame("Press ~INPUT_CONTEXT~ for Flight Menu");
                 if (Game.IsControlJustPressed(GTA.Control.Context))
@@ -1268,11 +1268,6 @@ public class FlightSchoolScript : Script
                     {
                         ClearCheckpoint();
                         PlaySound("CHECKPOINT_NORMAL", "HUD_MINI_GAME_SOUNDSET");
-                        // The aircraft is frozen and locked once parked, and the player is ordered
-                        // out before the taxi stages that follow.
-                        flightVehicle.IsPositionFrozen = true;
-                        Game.Player.Character.Task.LeaveVehicle(LeaveVehicleFlags.LeaveDoorOpen);
-                        flightVehicle.LockStatus = VehicleLockStatus.Locked;
                         UpdateTask(16, 1, 1, true);
                         activeTaskId = 17;
                         ShowInstructorMessage("Aircraft parked.");

@@ -152,14 +152,10 @@ namespace GTA
         public bool EngineRunning { get => !Data.Extra.ContainsKey("engineOff"); set { if (value) Data.Extra.Remove("engineOff"); else Data.Extra["engineOff"] = true; } }
 #if !V2
         public bool IsEngineRunning { get => EngineRunning; set => EngineRunning = value; }
-        public VehicleLockStatus LockStatus { get => Data.Extra.TryGetValue("lock", out var l) ? (VehicleLockStatus)l : VehicleLockStatus.None; set => Data.Extra["lock"] = value; }
 #endif
     }
 
 #if !V2
-    public enum VehicleLockStatus { None = 0, Unlocked = 1, Locked = 2 }
-    public enum LeaveVehicleFlags { None = 0, LeaveDoorOpen = 256 }
-
     public sealed class WeaponCollection
     {
         readonly Ped owner;
@@ -198,9 +194,6 @@ namespace GTA
         public void Cower(int duration) => ped.Data.Animation = "cower";
         public void EnterVehicle(Vehicle v, VehicleSeat seat) => ped.SetIntoVehicle(v, seat);
         public void LeaveVehicle() { ped.Data.Vehicle = 0; }
-#if !V2
-        public void LeaveVehicle(LeaveVehicleFlags flags) => LeaveVehicle();
-#endif
         public void WarpIntoVehicle(Vehicle v, VehicleSeat seat) => ped.SetIntoVehicle(v, seat);
     }
 

@@ -22,7 +22,7 @@ namespace Tests
             Folder = Path.Combine(Path.GetTempPath(), "game-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(Folder, "scripts"));
             Environment.CurrentDirectory = Folder;
-            foreach (var f in files) File.WriteAllText(f.Path, f.Text);
+            foreach (var f in files) { Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(f.Path))); File.WriteAllText(f.Path, f.Text); }
             GameState.Reset();
             GameState.Out = TextWriter.Null;
             ScriptDomain.Start(scripts);
