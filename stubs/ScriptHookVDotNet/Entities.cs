@@ -97,6 +97,9 @@ namespace GTA
     {
         public Ped(int handle) : base(handle) { }
         public Tasks Task => new Tasks(this);
+#if !V2
+        public WeaponCollection Weapons => new WeaponCollection(this);
+#endif
         public int Armor { get => Data.Armor; set => Data.Armor = value; }
         public bool BlockPermanentEvents { get; set; }
         public bool IsPlayer => Handle == GameState.Player.Handle;
@@ -147,7 +150,19 @@ namespace GTA
         public float EngineHealth { get => Data.Health; set => Data.Health = (int)value; }
         public float BodyHealth { get => Data.Health; set => Data.Health = (int)value; }
         public bool EngineRunning { get => !Data.Extra.ContainsKey("engineOff"); set { if (value) Data.Extra.Remove("engineOff"); else Data.Extra["engineOff"] = true; } }
+#if !V2
+        public bool IsEngineRunning { get => EngineRunning; set => EngineRunning = value; }
+#endif
     }
+
+#if !V2
+    public sealed class WeaponCollection
+    {
+        readonly Ped owner;
+        internal WeaponCollection(Ped p) { owner = p; }
+        public void RemoveAll() => Natives.Call("REMOVE_ALL_PED_WEAPONS", new object[] { owner.Handle, true });
+    }
+#endif
 
     public sealed class Prop : Entity
     {
