@@ -223,5 +223,21 @@ namespace GTA
         Attack2 = 257,
         ReplayStartStopRecording = 288,
         ReplayStartStopRecordingSecondary = 289,
+        // Called by VHud_Mod and its fishing script.
+        SelectWeaponUnarmed = 157,
+        SelectWeaponMelee = 158,
+        SelectWeaponHandgun = 159,
+        SelectWeaponShotgun = 160,
+        SelectWeaponSmg = 161,
+        SelectWeaponAutoRifle = 162,
+        SelectWeaponSniper = 163,
+        SelectWeaponHeavy = 164,
+        SelectWeaponSpecial = 165,
+        CellphoneUp = 172,
+        CellphoneDown = 173,
+        CellphoneLeft = 174,
+        CellphoneRight = 175,
+        PrevWeapon = 261,
+        NextWeapon = 262,
     }
 }

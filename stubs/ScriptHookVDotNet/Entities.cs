@@ -74,6 +74,9 @@ namespace GTA
             return new Vector3(Vector3.Dot(d, RightVector), Vector3.Dot(d, ForwardVector), d.Z);
         }
         public bool IsInRangeOf(Vector3 pos, float range) => Position.DistanceTo(pos) < range;
+#if !V2
+        public bool IsInRange(Vector3 pos, float range) => IsInRangeOf(pos, range);
+#endif
         public bool IsNearEntity(Entity e, Vector3 bounds) => e != null && System.Math.Abs(Position.X - e.Position.X) < bounds.X && System.Math.Abs(Position.Y - e.Position.Y) < bounds.Y && System.Math.Abs(Position.Z - e.Position.Z) < bounds.Z;
 
         public Blip AddBlip()
@@ -125,6 +128,13 @@ namespace GTA
         public bool IsInCombat => false;
         public bool IsFalling => false;
         public bool IsIdle => Data.Animation == null;
+#if !V2
+        // Called by VHud_Mod.
+        public bool CanFlyThroughWindscreen { get => !Data.Extra.ContainsKey("noWindscreenFly"); set { if (value) Data.Extra.Remove("noWindscreenFly"); else Data.Extra["noWindscreenFly"] = true; } }
+        public bool CanBeDraggedOutOfVehicle { get => !Data.Extra.ContainsKey("noDragOut"); set { if (value) Data.Extra.Remove("noDragOut"); else Data.Extra["noDragOut"] = true; } }
+        public void Kill() => Data.Health = 0;
+        public void ClearBloodDamage() => Data.Extra.Remove("blood");
+#endif
 
         public void SetIntoVehicle(Vehicle v, VehicleSeat seat)
         {
@@ -152,6 +162,11 @@ namespace GTA
         public bool EngineRunning { get => !Data.Extra.ContainsKey("engineOff"); set { if (value) Data.Extra.Remove("engineOff"); else Data.Extra["engineOff"] = true; } }
 #if !V2
         public bool IsEngineRunning { get => EngineRunning; set => EngineRunning = value; }
+        // Called by VHud_Mod: the class is the one the game state gives the vehicle (0, compacts, if none); the gear
+        // follows the speed; the bones sit at the vehicle's position.
+        public VehicleClass ClassType => Data.Extra.TryGetValue("class", out var c) ? (VehicleClass)(int)c : VehicleClass.Compacts;
+        public int CurrentGear => Speed < 0.1f ? 0 : System.Math.Min(6, 1 + (int)(Speed / 10f));
+        public EntityBoneCollection Bones => new EntityBoneCollection(this);
 #endif
     }
 
@@ -161,12 +176,19 @@ namespace GTA
         readonly Ped owner;
         internal WeaponCollection(Ped p) { owner = p; }
         public void RemoveAll() => Natives.Call("REMOVE_ALL_PED_WEAPONS", new object[] { owner.Handle, true });
+        // Called by VHud_Mod.
+        public bool HasWeapon(WeaponHash weapon) => Natives.Call("HAS_PED_GOT_WEAPON", new object[] { owner.Handle, (uint)weapon, false }) is bool b && b;
     }
 #endif
 
     public sealed class Prop : Entity
     {
         public Prop(int handle) : base(handle) { }
+#if !V2
+        // Called by VHud_Mod.
+        public bool IsBulletProof { get => Data.Extra.ContainsKey("bulletProof"); set { if (value) Data.Extra["bulletProof"] = true; else Data.Extra.Remove("bulletProof"); } }
+        public void Detach() => Data.Extra.Remove("attachedTo");
+#endif
     }
 
     public sealed class Tasks
@@ -194,6 +216,11 @@ namespace GTA
         public void Cower(int duration) => ped.Data.Animation = "cower";
         public void EnterVehicle(Vehicle v, VehicleSeat seat) => ped.SetIntoVehicle(v, seat);
         public void LeaveVehicle() { ped.Data.Vehicle = 0; }
+#if !V2
+        // Called by VHud_Mod.
+        public void LeaveVehicle(Vehicle vehicle, bool closeDoor) { if (vehicle == null || ped.Data.Vehicle == vehicle.Handle) ped.Data.Vehicle = 0; }
+        public void StartScenarioInPlace(string name, int unknownDelay = 0, bool playEnterAnim = true) => ped.Data.Animation = "scenario/" + name;
+#endif
         public void WarpIntoVehicle(Vehicle v, VehicleSeat seat) => ped.SetIntoVehicle(v, seat);
     }
 
@@ -233,6 +260,9 @@ namespace GTA
         public bool IsLoaded => Hash != 0;
         public bool IsPed => true;
         public bool IsVehicle => true;
+#if !V2
+        public bool IsBoat => Function.Call<bool>(GTA.Native.Hash.IS_THIS_MODEL_A_BOAT, Hash);
+#endif
         public void Request() { }
         public bool Request(int timeout) => Hash != 0;
         public void MarkAsNoLongerNeeded() { }
@@ -248,7 +278,7 @@ namespace GTA
         public override string ToString() => "0x" + Hash.ToString("X8");
     }
 
-    public enum PedHash { }
+    public enum PedHash { Fish = 802685111 }
     public enum VehicleHash { }
 
     public sealed class Blip : PoolObject
@@ -284,4 +314,23 @@ namespace GTA
         public void StopPointing() { }
         public Vector3 Direction => (Vector3.Of(Data.PointAt) - Position).Normalized;
     }
+
+#if !V2
+    // Called by VHud_Mod: the game's vehicle classes, and a vehicle's named bones.
+    public enum VehicleClass { Compacts, Sedans, SUVs, Coupes, Muscle, SportsClassics, Sports, Super, Motorcycles, OffRoad, Industrial, Utility, Vans, Cycles, Boats, Helicopters, Planes, Service, Emergency, Military, Commercial, Trains, OpenWheel }
+
+    public sealed class EntityBoneCollection
+    {
+        readonly Entity owner;
+        internal EntityBoneCollection(Entity e) { owner = e; }
+        public EntityBone this[string name] => new EntityBone(owner);
+    }
+
+    public sealed class EntityBone
+    {
+        readonly Entity owner;
+        internal EntityBone(Entity e) { owner = e; }
+        public Vector3 Position => owner.Position;
+    }
+#endif
 }

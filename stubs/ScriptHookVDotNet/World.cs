@@ -8,7 +8,7 @@ using GTA.Math;
 
 namespace GTA
 {
-    public enum BlipSprite { Standard = 1, BigBlip = 2, PoliceOfficer = 3, Waypoint = 8, Store = 52, Barber = 71, PlaneDrop = 90, Clothes = 73, TattooParlor = 75, ComedyClub = 102, AmmuNation = 110, Crate = 306, JerryCan = 361, Heart = 621 }
+    public enum BlipSprite { Standard = 1, BigBlip = 2, PoliceOfficer = 3, Waypoint = 8, Store = 52, Barber = 71, PlaneDrop = 90, Clothes = 73, TattooParlor = 75, ComedyClub = 102, AmmuNation = 110, Crate = 306, JerryCan = 361, Heart = 621, TowTruck = 68, Dock = 356 }
     public enum BlipColor { White = 0, Red = 1, Green = 2, Blue = 3, Yellow = 5, Orange = 17, Purple = 27 }
     public enum MarkerType { UpsideDownCone = 0, VerticalCylinder = 1, ThickChevronUp = 2, ThinChevronUp = 3, CheckeredFlagRect = 4, ChevronUpx1 = 20, ChevronUpx2 = 21, ChevronUpx3 = 22, HorizontalCircleFat = 23, VerticalCircle = 27, DebugSphere = 28 }
 
@@ -36,6 +36,15 @@ namespace GTA
             set => GameStandIn.GameState.Waypoint = value.V;
         }
         public static bool IsKeyPressed(Keys key) => GameStandIn.ScriptDomain.KeysHeld.Contains(key);
+#if !V2
+        // Called by VHud_Mod: the game's on-screen keyboard, waited on frame by frame until it is confirmed or cancelled.
+        public static string GetUserInput(WindowTitle windowTitle, string defaultText, int maxLength)
+        {
+            GTA.Native.Function.Call(GTA.Native.Hash.DISPLAY_ONSCREEN_KEYBOARD, 0, windowTitle.ToString(), "", defaultText, "", "", "", maxLength + 1);
+            while (GTA.Native.Function.Call<int>(GTA.Native.Hash.UPDATE_ONSCREEN_KEYBOARD) == 0) Script.Yield();
+            return GTA.Native.Function.Call<string>(GTA.Native.Hash.GET_ONSCREEN_KEYBOARD_RESULT);
+        }
+#endif
 #if V2
         public static bool MissionFlag { get => GameStandIn.GameState.MissionFlag; set => GameStandIn.GameState.MissionFlag = value; }
         public static bool IsControlPressed(int index, Control control) => GameStandIn.GameState.IsControlPressed((int)control);
@@ -102,6 +111,10 @@ namespace GTA
         public static Ped[] GetAllPeds(params Model[] models) => GetNearbyPeds(Vector3.Zero, float.MaxValue, models);
         public static Vehicle[] GetAllVehicles(params Model[] models) => GetNearbyVehicles(Vector3.Zero, float.MaxValue, models);
         public static Prop[] GetAllProps(params Model[] models) => GetNearbyProps(Vector3.Zero, float.MaxValue, models);
+#if !V2
+        // Called by VHud_Mod.
+        public static Prop GetClosestProp(Vector3 position, float radius, params Model[] models) => GetNearbyProps(position, radius, models).OrderBy(p => p.Position.DistanceTo(position)).FirstOrDefault();
+#endif
 
         static EntityData[] Near(EntityKind kind, Vector3 position, float radius, Model[] models) =>
             GameStandIn.GameState.Entities.Values.Where(e => e.Exists && e.Kind == kind && (models.Length == 0 || models.Any(m => m.Hash == e.Model))
