@@ -178,6 +178,16 @@ namespace GTA
         public void RemoveAll() => Natives.Call("REMOVE_ALL_PED_WEAPONS", new object[] { owner.Handle, true });
         // Called by VHud_Mod.
         public bool HasWeapon(WeaponHash weapon) => Natives.Call("HAS_PED_GOT_WEAPON", new object[] { owner.Handle, (uint)weapon, false }) is bool b && b;
+        public Weapon this[WeaponHash weapon] => new Weapon(owner, weapon);
+    }
+
+    // Called by VHud_Mod: a weapon of a ped, its ammo kept on the ped in the game state.
+    public sealed class Weapon
+    {
+        readonly Ped owner;
+        readonly string key;
+        internal Weapon(Ped p, WeaponHash hash) { owner = p; key = "ammo:" + (uint)hash; }
+        public int Ammo { get => owner.Data.Extra.TryGetValue(key, out var a) ? (int)a : 0; set => owner.Data.Extra[key] = value; }
     }
 #endif
 
