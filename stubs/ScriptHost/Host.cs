@@ -30,13 +30,13 @@ namespace ScriptHost
             { Keys.A, new[] { 34, 63 } },                          // MoveLeftOnly, VehicleMoveLeftOnly
             { Keys.D, new[] { 35, 64 } },                          // MoveRightOnly, VehicleMoveRightOnly
             { Keys.F, new[] { 23, 75 } },                          // Enter, VehicleExit
-            { Keys.X, new[] { 73, 203 } },                         // VehicleDuck, FrontendX
+            { Keys.X, new[] { 73 } },                              // VehicleDuck
             { Keys.G, new[] { 47, 58 } },                          // Detonate, ThrowGrenade
             { Keys.Space, new[] { 22, 76, 203 } },                 // Jump, VehicleHandbrake, FrontendX
             { Keys.ShiftKey, new[] { 21 } },                       // Sprint
             { Keys.Delete, new[] { 214 } },                        // FrontendDelete
-            { Keys.PageUp, new[] { 10, 241 } },                    // ScriptPadUp... CursorScrollUp
-            { Keys.PageDown, new[] { 11, 242 } },                  // CursorScrollDown
+            { Keys.PageUp, new[] { 10 } },                         // ScriptedFlyZUp
+            { Keys.PageDown, new[] { 11 } },                       // ScriptedFlyZDown
             { Keys.Q, new[] { 44 } },                              // Cover
             { Keys.R, new[] { 45, 80 } },                          // Reload, VehicleCinCam
             { Keys.H, new[] { 74 } },                              // VehicleHeadlight
