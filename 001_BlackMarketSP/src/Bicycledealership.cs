@@ -7,7 +7,6 @@ using GTA.Math;
 using GTA.Native;
 using GTA.UI;
 using VHud;
-using VHud_Mileage;
 
 public class Bicycledealership : Script
 {

@@ -7,8 +7,6 @@ using GTA.Math;
 using GTA.UI;
 using GTA.Native;
 using System.Windows.Forms;
-using HuntingIdle;
-using VHud.Logging;
 
 public class RadialMenu : Script
 {

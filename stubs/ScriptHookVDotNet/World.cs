@@ -9,6 +9,9 @@ using GTA.Math;
 namespace GTA
 {
     public enum BlipSprite { Standard = 1, BigBlip = 2, PoliceOfficer = 3, Waypoint = 8, Store = 52, Barber = 71, PlaneDrop = 90, Clothes = 73, TattooParlor = 75, ComedyClub = 102, AmmuNation = 110, Crate = 306, JerryCan = 361, Heart = 621, TowTruck = 68, Dock = 356 }
+#if !V2
+    public enum VehicleDoorIndex { FrontLeftDoor = 0, FrontRightDoor = 1, BackLeftDoor = 2, BackRightDoor = 3, Hood = 4, Trunk = 5 }
+#endif
     public enum BlipColor { White = 0, Red = 1, Green = 2, Blue = 3, Yellow = 5, Orange = 17, Purple = 27 }
     public enum MarkerType { UpsideDownCone = 0, VerticalCylinder = 1, ThickChevronUp = 2, ThinChevronUp = 3, CheckeredFlagRect = 4, ChevronUpx1 = 20, ChevronUpx2 = 21, ChevronUpx3 = 22, HorizontalCircleFat = 23, VerticalCircle = 27, DebugSphere = 28 }
 

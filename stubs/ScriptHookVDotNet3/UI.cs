@@ -8,6 +8,18 @@ namespace GTA.UI
 
     public enum NotificationIcon { DetonateBomb }
 
+    public enum Alignment { Center = 0, Left = 1, Right = 2 }
+
+    /// <summary>A texture drawn on screen (positions in 1280x720 units); drawing prints it as a sprite.</summary>
+    public class Sprite
+    {
+        public string TextureDict, TextureName;
+        public SizeF Size;
+        public PointF Position;
+        public Sprite(string textureDict, string textureName, SizeF size, PointF position) { TextureDict = textureDict; TextureName = textureName; Size = size; Position = position; }
+        public void Draw() => GameStandIn.GameState.DrawText("<" + TextureName + ">", Position.X / Screen.Width, Position.Y / Screen.Height);
+    }
+
     public static class Notification
     {
         public static int Show(string message, bool blinking = false) { GameStandIn.GameState.Notify(message); return 0; }
