@@ -717,6 +717,9 @@ public partial class HudMenuManager
         
        return new UIMenuListItem(title, percentList, FindClosestIndex(percentList, defaultSize));
     }
+
+    // The entries alone, for refilling a list with another step.
+    private List<object> BuildListMenuItem(float startSize, float endSize, float minArrivalSize) => BuildListMenuItem("", startSize, endSize, minArrivalSize, startSize).Items;
     
     /// <summary>
     /// Builds the top-level menu, with a banner sprite of 431 by 107 and one entry per submenu.

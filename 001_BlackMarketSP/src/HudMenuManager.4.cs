@@ -623,5 +623,14 @@ public partial class HudMenuManager
     {
         bze.ApplyPreset(VHud_Mod.PresetType.PreOne);
     }
+
+    // The older gear, unit, speed, mileage and minimap builders above (the root menu uses HudMenuManager.6.cs's)
+    // save what is set, as the fuller copies do.
+    private void UpdateGear() => bze.SaveConfig();
+    private void UpdateUnit() => bze.SaveConfig();
+    private void UpdateSpeedNumber() => bze.SaveConfig();
+    private void UpdateSpeedBar() => bze.SaveConfig();
+    private void UpdateMileage() { bze.ApplyMileageHeaderSettings(); bze.SaveConfig(); }
+    private void UpdateMinimap() => bze.SaveMinimapConfig();
   
 }

@@ -46,7 +46,9 @@ public partial class HudMenuManager
             menu.AddItem(item);
             // func() runs right away, not when the entry is clicked. Each submenu therefore reads
             // its bze values now, so later changes to those values are not reflected in its lists.
-            menu.BindMenuToItem(func(), item);
+            var submenu = func();
+            sizeMenus.Add(submenu);
+            menu.BindMenuToItem(submenu, item);
         }
 
         return menu;

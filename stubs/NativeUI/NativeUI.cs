@@ -150,12 +150,18 @@ namespace NativeUI
         internal virtual string Show() => string.IsNullOrEmpty(RightLabel) ? Text : Text + " " + RightLabel;
     }
 
-    /// <summary>A list item's OnListChanged: the scripts subscribe both (item, index) and (menu, item, index) handlers.</summary>
-    public class ListChangedHandlers
+    /// <summary>A list item's OnListChanged: the scripts subscribe both (item, index) and (menu, item, index) handlers.
+    /// The (item, index) operator is in the derived class, so it is chosen whenever it fits (also for a parameterless
+    /// `delegate { }`); the (menu, item, index) one in the base class is looked up only when it does not.</summary>
+    public class ListChangedHandlers : MenuListChangedHandlers
     {
         internal ItemListEvent ItemHandlers;
-        internal ListChangedEvent MenuHandlers;
         public void operator +=(ItemListEvent handler) => ItemHandlers += handler;
+    }
+
+    public class MenuListChangedHandlers
+    {
+        internal ListChangedEvent MenuHandlers;
         public void operator +=(ListChangedEvent handler) => MenuHandlers += handler;
     }
 
