@@ -569,3 +569,14 @@ public static class Position19Keys
 {
     public const string barAReference = "Bank";
 }
+
+// The fishing spots and fish market of LocationHelper: their settings file, sections, numbered keys and blip names.
+public static class StringComparerEncryptor
+{
+    public static string rdetDryhfgjngm() => "scripts/V_Hud/rdetDryhfgjngm.ini";
+    public static string rtjhfgjh() => "rtjhfgjh{0}";
+    public static string dfghsdfghfdg() => "dfghsdfghfdg";
+    public static string rdghdghjjfghj() => "rdghdghjjfghj";
+    public static string dfghdfgftyj() => "dfghdfgftyj";
+    public static string gjhkertghjery() => "gjhkertghjery";
+}

@@ -94,6 +94,9 @@ namespace GTA
         public override int GetHashCode() => Handle;
         public static bool operator ==(Entity a, Entity b) => a is null ? b is null : a.Equals(b);
         public static bool operator !=(Entity a, Entity b) => !(a == b);
+
+        // Called by the fishing catch (FishItem): a push, taken as a change of velocity.
+        public void ApplyForce(Vector3 direction) => Velocity += direction;
     }
 
     public sealed class Ped : Entity
