@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
+using Screen = GTA.UI.Screen;
 
 public class WeaponCraftingSystem : Script
 {

@@ -239,5 +239,8 @@ namespace GTA
         CellphoneRight = 175,
         PrevWeapon = 261,
         NextWeapon = 262,
+        // Called by the economy and jobs.
+        CellphoneSelect = 176,
+        CellphoneCancel = 177,
     }
 }

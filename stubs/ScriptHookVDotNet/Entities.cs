@@ -94,6 +94,11 @@ namespace GTA
         public override int GetHashCode() => Handle;
         public static bool operator ==(Entity a, Entity b) => a is null ? b is null : a.Equals(b);
         public static bool operator !=(Entity a, Entity b) => !(a == b);
+#if !V2
+        // Called by the economy and jobs.
+        public void Detach() => Data.Extra.Remove("attachedTo");
+        public bool HasGravity { get => !Data.Extra.ContainsKey("noGravity"); set { if (value) Data.Extra.Remove("noGravity"); else Data.Extra["noGravity"] = true; } }
+#endif
     }
 
     public sealed class Ped : Entity
@@ -142,6 +147,15 @@ namespace GTA
             Data.Seat = (int)seat;
             if (v != null) Data.Position = v.Data.Position;
         }
+#if !V2
+        // Called by the economy and jobs: the game state holds no melee fights and only human peds; the flags and the
+        // relationship group are kept on the ped.
+        public bool IsInMeleeCombat => false;
+        public bool IsHuman => true;
+        public bool AlwaysKeepTask { get => Data.Extra.ContainsKey("keepTask"); set { if (value) Data.Extra["keepTask"] = true; else Data.Extra.Remove("keepTask"); } }
+        public bool CanRagdoll { get => !Data.Extra.ContainsKey("noRagdoll"); set { if (value) Data.Extra.Remove("noRagdoll"); else Data.Extra["noRagdoll"] = true; } }
+        public RelationshipGroup RelationshipGroup { get => Data.Extra.TryGetValue("relGroup", out var g) ? (int)g : 0; set => Data.Extra["relGroup"] = value.Hash; }
+#endif
     }
 
     public enum Gender { Male, Female }
@@ -179,6 +193,9 @@ namespace GTA
         // Called by VHud_Mod.
         public bool HasWeapon(WeaponHash weapon) => Natives.Call("HAS_PED_GOT_WEAPON", new object[] { owner.Handle, (uint)weapon, false }) is bool b && b;
         public Weapon this[WeaponHash weapon] => new Weapon(owner, weapon);
+        // Called by the economy and jobs: the weapon in hand, kept on the ped (unarmed if none).
+        public Weapon Current => new Weapon(owner, owner.Data.Extra.TryGetValue("weapon", out var w) ? (WeaponHash)w : WeaponHash.Unarmed);
+        public bool Select(WeaponHash weapon, bool equipNow) { owner.Data.Extra["weapon"] = weapon; return true; }
     }
 
     // Called by VHud_Mod: a weapon of a ped, its ammo kept on the ped in the game state.
@@ -186,8 +203,10 @@ namespace GTA
     {
         readonly Ped owner;
         readonly string key;
-        internal Weapon(Ped p, WeaponHash hash) { owner = p; key = "ammo:" + (uint)hash; }
+        internal Weapon(Ped p, WeaponHash hash) { owner = p; key = "ammo:" + (uint)hash; Hash = hash; }
         public int Ammo { get => owner.Data.Extra.TryGetValue(key, out var a) ? (int)a : 0; set => owner.Data.Extra[key] = value; }
+        // Called by the economy and jobs.
+        public WeaponHash Hash { get; }
     }
 #endif
 
@@ -232,6 +251,11 @@ namespace GTA
         public void StartScenarioInPlace(string name, int unknownDelay = 0, bool playEnterAnim = true) => ped.Data.Animation = "scenario/" + name;
 #endif
         public void WarpIntoVehicle(Vehicle v, VehicleSeat seat) => ped.SetIntoVehicle(v, seat);
+#if !V2
+        // Called by the economy and jobs.
+        public void AimAt(Entity target, int duration) => ped.Data.Animation = "aim";
+        public void ReactAndFlee(Ped from) => ped.Data.Animation = "flee";
+#endif
     }
 
     [Flags]
@@ -255,6 +279,11 @@ namespace GTA
         public bool IsTargetting(Entity e) => false;
         public Entity TargetedEntity => null;
         public Vehicle LastVehicle => Character.CurrentVehicle;
+#if !V2
+        // Called by the economy and jobs: aiming is the held Aim control; a new model gives the player a new ped.
+        public bool IsAiming => GameState.IsControlPressed((int)Control.Aim);
+        public bool ChangeModel(Model model) { GameState.ChangePlayerModel(model.Hash); return true; }
+#endif
     }
 
     public struct Model : IEquatable<Model>, INativeValue
@@ -288,7 +317,7 @@ namespace GTA
         public override string ToString() => "0x" + Hash.ToString("X8");
     }
 
-    public enum PedHash { Fish = 802685111 }
+    public enum PedHash { Fish = 802685111, FreemodeMale01 = 1885233650 }
     public enum VehicleHash { }
 
     public sealed class Blip : PoolObject

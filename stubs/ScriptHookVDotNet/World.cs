@@ -8,11 +8,11 @@ using GTA.Math;
 
 namespace GTA
 {
-    public enum BlipSprite { Standard = 1, BigBlip = 2, PoliceOfficer = 3, Waypoint = 8, Store = 52, Barber = 71, PlaneDrop = 90, Clothes = 73, TattooParlor = 75, ComedyClub = 102, AmmuNation = 110, Crate = 306, JerryCan = 361, Heart = 621, TowTruck = 68, Dock = 356 }
+    public enum BlipSprite { Standard = 1, BigBlip = 2, PoliceOfficer = 3, Waypoint = 8, Store = 52, Barber = 71, PlaneDrop = 90, Clothes = 73, TattooParlor = 75, ComedyClub = 102, AmmuNation = 110, Crate = 306, JerryCan = 361, Heart = 621, TowTruck = 68, Dock = 356, SonicMissionRoller = 1 }
 #if !V2
     public enum VehicleDoorIndex { FrontLeftDoor = 0, FrontRightDoor = 1, BackLeftDoor = 2, BackRightDoor = 3, Hood = 4, Trunk = 5 }
 #endif
-    public enum BlipColor { White = 0, Red = 1, Green = 2, Blue = 3, Yellow = 5, Orange = 17, Purple = 27 }
+    public enum BlipColor { White = 0, Red = 1, Green = 2, Blue = 3, Yellow = 5, Orange = 17, Purple = 27, WhiteNotPure = 4 }
     public enum MarkerType { UpsideDownCone = 0, VerticalCylinder = 1, ThickChevronUp = 2, ThinChevronUp = 3, CheckeredFlagRect = 4, ChevronUpx1 = 20, ChevronUpx2 = 21, ChevronUpx3 = 22, HorizontalCircleFat = 23, VerticalCircle = 27, DebugSphere = 28 }
 
     public static class Game
@@ -72,6 +72,10 @@ namespace GTA
         public static float GetControlValueNormalized(Control control) => GameStandIn.GameState.ControlNormal((int)control);
         public static float GetDisabledControlValueNormalized(Control control) => GameStandIn.GameState.ControlNormal((int)control);
 #endif
+#if !V2
+        // Called by the economy and jobs.
+        public static bool IsCutsceneActive => GTA.Native.Function.Call<bool>(GTA.Native.Hash.IS_CUTSCENE_ACTIVE);
+#endif
     }
 
     public static class World
@@ -117,6 +121,26 @@ namespace GTA
 #if !V2
         // Called by VHud_Mod.
         public static Prop GetClosestProp(Vector3 position, float radius, params Model[] models) => GetNearbyProps(position, radius, models).OrderBy(p => p.Position.DistanceTo(position)).FirstOrDefault();
+        // Called by the economy and jobs: the ground is the height the game's ground native gives; a ray hits the
+        // nearest entity of the asked kind that lies within a metre of it (not one it starts inside).
+        public static TimeSpan CurrentTimeOfDay => CurrentDayTime;
+        public static float GetGroundHeight(Vector3 position)
+        {
+            var z = new GameStandIn.OutValue();
+            GameStandIn.Natives.Call("GET_GROUND_Z_FOR_3D_COORD", new object[] { position.X, position.Y, position.Z, z, false });
+            return z.Value is float f ? f : 0f;
+        }
+        public static RaycastResult Raycast(Vector3 source, Vector3 target, IntersectFlags options, Entity ignoreEntity = null)
+        {
+            var dir = (target - source).Normalized;
+            float length = (target - source).Length();
+            var kind = options == IntersectFlags.Peds ? EntityKind.Ped : (EntityKind?)null;
+            var hit = GameStandIn.GameState.Entities.Values.Where(e => e.Exists && (kind == null || e.Kind == kind) && e.Handle != (ignoreEntity?.Handle ?? 0))
+                .Select(e => (e, along: Vector3.Dot(Vector3.Of(e.Position) - source, dir)))
+                .Where(h => h.along >= 1f && h.along <= length && (source + dir * h.along).DistanceTo(Vector3.Of(h.e.Position)) <= 1f)
+                .OrderBy(h => h.along).FirstOrDefault();
+            return hit.e == null ? new RaycastResult() : new RaycastResult(Entity.FromHandle(hit.e.Handle), source + dir * hit.along);
+        }
 #endif
 
         static EntityData[] Near(EntityKind kind, Vector3 position, float radius, Model[] models) =>

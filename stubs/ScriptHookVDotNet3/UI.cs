@@ -18,6 +18,8 @@ namespace GTA.UI
         public PointF Position;
         public Sprite(string textureDict, string textureName, SizeF size, PointF position) { TextureDict = textureDict; TextureName = textureName; Size = size; Position = position; }
         public void Draw() => GameStandIn.GameState.DrawText("<" + TextureName + ">", Position.X / Screen.Width, Position.Y / Screen.Height);
+        // Called by the economy and jobs.
+        public Sprite(string textureDict, string textureName, SizeF size, PointF position, Color color, float rotation) : this(textureDict, textureName, size, position) { }
     }
 
     public static class Notification
@@ -36,6 +38,9 @@ namespace GTA.UI
         public static Size Resolution => new Size(1920, 1080);
         public static void ShowSubtitle(string message, int duration = 2500) => GameStandIn.GameState.Subtitle(message);
         public static void ShowHelpTextThisFrame(string message, bool beep = true) => GameStandIn.GameState.Help(message);
+        // Called by the economy and jobs.
+        public static void ShowHelpText(string message, int duration = -1, bool beep = true, bool looped = false) => GameStandIn.GameState.Help(message);
+        public static float AspectRatio => (float)Resolution.Width / Resolution.Height;
     }
 }
 
