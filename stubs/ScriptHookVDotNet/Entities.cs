@@ -94,6 +94,12 @@ namespace GTA
         public override int GetHashCode() => Handle;
         public static bool operator ==(Entity a, Entity b) => a is null ? b is null : a.Equals(b);
         public static bool operator !=(Entity a, Entity b) => !(a == b);
+#if !V2
+        // Called by the dealerships, schools and mileage.
+        public int Opacity { get => Data.Alpha; set => Data.Alpha = value; }
+        public bool IsCollisionEnabled { get => !Data.Extra.ContainsKey("noCollision"); set { if (value) Data.Extra.Remove("noCollision"); else Data.Extra["noCollision"] = true; } }
+        public Vector3 RotationVelocity { get => Data.Extra.TryGetValue("rotationVelocity", out var v) ? (Vector3)v : Vector3.Zero; set => Data.Extra["rotationVelocity"] = value; }
+#endif
     }
 
     public sealed class Ped : Entity
@@ -142,6 +148,12 @@ namespace GTA
             Data.Seat = (int)seat;
             if (v != null) Data.Position = v.Data.Position;
         }
+#if !V2
+        // Called by the dealerships, schools and mileage.
+        public bool CanRagdoll { get => !Data.Extra.ContainsKey("noRagdoll"); set { if (value) Data.Extra.Remove("noRagdoll"); else Data.Extra["noRagdoll"] = true; } }
+        public bool CanBeTargetted { get => !Data.Extra.ContainsKey("noTarget"); set { if (value) Data.Extra.Remove("noTarget"); else Data.Extra["noTarget"] = true; } }
+        public bool IsSittingInVehicle(Vehicle v) => IsInVehicle(v);
+#endif
     }
 
     public enum Gender { Male, Female }
@@ -167,6 +179,16 @@ namespace GTA
         public VehicleClass ClassType => Data.Extra.TryGetValue("class", out var c) ? (VehicleClass)(int)c : VehicleClass.Compacts;
         public int CurrentGear => Speed < 0.1f ? 0 : System.Math.Min(6, 1 + (int)(Speed / 10f));
         public EntityBoneCollection Bones => new EntityBoneCollection(this);
+#endif
+#if !V2
+        // Called by the dealerships, schools and mileage: the lock, doors, colours, engine power and dirt are kept on the
+        // vehicle in the game state; the stand-in has no terrain, so the game's placing on the ground leaves it where it is.
+        public VehicleLockStatus LockStatus { get => Data.Extra.TryGetValue("lock", out var l) ? (VehicleLockStatus)l : VehicleLockStatus.None; set => Data.Extra["lock"] = value; }
+        public VehicleDoorCollection Doors => new VehicleDoorCollection(this);
+        public VehicleModCollection Mods => new VehicleModCollection(this);
+        public float EnginePowerMultiplier { get => Data.Extra.TryGetValue("enginePower", out var m) ? (float)m : 1f; set => Data.Extra["enginePower"] = value; }
+        public float DirtLevel { get => Data.Extra.TryGetValue("dirt", out var d) ? (float)d : 0f; set => Data.Extra["dirt"] = value; }
+        public bool PlaceOnGround() => Function.Call<bool>(Hash.SET_VEHICLE_ON_GROUND_PROPERLY, Handle, 5f);
 #endif
     }
 
@@ -286,9 +308,18 @@ namespace GTA
         public static bool operator ==(Model a, Model b) => a.Hash == b.Hash;
         public static bool operator !=(Model a, Model b) => a.Hash != b.Hash;
         public override string ToString() => "0x" + Hash.ToString("X8");
+#if !V2
+        // Called by the dealerships, schools and mileage.
+        public bool IsBike => Function.Call<bool>(GTA.Native.Hash.IS_THIS_MODEL_A_BIKE, Hash);
+        public bool IsHelicopter => Function.Call<bool>(GTA.Native.Hash.IS_THIS_MODEL_A_HELI, Hash);
+        public bool IsPlane => Function.Call<bool>(GTA.Native.Hash.IS_THIS_MODEL_A_PLANE, Hash);
+        public bool IsBicycle => Function.Call<bool>(GTA.Native.Hash.IS_THIS_MODEL_A_BICYCLE, Hash);
+#endif
     }
 
-    public enum PedHash { Fish = 802685111 }
+    public enum PedHash { Fish = 802685111,
+        // Called by the dealerships, schools and mileage.
+        Business01AMY = -912318012 }
     public enum VehicleHash { }
 
     public sealed class Blip : PoolObject
@@ -341,6 +372,36 @@ namespace GTA
         readonly Entity owner;
         internal EntityBone(Entity e) { owner = e; }
         public Vector3 Position => owner.Position;
+        // Called by the dealerships, schools and mileage: the stand-in's entities have every named bone.
+        public int Index => 0;
+    }
+
+    // Called by the dealerships, schools and mileage: a vehicle's lock, doors and custom colours.
+    public enum VehicleLockStatus { None = 0, Unlocked = 1, Locked = 2, LockedForPlayer = 3, StickPlayerInside = 4, CanBeBrokenInto = 7, CanBeBrokenIntoPersist = 8, CannotEnter = 10 }
+
+    public sealed class VehicleDoorCollection
+    {
+        readonly Vehicle owner;
+        internal VehicleDoorCollection(Vehicle v) { owner = v; }
+        public VehicleDoor this[VehicleDoorIndex index] => new VehicleDoor(owner, index);
+    }
+
+    public sealed class VehicleDoor
+    {
+        readonly Vehicle owner;
+        readonly string key;
+        internal VehicleDoor(Vehicle v, VehicleDoorIndex index) { owner = v; key = "doorOpen:" + (int)index; }
+        public bool IsOpen => owner.Data.Extra.ContainsKey(key);
+        public void Open(bool loose = false, bool instantly = false) => owner.Data.Extra[key] = true;
+        public void Close(bool instantly = false) => owner.Data.Extra.Remove(key);
+    }
+
+    public sealed class VehicleModCollection
+    {
+        readonly Vehicle owner;
+        internal VehicleModCollection(Vehicle v) { owner = v; }
+        public System.Drawing.Color CustomPrimaryColor { get => owner.Data.Extra.TryGetValue("primaryColor", out var c) ? (System.Drawing.Color)c : System.Drawing.Color.Black; set => owner.Data.Extra["primaryColor"] = value; }
+        public System.Drawing.Color CustomSecondaryColor { get => owner.Data.Extra.TryGetValue("secondaryColor", out var c) ? (System.Drawing.Color)c : System.Drawing.Color.Black; set => owner.Data.Extra["secondaryColor"] = value; }
     }
 #endif
 }

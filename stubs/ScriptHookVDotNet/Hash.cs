@@ -328,5 +328,10 @@ namespace GTA.Native
         _SET_PED_HEAD_OVERLAY_COLOR,
         _SET_TEXT_ENTRY,
         _SHOW_CURSOR_THIS_FRAME,
+        // Called by the dealerships, schools and mileage.
+        IS_THIS_MODEL_A_BICYCLE,
+        IS_THIS_MODEL_A_HELI,
+        IS_THIS_MODEL_A_PLANE,
+        IS_USING_KEYBOARD_AND_MOUSE,
     }
 }

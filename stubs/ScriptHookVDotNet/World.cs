@@ -8,12 +8,16 @@ using GTA.Math;
 
 namespace GTA
 {
-    public enum BlipSprite { Standard = 1, BigBlip = 2, PoliceOfficer = 3, Waypoint = 8, Store = 52, Barber = 71, PlaneDrop = 90, Clothes = 73, TattooParlor = 75, ComedyClub = 102, AmmuNation = 110, Crate = 306, JerryCan = 361, Heart = 621, TowTruck = 68, Dock = 356 }
+    public enum BlipSprite { Standard = 1, BigBlip = 2, PoliceOfficer = 3, Waypoint = 8, Store = 52, Barber = 71, PlaneDrop = 90, Clothes = 73, TattooParlor = 75, ComedyClub = 102, AmmuNation = 110, Crate = 306, JerryCan = 361, Heart = 621, TowTruck = 68, Dock = 356,
+        // Called by the dealerships, schools and mileage.
+        RaceFinish = 38, PersonalVehicleBike = 226, Bike = 348, Dinghy = 404, Boat = 427, IdentityCard = 498, SportsCar = 523 }
 #if !V2
     public enum VehicleDoorIndex { FrontLeftDoor = 0, FrontRightDoor = 1, BackLeftDoor = 2, BackRightDoor = 3, Hood = 4, Trunk = 5 }
 #endif
     public enum BlipColor { White = 0, Red = 1, Green = 2, Blue = 3, Yellow = 5, Orange = 17, Purple = 27 }
-    public enum MarkerType { UpsideDownCone = 0, VerticalCylinder = 1, ThickChevronUp = 2, ThinChevronUp = 3, CheckeredFlagRect = 4, ChevronUpx1 = 20, ChevronUpx2 = 21, ChevronUpx3 = 22, HorizontalCircleFat = 23, VerticalCircle = 27, DebugSphere = 28 }
+    public enum MarkerType { UpsideDownCone = 0, VerticalCylinder = 1, ThickChevronUp = 2, ThinChevronUp = 3, CheckeredFlagRect = 4, ChevronUpx1 = 20, ChevronUpx2 = 21, ChevronUpx3 = 22, HorizontalCircleFat = 23, VerticalCircle = 27, DebugSphere = 28,
+        // Called by the dealerships, schools and mileage.
+        HorizontalCircleSkinny = 25, BoatSymbol = 35, CarSymbol = 36, MotorcycleSymbol = 37, BikeSymbol = 38 }
 
     public static class Game
     {
@@ -72,7 +76,16 @@ namespace GTA
         public static float GetControlValueNormalized(Control control) => GameStandIn.GameState.ControlNormal((int)control);
         public static float GetDisabledControlValueNormalized(Control control) => GameStandIn.GameState.ControlNormal((int)control);
 #endif
+#if !V2
+        // Called by the dealerships, schools and mileage.
+        public static int MaxWantedLevel { get; set; } = 5;
+        public static InputMethod LastInputMethod => GTA.Native.Function.Call<bool>(GTA.Native.Hash.IS_USING_KEYBOARD_AND_MOUSE, 2) ? InputMethod.MouseAndKeyboard : InputMethod.GamePad;
+#endif
     }
+#if !V2
+    // Called by the dealerships, schools and mileage.
+    public enum InputMethod { MouseAndKeyboard = 0, GamePad = 2 }
+#endif
 
     public static class World
     {
@@ -117,6 +130,17 @@ namespace GTA
 #if !V2
         // Called by VHud_Mod.
         public static Prop GetClosestProp(Vector3 position, float radius, params Model[] models) => GetNearbyProps(position, radius, models).OrderBy(p => p.Position.DistanceTo(position)).FirstOrDefault();
+#endif
+
+#if !V2
+        // Called by the dealerships, schools and mileage.
+        public static float GetGroundHeight(Vector3 position)
+        {
+            var z = new GTA.Native.OutputArgument();
+            GTA.Native.Function.Call(GTA.Native.Hash.GET_GROUND_Z_FOR_3D_COORD, position.X, position.Y, position.Z, z, false);
+            return z.GetResult<float>();
+        }
+        public static Vehicle GetClosestVehicle(Vector3 position, float radius, params Model[] models) => GetNearbyVehicles(position, radius, models).OrderBy(v => v.Position.DistanceTo(position)).FirstOrDefault();
 #endif
 
         static EntityData[] Near(EntityKind kind, Vector3 position, float radius, Model[] models) =>

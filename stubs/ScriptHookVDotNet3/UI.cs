@@ -6,7 +6,9 @@ namespace GTA.UI
 {
     public enum Font { ChaletLondon = 0, HouseScript = 1, Monospace = 2, ChaletComprimeCologne = 4, Pricedown = 7 }
 
-    public enum NotificationIcon { DetonateBomb }
+    public enum NotificationIcon { DetonateBomb,
+        // Called by the dealerships, schools and mileage.
+        ChatArrow }
 
     public enum Alignment { Center = 0, Left = 1, Right = 2 }
 
@@ -41,5 +43,7 @@ namespace GTA.UI
 
 namespace GTA
 {
-    public enum WindowTitle { CELL_EMASH_SOD, FMMC_KEY_TIP8 }
+    public enum WindowTitle { CELL_EMASH_SOD, FMMC_KEY_TIP8,
+        // Called by the dealerships, schools and mileage.
+        EnterMessage20, FMMC_KEY_TIP10 }
 }
