@@ -1276,16 +1276,16 @@ namespace BlackMarketSP
         private void DrawRect(float x, float y, float w, float h, Color color)
         {
             // Fractions of the screen are converted to UI pixels, e.g. x 0.5 becomes half of
-            // UI.GetWidth().
-            var rect = new UIResRectangle(new Point((int)(x * UI.GetWidth()), (int)(y * UI.GetHeight())),
-                new Size((int)(w * UI.GetWidth()), (int)(h * UI.GetHeight())), color);
+            // UI.GetScreenWidth().
+            var rect = new UIResRectangle(new Point((int)(x * UI.GetScreenWidth()), (int)(y * UI.GetScreenHeight())),
+                new Size((int)(w * UI.GetScreenWidth()), (int)(h * UI.GetScreenHeight())), color);
             rect.Draw();
         }
 
         private void DrawRect(RectangleF rect, Color color)
         {
-            var r = new UIResRectangle(new Point((int)(rect.X * UI.GetWidth()), (int)(rect.Y * UI.GetHeight())),
-                new Size((int)(rect.Width * UI.GetWidth()), (int)(rect.Height * UI.GetHeight())), color);
+            var r = new UIResRectangle(new Point((int)(rect.X * UI.GetScreenWidth()), (int)(rect.Y * UI.GetScreenHeight())),
+                new Size((int)(rect.Width * UI.GetScreenWidth()), (int)(rect.Height * UI.GetScreenHeight())), color);
             r.Draw();
         }
 
