@@ -42,7 +42,7 @@ namespace GameStandIn
         static float F(object o) => Convert.ToSingle(o);
         static bool B(object o) => o is bool b ? b : Convert.ToInt32(o) != 0;
         static EntityData E(object o) => GameState.Get(I(o));
-        static void Set(object o, object v) { if (o is OutValue ov) ov.Value = v; }
+        static void Set(object o, object v) { if (o is OutValue ov) ov.Value = v; else if (o is IntPtr p && v is int n) System.Runtime.InteropServices.Marshal.WriteInt32(p, n); }
 
         // Text commands: the text begun by BEGIN_TEXT_COMMAND_* and filled by ADD_TEXT_COMPONENT_*.
         static string textEntry, textBuilt;
@@ -107,6 +107,7 @@ namespace GameStandIn
             On("SET_ENTITY_HEALTH", a => { var e = E(a[0]); if (e != null) e.Health = I(a[1]); return null; });
             On("GET_ENTITY_MODEL", a => E(a[0])?.Model ?? 0);
             On("IS_ENTITY_DEAD IS_PED_DEAD_OR_DYING IS_PED_FATALLY_INJURED", a => E(a[0])?.IsDead ?? true);
+            On("ATTACH_ENTITY_TO_ENTITY", a => { var e = E(a[0]); if (e != null) e.Extra["attachedTo"] = I(a[1]); return null; });
             On("DELETE_ENTITY DELETE_PED DELETE_VEHICLE DELETE_OBJECT", a => { GameState.Delete(I(a[0] is OutValue o ? o.Value ?? 0 : a[0])); return null; });
             On("IS_PED_IN_ANY_VEHICLE", a => E(a[0]) is EntityData e && e.Vehicle != 0);
             On("GET_VEHICLE_PED_IS_IN GET_VEHICLE_PED_IS_USING", a => E(a[0])?.Vehicle ?? 0);

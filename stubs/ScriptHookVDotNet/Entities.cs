@@ -94,6 +94,10 @@ namespace GTA
         public override int GetHashCode() => Handle;
         public static bool operator ==(Entity a, Entity b) => a is null ? b is null : a.Equals(b);
         public static bool operator !=(Entity a, Entity b) => !(a == b);
+#if !V2
+        // Called by the phone, radial menu, traffic and real estate: the entity a script attached this one to.
+        public bool IsAttachedTo(Entity entity) => entity != null && Data.Extra.TryGetValue("attachedTo", out var h) && (int)h == entity.Handle;
+#endif
     }
 
     public sealed class Ped : Entity
@@ -142,6 +146,13 @@ namespace GTA
             Data.Seat = (int)seat;
             if (v != null) Data.Position = v.Data.Position;
         }
+#if !V2
+        // Called by the phone, radial menu, traffic and real estate: the seat the ped sits on; no fight, cover or getting up.
+        public VehicleSeat SeatIndex => IsInVehicle() ? (VehicleSeat)Data.Seat : VehicleSeat.None;
+        public bool IsGettingUp => false;
+        public bool IsInMeleeCombat => false;
+        public bool IsInCover => false;
+#endif
     }
 
     public enum Gender { Male, Female }
@@ -167,6 +178,20 @@ namespace GTA
         public VehicleClass ClassType => Data.Extra.TryGetValue("class", out var c) ? (VehicleClass)(int)c : VehicleClass.Compacts;
         public int CurrentGear => Speed < 0.1f ? 0 : System.Math.Min(6, 1 + (int)(Speed / 10f));
         public EntityBoneCollection Bones => new EntityBoneCollection(this);
+#endif
+#if !V2
+        // Called by the phone, radial menu, traffic and real estate: doors, siren, lights, dirt, steering and plate kept on the vehicle in the game
+        // state; no collision or traffic-light stop, which the game state has not.
+        public VehicleDoorCollection Doors => new VehicleDoorCollection(this);
+        public VehicleModCollection Mods => new VehicleModCollection(this);
+        public bool IsSirenActive { get => Data.Extra.ContainsKey("siren"); set { if (value) Data.Extra["siren"] = true; else Data.Extra.Remove("siren"); } }
+        public bool AreLightsOn { get => Data.Extra.ContainsKey("lightsOn"); set { if (value) Data.Extra["lightsOn"] = true; else Data.Extra.Remove("lightsOn"); } }
+        public bool IsLeftHeadLightBroken => Data.Extra.ContainsKey("leftHeadLightBroken");
+        public bool IsRightHeadLightBroken => Data.Extra.ContainsKey("rightHeadLightBroken");
+        public float DirtLevel { get => Data.Extra.TryGetValue("dirt", out var d) ? (float)d : 0f; set => Data.Extra["dirt"] = value; }
+        public float SteeringScale { get => Data.Extra.TryGetValue("steering", out var d) ? (float)d : 0f; set => Data.Extra["steering"] = value; }
+        public bool HasCollided => false;
+        public bool IsStoppedAtTrafficLights => false;
 #endif
     }
 
@@ -232,10 +257,14 @@ namespace GTA
         public void StartScenarioInPlace(string name, int unknownDelay = 0, bool playEnterAnim = true) => ped.Data.Animation = "scenario/" + name;
 #endif
         public void WarpIntoVehicle(Vehicle v, VehicleSeat seat) => ped.SetIntoVehicle(v, seat);
+#if !V2
+        // Called by the phone, radial menu, traffic and real estate.
+        public void ClearSecondary() => ped.Data.Animation = null;
+#endif
     }
 
     [Flags]
-    public enum AnimationFlags { None = 0, Loop = 1, StayInEndFrame = 2, UpperBodyOnly = 16, AllowRotation = 32, CancelableWithMovement = 128, RagdollOnCollision = 4194304 }
+    public enum AnimationFlags { None = 0, Loop = 1, StayInEndFrame = 2, UpperBodyOnly = 16, AllowRotation = 32, Secondary = 32, CancelableWithMovement = 128, RagdollOnCollision = 4194304 }
 
     public sealed class Player : INativeValue
     {
@@ -286,6 +315,12 @@ namespace GTA
         public static bool operator ==(Model a, Model b) => a.Hash == b.Hash;
         public static bool operator !=(Model a, Model b) => a.Hash != b.Hash;
         public override string ToString() => "0x" + Hash.ToString("X8");
+#if !V2
+        // Called by the phone, radial menu, traffic and real estate.
+        public bool IsCar => Function.Call<bool>(GTA.Native.Hash.IS_THIS_MODEL_A_CAR, Hash);
+        public bool IsBike => Function.Call<bool>(GTA.Native.Hash.IS_THIS_MODEL_A_BIKE, Hash);
+        public bool IsBicycle => Function.Call<bool>(GTA.Native.Hash.IS_THIS_MODEL_A_BICYCLE, Hash);
+#endif
     }
 
     public enum PedHash { Fish = 802685111 }
@@ -306,6 +341,11 @@ namespace GTA
         public int Alpha { get => Data.Alpha; set => Data.Alpha = value; }
         public bool ShowRoute { get => Data.Route; set => Data.Route = value; }
         public Vector3 Position { get => Vector3.Of(Data.Position); set => Data.Position = value.V; }
+#if !V2
+        // Called by the phone, radial menu, traffic and real estate.
+        public BlipCategoryType CategoryType { set => Function.Call(GTA.Native.Hash.SET_BLIP_CATEGORY, Handle, value); }
+        public BlipDisplayType DisplayType { set => Function.Call(GTA.Native.Hash.SET_BLIP_DISPLAY, Handle, value); }
+#endif
     }
 
     public sealed class Camera : PoolObject
@@ -342,5 +382,35 @@ namespace GTA
         internal EntityBone(Entity e) { owner = e; }
         public Vector3 Position => owner.Position;
     }
+#endif
+
+#if !V2
+    // Called by the phone, radial menu, traffic and real estate: a vehicle's doors and plate, and the blip kinds.
+    public sealed class VehicleDoorCollection
+    {
+        readonly Vehicle owner;
+        internal VehicleDoorCollection(Vehicle v) { owner = v; }
+        public VehicleDoor this[VehicleDoorIndex index] => new VehicleDoor(owner, index);
+    }
+
+    public sealed class VehicleDoor
+    {
+        readonly Vehicle owner;
+        readonly string key;
+        internal VehicleDoor(Vehicle v, VehicleDoorIndex index) { owner = v; key = "doorOpen:" + (int)index; }
+        public bool IsOpen => owner.Data.Extra.ContainsKey(key);
+        public void Open(bool loose = false, bool instantly = false) => owner.Data.Extra[key] = true;
+        public void Close(bool instantly = false) => owner.Data.Extra.Remove(key);
+    }
+
+    public sealed class VehicleModCollection
+    {
+        readonly Vehicle owner;
+        internal VehicleModCollection(Vehicle v) { owner = v; }
+        public string LicensePlate { get => owner.Data.Extra.TryGetValue("plate", out var p) ? (string)p : ""; set => owner.Data.Extra["plate"] = value; }
+    }
+
+    public enum BlipCategoryType { NoDistanceShown = 1, DistanceShown = 2 }
+    public enum BlipDisplayType { MiniMapOnly = 5 }
 #endif
 }

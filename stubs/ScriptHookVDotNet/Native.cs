@@ -43,6 +43,8 @@ namespace GTA.Native
         public static implicit operator InputArgument(Model v) => new InputArgument(v);
         public static implicit operator InputArgument(OutputArgument v) => new InputArgument(v);
         public static implicit operator InputArgument(IntPtr v) => new InputArgument(v);
+        // Called by the phone, radial menu, traffic and real estate (ui.cs): a pointer the native writes into.
+        public static unsafe implicit operator InputArgument(void* v) => new InputArgument(new IntPtr(v));
     }
 
     /// <summary>A value a native writes into.</summary>

@@ -8,12 +8,12 @@ using GTA.Math;
 
 namespace GTA
 {
-    public enum BlipSprite { Standard = 1, BigBlip = 2, PoliceOfficer = 3, Waypoint = 8, Store = 52, Barber = 71, PlaneDrop = 90, Clothes = 73, TattooParlor = 75, ComedyClub = 102, AmmuNation = 110, Crate = 306, JerryCan = 361, Heart = 621, TowTruck = 68, Dock = 356 }
+    public enum BlipSprite { Standard = 1, BigBlip = 2, PoliceOfficer = 3, Waypoint = 8, Store = 52, Barber = 71, PlaneDrop = 90, Clothes = 73, TattooParlor = 75, ComedyClub = 102, AmmuNation = 110, Crate = 306, JerryCan = 361, Heart = 621, TowTruck = 68, Dock = 356, Camera = 184, Office = 475 }
 #if !V2
     public enum VehicleDoorIndex { FrontLeftDoor = 0, FrontRightDoor = 1, BackLeftDoor = 2, BackRightDoor = 3, Hood = 4, Trunk = 5 }
 #endif
     public enum BlipColor { White = 0, Red = 1, Green = 2, Blue = 3, Yellow = 5, Orange = 17, Purple = 27 }
-    public enum MarkerType { UpsideDownCone = 0, VerticalCylinder = 1, ThickChevronUp = 2, ThinChevronUp = 3, CheckeredFlagRect = 4, ChevronUpx1 = 20, ChevronUpx2 = 21, ChevronUpx3 = 22, HorizontalCircleFat = 23, VerticalCircle = 27, DebugSphere = 28 }
+    public enum MarkerType { UpsideDownCone = 0, VerticalCylinder = 1, ThickChevronUp = 2, ThinChevronUp = 3, CheckeredFlagRect = 4, ChevronUpx1 = 20, ChevronUpx2 = 21, ChevronUpx3 = 22, HorizontalCircleFat = 23, VerticalCircle = 27, DebugSphere = 28, HorizontalCircleSkinny = 25 }
 
     public static class Game
     {
@@ -122,6 +122,17 @@ namespace GTA
         static EntityData[] Near(EntityKind kind, Vector3 position, float radius, Model[] models) =>
             GameStandIn.GameState.Entities.Values.Where(e => e.Exists && e.Kind == kind && (models.Length == 0 || models.Any(m => m.Hash == e.Model))
                 && (radius == float.MaxValue || e.Position.DistanceTo(position.V) <= radius)).ToArray();
+#if !V2
+        // Called by the phone, radial menu, traffic and real estate: street and zone names through the game's natives; the weather as set.
+        public static string GetStreetName(Vector3 position)
+        {
+            var street = new GTA.Native.OutputArgument(); var crossing = new GTA.Native.OutputArgument();
+            GTA.Native.Function.Call(GTA.Native.Hash.GET_STREET_NAME_AT_COORD, position.X, position.Y, position.Z, street, crossing);
+            return GTA.Native.Function.Call<string>(GTA.Native.Hash.GET_STREET_NAME_FROM_HASH_KEY, street.GetResult<int>());
+        }
+        public static string GetZoneDisplayName(Vector3 position) => GTA.Native.Function.Call<string>(GTA.Native.Hash.GET_NAME_OF_ZONE, position.X, position.Y, position.Z);
+        public static Weather Weather { get; set; }
+#endif
     }
 
     public static class Audio
@@ -141,6 +152,17 @@ namespace GTA
         public static void ShowHelpMessage(string message) => GameStandIn.GameState.Help(message);
         public static void ShowHelpMessage(string message, bool sound) => GameStandIn.GameState.Help(message);
         public static void ShowHelpMessage(string message, int duration, bool sound = true) => GameStandIn.GameState.Help(message);
+    }
+#endif
+
+#if !V2
+    // Called by the phone, radial menu, traffic and real estate: the weathers they compare with, and the gameplay camera (rendering while no script camera is).
+    public enum Weather { Foggy = 4, ThunderStorm = 7 }
+
+    public static class GameplayCamera
+    {
+        public static float FieldOfView => GTA.Native.Function.Call<float>(GTA.Native.Hash.GET_GAMEPLAY_CAM_FOV);
+        public static bool IsRendering => GameStandIn.GameState.RenderingCamera == 0;
     }
 #endif
 }

@@ -6,7 +6,7 @@ namespace GTA.UI
 {
     public enum Font { ChaletLondon = 0, HouseScript = 1, Monospace = 2, ChaletComprimeCologne = 4, Pricedown = 7 }
 
-    public enum NotificationIcon { DetonateBomb }
+    public enum NotificationIcon { DetonateBomb, Call911, BankMaze }
 
     public enum Alignment { Center = 0, Left = 1, Right = 2 }
 
@@ -18,6 +18,8 @@ namespace GTA.UI
         public PointF Position;
         public Sprite(string textureDict, string textureName, SizeF size, PointF position) { TextureDict = textureDict; TextureName = textureName; Size = size; Position = position; }
         public void Draw() => GameStandIn.GameState.DrawText("<" + TextureName + ">", Position.X / Screen.Width, Position.Y / Screen.Height);
+        // Called by the phone, radial menu, traffic and real estate.
+        public Color Color = Color.White;
     }
 
     public static class Notification
@@ -36,6 +38,24 @@ namespace GTA.UI
         public static Size Resolution => new Size(1920, 1080);
         public static void ShowSubtitle(string message, int duration = 2500) => GameStandIn.GameState.Subtitle(message);
         public static void ShowHelpTextThisFrame(string message, bool beep = true) => GameStandIn.GameState.Help(message);
+        // Called by the phone, radial menu, traffic and real estate: help text, and the screen effects through the game's natives.
+        public static void ShowHelpText(string message, int duration = -1, bool beep = true, bool looped = false) => GameStandIn.GameState.Help(message);
+        public static bool IsEffectActive(ScreenEffect effect) => GTA.Native.Function.Call<bool>(GTA.Native.Hash.ANIMPOSTFX_IS_RUNNING, effect.ToString());
+        public static void StartEffect(ScreenEffect effect, int duration = 0, bool looped = false) => GTA.Native.Function.Call(GTA.Native.Hash.ANIMPOSTFX_PLAY, effect.ToString(), duration, looped);
+        public static void StopEffects() => GTA.Native.Function.Call(GTA.Native.Hash.ANIMPOSTFX_STOP_ALL);
+    }
+
+    // Called by the phone, radial menu, traffic and real estate: the screen effects they start, and a text drawn on screen (positions in 1280x720 units).
+    public enum ScreenEffect { FocusIn, FocusOut }
+
+    public class TextElement
+    {
+        public string Caption;
+        public PointF Position;
+        public float Scale;
+        public Color Color;
+        public TextElement(string caption, PointF position, float scale, Color color) { Caption = caption; Position = position; Scale = scale; Color = color; }
+        public void Draw() => GameStandIn.GameState.DrawText(Caption, Position.X / Screen.Width, Position.Y / Screen.Height);
     }
 }
 
