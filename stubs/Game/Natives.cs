@@ -42,6 +42,9 @@ namespace GameStandIn
         static float F(object o) => Convert.ToSingle(o);
         static bool B(object o) => o is bool b ? b : Convert.ToInt32(o) != 0;
         static EntityData E(object o) => GameState.Get(I(o));
+        // Called by the traffic script: the class of a model is the one the game state gives a vehicle of that model
+        // (0, compacts, if none is set; -1 if no vehicle of the model exists).
+        static int ModelClass(object m) { foreach (var e in GameState.Entities.Values) if (e.Kind == EntityKind.Vehicle && e.Model == I(m)) return e.Extra.TryGetValue("class", out var c) ? (int)c : 0; return -1; }
         static void Set(object o, object v) { if (o is OutValue ov) ov.Value = v; else if (o is IntPtr p && v is int n) System.Runtime.InteropServices.Marshal.WriteInt32(p, n); }
 
         // Text commands: the text begun by BEGIN_TEXT_COMMAND_* and filled by ADD_TEXT_COMPONENT_*.
@@ -107,6 +110,9 @@ namespace GameStandIn
             On("SET_ENTITY_HEALTH", a => { var e = E(a[0]); if (e != null) e.Health = I(a[1]); return null; });
             On("GET_ENTITY_MODEL", a => E(a[0])?.Model ?? 0);
             On("IS_ENTITY_DEAD IS_PED_DEAD_OR_DYING IS_PED_FATALLY_INJURED", a => E(a[0])?.IsDead ?? true);
+            On("IS_THIS_MODEL_A_CAR", a => { int c = ModelClass(a[0]); return c >= 0 && c != 8 && (c < 13 || c > 16) && c != 21; });
+            On("IS_THIS_MODEL_A_BIKE", a => ModelClass(a[0]) == 8);
+            On("IS_THIS_MODEL_A_BICYCLE", a => ModelClass(a[0]) == 13);
             On("ATTACH_ENTITY_TO_ENTITY", a => { var e = E(a[0]); if (e != null) e.Extra["attachedTo"] = I(a[1]); return null; });
             On("DELETE_ENTITY DELETE_PED DELETE_VEHICLE DELETE_OBJECT", a => { GameState.Delete(I(a[0] is OutValue o ? o.Value ?? 0 : a[0])); return null; });
             On("IS_PED_IN_ANY_VEHICLE", a => E(a[0]) is EntityData e && e.Vehicle != 0);
