@@ -103,6 +103,9 @@ namespace GTA
         public int Opacity { get => Data.Alpha; set => Data.Alpha = value; }
         public bool IsCollisionEnabled { get => !Data.Extra.ContainsKey("noCollision"); set { if (value) Data.Extra.Remove("noCollision"); else Data.Extra["noCollision"] = true; } }
         public Vector3 RotationVelocity { get => Data.Extra.TryGetValue("rotationVelocity", out var v) ? (Vector3)v : Vector3.Zero; set => Data.Extra["rotationVelocity"] = value; }
+
+        // Called by the phone, radial menu, traffic and real estate: the entity a script attached this one to.
+        public bool IsAttachedTo(Entity entity) => entity != null && Data.Extra.TryGetValue("attachedTo", out var h) && (int)h == entity.Handle;
 #endif
 
         // Called by the fishing catch (FishItem): a push, taken as a change of velocity.
@@ -167,6 +170,11 @@ namespace GTA
         // Called by the dealerships, schools and mileage.
         public bool CanBeTargetted { get => !Data.Extra.ContainsKey("noTarget"); set { if (value) Data.Extra.Remove("noTarget"); else Data.Extra["noTarget"] = true; } }
         public bool IsSittingInVehicle(Vehicle v) => IsInVehicle(v);
+
+        // Called by the phone, radial menu, traffic and real estate: the seat the ped sits on; no fight, cover or getting up.
+        public VehicleSeat SeatIndex => IsInVehicle() ? (VehicleSeat)Data.Seat : VehicleSeat.None;
+        public bool IsGettingUp => false;
+        public bool IsInCover => false;
 #endif
     }
 
@@ -203,6 +211,16 @@ namespace GTA
         public float EnginePowerMultiplier { get => Data.Extra.TryGetValue("enginePower", out var m) ? (float)m : 1f; set => Data.Extra["enginePower"] = value; }
         public float DirtLevel { get => Data.Extra.TryGetValue("dirt", out var d) ? (float)d : 0f; set => Data.Extra["dirt"] = value; }
         public bool PlaceOnGround() => Function.Call<bool>(Hash.SET_VEHICLE_ON_GROUND_PROPERLY, Handle, 5f);
+
+        // Called by the phone, radial menu, traffic and real estate: doors, siren, lights, dirt, steering and plate kept on the vehicle in the game
+        // state; no collision or traffic-light stop, which the game state has not.
+        public bool IsSirenActive { get => Data.Extra.ContainsKey("siren"); set { if (value) Data.Extra["siren"] = true; else Data.Extra.Remove("siren"); } }
+        public bool AreLightsOn { get => Data.Extra.ContainsKey("lightsOn"); set { if (value) Data.Extra["lightsOn"] = true; else Data.Extra.Remove("lightsOn"); } }
+        public bool IsLeftHeadLightBroken => Data.Extra.ContainsKey("leftHeadLightBroken");
+        public bool IsRightHeadLightBroken => Data.Extra.ContainsKey("rightHeadLightBroken");
+        public float SteeringScale { get => Data.Extra.TryGetValue("steering", out var d) ? (float)d : 0f; set => Data.Extra["steering"] = value; }
+        public bool HasCollided => false;
+        public bool IsStoppedAtTrafficLights => false;
 #endif
     }
 
@@ -277,11 +295,14 @@ namespace GTA
         // Called by the economy and jobs.
         public void AimAt(Entity target, int duration) => ped.Data.Animation = "aim";
         public void ReactAndFlee(Ped from) => ped.Data.Animation = "flee";
+
+        // Called by the phone, radial menu, traffic and real estate.
+        public void ClearSecondary() => ped.Data.Animation = null;
 #endif
     }
 
     [Flags]
-    public enum AnimationFlags { None = 0, Loop = 1, StayInEndFrame = 2, UpperBodyOnly = 16, AllowRotation = 32, CancelableWithMovement = 128, RagdollOnCollision = 4194304 }
+    public enum AnimationFlags { None = 0, Loop = 1, StayInEndFrame = 2, UpperBodyOnly = 16, AllowRotation = 32, Secondary = 32, CancelableWithMovement = 128, RagdollOnCollision = 4194304 }
 
     public sealed class Player : INativeValue
     {
@@ -342,6 +363,9 @@ namespace GTA
         public bool IsBike => Function.Call<bool>(GTA.Native.Hash.IS_THIS_MODEL_A_BIKE, Hash);
         public bool IsHelicopter => Function.Call<bool>(GTA.Native.Hash.IS_THIS_MODEL_A_HELI, Hash);
         public bool IsPlane => Function.Call<bool>(GTA.Native.Hash.IS_THIS_MODEL_A_PLANE, Hash);
+
+        // Called by the phone, radial menu, traffic and real estate.
+        public bool IsCar => Function.Call<bool>(GTA.Native.Hash.IS_THIS_MODEL_A_CAR, Hash);
         public bool IsBicycle => Function.Call<bool>(GTA.Native.Hash.IS_THIS_MODEL_A_BICYCLE, Hash);
 #endif
     }
@@ -366,6 +390,11 @@ namespace GTA
         public int Alpha { get => Data.Alpha; set => Data.Alpha = value; }
         public bool ShowRoute { get => Data.Route; set => Data.Route = value; }
         public Vector3 Position { get => Vector3.Of(Data.Position); set => Data.Position = value.V; }
+#if !V2
+        // Called by the phone, radial menu, traffic and real estate.
+        public BlipCategoryType CategoryType { set => Function.Call(GTA.Native.Hash.SET_BLIP_CATEGORY, Handle, value); }
+        public BlipDisplayType DisplayType { set => Function.Call(GTA.Native.Hash.SET_BLIP_DISPLAY, Handle, value); }
+#endif
     }
 
     public sealed class Camera : PoolObject
@@ -431,6 +460,14 @@ namespace GTA
         internal VehicleModCollection(Vehicle v) { owner = v; }
         public System.Drawing.Color CustomPrimaryColor { get => owner.Data.Extra.TryGetValue("primaryColor", out var c) ? (System.Drawing.Color)c : System.Drawing.Color.Black; set => owner.Data.Extra["primaryColor"] = value; }
         public System.Drawing.Color CustomSecondaryColor { get => owner.Data.Extra.TryGetValue("secondaryColor", out var c) ? (System.Drawing.Color)c : System.Drawing.Color.Black; set => owner.Data.Extra["secondaryColor"] = value; }
+        // Called by the phone, radial menu, traffic and real estate.
+        public string LicensePlate { get => owner.Data.Extra.TryGetValue("plate", out var p) ? (string)p : ""; set => owner.Data.Extra["plate"] = value; }
     }
+#endif
+
+#if !V2
+    // Called by the phone, radial menu, traffic and real estate: the blip kinds.
+    public enum BlipCategoryType { NoDistanceShown = 1, DistanceShown = 2 }
+    public enum BlipDisplayType { MiniMapOnly = 5 }
 #endif
 }

@@ -10,6 +10,7 @@ namespace GTA
         public static Vector3 Rotation => Game.Player.Character.Rotation;
         public static Vector3 Direction => Game.Player.Character.ForwardVector;
         public static float FieldOfView => 50f;
+        public static bool IsRendering => GameStandIn.GameState.RenderingCamera == 0;
     }
 
     public enum IntersectFlags { Peds = 12 }

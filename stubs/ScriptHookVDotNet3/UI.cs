@@ -8,7 +8,9 @@ namespace GTA.UI
 
     public enum NotificationIcon { DetonateBomb,
         // Called by the dealerships, schools and mileage.
-        ChatArrow }
+        ChatArrow,
+        // Called by the phone, radial menu, traffic and real estate.
+        Call911, BankMaze }
 
     public enum Alignment { Center = 0, Left = 1, Right = 2 }
 
@@ -22,6 +24,9 @@ namespace GTA.UI
         public void Draw() => GameStandIn.GameState.DrawText("<" + TextureName + ">", Position.X / Screen.Width, Position.Y / Screen.Height);
         // Called by the economy and jobs.
         public Sprite(string textureDict, string textureName, SizeF size, PointF position, Color color, float rotation) : this(textureDict, textureName, size, position) { }
+
+        // Called by the phone, radial menu, traffic and real estate.
+        public Color Color = Color.White;
     }
 
     public static class Notification
@@ -43,6 +48,24 @@ namespace GTA.UI
         // Called by the economy and jobs.
         public static void ShowHelpText(string message, int duration = -1, bool beep = true, bool looped = false) => GameStandIn.GameState.Help(message);
         public static float AspectRatio => (float)Resolution.Width / Resolution.Height;
+
+        // Called by the phone, radial menu, traffic and real estate: help text, and the screen effects through the game's natives.
+        public static bool IsEffectActive(ScreenEffect effect) => GTA.Native.Function.Call<bool>(GTA.Native.Hash.ANIMPOSTFX_IS_RUNNING, effect.ToString());
+        public static void StartEffect(ScreenEffect effect, int duration = 0, bool looped = false) => GTA.Native.Function.Call(GTA.Native.Hash.ANIMPOSTFX_PLAY, effect.ToString(), duration, looped);
+        public static void StopEffects() => GTA.Native.Function.Call(GTA.Native.Hash.ANIMPOSTFX_STOP_ALL);
+    }
+
+    // Called by the phone, radial menu, traffic and real estate: the screen effects they start, and a text drawn on screen (positions in 1280x720 units).
+    public enum ScreenEffect { FocusIn, FocusOut }
+
+    public class TextElement
+    {
+        public string Caption;
+        public PointF Position;
+        public float Scale;
+        public Color Color;
+        public TextElement(string caption, PointF position, float scale, Color color) { Caption = caption; Position = position; Scale = scale; Color = color; }
+        public void Draw() => GameStandIn.GameState.DrawText(Caption, Position.X / Screen.Width, Position.Y / Screen.Height);
     }
 }
 
