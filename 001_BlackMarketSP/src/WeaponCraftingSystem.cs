@@ -543,8 +543,8 @@ public class WeaponCraftingSystem : Script
     // --- Persistance ---
     private void SavePlayerLevel()
     {
-        // This overwrites the file with just the number. The folder must already exist, or the
-        // write throws.
+        // This overwrites the file with just the number, creating its folder first.
+        Directory.CreateDirectory(Path.GetDirectoryName(playerLevelFile));
         File.WriteAllText(playerLevelFile, currentLevel.ToString());
     }
     private void LoadPlayerLevel()

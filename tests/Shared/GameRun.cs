@@ -16,11 +16,20 @@ namespace Tests
         public readonly string Folder;
         readonly Host host = new Host();
 
-        /// <summary>A game folder with the given files (relative path, text), then the scripts started.</summary>
+        /// <summary>The built game folder's scripts/, whose data files a new game folder gets.</summary>
+        static readonly string shipped = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../build/game/scripts"));
+
+        /// <summary>A game folder with the shipped data files and the given files (relative path, text), then the scripts started.</summary>
         public GameRun(Type[] scripts, params (string Path, string Text)[] files)
         {
             Folder = Path.Combine(Path.GetTempPath(), "game-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(Folder, "scripts"));
+            foreach (var data in Directory.GetFiles(shipped, "*", SearchOption.AllDirectories).Where(f => !f.EndsWith(".dll")))
+            {
+                string target = Path.Combine(Folder, "scripts", data.Substring(shipped.Length + 1));
+                Directory.CreateDirectory(Path.GetDirectoryName(target));
+                File.Copy(data, target);
+            }
             Environment.CurrentDirectory = Folder;
             foreach (var f in files) { Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(f.Path))); File.WriteAllText(f.Path, f.Text); }
             GameState.Reset();
