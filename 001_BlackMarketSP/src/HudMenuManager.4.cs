@@ -593,8 +593,8 @@ public partial class HudMenuManager
 
     public void ToggleHudMenu()
     {
-        // Flips only the main menu's visibility; any submenu open at the time is left as it is.
-        mainMenu.Visible = !mainMenu.Visible;
+        // Closes every open menu of the settings (the main menu or a submenu), or opens the main menu.
+        if (bzd.IsAnyMenuOpen()) bzd.CloseAllMenus(); else mainMenu.Visible = true;
     }
 
     /// <summary>

@@ -62,6 +62,28 @@ public partial class HudMenuManager
         AddSubMenu(mainMenu, "Misc", CreateMiscSubMenu());
         AddSubMenu(mainMenu, "HUD visibility", CreateHudToggleSubMenu());
         AddSubMenu(mainMenu, "Icon visibility", CreateIconHudSubMenu());
+        AddSubMenu(mainMenu, "Presets", PresetsMenu());
+    }
+
+    // The layout, cash and speedometer presets (HudMenuManager.4.cs, VHud.HudMenuManager.cs), one item each.
+    private UIMenu PresetsMenu()
+    {
+        var menu = NewMenu("Presets");
+        var list = new[]
+        {
+            ("Load config one", (Action)DoLoadConfigOne), ("Heart type 1", (Action)LoadHeartType1), ("Heart type 2", (Action)LoadHeartType2),
+            ("Heart type 3", (Action)LoadHeartType3), ("Heart type 4", (Action)LoadHeartType4), ("Round type 1", (Action)LoadRoundType1),
+            ("Round type 2", (Action)LoadRoundType2), ("Cash reset", (Action)DoCashReset), ("Cash reset 2", (Action)DoCashReset2),
+            ("Cash reset all", (Action)DoCashResetAll), ("Speed type 1", (Action)LoadSpeedType1), ("Speed type 2", (Action)LoadSpeedType2),
+            ("Speed type 3", (Action)LoadSpeedType3), ("Speed type 4", (Action)LoadSpeedType4)
+        };
+        foreach (var (label, action) in list)
+        {
+            var item = new UIMenuItem(label);
+            item.Activated += (_, __) => action();
+            menu.AddItem(item);
+        }
+        return menu;
     }
 
     private UIMenu NewMenu(string title)

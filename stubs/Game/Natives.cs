@@ -210,6 +210,9 @@ namespace GameStandIn
             // Stats
             On("STAT_SET_INT", a => { GameState.Stats[I(a[0]).ToString()] = I(a[1]); return true; });
             On("STAT_GET_INT", a => { GameState.Stats.TryGetValue(I(a[0]).ToString(), out int v); Set(a[1], v); return true; });
+
+            // Called by the HUD's survival needs (issue G): the player sprints on foot while Sprint is held.
+            On("IS_PED_SPRINTING", a => E(a[0]) == GameState.Player && GameState.Player.Vehicle == 0 && GameState.IsControlPressed(21));
         }
 
         static readonly Random rnd = new Random(1);

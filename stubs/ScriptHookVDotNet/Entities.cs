@@ -134,7 +134,8 @@ namespace GTA
         public bool IsShooting => false;
         public bool IsAiming => false;
         public bool IsSwimming => false;
-        public bool IsSwimmingUnderWater => false;
+        // The sea is at height 0: a ped on foot below it swims under water (the HUD's lung bar, issue G).
+        public bool IsSwimmingUnderWater => Data.Vehicle == 0 && Data.Position.Z < 0;
         public bool IsRunning => false;
         public bool IsSprinting => GameState.IsControlPressed((int)Control.Sprint);
         public bool IsWalking => false;
