@@ -211,8 +211,11 @@ namespace GameStandIn
             On("STAT_SET_INT", a => { GameState.Stats[I(a[0]).ToString()] = I(a[1]); return true; });
             On("STAT_GET_INT", a => { GameState.Stats.TryGetValue(I(a[0]).ToString(), out int v); Set(a[1], v); return true; });
 
-            // Called by the HUD's survival needs (issue G): the player sprints on foot while Sprint is held.
+            // Called by the HUD (issue G): the player sprints on foot while Sprint is held; an engine runs until switched off;
+            // walk sets load as the dictionaries above do.
             On("IS_PED_SPRINTING", a => E(a[0]) == GameState.Player && GameState.Player.Vehicle == 0 && GameState.IsControlPressed(21));
+            On("GET_IS_VEHICLE_ENGINE_RUNNING", a => E(a[0]) is EntityData v && !v.Extra.ContainsKey("engineOff"));
+            On("HAS_ANIM_SET_LOADED", a => true);
         }
 
         static readonly Random rnd = new Random(1);
