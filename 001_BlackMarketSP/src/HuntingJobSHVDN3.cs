@@ -25,7 +25,7 @@ public class HuntingJobSHVDN3 : Script
     private Blip huntingZoneBlip;
     private Blip huntingAreaBlip;
 
-    private readonly Vector3 _huntingZoneCenter = new Vector3(-938.61f, 4823.99f, 313.92f);
+    private readonly Vector3 _huntingZoneCenter = new Vector3(1125.88f, 4622.2f, 80.08f);
     private const float huntingAreaRadius = 650f;
 
     private bool huntingLicenseGranted = false;
@@ -1284,7 +1284,7 @@ public class HuntingJobSHVDN3 : Script
     private Ped LookupClosestPedtoPlayer(Ped player, float arcDegrees, float range)
     {
         Vector3 cam = GameplayCamera.Position;
-        Vector3 rot = MakeForwardVector(GameplayCamera.Rotation);
+        Vector3 rot = GameplayCamera.Direction;
         Vector3 target = cam + rot * 25f;
 
         // raytrace first, then fall back to the nearby ped pool

@@ -210,6 +210,15 @@ namespace GameStandIn
             // Stats
             On("STAT_SET_INT", a => { GameState.Stats[I(a[0]).ToString()] = I(a[1]); return true; });
             On("STAT_GET_INT", a => { GameState.Stats.TryGetValue(I(a[0]).ToString(), out int v); Set(a[1], v); return true; });
+
+            // Called by the activities [N]: free aiming is the held Aim control; the weapon in hand and the killer are kept on the ped.
+            On("IS_PLAYER_FREE_AIMING", a => GameState.IsControlPressed(25));
+            On("GET_SELECTED_PED_WEAPON", a => E(a[0])?.Extra.TryGetValue("weapon", out var w) == true ? (int)Convert.ToUInt32(w) : unchecked((int)0xA2719263));
+            On("GET_PED_SOURCE_OF_DEATH", a => E(a[0])?.Extra.TryGetValue("killer", out var k) == true ? (int)k : 0);
+            On("NETWORK_HAS_CONTROL_OF_ENTITY", a => true);
+            On("DETACH_ENTITY", a => { E(a[0])?.Extra.Remove("attachedTo"); return null; });
+            On("IS_VEHICLE_ENGINE_RUNNING GET_IS_VEHICLE_ENGINE_RUNNING", a => E(a[0])?.Extra.ContainsKey("engineOff") == false);
+            On("SET_VEHICLE_ENGINE_ON", a => { var e = E(a[0]); if (e != null) { if (B(a[1])) e.Extra.Remove("engineOff"); else e.Extra["engineOff"] = true; } return null; });
         }
 
         static readonly Random rnd = new Random(1);
