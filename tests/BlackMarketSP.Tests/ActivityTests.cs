@@ -67,6 +67,25 @@ namespace Tests
         }
 
         [Fact]
+        public void TheHuntingRingSkinsADeerTheKnifeKilled()
+        {
+            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(HuntingJobSHVDN3), typeof(RadialMenu) }))
+            {
+                InventoryFolder();
+                game.Do("tick 30\nat 1125.88 4622.2 80.08 90");
+                var deer = GameState.CreateEntity(EntityKind.Ped, GameState.Joaat("a_c_deer"), new V3(1124.38f, 4622.2f, 80.6f));
+                deer.Health = 0;
+                deer.Extra["killer"] = game.Player.Handle;
+                game.Player.Extra["weapon"] = 0x99B507EAu; // the knife in hand
+                ScriptDomain.KeysHeld.Add(Keys.K);
+                game.Do("mouse 0.6 0.65\ntick 5\nclick\nmouse 0.6 0.45\ntick 5\nclick");
+                ScriptDomain.KeysHeld.Remove(Keys.K);
+                game.Do("tick 700");
+                Assert.NotEmpty(VHud_Mod.Instance.Inventory.GetItems());
+            }
+        }
+
+        [Fact]
         public void ACorpseIsCarriedWithEAndDroppedWithE()
         {
             using (var game = new GameRun(new[] { typeof(NPCInteract) }))
