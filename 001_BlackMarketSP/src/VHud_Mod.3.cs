@@ -801,9 +801,9 @@ public partial class VHud_Mod : Script
                 });
             }
         }
-        // The sort reorders every slot, empty ones included, by name. Slot positions after this
+        // The sort reorders the items by name, empty slots last. Slot positions after this
         // call follow that order, not the fill order above.
-        _items.Sort((a, b) => string.Compare(a.Name, b.Name, StringComparison.OrdinalIgnoreCase));
+        _items.Sort((a, b) => a.IsEmpty != b.IsEmpty ? (a.IsEmpty ? 1 : -1) : string.Compare(a.Name, b.Name, StringComparison.OrdinalIgnoreCase));
     }
 
     private int GetPlayerMoney()

@@ -43,7 +43,7 @@ public partial class VHud_Mod : Script
                 // Space is counted in whole requests of multiplier items, rounded down. With
                 // maxSize 50, currentSize 42.5, multiplier 2 and unitSize 1.5, sizeOfRequest is 3,
                 // so 7.5 / 3 = 2.5 floors to 2.
-                int maxBySpace = (int)Math.Floor((maxSize - currentSize) / sizeOfRequest);
+                int maxBySpace = sizeOfRequest > 0 ? (int)Math.Floor((maxSize - currentSize) / sizeOfRequest) : int.MaxValue;
                 int maxByMoney = currentMoney / prezzoUnitario;
                 int possibleQty = Math.Min(requestedQty, Math.Min(maxBySpace, maxByMoney));
 
