@@ -189,6 +189,7 @@ namespace FridgeReplacerMod
                 }
                 
                 // Update fridge locations list
+                _fridgeLocations.Clear();
                 _fridgeLocations.Add(new FridgeInfo { Name = sollatix.bct.agI(), Location = trevorLocation, Heading = 0 });
                 _fridgeLocations.Add(new FridgeInfo { Name = sollatix.bct.agJ(), Location = franklinLocation, Heading = 0 });
                 _fridgeLocations.Add(new FridgeInfo { Name = sollatix.bct.agi(), Location = michaelLocation, Heading = 0 });
@@ -1226,8 +1227,7 @@ namespace FridgeReplacerMod
         
         /// <summary>
         /// Called from outside this script to move one unit of an item from the HUD inventory into
-        /// the fridge the player is standing at. The owner is the name recorded when a fridge menu
-        /// was last opened, not a fresh lookup.
+        /// the fridge the player is standing at. The owner is the current player's name.
         /// </summary>
         public void AddItemToFridge(string itemName)
         {
@@ -1245,7 +1245,7 @@ namespace FridgeReplacerMod
             
             // Use the fridge the player is standing at
             FridgeInfo fridge = GetNearestFridge();
-            string fridgeOwner = _currentPlayerName;
+            string fridgeOwner = GetActualPlayerDisplayName();
             
             if (fridge == null)
             {
