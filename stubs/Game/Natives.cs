@@ -29,6 +29,8 @@ namespace GameStandIn
             { 0x388A47C51ABDAC8E, "IS_PLAYER_BEING_ARRESTED" }, { 0x5F5D1665E352A839, "ADD_PED_DECORATION_FROM_HASHES" },
             { 0x50B56988B170AFDF, "SET_PED_EYE_COLOR" }, { 0x71A5C1DBA060049E, "SET_PED_FACE_FEATURE" },
             { 0xCF1CE768BB43480E, "GET_PED_HEAD_OVERLAY_NUM" },
+            // Called by the vending machines
+            { 0x91AEF906BCA88877, "IS_DISABLED_CONTROL_JUST_PRESSED" },
         };
 
         public static string NameOf(ulong hash) => rawNames.TryGetValue(hash, out var n) ? n : null;
