@@ -181,11 +181,11 @@ public static class VHud_Mod_LoopConstants
     public const string Lg024 = "Lg024";
     public const string Lg025 = "[";
     public const string Lg026 = "]";
-    public const string Lg027 = "Lg027";
-    public const string Lg028 = "Lg028";
-    public const string Lg029 = "Lg029";
-    public const string Lg030 = "Lg030";
-    public const string Lg031 = "Lg031";
+    public const string Lg027 = "player_zero";
+    public const string Lg028 = "player_one";
+    public const string Lg029 = "player_two";
+    public const string Lg030 = "mp_m_freemode_01";
+    public const string Lg031 = "mp_f_freemode_01";
     public const string Lg032 = "Lg032";
     public const string Lg033 = "Lg033";
     public const string Lg034 = "Lg034";
@@ -200,7 +200,7 @@ public static class VHud_Mod_LoopConstants
     public const string Lg043 = "Lg043";
     public const string Lg044 = "Lg044";
     public const string Lg045 = "Lg045{0}";
-    public const string Lg046 = "{0},{1},{2},{3},{4}";
+    public const string Lg046 = "{0},{1},{2},{3},{4},{5}";
     public const string Lg047 = "Lg047";
     public const string Lg048 = "Lg048";
     public const string Lg049 = "Lg049";

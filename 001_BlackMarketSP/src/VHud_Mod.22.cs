@@ -175,8 +175,8 @@ public partial class VHud_Mod : Script
     private bool aL;
     private bool isLoanMenuOpen;
     private int cvw;
-    private int withdraw;
-    private int deposit;
+    private int withdraw = 1000;
+    private int deposit = 1000;
     private bool isBankInputPending;
     private bool isTransactionPending;
     private int dai = -1;
@@ -186,8 +186,9 @@ public partial class VHud_Mod : Script
     private Color czx = Color.FromArgb(200, 40, 40, 40);
     private Color czy = Color.FromArgb(200, 80, 80, 80);
     private Color czz = Color.White;
-    private List<Vector3> bankSpawnCoords = new List<Vector3>();
-    private List<Model> atmModels = new List<Model>();
+    // The bank zones are the bank sites of the config (BarberShopPoints); the cash machines are the game's ATM props.
+    private List<Vector3> bankSpawnCoords => BarberShopPoints;
+    private List<Model> atmModels = new List<Model> { "prop_atm_01", "prop_atm_02", "prop_atm_03", "prop_fleeca_atm" };
     private string bankConfigPath = "scripts/V_Hud/bank.ini";
     private string loanConfigPath = "scripts/V_Hud/loans.ini";
     private string configFilePath = "scripts/V_Hud/cash.ini";
@@ -255,6 +256,9 @@ public partial class VHud_Mod : Script
     private float cwl;
     private int _lastPedModel;
     private int _lastFreemodePedHash;
+    // The last model seen by the death and arrest check (its own tracker: the tick's reload watches _lastPedModel).
+    private int lastSeenModelHash;
+    private int lastFreemodeModelHash;
     private int _lastWeaponHash;
     private int _lastSaveTime;
     private DateTime _lastBlipInterior = DateTime.Now;

@@ -663,9 +663,9 @@ using System.Windows.Forms;
                 var loan = loans[i];
                 // Keys are numbered from 1 to match LoadLoans, which counts up from 1.
                 string key = string.Format(VHud_Mod_LoopConstants.Lg045, i + 1);
-                // Fields go in the order LoadLoans parses them. The date is stored as Ticks, so it
-                // comes back with the same tick count.
-                data[section][key] = string.Format(VHud_Mod_LoopConstants.Lg046, loan.Amount, loan.Remaining, loan.WeeklyPayment, loan.WeeksRemaining, loan.LastPaymentDate.Ticks);
+                // Fields go in the order LoadLoans parses them. The dates are stored as Ticks, so they
+                // come back with the same tick count.
+                data[section][key] = string.Format(VHud_Mod_LoopConstants.Lg046, loan.Amount, loan.Remaining, loan.WeeklyPayment, loan.WeeksRemaining, loan.LastPaymentDate.Ticks, loan.LastInterestUpdateDate.Ticks);
             }
             WriteIni(path, data);
         }
@@ -685,12 +685,12 @@ using System.Windows.Forms;
             {
                 int i = 1;
                 // Indexes are read from 1 upward and reading stops at the first missing one, so
-                // loans after a gap are not loaded. An entry without exactly five fields is
+                // loans after a gap are not loaded. An entry without exactly six fields is
                 // skipped but still counts toward the sequence.
                 while (sectionData.ContainsKey(string.Format(VHud_Mod_LoopConstants.Lg045, i)))
                 {
                     string[] parts = sectionData[string.Format(VHud_Mod_LoopConstants.Lg045, i)].Split(new char[]{','});
-                    if (parts.Length == 5)
+                    if (parts.Length == 6)
                     {
                         // int.Parse or long.Parse throws on a malformed or out-of-range field and
                         // nothing here catches it. Loans added before the bad entry stay in the
@@ -701,7 +701,8 @@ using System.Windows.Forms;
                             Remaining = int.Parse(parts[1]),
                             WeeklyPayment = int.Parse(parts[2]),
                             WeeksRemaining = int.Parse(parts[3]),
-                            LastPaymentDate = new DateTime(long.Parse(parts[4]))
+                            LastPaymentDate = new DateTime(long.Parse(parts[4])),
+                            LastInterestUpdateDate = new DateTime(long.Parse(parts[5]))
                         });
                     }
                     i++;
@@ -875,13 +876,13 @@ using System.Windows.Forms;
             int modelHash = player.Model.Hash;
             // Only a change of model touches the cache, so calling this every tick costs one
             // comparison.
-            if (modelHash != _lastPedModel)
+            if (modelHash != lastSeenModelHash)
             {
-                _lastPedModel = modelHash;
+                lastSeenModelHash = modelHash;
                 // The freemode hash is kept while a story character is in use, so it still holds
                 // the last freemode model seen.
                 if (IsMpFreemodeHash(modelHash))
-                    _lastFreemodePedHash = modelHash;
+                    lastFreemodeModelHash = modelHash;
             }
         }
 

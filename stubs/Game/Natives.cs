@@ -210,6 +210,11 @@ namespace GameStandIn
             // Stats
             On("STAT_SET_INT", a => { GameState.Stats[I(a[0]).ToString()] = I(a[1]); return true; });
             On("STAT_GET_INT", a => { GameState.Stats.TryGetValue(I(a[0]).ToString(), out int v); Set(a[1], v); return true; });
+
+            // Called by the bank card ([J]): a ped's headshot is its handle, ready and valid while the ped exists.
+            On("REGISTER_PEDHEADSHOT", a => I(a[0]));
+            On("IS_PEDHEADSHOT_READY IS_PEDHEADSHOT_VALID", a => E(a[0]) != null);
+            On("GET_PEDHEADSHOT_TXD_STRING", a => "pedheadshot_" + I(a[0]));
         }
 
         static readonly Random rnd = new Random(1);
