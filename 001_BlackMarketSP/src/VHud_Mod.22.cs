@@ -196,7 +196,8 @@ public partial class VHud_Mod : Script
 
     // Fish market.
     private bool aO;
-    private Keys das;
+    // The fish market key is the toggle key the first commit declares (Keys.H); its handler says "toggle HUD key".
+    private Keys das => toggleHudKey;
     private Dictionary<string, int> daq = new Dictionary<string, int>();
     private int dam;
     private int dan;
