@@ -543,10 +543,10 @@ using System.Windows.Forms;
             {
                 string path = configFilePath;
                 // Reading the file first keeps other characters' sections, and only this
-                // character's cash key is replaced. Any failure is swallowed and nothing is
-                // reported.
+                // character's cash key is replaced (the section last loaded, so a switch saves
+                // the old character's cash). Any failure is swallowed and nothing is reported.
                 Dictionary<string, Dictionary<string, string>> data = File.Exists(path) ? ParseIni(path) : new Dictionary<string, Dictionary<string, string>>();
-                string section = GetCurrentPlayerSection();
+                string section = lastPlayerSection;
                 if (!data.ContainsKey(section)) data[section] = new Dictionary<string, string>();
                 data[section][VHud_Mod_LoopConstants.Lg042] = Game.Player.Money.ToString();
                 WriteIni(path, data);

@@ -1,0 +1,135 @@
+using System;
+using System.IO;
+using System.Threading;
+using GameStandIn;
+using Xunit;
+
+namespace Tests
+{
+    public class BankFishingTests
+    {
+        // The inventory file (its path is hidden text: the test writes it so that its folder exists, as in a game folder).
+        static readonly string Inventory = Path.Combine(sollatix.bct.CD(), sollatix.bct.Cd(), sollatix.bct.abT());
+        const string Bank = "at 149.05 -1041.3 29.37\ntick 5";
+
+        static GameRun Hud(string inventory, params (string, string)[] files)
+        {
+            var all = new (string, string)[files.Length + 1];
+            all[0] = (Inventory, "[player_zero]\n" + inventory);
+            files.CopyTo(all, 1);
+            return new GameRun(new[] { typeof(VHud_Mod), typeof(FishingScript), typeof(LevelingSystem) }, all);
+        }
+
+        static void OpenBank(GameRun game)
+        {
+            game.Do(Bank);
+            Thread.Sleep(600); // the zone check runs twice a second of real time
+            game.Do("tick 2\nkey E\ntick 3");
+        }
+
+        [Fact]
+        public void BankCardWithdrawsBuysTheBlueprintDepositsAndSaves()
+        {
+            using (var game = Hud(""))
+            {
+                OpenBank(game);
+                game.Do("mouse 0.423 0.425\nclick\ntick 3");
+                Thread.Sleep(200);
+                Assert.Equal(6000, game.Money);
+                game.Do("mouse 0.423 0.505\nclick\ntick 3\nmouse 0.573 0.425\nclick\ntick 3\nmouse 0.573 0.585\nclick\ntick 3");
+                Assert.Equal(4500, game.Money);
+                Assert.Contains("[player_zero]\nLg043=0\nLg044=True", game.Read("scripts/V_Hud/bank.ini"));
+            }
+        }
+
+        [Fact]
+        public void LoanNeedsDirtyMoneyIsSavedAndOldLoansGainInterestByTheDay()
+        {
+            long Ago(int days) => DateTime.Now.AddDays(-days).Ticks;
+            using (var game = Hud("Black Money=500000\n", ("scripts/V_Hud/loans.ini", $"[player_zero]\nLg0451=50000,52500,13124,4,{Ago(40)},{Ago(12)}\n")))
+            {
+                OpenBank(game);
+                game.Do("mouse 0.423 0.585\nclick\ntick 3");
+                ScriptDomain.AbortAll();
+                string loans = game.Read("scripts/V_Hud/loans.ini");
+                Assert.Contains("Lg0451=50000,52524,", loans);
+                Assert.Contains("Lg0452=50000,52500,13124,4,", loans);
+                Assert.Contains("Lg043=50000", game.Read("scripts/V_Hud/bank.ini"));
+            }
+        }
+
+        [Fact]
+        public void AtmNeedsTheBlueprintThenWithdraws()
+        {
+            using (var game = Hud(""))
+            {
+                var p = GameState.Player.Position;
+                GameState.CreateEntity(EntityKind.Prop, GameState.Joaat("prop_atm_01"), new V3(p.X + 1, p.Y, p.Z));
+                Thread.Sleep(600);
+                game.Do("tick 2\nkey E\ntick 3");
+                Assert.Contains("[subtitle] " + VHud_lng.VHud_error_iFruit_not_installed, game.Output);
+                OpenBank(game);
+                game.Do("mouse 0.423 0.505\nclick\ntick 3\nmouse 0.573 0.585\nclick\ntick 3\nat 0 0 72");
+                Thread.Sleep(600);
+                game.Do("tick 2\nkey E\ntick 3\nmouse 0.423 0.425\nclick\ntick 3");
+                Assert.Equal(5500, game.Money);
+            }
+        }
+
+        [Fact]
+        public void FishMarketSellsTheMarkedFish()
+        {
+            using (var game = Hud("Soles=2\nSardine=1\n"))
+            {
+                game.Do("at -1845 -1195 13\ntick 3\nkey H\ntick 3\nkey Enter\ntick 2\nkey Enter\ntick 2\nmouse 0.42 0.60\nclick\ntick 3");
+                Assert.Equal(5680, game.Money);
+                Assert.DoesNotContain("Soles", game.Read(Inventory));
+                Assert.Contains("Sardine=1", game.Read(Inventory));
+            }
+        }
+
+        [Fact]
+        public void FishingWithARodCatchesAFishOfTheLevel()
+        {
+            using (var game = Hud("Fishing Rod=1\n"))
+            {
+                game.Do("tick 30\nat -1850 -1250 8\ntick 10\nmouse 0 0\nkey E\ntick 320");
+                Assert.Contains("[subtitle] Fishing start msg", game.Output);
+                Assert.Contains("[subtitle] Fish sale ", game.Output);
+                Assert.Contains(FishingScript.FishPrices.Keys, fish => game.Read(Inventory).Contains(fish + "=1"));
+            }
+        }
+
+        [Fact]
+        public void EachCharacterKeepsItsOwnCash()
+        {
+            using (var game = Hud(""))
+            {
+                game.Do("money 7000\ntick 70");
+                GameState.ChangePlayerModel(GameState.Joaat("player_one"));
+                game.Do("tick 3");
+                Assert.Equal(5000, game.Money);
+                Assert.Contains("[player_zero]\nLg042=7000", game.Read("scripts/V_Hud/cash.ini"));
+                GameState.ChangePlayerModel(GameState.Joaat("player_zero"));
+                game.Do("tick 3");
+                Assert.Equal(7000, game.Money);
+            }
+        }
+
+        [Fact]
+        public void BustedFadesOutAndBringsThePlayerBack()
+        {
+            using (var game = Hud(""))
+            {
+                GameState.WantedLevel = 3;
+                GameState.IsBusted = true;
+                game.Do("tick 5");
+                Assert.True(GameState.FadedOut);
+                GameState.IsBusted = false;
+                game.Do("tick 60");
+                Assert.False(GameState.FadedOut);
+                Assert.Equal(0, GameState.WantedLevel);
+            }
+        }
+    }
+}
