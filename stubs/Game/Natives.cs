@@ -225,6 +225,11 @@ namespace GameStandIn
             On("DETACH_ENTITY", a => { E(a[0])?.Extra.Remove("attachedTo"); return null; });
             On("IS_VEHICLE_ENGINE_RUNNING GET_IS_VEHICLE_ENGINE_RUNNING", a => E(a[0])?.Extra.ContainsKey("engineOff") == false);
             On("SET_VEHICLE_ENGINE_ON", a => { var e = E(a[0]); if (e != null) { if (B(a[1])) e.Extra.Remove("engineOff"); else e.Extra["engineOff"] = true; } return null; });
+
+            // Called by the bank card ([J]): a ped's headshot is its handle, ready and valid while the ped exists.
+            On("REGISTER_PEDHEADSHOT", a => I(a[0]));
+            On("IS_PEDHEADSHOT_READY IS_PEDHEADSHOT_VALID", a => E(a[0]) != null);
+            On("GET_PEDHEADSHOT_TXD_STRING", a => "pedheadshot_" + I(a[0]));
         }
 
         static readonly Random rnd = new Random(1);

@@ -17,7 +17,7 @@ namespace Tests
         static GameRun Hud(params System.Type[] more) => Hud(new (string, string)[0], more);
         static GameRun Hud((string, string)[] files, params System.Type[] more)
         {
-            var all = new System.Collections.Generic.List<(string, string)> { Keys, (Inv, "[" + Assets.DefaultText() + "]\nAlcohol2=1\nAlcohol1=2\n") };
+            var all = new System.Collections.Generic.List<(string, string)> { Keys, (Inv, "[" + VHud_Mod_LoopConstants.Lg027 + "]\nAlcohol2=1\nAlcohol1=2\n") };
             all.AddRange(files);
             var scripts = new System.Collections.Generic.List<System.Type> { typeof(VHud_Mod) };
             scripts.AddRange(more);

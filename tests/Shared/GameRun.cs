@@ -16,15 +16,15 @@ namespace Tests
         public readonly string Folder;
         readonly Host host = new Host();
 
-        /// <summary>The built game folder's scripts/, whose data files a new game folder gets.</summary>
-        static readonly string shipped = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../build/game/scripts"));
+        /// <summary>The data files that ship for the game folder's scripts/ (001_BlackMarketSP/scripts).</summary>
+        static readonly string shipped = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../001_BlackMarketSP/scripts"));
 
         /// <summary>A game folder with the shipped data files and the given files (relative path, text), then the scripts started.</summary>
         public GameRun(Type[] scripts, params (string Path, string Text)[] files)
         {
             Folder = Path.Combine(Path.GetTempPath(), "game-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(Folder, "scripts"));
-            foreach (var data in Directory.GetFiles(shipped, "*", SearchOption.AllDirectories).Where(f => !f.EndsWith(".dll")))
+            foreach (var data in Directory.GetFiles(shipped, "*", SearchOption.AllDirectories))
             {
                 string target = Path.Combine(Folder, "scripts", data.Substring(shipped.Length + 1));
                 Directory.CreateDirectory(Path.GetDirectoryName(target));
