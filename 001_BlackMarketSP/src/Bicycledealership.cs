@@ -162,8 +162,8 @@ public class Bicycledealership : Script
 					if (selectedVehicle == null && vehicles.Count > 0)
 					{
 						selectedVehicle = vehicles[0];
-						UpdatePreviewVehicle();
 					}
+					UpdatePreviewVehicle();
 					if (!cameraActive)
 					{
 						if (camera == null)

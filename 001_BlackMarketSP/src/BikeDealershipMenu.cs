@@ -271,8 +271,8 @@ public class BikeDealershipMenu : Script
                     if (selectedVehicle == null && availableVehicles.Count > 0)
                     {
                         selectedVehicle = availableVehicles[0];
-                        CreateDealershipVehicle();
                     }
+                    CreateDealershipVehicle();
                     if (!isCameraActive)
                     {
                         if (cam_dealership == null)
@@ -288,6 +288,7 @@ public class BikeDealershipMenu : Script
         }
         // With the menu closed and no test drive running, the camera and preview are torn down
         // every frame and nothing below runs.
+        IsMenuOpen = isMenuOpen;
         if (!isMenuOpen && !isTestDriving) { ExitCamera(); return; }
         if (isTestDriving)
         {

@@ -382,12 +382,12 @@ public class BoatDealershipMenu : Script
                     if (selectedVehicle == null && vehicleList.Count > 0)
                     {
                         selectedVehicle = vehicleList[0];
-                        if (!testDriving)
+                    }
+                    if (selectedVehicle != null && !testDriving)
+                    {
+                        if (previewVehicle == null || previewVehicle.Model.Hash != new Model(selectedVehicle.ModelName).Hash)
                         {
-                            if (previewVehicle == null || previewVehicle.Model.Hash != new Model(selectedVehicle.ModelName).Hash)
-                            {
-                                UpdatePreviewVehicle();
-                            }
+                            UpdatePreviewVehicle();
                         }
                     }
 
@@ -408,6 +408,8 @@ public class BoatDealershipMenu : Script
             }
         }
 
+        if (!menuOpen && IsMenuOpen) IsMenuOpen = false;
+
         // Runs every tick while idle. CleanupMenu only acts on state that is present, so repeated
         // calls do nothing.
         if (!menuOpen && !testDriving)
@@ -415,8 +417,6 @@ public class BoatDealershipMenu : Script
             CleanupMenu();
             return;
         }
-
-        if (!menuOpen && IsMenuOpen) IsMenuOpen = false;
 
         // TEST DRIVE countdown
         if (testDriving)
@@ -432,7 +432,7 @@ public class BoatDealershipMenu : Script
                     EndTestDrive();
             }
 
-            Screen.ShowHelpTextThisFrame(string.Format("Test drive: {0}s remaining", selectedVehicle.Name, testDriveDuration));
+            Screen.ShowHelpTextThisFrame(string.Format("Test drive: {1}s remaining", selectedVehicle.Name, testDriveDuration));
             return;
         }
 
@@ -766,7 +766,7 @@ public class BoatDealershipMenu : Script
             { selectedBoatColorRGB = vehicleColorsRGB[10 + i]; ApplySelectedColor(); return; }
         }
 
-        // CONFIRM / TEST DRIVE BUTTONS
+        // TEST DRIVE / CONFIRM BUTTONS
         float btnW  = panelWidth * 0.85f;
         float btnH  = 0.055f;
         float btnX  = panelLeft + (panelWidth - btnW) / 2f;
@@ -795,8 +795,11 @@ public class BoatDealershipMenu : Script
         if (Game.Player.Money >= selectedVehicle.Price)
         {
             Game.Player.Money -= selectedVehicle.Price;
+            // The player leaves the hidden showroom spot first, as for a test drive.
+            menuOpen = false;
+            CleanupMenu();
 
-            Vector3 spawnPos   = new Vector3(380f, -1185f, 28.5f);
+            Vector3 spawnPos   = new Vector3(-804.6895f, -1488.1554f, 0.119543254f);
             float   spawnHead  = 180f;
 
             Vehicle newVehicle = CreateVehicle(selectedVehicle.ModelName, spawnPos, spawnHead, selectedBoatColorRGB);
@@ -1002,15 +1005,15 @@ public class BoatDealershipMenu : Script
 
         currentY = row4Y + colorSize + 0.035f;
 
-        // CONFIRM / TEST DRIVE BUTTONS
+        // TEST DRIVE / CONFIRM BUTTONS
         float btnW = leftPanelW * 0.85f, btnH = 0.055f, btnX = leftPanelX + leftPanelW / 2f, btnY1 = currentY;
         DrawRect(btnX, btnY1 + btnH / 2f, btnW, btnH, Color.FromArgb(220, 0, 180, 255));
-        DrawText("CONFIRM", btnX, btnY1 + 0.013f, 0.39f, Color.White);
+        DrawText("TEST DRIVE", btnX, btnY1 + 0.013f, 0.39f, Color.White);
 
         currentY = btnY1 + (btnH + 0.015f);
         float btnY2 = currentY;
         DrawRect(btnX, btnY2 + btnH / 2f, btnW, btnH, Color.FromArgb(0, 180, 255));
-        DrawText("TEST DRIVE", btnX, btnY2 + 0.013f, 0.39f, Color.Black);
+        DrawText("CONFIRM", btnX, btnY2 + 0.013f, 0.39f, Color.Black);
     }
 
     private void DrawCarousel()

@@ -395,18 +395,19 @@ public class DealershipMenu : Script
                 {
                     // On the first opening, selects the first vehicle of the first category, or
                     // the first loaded vehicle if that category is empty. With no data loaded,
-                    // nothing is selected and the side panel is not drawn.
+                    // nothing is selected and the side panel is not drawn. Each opening spawns
+                    // the preview of the selection again.
                     if (_currentVehicleData == null && _vehiclesData.Count > 0)
                     {
                         _currentCategory = _categoryOrder[0];
                         VehicleData firstVeh = _vehiclesData.FirstOrDefault(v => v.Category == _categoryOrder[0]) ?? _vehiclesData[0];
                         _currentVehicleData = firstVeh;
-                        if (!_previewVehicle)
-                        {
-                            // COMPARER MODELE HASH
-                            if (_selectedVehicle == null || _selectedVehicle.Model.Hash != new Model(_currentVehicleData.ModelName).Hash)
-                                StartBuyVehicle();
-                        }
+                    }
+                    if (_currentVehicleData != null && !_previewVehicle)
+                    {
+                        // COMPARER MODELE HASH
+                        if (_selectedVehicle == null || _selectedVehicle.Model.Hash != new Model(_currentVehicleData.ModelName).Hash)
+                            StartBuyVehicle();
                     }
 
                     // Activation de la caméra
