@@ -28,7 +28,6 @@ public class SellVehicle : Script
     public SellVehicle()
     {
         Tick += OnTick;
-        KeyDown += OnKeyDown;
         _vehicleDatabase = LoadVehicleDatabase();
         InitializeZBlip();
     }
@@ -37,8 +36,8 @@ public class SellVehicle : Script
     {
         CheckPlayerProximity();
 
-        // A sale can start from the context control or from the E key, and both paths go through
-        // ProcessSale, which returns at once when the player is not near the spot.
+        // A sale starts from the context control (the E key) through ProcessSale, which returns at
+        // once when the player is not near the spot.
         if (Game.IsControlJustPressed(GTA.Control.Context))
         {
             ProcessSale();
@@ -71,8 +70,8 @@ public class SellVehicle : Script
                     return;
                 }
 
-                // The lookup key is the lowercased model text, matching the lowercased model codes
-                // stored by LoadVehicleDatabase.
+                // The lookup key is the lowercased model text, as LoadVehicleDatabase stores each
+                // listed model code.
                 string modelName = vehicle.Model.ToString().ToLower();
 
                 if (_vehicleDatabase.ContainsKey(modelName))
@@ -206,6 +205,7 @@ public class SellVehicle : Script
                         int price = int.Parse(parts[3].Trim());
 
                         var data = new DealershipMenu.VehicleData(model, make, modelCode, price, file);
+                        modelCode = new Model(modelCode).ToString().ToLower();
                         // When the same model code appears more than once, the first one read
                         // wins, so the order of the file list sets priority.
                         if (!database.ContainsKey(modelCode))

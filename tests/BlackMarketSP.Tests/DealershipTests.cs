@@ -1,3 +1,5 @@
+using System.IO;
+using System.Linq;
 using GameStandIn;
 using Xunit;
 
@@ -5,6 +7,10 @@ namespace Tests
 {
     public class DealershipTests
     {
+        static readonly (string, string) cars = ("Scripts/VHud_Data/DealershipCategories/Sedan.txt", "Asterope,Karin Asterope,asterope,26000\n");
+
+        static bool Spawned(string model) => GameState.Entities.Values.Any(e => e.Kind == EntityKind.Vehicle && e.Model == GameState.Joaat(model));
+
         [Fact]
         public void BuyingABicyclePaysSpawnsItWithThePlayerInItAndRecordsIt()
         {
@@ -16,6 +22,91 @@ namespace Tests
                 var bike = GameState.Get(game.Player.Vehicle);
                 Assert.Equal(GameState.Joaat("bmx"), bike.Model);
                 Assert.Contains(GameState.Joaat("bmx") + ";", game.Read(@"scripts\VHud\OwnedVehicles.txt"));
+            }
+        }
+
+        [Fact]
+        public void BuyingACarRefusesTooLittleMoneyThenPaysWithTheChosenColourAndPlate()
+        {
+            using (var game = new GameRun(new[] { typeof(DealershipMenu) }, cars))
+            {
+                game.Do("tick 5\nat -32.9 -1102.2 26.15\ntick 3\nkey E\ntick 5\nmouse 0.90 0.52\nclick\ntick 3");
+                Assert.Contains("Pas assez d'argent", game.Output);
+                game.Do("at -32.9 -1102.2 26.15\nkey E\ntick 5\nmouse 0.131 0.673\nclick\nmouse 0.5 0.138\nclick\ntick 2\ntype AB12\nkey Enter\ntick 3\nmoney 30000\nmouse 0.90 0.52\nclick\ntick 5");
+                Assert.Equal(4000, game.Money);
+                var car = GameState.Get(game.Player.Vehicle);
+                Assert.Equal(GameState.Joaat("asterope"), car.Model);
+                Assert.Equal(System.Drawing.Color.FromArgb(255, 0, 0), car.Extra["primaryColor"]);
+                Assert.Equal("AB12", car.Extra["plate"]);
+                Assert.Contains(GameState.Joaat("asterope") + ";", game.Read(@"scripts\VHud\OwnedVehicles.txt"));
+            }
+        }
+
+        [Fact]
+        public void ATestDriveEndsAfterAMinuteAndReopeningShowsThePreviewAgain()
+        {
+            using (var game = new GameRun(new[] { typeof(DealershipMenu) }, cars))
+            {
+                game.Do("tick 5\nat -32.9 -1102.2 26.15\ntick 3\nkey E\ntick 5\nmouse 0.90 0.45\nclick\ntick 3");
+                Assert.True(Spawned("asterope") && GameState.Get(game.Player.Vehicle) != null);
+                game.Do("tick 1900");
+                Assert.False(Spawned("asterope"));
+                Assert.Equal(-1102.2f, game.Player.Position.Y, 1);
+                game.Do("key E\ntick 5");
+                Assert.True(Spawned("asterope"));
+            }
+        }
+
+        [Fact]
+        public void BuyingAMotorbikeRecordsItAndLetsTheHudShowAgain()
+        {
+            using (var game = new GameRun(new[] { typeof(BikeDealershipMenu) }, ("dealership.txt", "Akuma,Dinka Akuma,akuma,9000\n")))
+            {
+                game.Do("tick 5\nat 286.74 -1148.27 29.29\ntick 3\nkey E\ntick 5\nmoney 20000\nmouse 0.90 0.71\nclick\ntick 5");
+                Assert.Equal(11000, game.Money);
+                Assert.Equal(GameState.Joaat("akuma"), GameState.Get(game.Player.Vehicle).Model);
+                Assert.False(BikeDealershipMenu.IsMenuOpen);
+            }
+        }
+
+        [Fact]
+        public void ABoughtBoatIsSpawnedInTheWaterWithThePlayerInIt()
+        {
+            using (var game = new GameRun(new[] { typeof(BoatDealershipMenu) }))
+            {
+                game.Do("tick 5\nat 396.64 -1170.72 29.39\ntick 3\nkey E\ntick 5\nmoney 200000\nmouse 0.11 0.71\nclick\ntick 5");
+                Assert.Equal(75000, game.Money);
+                var boat = GameState.Get(game.Player.Vehicle);
+                Assert.Equal(GameState.Joaat("dinghy"), boat.Model);
+                Assert.True(boat.Position.Z < 1 && game.Player.Position.Z < 1);
+                Assert.False(BoatDealershipMenu.IsMenuOpen);
+            }
+        }
+
+        [Fact]
+        public void SellingARecordedVehiclePaysItsListedPriceForItsHealth()
+        {
+            var prices = (Path.Combine(sollatix.bct.cT(), sollatix.bct.ab() + sollatix.bct.ct()), "BMX,BMX,bmx,1000\n");
+            using (var game = new GameRun(new[] { typeof(Bicycledealership), typeof(SellVehicle) }, prices))
+            {
+                game.Do("tick 5\nat -1108.34 -1693.13 4.37\ntick 3\nkey E\ntick 3\nmouse 0.90 0.71\nclick\ntick 5");
+                int bike = game.Player.Vehicle;
+                game.Do("at 1224.73 2725.33 36.90\ntick 2\nkey E\ntick 3");
+                Assert.Equal(4200 + 950, game.Money);
+                Assert.Null(GameState.Get(bike));
+                Assert.DoesNotContain(GameState.Joaat("bmx") + ";", game.Read(@"scripts\VHud\OwnedVehicles.txt"));
+            }
+        }
+
+        [Fact]
+        public void AVehicleNotInThePriceListsIsRefusedOnce()
+        {
+            using (var game = new GameRun(new[] { typeof(Bicycledealership), typeof(SellVehicle) }))
+            {
+                game.Do("tick 5\nat -1108.34 -1693.13 4.37\ntick 3\nkey E\ntick 3\nmouse 0.90 0.71\nclick\ntick 5\nat 1224.73 2725.33 36.90\ntick 2\nkey E\ntick 3");
+                Assert.Equal(4200, game.Money);
+                Assert.NotNull(GameState.Get(game.Player.Vehicle));
+                Assert.Single(game.Output.Split('\n'), l => l == "[notify] " + sollatix.bct.aJA());
             }
         }
     }
