@@ -230,6 +230,10 @@ namespace GameStandIn
             On("REGISTER_PEDHEADSHOT", a => I(a[0]));
             On("IS_PEDHEADSHOT_READY IS_PEDHEADSHOT_VALID", a => E(a[0]) != null);
             On("GET_PEDHEADSHOT_TXD_STRING", a => "pedheadshot_" + I(a[0]));
+
+            // Called by the dealerships: the plate and custom colour of a vehicle (the v3 stand-in's Mods reads them)
+            On("SET_VEHICLE_NUMBER_PLATE_TEXT", a => { var e = E(a[0]); if (e != null) e.Extra["plate"] = a[1]; return null; });
+            On("SET_VEHICLE_CUSTOM_PRIMARY_COLOUR", a => { var e = E(a[0]); if (e != null) e.Extra["primaryColor"] = System.Drawing.Color.FromArgb(I(a[1]), I(a[2]), I(a[3])); return null; });
         }
 
         static readonly Random rnd = new Random(1);
