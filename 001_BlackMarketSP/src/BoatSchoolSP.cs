@@ -192,7 +192,7 @@ public class BoatSchoolSP : Script
         boatLicenceUIMenu.AddItem(boatLicenceCancelItem);
         boatLicenceMenu.Add(boatLicenceUIMenu);
         ApplyBoatBanner(boatLicenceUIMenu);
-        // Choosing "Licence Information" starts a driving attempt directly. This menu is shown
+        // Choosing "Licence Information" charges the fee and starts a driving attempt. This menu is shown
         // only by ShowBoatLicenceMenu after a failed attempt.
         boatLicenceUIMenu.OnItemSelect += (sender, item, index) =>
         {
@@ -200,6 +200,8 @@ public class BoatSchoolSP : Script
             {
                 boatLicenceUIMenu.Visible = false;
                 boatLicenceMenuOpen = false;
+                if (Game.Player.Money < BOAT_LICENCE_FEE) { Notification.Show("You don't have enough money to take the test!"); return; }
+                Game.Player.Money -= BOAT_LICENCE_FEE;
                 StartBoatSchool();
             }
             if (item == boatLicenceCancelItem)
@@ -269,7 +271,7 @@ public class BoatSchoolSP : Script
             new Vector3(1.5f, 1.5f, 1.0f), Color.FromArgb(120, 115, 255, 115), false);
 
         // Player at pickup point
-        if (Game.Player.Character.Position.DistanceTo(trafficDepartmentLocation) < 1.2f)
+        if (!theoryTestInProgress && Game.Player.Character.Position.DistanceTo(trafficDepartmentLocation) < 1.2f)
         {
             Screen.ShowHelpTextThisFrame("Press ~INPUT_CONTEXT~ to start the test.");
 
@@ -298,6 +300,7 @@ public class BoatSchoolSP : Script
                     // exit from the quiz, by finishing or cancelling, must undo both.
                     Game.Player.Character.IsPositionFrozen = true;
                     Game.TimeScale = 0.5f;
+                    return;
                 }
                 else
                 {
@@ -479,7 +482,7 @@ public class BoatSchoolSP : Script
         {
             theoryCurrentSelection = (theoryCurrentSelection + 1) % 4;
         }
-        if (Game.IsControlJustPressed(GTA.Control.FrontendAccept) || Game.IsControlJustPressed(GTA.Control.Context))
+        if (Game.IsControlJustPressed(GTA.Control.FrontendAccept) || Game.IsControlJustReleased(GTA.Control.Context))
         {
             // Save answer and advance
             theoryAnswers[theoryCurrentQuestion] = theoryCurrentSelection;
@@ -710,7 +713,7 @@ public class BoatSchoolSP : Script
         }
 
         // Checkpoints
-        if (checkpoints.TryGetValue(currentCheckpoint, out var checkpoint))
+        if (currentCheckpoint < 73 && checkpoints.TryGetValue(currentCheckpoint, out var checkpoint))
         {
             World.DrawMarker(MarkerType.VerticalCylinder, checkpoint - new Vector3(0, 0, 1), Vector3.Zero, Vector3.Zero,
                 new Vector3(7, 7, 8), Color.FromArgb(175, 0, 255, 0), false);
@@ -883,7 +886,7 @@ public class BoatSchoolSP : Script
     /// <summary>
     /// Shared failure path. It removes the boat, the instructor, any rope and the blips, then moves
     /// the player back beside the pickup point and reopens the menu. Choosing "Licence Information"
-    /// there calls StartBoatSchool directly, without charging the fee again.
+    /// there charges the fee again and calls StartBoatSchool.
     /// </summary>
     private void QuitBoatSchool(string reason)
     {

@@ -1012,6 +1012,7 @@ public class FlightSchoolScript : Script
 
         if (currentTrainingType == "helicopter") heliPracticePassed = true;
         else planePracticePassed = true;
+        if (VHud_Mod.Instance != null) VHud_Mod.Instance.GrantPilotLicenceItem();
 
         RefreshMenu();
         FinishMission();

@@ -1,0 +1,84 @@
+using System;
+using System.Linq;
+using GameStandIn;
+using Xunit;
+
+namespace Tests
+{
+    // A granted licence item is checked in the HUD's inventory; saving it then fails because the
+    // inventory folder's name is a hidden string (filler), which ends the school's script.
+    public class SchoolTests
+    {
+        static string Quiz(string section, string question, string correct, int count, string letters = "A B C D") =>
+            string.Concat(Enumerable.Range(1, count).Select(i => $"[{section}{i}]\n{question}=Q{i}\n" + string.Concat(letters.Split(' ').Select(l => $"{l}={l}\n")) + $"{correct}=A\n"));
+
+        static bool Owns(string item) => VHud_Mod.Instance.Inventory.GetItems().ContainsKey(item);
+
+        [Fact]
+        public void CitizenshipQuizFailsWithThreeRightThenPassesAndGrantsTheIdCard()
+        {
+            string ini = Quiz(Strings.QuestionSectionPrefix, Strings.QuestionKey, Strings.CorrectKey, 6);
+            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(CitizenshipMod) }, ("scripts/CitizenshipMod.ini", ini)))
+            {
+                game.Do("tick 5\nat 238.19 -412.08 48\ntick 2\nkey E\ntick 1\nkey Enter\nkey Enter\nkey Enter\nkey Enter\nkey Down\nkey Enter\nkey Down\nkey Enter\nkey Down\nkey Enter");
+                Assert.Contains("Fail Title", game.Output);
+                int failed = game.Output.Length;
+                game.Do("key Enter\ntick 1");
+                Assert.Contains("Dialog Title", game.Output.Substring(failed));
+                game.Do("key Enter\nkey Enter\nkey Enter\nkey Enter\nkey Enter\nkey Enter\nkey Enter\ntick 1\nkey Enter\ntick 1");
+                Assert.True(Owns(sollatix.bct.vo()));
+            }
+        }
+
+        [Fact]
+        public void PlaneTrainingReachesItsEndAndGrantsThePilotLicence()
+        {
+            var route = new[] { "-1612.94 -3098.39 13.94", "-1170.51 -3353.08 13.94", "-1139.44 -3272.64 12.93", "-1412.84 -3099.3 12.94",
+                "-1740.08 -2907.08 38.87", "-2118.31 -2640.74 96.57", "-1897.77 -1926.49 140.46", "-1038.02 -418.74 347.96", "-666.63 320.61 456.81",
+                "-215.84 1112.23 555.94", "287.41 2293.59 359.82", "812.76 3004.02 142.8", "1319.54 3146.92 39.42", "1779.83 3259.92 40.93",
+                "1732.02 3309.42 40.22", "1718.04 3254.28 40.14", "1344.54 3153.72 39.41", "1118.35 3093.09 50.32", "951.91 3050.51 69.14",
+                "621.67 3137.65 138.67", "681.22 3881.52 216.49", "1177.27 4344.75 185", "1639.39 4574.31 90", "1970.58 4732.77 44", "2125.72 4805.75 40.2" };
+            string ini = Quiz("Plane", "Question", "Answer", 10);
+            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(FlightSchoolScript) }, (@"scripts\FlightSchool.ini", ini)))
+            {
+                game.Do("tick 5\nat -906.78 -2978.55 13.99\ntick 2\nkey E\ntick 1\nkey Down\nkey Enter" + string.Concat(Enumerable.Repeat("\nkey Enter", 10)));
+                game.Do("tick 2\nkey E\ntick 1\nkey Enter\ntick 40\nhold W 2" + string.Concat(route.Select(p => $"\nat {p}\ntick 1")) + "\nkey E\ntick 1");
+                Assert.Contains("Plane flight completed!", game.Output);
+                Assert.True(Owns(sollatix.bct.vr()));
+            }
+        }
+
+        [Fact]
+        public void BoatSchoolTheoryByContextThenPaidPracticalHitRetryAndDocking()
+        {
+            string ini = Quiz("Boat", "Question", "Correct", 10);
+            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(BoatSchoolSP) }, (@"scripts\VHud.ini", ini)))
+            {
+                game.Do("money 40000\ntick 5\nat -332.47 -2792.8 5\ntick 2\nkey E" + string.Concat(Enumerable.Repeat("\nkey E", 10)) + "\ntick 2");
+                Assert.Contains("You passed the theory test with 10/10 correct answers.", game.Output);
+                Assert.Equal(40000, game.Money);
+                game.Do("key E\ntick 40");
+                var boat = GameState.Get(game.Player.Vehicle);
+                Assert.Equal(22500, game.Money);
+                Assert.Contains(GameState.Entities.Values, e => e.Model == GameState.Joaat("ig_fbisuit_01") && e.Vehicle == boat.Handle);
+                boat.Health -= 10;
+                game.Do("tick 1\nkey Enter\ntick 40");
+                Assert.Contains("[menu] Licence to Drive Boat > >Licence Information<", game.Output);
+                Assert.Equal(5000, game.Money);
+                boat = GameState.Get(game.Player.Vehicle);
+                game.Do("hold W 2");
+                for (int i = 2; i <= 73; i++)
+                {
+                    var next = GameState.Blips.Values.Last(b => b.Exists && b.Name == "Boat Checkpoint").Position;
+                    game.Do($"at {next.X} {next.Y} {next.Z}\ntick 1");
+                }
+                boat.Extra["engineOff"] = true;
+                game.Do("tick 1");
+                Assert.Contains("Bring the boat to a halt.", game.Output);
+                double r = boat.Heading * Math.PI / 180;   // the hand-over point, 3.5 m behind the boat
+                game.Do($"at {boat.Position.X + 3.5 * Math.Sin(r) - 0.35 * Math.Cos(r)} {boat.Position.Y - 3.5 * Math.Cos(r) - 0.35 * Math.Sin(r)} {boat.Position.Z}\ntick 1\nkey E\ntick 320\nat 1319.7 4230.75 32.92\ntick 1\nkey E\ntick 400");
+                Assert.True(Owns(sollatix.bct.vq()));
+            }
+        }
+    }
+}
