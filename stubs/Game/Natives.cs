@@ -216,6 +216,10 @@ namespace GameStandIn
             On("IS_PED_SPRINTING", a => E(a[0]) == GameState.Player && GameState.Player.Vehicle == 0 && GameState.IsControlPressed(21));
             On("GET_IS_VEHICLE_ENGINE_RUNNING", a => E(a[0]) is EntityData v && !v.Extra.ContainsKey("engineOff"));
             On("HAS_ANIM_SET_LOADED", a => true);
+
+            // Called by the weapon school (issue L): a weapon given to or taken from a ped, its ammo kept on the ped where Weapon.Ammo reads it
+            On("GIVE_WEAPON_TO_PED", a => { var e = E(a[0]); string k = "ammo:" + unchecked((uint)Convert.ToInt64(a[1])); if (e != null) e.Extra[k] = (e.Extra.TryGetValue(k, out var n) ? (int)n : 0) + I(a[2]); return null; });
+            On("REMOVE_WEAPON_FROM_PED", a => { E(a[0])?.Extra.Remove("ammo:" + unchecked((uint)Convert.ToInt64(a[1]))); return null; });
         }
 
         static readonly Random rnd = new Random(1);

@@ -80,5 +80,32 @@ namespace Tests
                 Assert.True(Owns(sollatix.bct.vq()));
             }
         }
+    
+
+        [Fact]
+        public void WeaponSchoolTheoryThenPracticeAboveFiftyFivePercentGrantsTheLicence()
+        {
+            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(WeaponSchool) }))
+            {
+                WeaponLicenseManager.HasWeaponCode = WeaponLicenseManager.HasWeaponLicence = false;
+                // The built-in five questions in order; the right answers are 1, 1, 1, 1 and 0.
+                game.Do("tick 5\nat 13.34 -1097.74 28.87\ntick 2\nkey E\ntick 1\nkey Enter" + string.Concat(new[] { 1, 1, 1, 1, 0 }.Select(a =>
+                    string.Concat(Enumerable.Repeat("\nkey Right", a)) + "\nkey Enter" + string.Concat(Enumerable.Repeat("\nkey Right", 4 - a)) + "\nkey Enter")));
+                Assert.True(WeaponLicenseManager.HasWeaponCode);
+                game.Do("tick 1\nkey E\ntick 1");
+                Assert.Equal(4850, game.Money);
+                var ammo = "ammo:" + (uint)GameState.Joaat("weapon_pistol");
+                Assert.Equal(100, game.Player.Extra[ammo]);
+                for (int shot = 0; shot < 10; shot++)
+                {
+                    var target = GameState.Entities.Values.Last(e => e.Exists && e.Kind == EntityKind.Ped && e != game.Player);
+                    target.Health = 0;   // one round fired per target, 10 hits of 10
+                    game.Player.Extra[ammo] = (int)game.Player.Extra[ammo] - 1;
+                    game.Do("tick 2");
+                }
+                Assert.True(WeaponLicenseManager.HasWeaponLicence);
+                Assert.True(Owns(sollatix.bct.vp()));
+            }
+        }
     }
 }
