@@ -107,5 +107,18 @@ namespace Tests
                 Assert.True(Owns(sollatix.bct.vp()));
             }
         }
+    
+
+        [Fact]
+        public void DrivingSchoolMenuShowsAnOwnedLicenceFromTheInventoryAsPassed()
+        {
+            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(DrivingSchoolSP.DrivingSchool) }))
+            {
+                game.Do("tick 30");
+                VHud_Mod.Instance.Inventory.GetItems()[sollatix.bct.vs()] = 1;
+                game.Do("at 240.38 -1379.77 34.74\ntick 2\nkey E\ntick 1");
+                Assert.Contains($"[menu] {sollatix.bct.avD()} > >{sollatix.bct.avT()}< | {sollatix.bct.avt()} | {sollatix.bct.avV()}", game.Output);
+            }
+        }
     }
 }
