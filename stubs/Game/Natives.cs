@@ -234,6 +234,10 @@ namespace GameStandIn
             // Called by the dealerships: the plate and custom colour of a vehicle (the v3 stand-in's Mods reads them)
             On("SET_VEHICLE_NUMBER_PLATE_TEXT", a => { var e = E(a[0]); if (e != null) e.Extra["plate"] = a[1]; return null; });
             On("SET_VEHICLE_CUSTOM_PRIMARY_COLOUR", a => { var e = E(a[0]); if (e != null) e.Extra["primaryColor"] = System.Drawing.Color.FromArgb(I(a[1]), I(a[2]), I(a[3])); return null; });
+
+            // Called by the weapon school (issue L): a weapon given to or taken from a ped, its ammo kept on the ped where Weapon.Ammo reads it
+            On("GIVE_WEAPON_TO_PED", a => { var e = E(a[0]); string k = "ammo:" + unchecked((uint)Convert.ToInt64(a[1])); if (e != null) e.Extra[k] = (e.Extra.TryGetValue(k, out var n) ? (int)n : 0) + I(a[2]); return null; });
+            On("REMOVE_WEAPON_FROM_PED", a => { E(a[0])?.Extra.Remove("ammo:" + unchecked((uint)Convert.ToInt64(a[1]))); return null; });
         }
 
         static readonly Random rnd = new Random(1);
