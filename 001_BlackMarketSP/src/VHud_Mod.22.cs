@@ -214,9 +214,9 @@ public partial class VHud_Mod : Script
     private Keys csq;
     private bool csn;
     private bool csu;
-    private float cqx;
-    private float cqy;
-    private float B;
+    private float cqx = 0.5f;
+    private float cqy = 0.05f;
+    private float B = 0.3f;
     private bool aG;
     private float IsExpand;
     private float HorizontalDisplay;

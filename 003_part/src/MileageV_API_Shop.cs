@@ -118,16 +118,16 @@ public partial class MileageV
 			// Ensure defaults for newer items
 			bool needSave = false;
 
-			// Prices files without these two items get their default prices added and are saved
-			// back.
-			if (!_partPrices.ContainsKey(StringTable.GetString29())) { _partPrices[StringTable.GetString29()] = 200; needSave = true; }
-			if (!_partPrices.ContainsKey(StringTable.GetString27())) { _partPrices[StringTable.GetString27()] = 500; needSave = true; }
-
 			if (_partPrices.Count == 0)
 			{
 				_partPrices = DefaultPrices();
 				needSave = true;
 			}
+
+			// Prices files without these two items get their default prices added and are saved
+			// back.
+			if (!_partPrices.ContainsKey(StringTable.GetString29())) { _partPrices[StringTable.GetString29()] = 200; needSave = true; }
+			if (!_partPrices.ContainsKey(StringTable.GetString27())) { _partPrices[StringTable.GetString27()] = 500; needSave = true; }
 
 			if (needSave)
 			{

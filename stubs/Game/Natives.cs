@@ -210,6 +210,11 @@ namespace GameStandIn
             // Stats
             On("STAT_SET_INT", a => { GameState.Stats[I(a[0]).ToString()] = I(a[1]); return true; });
             On("STAT_GET_INT", a => { GameState.Stats.TryGetValue(I(a[0]).ToString(), out int v); Set(a[1], v); return true; });
+
+            // Called by the fuel, seat belt and mileage jobs [I]: the engine kept on the vehicle (see Vehicle.EngineRunning).
+            On("GET_IS_VEHICLE_ENGINE_RUNNING", a => E(a[0]) is EntityData e && !e.Extra.ContainsKey("engineOff"));
+            On("GET_VEHICLE_NUMBER_PLATE_TEXT", a => E(a[0]) is EntityData e ? (e.Extra.TryGetValue("plate", out var p) ? (string)p : e.Handle.ToString("D8")) : "");
+            On("SET_VEHICLE_ENGINE_ON", a => { var e = E(a[0]); if (e != null) { if (B(a[1])) e.Extra.Remove("engineOff"); else { e.Extra["engineOff"] = true; e.Velocity = new V3(); } } return null; });
         }
 
         static readonly Random rnd = new Random(1);
