@@ -103,8 +103,8 @@ public partial class VHud_Mod : Script
     private float cxh;
     private float czl;
     private float czm;
-    private float czn;
-    private float czo;
+    private float czn = 0.04f;
+    private float czo = 0.04f;
     private bool aA;
     private bool aj;
     private bool aK;

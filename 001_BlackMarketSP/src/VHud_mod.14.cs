@@ -271,7 +271,7 @@ public partial class VHud_Mod : Script
                 cum[g.Handle] = Math.Min(e + (czg * 0.05f), 1.0f);
                 cuf = cum[g.Handle];
                 aJ = false;
-                ai = false;
+                aI = false;
                 czg = 0;
                 czj = 0.0f;
                 // This restores the control taken away when the purchase was confirmed.

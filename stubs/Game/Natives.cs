@@ -214,6 +214,7 @@ namespace GameStandIn
             // Called by the fuel, seat belt and mileage jobs [I]: the engine kept on the vehicle (see Vehicle.EngineRunning).
             On("GET_IS_VEHICLE_ENGINE_RUNNING", a => E(a[0]) is EntityData e && !e.Extra.ContainsKey("engineOff"));
             On("GET_VEHICLE_NUMBER_PLATE_TEXT", a => E(a[0]) is EntityData e ? (e.Extra.TryGetValue("plate", out var p) ? (string)p : e.Handle.ToString("D8")) : "");
+            On("GET_ENTITY_ATTACHED_TO", a => E(a[0]) is EntityData e && e.Extra.TryGetValue("attachedTo", out var to) ? (int)to : 0);
             On("SET_VEHICLE_ENGINE_ON", a => { var e = E(a[0]); if (e != null) { if (B(a[1])) e.Extra.Remove("engineOff"); else { e.Extra["engineOff"] = true; e.Velocity = new V3(); } } return null; });
         }
 

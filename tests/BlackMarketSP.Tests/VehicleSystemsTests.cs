@@ -100,5 +100,24 @@ namespace Tests
                 Assert.False(inventory.ContainsKey(StringTable.GetString63()));
             }
         }
+
+        [Fact]
+        public void TheNozzleOpensTheRefuelMenuEachStepCostsAndFillsAndTheRepairKitButtonAddsItsItem()
+        {
+            using (var game = new GameRun(Scripts))
+            {
+                var car = Drive("blista");
+                game.Do("tick 2");
+                var fuel = (System.Collections.Generic.Dictionary<int, float>)typeof(VHud_Mod).GetField("cum", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(VHud_Mod.Instance);
+                fuel[car.Handle] = 0.5f;
+                GameState.CreateEntity(EntityKind.Prop, GameState.Joaat("prop_cs_fuel_nozle"), car.Position).Extra["attachedTo"] = car.Handle;
+                game.Do("tick 2\nmouse 0.94 0.63\nclick\nkey Up\nkey Up\nkey Enter\ntick 2");
+                Assert.Equal(4890, game.Money);
+                Assert.Equal(1, VHud_Mod.Instance.playerInventory.GetItems()[sollatix.bct.vO()]);
+                game.Do("tick 125");
+                Assert.Equal(0.6f, fuel[car.Handle], 3);
+                Assert.DoesNotContain(GameState.ScreenText, t => t.Contains("@0.87,"));
+            }
+        }
     }
 }
