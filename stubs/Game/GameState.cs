@@ -247,6 +247,8 @@ namespace GameStandIn
                 helpShownThisFrame = false;
                 // The game starts the engine of the player's vehicle when the driver accelerates.
                 if (Get(Player.Vehicle) is EntityData driven && Player.Seat == -1 && ControlsDown.Contains(71)) driven.Extra.Remove("engineOff");
+                // The game remembers the vehicle the player was last in (issue [I]).
+                if (Player.Vehicle != 0) Player.Extra["lastVehicle"] = Player.Vehicle;
                 // The driver's accelerating moves a running vehicle forward at 20 m/s (issue [I]).
                 if (Get(Player.Vehicle) is EntityData car && Player.Seat == -1 && ControlsDown.Contains(71) && !car.Extra.ContainsKey("engineOff"))
                     car.Velocity = new V3(-20f * (float)Math.Sin(car.Heading * Math.PI / 180), 20f * (float)Math.Cos(car.Heading * Math.PI / 180), 0);

@@ -127,7 +127,7 @@ namespace GTA
         public bool IsSittingInVehicle() => IsInVehicle();
         public bool IsOnFoot => !IsInVehicle();
         public Vehicle CurrentVehicle => IsInVehicle() ? new Vehicle(Data.Vehicle) : null;
-        public Vehicle LastVehicle => CurrentVehicle;
+        public Vehicle LastVehicle => IsInVehicle() ? CurrentVehicle : Data.Extra.TryGetValue("lastVehicle", out var v) && GameState.Get((int)v) != null ? new Vehicle((int)v) : null;
         public bool IsMale => Data.Model != GameState.Joaat("mp_f_freemode_01");
         public Gender Gender => IsMale ? Gender.Male : Gender.Female;
         public bool IsRagdoll => false;
@@ -321,7 +321,7 @@ namespace GTA
         public bool IgnoredByPolice { get; set; }
         public bool IsTargetting(Entity e) => false;
         public Entity TargetedEntity => null;
-        public Vehicle LastVehicle => Character.CurrentVehicle;
+        public Vehicle LastVehicle => Character.LastVehicle;
 #if !V2
         // Called by the economy and jobs: aiming is the held Aim control; a new model gives the player a new ped.
         public bool IsAiming => GameState.IsControlPressed((int)Control.Aim);

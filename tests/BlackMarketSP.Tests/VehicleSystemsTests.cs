@@ -119,5 +119,21 @@ namespace Tests
                 Assert.DoesNotContain(GameState.ScreenText, t => t.Contains("@0.87,"));
             }
         }
+
+        [Fact]
+        public void HoldingTheHornFiveSecondsAtTheFuelCapWithAJerryCanFillsTheTankAndUsesTheCan()
+        {
+            using (var game = new GameRun(Scripts))
+            {
+                var car = Drive("blista");
+                game.Do("tick 2");
+                game.Player.Vehicle = 0;
+                VHud_Mod.Instance.playerInventory.GetItems()["Jerry Can"] = 1;
+                game.Do("tick 2\nhold E 160\ntick 2");
+                var fuel = (System.Collections.Generic.Dictionary<int, float>)typeof(VHud_Mod).GetField("cum", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(VHud_Mod.Instance);
+                Assert.Equal(1f, fuel[car.Handle]);
+                Assert.False(VHud_Mod.Instance.playerInventory.GetItems().ContainsKey("Jerry Can"));
+            }
+        }
     }
 }
