@@ -103,8 +103,8 @@ public partial class VHud_Mod : Script
     private float cxh;
     private float czl;
     private float czm;
-    private float czn;
-    private float czo;
+    private float czn = 0.04f;
+    private float czo = 0.04f;
     private bool aA;
     private bool aj;
     private bool aK;
@@ -216,9 +216,9 @@ public partial class VHud_Mod : Script
     private Keys csq;
     private bool csn;
     private bool csu;
-    private float cqx;
-    private float cqy;
-    private float B;
+    private float cqx = 0.5f;
+    private float cqy = 0.05f;
+    private float B = 0.3f;
     private bool aG;
     private float IsExpand;
     private float HorizontalDisplay;

@@ -224,7 +224,6 @@ namespace GameStandIn
             On("NETWORK_HAS_CONTROL_OF_ENTITY", a => true);
             On("DETACH_ENTITY", a => { E(a[0])?.Extra.Remove("attachedTo"); return null; });
             On("IS_VEHICLE_ENGINE_RUNNING GET_IS_VEHICLE_ENGINE_RUNNING", a => E(a[0])?.Extra.ContainsKey("engineOff") == false);
-            On("SET_VEHICLE_ENGINE_ON", a => { var e = E(a[0]); if (e != null) { if (B(a[1])) e.Extra.Remove("engineOff"); else e.Extra["engineOff"] = true; } return null; });
 
             // Called by the bank card ([J]): a ped's headshot is its handle, ready and valid while the ped exists.
             On("REGISTER_PEDHEADSHOT", a => I(a[0]));
@@ -238,6 +237,12 @@ namespace GameStandIn
             // Called by the weapon school (issue L): a weapon given to or taken from a ped, its ammo kept on the ped where Weapon.Ammo reads it
             On("GIVE_WEAPON_TO_PED", a => { var e = E(a[0]); string k = "ammo:" + unchecked((uint)Convert.ToInt64(a[1])); if (e != null) e.Extra[k] = (e.Extra.TryGetValue(k, out var n) ? (int)n : 0) + I(a[2]); return null; });
             On("REMOVE_WEAPON_FROM_PED", a => { E(a[0])?.Extra.Remove("ammo:" + unchecked((uint)Convert.ToInt64(a[1]))); return null; });
+
+            // Called by the fuel, seat belt and mileage jobs [I]: the plate, the entity attached to, and the engine switched
+            // on or off (off also stops the vehicle).
+            On("GET_VEHICLE_NUMBER_PLATE_TEXT", a => E(a[0]) is EntityData e ? (e.Extra.TryGetValue("plate", out var p) ? (string)p : e.Handle.ToString("D8")) : "");
+            On("GET_ENTITY_ATTACHED_TO", a => E(a[0]) is EntityData e && e.Extra.TryGetValue("attachedTo", out var to) ? (int)to : 0);
+            On("SET_VEHICLE_ENGINE_ON", a => { var e = E(a[0]); if (e != null) { if (B(a[1])) e.Extra.Remove("engineOff"); else { e.Extra["engineOff"] = true; e.Velocity = new V3(); } } return null; });
         }
 
         static readonly Random rnd = new Random(1);
