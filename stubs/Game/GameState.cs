@@ -27,7 +27,11 @@ namespace GameStandIn
         public V3 Position;
         public float Heading;
         public V3 Velocity;
-        public int Health = 200, MaxHealth = 200, Armor;
+        public int MaxHealth = 200, Armor;
+        int health = 200;
+        /// <summary>A ped whose health falls to 0 stays dead, whatever its health is set to later, until it is resurrected.</summary>
+        public int Health { get => health; set { health = value; if (value <= 0) Dead = true; } }
+        public bool Dead;
         public bool Exists = true, Frozen, Visible = true, Invincible, Persistent;
         public int Alpha = 255;
         public Dictionary<int, int[]> Components = new Dictionary<int, int[]>();
@@ -43,7 +47,7 @@ namespace GameStandIn
         public string Animation;
         public float Fuel = 65f;
         public Dictionary<string, object> Extra = new Dictionary<string, object>();
-        public bool IsDead => Health <= 0;
+        public bool IsDead => Dead;
     }
 
     public class BlipData

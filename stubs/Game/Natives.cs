@@ -135,6 +135,8 @@ namespace GameStandIn
             // Players
             On("PLAYER_PED_ID GET_PLAYER_PED GET_PLAYER_PED_SCRIPT_INDEX", a => GameState.Player.Handle);
             On("PLAYER_ID", a => 0);
+            On("NETWORK_RESURRECT_LOCAL_PLAYER", a => { var p = GameState.Player; p.Dead = false; p.Health = p.MaxHealth; p.Position = new V3(F(a[0]), F(a[1]), F(a[2])); p.Heading = F(a[3]); return null; });
+            On("RESURRECT_PED", a => { var e = E(a[0]); if (e != null) { e.Dead = false; e.Health = e.MaxHealth; } return null; });
             On("SET_PLAYER_MODEL", a => { GameState.ChangePlayerModel(I(a[1])); return null; });
             On("IS_PLAYER_BEING_ARRESTED IS_PLAYER_BEING_ARRESTED", a => GameState.IsBusted);
             On("IS_PLAYER_CONTROL_ON IS_PLAYER_PLAYING", a => !GameState.Player.IsDead && !GameState.IsBusted);

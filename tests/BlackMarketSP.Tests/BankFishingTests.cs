@@ -117,7 +117,7 @@ namespace Tests
         }
 
         [Fact]
-        public void BustedFadesOutAndBringsThePlayerBack()
+        public void BustedOrDeadFadesOutAndBringsThePlayerBack()
         {
             using (var game = Hud(""))
             {
@@ -129,6 +129,13 @@ namespace Tests
                 game.Do("tick 60");
                 Assert.False(GameState.FadedOut);
                 Assert.Equal(0, GameState.WantedLevel);
+                // Death: the screen fades, and with no respawn from the game the player is brought back.
+                game.Player.Health = 0;
+                game.Do("tick 5");
+                Assert.True(GameState.FadedOut);
+                game.Do("tick 600");
+                Assert.False(game.Player.IsDead);
+                Assert.False(GameState.FadedOut);
             }
         }
     }
