@@ -173,6 +173,13 @@ namespace GameStandIn
             }
         }
 
+        /// <summary>The game brings a dead player back (the hospital respawn).</summary>
+        public static void Respawn()
+        {
+            Player.Dead = false;
+            Player.Health = Player.MaxHealth;
+        }
+
         public static BlipData CreateBlip(V3 pos, int entity = 0)
         {
             var b = new BlipData { Handle = nextHandle++, Position = pos, Entity = entity };

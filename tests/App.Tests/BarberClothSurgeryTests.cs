@@ -39,7 +39,7 @@ namespace Tests
                 Assert.Equal(2, game.Player.Components[2][0]);
                 game.Player.Health = 0;
                 game.Do("tick 2");
-                game.Player.Health = 200;
+                GameState.Respawn();
                 game.Player.Components.Clear();
                 game.Do("tick 320");
                 Assert.Equal(2, game.Player.Components[2][0]);
@@ -154,7 +154,7 @@ namespace Tests
                 Assert.Equal(1, game.Player.Components[11][0]);
                 game.Player.Health = 0;
                 game.Do("tick 2");
-                game.Player.Health = 200;
+                GameState.Respawn();
                 game.Player.Components.Clear();
                 game.Do("tick 2");
                 Assert.Equal(1, game.Player.Components[11][0]);

@@ -94,7 +94,7 @@ namespace Tests
                 game.Do("at 1224.73 2725.33 36.90\ntick 2\nkey E\ntick 3");
                 Assert.Equal(4200 + 950, game.Money);
                 Assert.Null(GameState.Get(bike));
-                Assert.DoesNotContain(GameState.Joaat("bmx") + ";", game.Read(@"scripts\VHud\OwnedVehicles.txt"));
+                Assert.DoesNotContain(VHud.VHud.AttachedVehicles.Keys, v => v.Handle == bike);
             }
         }
 
