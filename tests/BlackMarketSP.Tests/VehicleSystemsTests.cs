@@ -135,5 +135,24 @@ namespace Tests
                 Assert.False(VHud_Mod.Instance.playerInventory.GetItems().ContainsKey("Jerry Can"));
             }
         }
+        [Fact]
+        public void AnElectricCarFromTheListDrainsItsBatteryAndTheChargerChargesForMoney()
+        {
+            using (var game = new GameRun(Scripts, ("scripts/V_Hud/electric.ini", "[Lg047]\nLg0711=voltic\n")))
+            {
+                var car = Drive("voltic");
+                game.Do("tick 2");
+                var battery = (System.Collections.Generic.Dictionary<int, float>)typeof(VHud_Mod).GetField("cus", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(VHud_Mod.Instance);
+                float full = battery[car.Handle];
+                game.Do("hold W 30\ntick 2");
+                Assert.True(battery[car.Handle] < full);
+                car.Velocity = default;
+                battery[car.Handle] = 0.5f;
+                GameState.CreateEntity(EntityKind.Prop, GameState.Joaat("prop_cs_fuel_nozle"), car.Position).Extra["attachedTo"] = car.Handle;
+                game.Do("tick 2\nkey Up\nkey Up\nkey Enter\ntick 130");
+                Assert.Equal(4998, game.Money);
+                Assert.Equal(0.6f, battery[car.Handle], 3);
+            }
+        }
     }
 }
