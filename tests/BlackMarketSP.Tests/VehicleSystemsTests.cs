@@ -154,5 +154,19 @@ namespace Tests
                 Assert.Equal(0.6f, battery[car.Handle], 3);
             }
         }
+
+        [Fact]
+        public void TheHalfCircleSpeedometerDrawsTheSpeedInTheHudsUnit()
+        {
+            using (var game = new GameRun(Scripts))
+            {
+                Drive("blista");
+                game.Do("tick 2");
+                VHud_Mod.Instance.ApplySpeedometerPreset(VHud_Mod.SpeedometerPresetType.SpeedometerPreThree);
+                game.Do("hold W 2\ntick 2");
+                Assert.Contains("45@0.50,0.83", GameState.ScreenText);
+                Assert.Contains(RM.Funcs.MPH() + "@0.50,0.89", GameState.ScreenText);
+            }
+        }
     }
 }
