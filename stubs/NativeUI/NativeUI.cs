@@ -48,7 +48,7 @@ namespace NativeUI
         readonly string title;
         UIMenu parentMenu;
         readonly Dictionary<UIMenuItem, UIMenu> children = new Dictionary<UIMenuItem, UIMenu>();
-        bool visible;
+        bool visible, justOpened;
         int selection;
         string printed;
 
@@ -61,6 +61,7 @@ namespace NativeUI
             {
                 bool opened = value && !visible;
                 visible = value;
+                justOpened = opened;
                 if (!value) printed = null;
                 if (opened) OnMenuOpen?.Invoke(this);
             }
@@ -86,6 +87,8 @@ namespace NativeUI
         /// <summary>The frontend controls: up/down move, left/right change a list, accept selects, cancel goes back.</summary>
         internal void ProcessControl()
         {
+            // As the library does, a menu takes no controls in the frame it was opened (the key that opened it).
+            if (justOpened) { justOpened = false; return; }
             if (GameState.IsControlJustPressed(202))
             {
                 Visible = false;

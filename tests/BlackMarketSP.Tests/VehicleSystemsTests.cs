@@ -21,6 +21,10 @@ namespace Tests
             return car;
         }
 
+        /// <summary>Starts the scripts with one of the item in the inventory, which I opens.</summary>
+        static GameRun WithItem(string item) => new GameRun(Scripts, (Path.Combine(sollatix.bct.CD(), sollatix.bct.Cd(), sollatix.bct.abT()), "[" + VHud_Mod_LoopConstants.Lg027 + "]\n" + item + "=1\n"),
+            ("scripts/V_Hud/config.ini", "[ControlSettings]\nspedometertoggletwo=I\n"));
+
         [Fact]
         public void DrivingDrainsFuelWarnsAt15PercentAndStopsTheEngineWhenEmpty()
         {
@@ -135,6 +139,7 @@ namespace Tests
                 Assert.False(VHud_Mod.Instance.playerInventory.GetItems().ContainsKey("Jerry Can"));
             }
         }
+
         [Fact]
         public void AnElectricCarFromTheListDrainsItsBatteryAndTheChargerChargesForMoney()
         {
@@ -166,6 +171,39 @@ namespace Tests
                 game.Do("hold W 2\ntick 2");
                 Assert.Contains("45@0.50,0.83", GameState.ScreenText);
                 Assert.Contains(RM.Funcs.MPH() + "@0.50,0.89", GameState.ScreenText);
+            }
+        }
+
+        [Fact]
+        public void UsingBrakePadsFromTheInventoryServicesTheCarAfterItsBarAndGivesBackTheUsedPads()
+        {
+            using (var game = WithItem(StringTable.GetString15()))
+            {
+                Drive("blista");
+                game.Do("tick 3");
+                var state = ((System.Collections.Generic.Dictionary<string, MileageV.VehState>)typeof(MileageV).GetField("_tempStates", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(MileageV.Instance)).Values.Single();
+                state.BrakeWear = 0.9f;
+                game.Do("key I\ntick 2\nkey Enter\ntick 100");
+                Assert.Equal(0.9f, state.BrakeWear);
+                game.Do("tick 60");
+                Assert.Equal(0f, state.BrakeWear);
+                var items = VHud_Mod.Instance.playerInventory.GetItems();
+                Assert.False(items.ContainsKey(StringTable.GetString15()));
+                Assert.Equal(1, items[StringTable.GetString67()]);
+            }
+        }
+
+        [Fact]
+        public void TheCarJackLiftsAndLowersTheCarInFront()
+        {
+            using (var game = WithItem(StringTable.GetString28()))
+            {
+                var p = game.Player.Position;
+                var car = GameState.CreateEntity(EntityKind.Vehicle, GameState.Joaat("blista"), new V3(p.X, p.Y + 3, p.Z));
+                game.Do("tick 3\nkey I\ntick 2\nkey Enter\ntick 3\nkey Enter\ntick 150");
+                Assert.Equal(p.Z + 0.28f, car.Position.Z, 3);
+                game.Do("key I\ntick 2\nkey Enter\ntick 3\nkey Down\nkey Enter\ntick 150");
+                Assert.True(car.Position.Z < p.Z + 0.1f);
             }
         }
     }
