@@ -206,5 +206,23 @@ namespace Tests
                 Assert.True(car.Position.Z < p.Z + 0.1f);
             }
         }
+
+        [Fact]
+        public void TheHudsMileageSwitchTurnsTheSystemOffAndOn()
+        {
+            using (var game = new GameRun(Scripts, ("scripts/V_Hud/config.ini", "[ControlSettings]\nspeedometer=F6\n")))
+            {
+                Drive("blista");
+                game.Do("tick 5");
+                string header = GameState.ScreenText.Single(t => t.EndsWith("@0.50,0.05"));
+                game.Do("key F6\ntick 2\nkey Up\ntick 1\nkey Up\ntick 1\nkey Up\ntick 1\nkey Up\ntick 1\nkey Return\ntick 2");
+                for (int i = 0; i < 6; i++) game.Do("key Down\ntick 1");
+                game.Do("key Return\ntick 2\nkey F6\ntick 3");
+                Assert.False(MileageV.IsSystemEnabled);
+                Assert.DoesNotContain(header, GameState.ScreenText);
+                game.Do("key F6\ntick 2\nkey Return\ntick 2\nkey Return\ntick 2\nkey F6\ntick 3");
+                Assert.Contains(header, GameState.ScreenText);
+            }
+        }
     }
 }
