@@ -224,5 +224,20 @@ namespace Tests
                 Assert.Contains(header, GameState.ScreenText);
             }
         }
+
+        [Fact]
+        public void TheSeatBeltOfTypeTwoTogglesWithItsKey()
+        {
+            using (var game = new GameRun(Scripts, ("scripts/V_Hud/config.ini", "[ControlSettings]\nspeedometer=F6\nkeypressmodifier=B\n")))
+            {
+                Drive("blista");
+                game.Do("tick 2\nkey F6\ntick 2\nkey Up\ntick 1\nkey Up\ntick 1\nkey Up\ntick 1\nkey Up\ntick 1\nkey Return\ntick 2\nkey Right\ntick 2\nkey F6\ntick 70");
+                Assert.False(game.Player.Extra.ContainsKey("noWindscreenFly"));
+                game.Do("key B\ntick 2");
+                Assert.True(game.Player.Extra.ContainsKey("noWindscreenFly"));
+                game.Do("key B\ntick 2");
+                Assert.False(game.Player.Extra.ContainsKey("noWindscreenFly"));
+            }
+        }
     }
 }
