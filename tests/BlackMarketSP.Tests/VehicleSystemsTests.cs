@@ -21,6 +21,10 @@ namespace Tests
             return car;
         }
 
+        /// <summary>Starts the scripts with one of the item in the inventory, which I opens.</summary>
+        static GameRun WithItem(string item) => new GameRun(Scripts, (Path.Combine(sollatix.bct.CD(), sollatix.bct.Cd(), sollatix.bct.abT()), "[" + VHud_Mod_LoopConstants.Lg027 + "]\n" + item + "=1\n"),
+            ("scripts/V_Hud/config.ini", "[ControlSettings]\nspedometertoggletwo=I\n"));
+
         [Fact]
         public void DrivingDrainsFuelWarnsAt15PercentAndStopsTheEngineWhenEmpty()
         {
@@ -133,6 +137,106 @@ namespace Tests
                 var fuel = (System.Collections.Generic.Dictionary<int, float>)typeof(VHud_Mod).GetField("cum", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(VHud_Mod.Instance);
                 Assert.Equal(1f, fuel[car.Handle]);
                 Assert.False(VHud_Mod.Instance.playerInventory.GetItems().ContainsKey("Jerry Can"));
+            }
+        }
+
+        [Fact]
+        public void AnElectricCarFromTheListDrainsItsBatteryAndTheChargerChargesForMoney()
+        {
+            using (var game = new GameRun(Scripts, ("scripts/V_Hud/electric.ini", "[Lg047]\nLg0711=voltic\n")))
+            {
+                var car = Drive("voltic");
+                game.Do("tick 2");
+                var battery = (System.Collections.Generic.Dictionary<int, float>)typeof(VHud_Mod).GetField("cus", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(VHud_Mod.Instance);
+                float full = battery[car.Handle];
+                game.Do("hold W 30\ntick 2");
+                Assert.True(battery[car.Handle] < full);
+                car.Velocity = default;
+                battery[car.Handle] = 0.5f;
+                GameState.CreateEntity(EntityKind.Prop, GameState.Joaat("prop_cs_fuel_nozle"), car.Position).Extra["attachedTo"] = car.Handle;
+                game.Do("tick 2\nkey Up\nkey Up\nkey Enter\ntick 130");
+                Assert.Equal(4998, game.Money);
+                Assert.Equal(0.6f, battery[car.Handle], 3);
+            }
+        }
+
+        [Fact]
+        public void TheHalfCircleSpeedometerDrawsTheSpeedInTheHudsUnit()
+        {
+            using (var game = new GameRun(Scripts))
+            {
+                Drive("blista");
+                game.Do("tick 2");
+                VHud_Mod.Instance.ApplySpeedometerPreset(VHud_Mod.SpeedometerPresetType.SpeedometerPreThree);
+                game.Do("hold W 2\ntick 2");
+                Assert.Contains("45@0.50,0.83", GameState.ScreenText);
+                Assert.Contains(RM.Funcs.MPH() + "@0.50,0.89", GameState.ScreenText);
+            }
+        }
+
+        [Fact]
+        public void UsingBrakePadsFromTheInventoryServicesTheCarAfterItsBarAndGivesBackTheUsedPads()
+        {
+            using (var game = WithItem(StringTable.GetString15()))
+            {
+                Drive("blista");
+                game.Do("tick 3");
+                var state = ((System.Collections.Generic.Dictionary<string, MileageV.VehState>)typeof(MileageV).GetField("_tempStates", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(MileageV.Instance)).Values.Single();
+                state.BrakeWear = 0.9f;
+                game.Do("key I\ntick 2\nkey Enter\ntick 100");
+                Assert.Equal(0.9f, state.BrakeWear);
+                game.Do("tick 60");
+                Assert.Equal(0f, state.BrakeWear);
+                var items = VHud_Mod.Instance.playerInventory.GetItems();
+                Assert.False(items.ContainsKey(StringTable.GetString15()));
+                Assert.Equal(1, items[StringTable.GetString67()]);
+            }
+        }
+
+        [Fact]
+        public void TheCarJackLiftsAndLowersTheCarInFront()
+        {
+            using (var game = WithItem(StringTable.GetString28()))
+            {
+                var p = game.Player.Position;
+                var car = GameState.CreateEntity(EntityKind.Vehicle, GameState.Joaat("blista"), new V3(p.X, p.Y + 3, p.Z));
+                game.Do("tick 3\nkey I\ntick 2\nkey Enter\ntick 3\nkey Enter\ntick 150");
+                Assert.Equal(p.Z + 0.28f, car.Position.Z, 3);
+                game.Do("key I\ntick 2\nkey Enter\ntick 3\nkey Down\nkey Enter\ntick 150");
+                Assert.True(car.Position.Z < p.Z + 0.1f);
+            }
+        }
+
+        [Fact]
+        public void TheHudsMileageSwitchTurnsTheSystemOffAndOn()
+        {
+            using (var game = new GameRun(Scripts, ("scripts/V_Hud/config.ini", "[ControlSettings]\nspeedometer=F6\n")))
+            {
+                Drive("blista");
+                game.Do("tick 5");
+                string header = GameState.ScreenText.Single(t => t.EndsWith("@0.50,0.05"));
+                game.Do("key F6\ntick 2\nkey Up\ntick 1\nkey Up\ntick 1\nkey Up\ntick 1\nkey Up\ntick 1\nkey Return\ntick 2");
+                for (int i = 0; i < 6; i++) game.Do("key Down\ntick 1");
+                game.Do("key Return\ntick 2\nkey F6\ntick 3");
+                Assert.False(MileageV.IsSystemEnabled);
+                Assert.DoesNotContain(header, GameState.ScreenText);
+                game.Do("key F6\ntick 2\nkey Return\ntick 2\nkey Return\ntick 2\nkey F6\ntick 3");
+                Assert.Contains(header, GameState.ScreenText);
+            }
+        }
+
+        [Fact]
+        public void TheSeatBeltOfTypeTwoTogglesWithItsKey()
+        {
+            using (var game = new GameRun(Scripts, ("scripts/V_Hud/config.ini", "[ControlSettings]\nspeedometer=F6\nkeypressmodifier=B\n")))
+            {
+                Drive("blista");
+                game.Do("tick 2\nkey F6\ntick 2\nkey Up\ntick 1\nkey Up\ntick 1\nkey Up\ntick 1\nkey Up\ntick 1\nkey Return\ntick 2\nkey Right\ntick 2\nkey F6\ntick 70");
+                Assert.False(game.Player.Extra.ContainsKey("noWindscreenFly"));
+                game.Do("key B\ntick 2");
+                Assert.True(game.Player.Extra.ContainsKey("noWindscreenFly"));
+                game.Do("key B\ntick 2");
+                Assert.False(game.Player.Extra.ContainsKey("noWindscreenFly"));
             }
         }
     }
