@@ -31,6 +31,8 @@ namespace GameStandIn
             { 0xCF1CE768BB43480E, "GET_PED_HEAD_OVERLAY_NUM" },
             // Called by the vending machines
             { 0x91AEF906BCA88877, "IS_DISABLED_CONTROL_JUST_PRESSED" },
+            // Called by the hunting bait [N]
+            { 0xE054346CA3A0F315, "TASK_WANDER_IN_AREA" },
         };
 
         public static string NameOf(ulong hash) => rawNames.TryGetValue(hash, out var n) ? n : null;
@@ -245,6 +247,9 @@ namespace GameStandIn
             On("GET_VEHICLE_NUMBER_PLATE_TEXT", a => E(a[0]) is EntityData e ? (e.Extra.TryGetValue("plate", out var p) ? (string)p : e.Handle.ToString("D8")) : "");
             On("GET_ENTITY_ATTACHED_TO", a => E(a[0]) is EntityData e && e.Extra.TryGetValue("attachedTo", out var to) ? (int)to : 0);
             On("SET_VEHICLE_ENGINE_ON", a => { var e = E(a[0]); if (e != null) { if (B(a[1])) e.Extra.Remove("engineOff"); else { e.Extra["engineOff"] = true; e.Velocity = new V3(); } } return null; });
+
+            // Called by the hunting bait [N]: the ped walks into the area (it is put at its centre).
+            On("TASK_WANDER_IN_AREA", a => { var e = E(a[0]); if (e != null) e.Position = new V3(F(a[1]), F(a[2]), F(a[3])); return null; });
         }
 
         static readonly Random rnd = new Random(1);

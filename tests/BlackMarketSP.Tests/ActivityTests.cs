@@ -2,6 +2,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using GameStandIn;
+using sollatix;
 using Xunit;
 
 namespace Tests
@@ -48,6 +49,22 @@ namespace Tests
         }
 
         [Fact]
+        public void TheCampingStoreBuysMeatForMoneyAndLevellingXp()
+        {
+            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(HuntingJobSHVDN3) }))
+            {
+                InventoryFolder();
+                VHud_Mod.Instance.Inventory.AddItem("Raw Venison", 2);
+                game.Do("tick 120\nat -42.38 -1473.82 31.81\nkey E\ntick 3\nmouse 0.22 0.91\nclick\ntick 3\nmouse 0.91 0.24");
+                int money = game.Money;
+                game.Do("click");
+                Assert.Equal(money + 10, game.Money);
+                Assert.Equal(1, VHud_Mod.Instance.Inventory.GetItems()["Raw Venison"]);
+                Assert.Contains("Leveling System/Leveling", game.Read(bct.ahx()));
+            }
+        }
+
+        [Fact]
         public void TheReserveSpawnsAnimalsAndAimingIsLegalOnlyThere()
         {
             using (var game = new GameRun(new[] { typeof(HuntingJobSHVDN3) }))
@@ -85,6 +102,77 @@ namespace Tests
             }
         }
 
+        // Holds the radial menu's key, opens a ring and picks an item in it (cursor points).
+        static void Ring(GameRun game, string ring, string item)
+        {
+            ScriptDomain.KeysHeld.Add(Keys.K);
+            game.Do("mouse " + ring + "\ntick 5\nclick\nmouse " + item + "\ntick 5\nclick");
+            ScriptDomain.KeysHeld.Remove(Keys.K);
+            game.Do("tick 1");
+        }
+
+        static GameRun Reserve(string item)
+        {
+            var game = new GameRun(new[] { typeof(VHud_Mod), typeof(HuntingJobSHVDN3), typeof(RadialMenu) });
+            InventoryFolder();
+            VHud_Mod.Instance.Inventory.AddItem(item, 1);
+            return game.Do("tick 30\nat 1125.88 4652.2 80.08\ntick 150");
+        }
+
+        [Fact]
+        public void TheHuntingRingTrackerMarksAnAnimal()
+        {
+            using (var game = Reserve("Animal Tracker"))
+            {
+                // One try in five fails and may be repeated.
+                for (int i = 0; i < 8 && !game.Output.Contains("New animal marked on map"); i++)
+                {
+                    Ring(game, "0.6 0.65", "0.6 0.65");
+                    game.Do("tick 310");
+                }
+                Assert.Contains("New animal marked on map", game.Output);
+            }
+        }
+
+        [Fact]
+        public void TheHuntingRingBaitDrawsAnAnimal()
+        {
+            using (var game = Reserve("Bait"))
+            {
+                Ring(game, "0.6 0.65", "0.4 0.65");
+                game.Do("tick 3");
+                Assert.Contains("The animal is eating the bait.", game.Output);
+            }
+        }
+
+        [Fact]
+        public void ACampfireKitUsedFromTheInventoryIsPlaced()
+        {
+            string inv = Path.Combine(bct.CD(), bct.Cd(), bct.abT());
+            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(HuntingJobSHVDN3) },
+                ("scripts/V_Hud/config.ini", "[ControlSettings]\nspedometertoggletwo=I\n"), (inv, "[player_zero]\nCampfire Kit=1\n")))
+            {
+                game.Do("tick 30\nkey I\ntick 2\nkey Enter\ntick 5");
+                Assert.Contains(GameState.Entities.Values, e => e.Model == GameState.Joaat("prop_beach_fire"));
+                Assert.DoesNotContain("Campfire Kit", game.Read(inv));
+            }
+        }
+
+        [Fact]
+        public void MenacingAnAimedAtPedHurtsIt()
+        {
+            using (var game = new GameRun(new[] { typeof(NPCInteract) }))
+            {
+                var ped = GameState.CreateEntity(EntityKind.Ped, GameState.Joaat("a_m_y_hipster_01"), new V3(0, 2, 72));
+                int health = ped.Health;
+                ScriptDomain.ControlsHeld.Add(25); // Aim
+                game.Do("tick 5");
+                ScriptDomain.ControlsHeld.Remove(25);
+                game.Do("key Down\nkey Down\nclick\ntick 60");
+                Assert.Equal(health - 50, ped.Health);
+            }
+        }
+
         [Fact]
         public void ACorpseIsCarriedWithEAndDroppedWithE()
         {
@@ -112,6 +200,33 @@ namespace Tests
                 game.Do("mouse 0.4 0.65\ntick 5\nclick\nmouse 0.6 0.45\ntick 5\nclick");
                 ScriptDomain.KeysHeld.Remove(Keys.K);
                 Assert.Equal(0, game.Player.Seat);
+            }
+        }
+
+        [Fact]
+        public void TheClothingRingTakesTheHatOffAndPutsItBack()
+        {
+            using (var game = new GameRun(new[] { typeof(RadialMenu) }))
+            {
+                game.Player.Props[0] = new[] { 3, 1 };
+                Ring(game, "0.6 0.45", "0.4 0.45");
+                Assert.False(game.Player.Props.ContainsKey(0));
+                Ring(game, "0.6 0.45", "0.4 0.45");
+                Assert.Equal(new[] { 3, 1 }, game.Player.Props[0]);
+            }
+        }
+
+        [Fact]
+        public void TheVehicleRingStopsTheEngineAndOpensTheTrunk()
+        {
+            using (var game = new GameRun(new[] { typeof(RadialMenu) }))
+            {
+                var car = GameState.CreateEntity(EntityKind.Vehicle, GameState.Joaat("blista"), game.Player.Position);
+                game.Player.Vehicle = car.Handle;
+                Ring(game, "0.4 0.65", "0.7 0.55");
+                Ring(game, "0.4 0.65", "0.4 0.65");
+                Assert.True(car.Extra.ContainsKey("engineOff"));
+                Assert.True(car.Extra.ContainsKey("doorOpen:5"));
             }
         }
     }
