@@ -1,0 +1,41 @@
+using System.IO;
+using System.Linq;
+using GameStandIn;
+using sollatix;
+using Xunit;
+
+namespace Tests
+{
+    public class BlackEconomyTests
+    {
+        /// <summary>The V Hud inventory file holding the given lines in the starting section.</summary>
+        static (string, string) Inventory(string lines) => (Path.Combine(bct.CD(), bct.Cd(), bct.abT()), "[Default text]\n" + lines + "\n");
+
+        /// <summary>V Hud's inventory menu on the key I.</summary>
+        static readonly (string, string) InventoryKeyI = ("scripts/V_Hud/config.ini", "[ControlSettings]\nspedometertoggletwo=I\n");
+
+        static string Keys(string key, int n) => string.Concat(Enumerable.Repeat("\nkey " + key, n));
+
+        [Fact]
+        public void WeaponShopNeedsTheLicenceSellsAnAttachmentAndAmmoAndLightArmourFromTheInventoryArms()
+        {
+            WeaponLicenseManager.HasWeaponLicence = false;
+            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(WeaponShop) }, Inventory("Armor Plate Light=1"), InventoryKeyI))
+            {
+                // The inventory lists its empty slots first: the one item is in the last slot.
+                game.Do("tick 3\nkey I\ntick 2" + Keys("PageDown", 7) + "\nkey Enter\ntick 3\nkey I");
+                Assert.Equal(20, game.Player.Armor);
+                game.Do("at -662.1 -935.3 20.8\nkey E\ntick 2");
+                Assert.Contains(bct.ayd(), game.Output);
+                Assert.False(WeaponShop.isShopOpen);
+                WeaponLicenseManager.HasWeaponLicence = true; // the weapon school's practice passed
+                game.Do("key E\ntick 2" + Keys("E", 7) + "\nkey Right\nkey Enter" + Keys("E", 1) + "\nkey Enter\ntick 2");
+                Assert.True(WeaponShop.isShopOpen);
+                Assert.Equal(5000 - 800 - 100, game.Money);
+                Assert.Equal(2, VHud_Mod.Instance.Inventory.GetItems().Count(kv => kv.Value == 1));
+                game.Do("key Escape\ntick 2");
+                Assert.False(WeaponShop.isShopOpen);
+            }
+        }
+    }
+}
