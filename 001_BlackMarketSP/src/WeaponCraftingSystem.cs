@@ -192,6 +192,7 @@ public class WeaponCraftingSystem : Script
             }
 
             DrawMenu();
+            IsMenuOpen = interact;
 
             if (Game.IsControlJustPressed(GTA.Control.FrontendCancel))
             {

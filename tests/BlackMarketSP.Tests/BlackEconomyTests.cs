@@ -37,5 +37,22 @@ namespace Tests
                 Assert.False(WeaponShop.isShopOpen);
             }
         }
+
+        [Fact]
+        public void CraftingRefusesMissingIngredientsThenTurnsThemIntoTheProductAndSavesTheLevel()
+        {
+            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(WeaponCraftingSystem) }, Inventory("alum=2\nplastic=5\nmetalscrap=1")))
+            {
+                var items = VHud_Mod.Instance.Inventory.GetItems();
+                game.Do("tick 3\nat 2196.13 5594.23 52.78\nkey E\ntick 2\nkey Right\nkey Enter\ntick 2");
+                Assert.Contains("Ressources insuffisantes", game.Output);
+                Assert.Equal(5, items["plastic"]);
+                game.Do("key E\ntick 2\nkey Enter\ntick 60");
+                Assert.Equal(60, items["weapon_pistol"]);
+                Assert.False(items.ContainsKey("plastic") && items["plastic"] > 0);
+                Assert.Equal("2", game.Read("VHud/Data/Craft/playerLevel.csv"));
+                Assert.False(WeaponCraftingSystem.IsMenuOpen);
+            }
+        }
     }
 }
