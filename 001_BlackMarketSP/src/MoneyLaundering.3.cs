@@ -409,12 +409,9 @@ public partial class MoneyLaundering : Script
 
         ActiveMachineState state = machineStates[machineIndex];
 
-        // Empties and then tries to return the card; CollectMoney finds the machine already
-        // cooling down and shows "not ready".
         if (state.Drying)
         {
             EmptyMachine(machineIndex);
-            CollectMoney(machineIndex);
             return;
         }
 

@@ -73,5 +73,24 @@ namespace Tests
                 Assert.Contains("NO_ORDER", game.Output);
             }
         }
+
+        [Fact]
+        public void LaunderingPaysTheDepositLessTheFeeCoolsDownAndMissingTheWindowLosesTheDeposit()
+        {
+            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(MoneyLaundering) }, Inventory("Laundry Card=2\nBlack Money=12000")))
+            {
+                var items = VHud_Mod.Instance.Inventory.GetItems();
+                game.Do("tick 10\nat 456.22 -1317.82 28.25\nkey E\ntick 1370\nkey E\ntick 100");
+                Assert.Equal(5000 + 9000, game.Money);
+                Assert.Equal(2000, items["Black Money"]);
+                Assert.DoesNotContain("Nicht fertig", game.Output);
+                game.Do("key E\ntick 5");
+                Assert.Contains("Maschine kühlt ab", game.Output);
+                game.Do("at 705.99 -961.12 29.36\nkey E\ntick 3400");
+                Assert.Contains("Zu spät", game.Output);
+                Assert.Equal(5000 + 9000, game.Money);
+                Assert.False(items.ContainsKey("Black Money") && items["Black Money"] > 0);
+            }
+        }
     }
 }
