@@ -75,6 +75,18 @@ namespace Tests
         }
 
         [Fact]
+        public void BlackMarketBuysItemsFromTheInventoryForItsPriceInItsCurrency()
+        {
+            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(BlackMarketSP.BlackMarketSP) }, Inventory("Množstvo Zlata 1=3")))
+            {
+                var items = VHud_Mod.Instance.Inventory.GetItems();
+                game.Do("tick 3\nat -1163.78 -1565.84 3.43\nkey G\ntick 40\nkey Left\nkey Left\nkey Return\ntick 2");
+                Assert.Equal(1, items["Množstvo Zlata 1"]);
+                Assert.Equal(2 * 70, items["item_currency"]);
+            }
+        }
+
+        [Fact]
         public void LaunderingPaysTheDepositLessTheFeeCoolsDownAndMissingTheWindowLosesTheDeposit()
         {
             using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(MoneyLaundering) }, Inventory("Laundry Card=2\nBlack Money=12000")))
