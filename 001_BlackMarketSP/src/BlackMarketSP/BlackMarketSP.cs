@@ -609,41 +609,17 @@ namespace BlackMarketSP
 
             PlayExchangeAnim(ped);
 
-            // Each collected unit adds one to _pickupTimeReduction, so at most _maxPage units are
-            // handed out over the whole session. Example: _maxPage 20, 15 already given, order of
-            // 8 gives 5.
-            int allowance = _maxPage - _pickupTimeReduction;
-            int ordered = _pendingOrder.Items.Sum(e => e.Quantity);
-
-            // Only part of the order fits into the remaining allowance
-            if (allowance < ordered)
+            foreach (var entry in _pendingOrder.Items)
             {
-                int toGive = Math.Max(allowance, 0);
-                int idx = 0;
-                foreach (var entry in _pendingOrder.Items)
+                for (int i = 0; i < entry.Quantity; i++)
                 {
-                    for (int i = 0; i < entry.Quantity; i++)
-                    {
-                        if (idx < toGive) { GiveItem(entry.Name); _pickupTimeReduction++; idx++; }
-                    }
-                }
-                Notify(Translate("PICKUP_READY"));
-            }
-            else
-            {
-                foreach (var entry in _pendingOrder.Items)
-                {
-                    for (int i = 0; i < entry.Quantity; i++)
-                    {
-                        GiveItem(entry.Name);
-                        _pickupTimeReduction++;
-                    }
+                    GiveItem(entry.Name);
+                    _pickupTimeReduction++;
                 }
             }
 
             
             if (_currentBlip != null && _currentBlip.Exists()) { _currentBlip.Delete(); _currentBlip = null; }
-            // The order is cleared whether it was handed out in full or in part.
             _pendingOrder = null;
         }
 
