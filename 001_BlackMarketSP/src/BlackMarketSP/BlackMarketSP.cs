@@ -16,7 +16,7 @@ namespace BlackMarketSP
     {
         private static BlackMarketSP _instance;
         public static BlackMarketSP Instance { get => _instance; private set => _instance = value; }
-        private readonly List<Ped> _marketPeds = new List<Ped>();
+        private readonly List<Entity> _marketPeds = new List<Entity>();
         private readonly List<Blip> _blips = new List<Blip>();
 
         // Tuning
@@ -407,7 +407,7 @@ namespace BlackMarketSP
                 PopulateStockForMarket(marketKey);
             }
 
-            // Create pickup location peds
+            // Create pickup location props
             foreach (var pickupLocation in BlackMarketConfig.PickupLocations)
             {
                 Model model = new Model(pickupLocation.Model);
@@ -415,7 +415,7 @@ namespace BlackMarketSP
                     continue;
 
                 var coords = pickupLocation.Coords;
-                var ped = World.CreatePed(model, new Vector3(coords.X, coords.Y, coords.Z), coords.W);
+                var ped = World.CreateProp(model, new Vector3(coords.X, coords.Y, coords.Z), new Vector3(0f, 0f, coords.W), false, false);
 
                 if (ped == null || !ped.Exists())
                 {
@@ -426,8 +426,6 @@ namespace BlackMarketSP
                 ped.IsPersistent = true;
                 ped.IsPositionFrozen = true;
                 ped.IsInvincible = true;
-                ped.BlockPermanentEvents = true;
-                Function.Call(Hash.SET_PED_CAN_RAGDOLL, ped.Handle, false);
                 _marketPeds.Add(ped);
                 model.MarkAsNoLongerNeeded();
             }
@@ -594,7 +592,7 @@ namespace BlackMarketSP
             _currentBlip.ShowRoute = true;
         }
 
-        private void HandlePickupInteract(string pickupId, Ped ped)
+        private void HandlePickupInteract(string pickupId, Entity ped)
         {
             if (_pendingOrder == null)
             {
@@ -607,7 +605,7 @@ namespace BlackMarketSP
                 return;
             }
 
-            PlayExchangeAnim(ped);
+            PlayExchangeAnim(ped as Ped);
 
             foreach (var entry in _pendingOrder.Items)
             {
@@ -867,12 +865,12 @@ namespace BlackMarketSP
                 string marketKey = marketEntry.Key;
                 
                 // _marketPeds holds market vendors first, in the order of
-                // BlackMarketConfig.Blackmarkets, then pickup peds. Index i maps to the i-th
+                // BlackMarketConfig.Blackmarkets, then pickup props. Index i maps to the i-th
                 // market only while every vendor spawned; a skipped vendor shifts every later ped
                 // onto the wrong market or pickup id.
                 if (index >= _marketPeds.Count) break;
                 
-                var ped = _marketPeds[index];
+                var ped = _marketPeds[index] as Ped;
                 if (ped != null && ped.Exists())
                 {
                     float dist = playerPos.DistanceTo(ped.Position);
@@ -899,7 +897,7 @@ namespace BlackMarketSP
                 index++;
             }
 
-            // Check pickup location peds
+            // Check pickup location props
             int pickupStart = BlackMarketConfig.Blackmarkets.Count;
             for (int i = 0; i < BlackMarketConfig.PickupLocations.Count; i++)
             {
