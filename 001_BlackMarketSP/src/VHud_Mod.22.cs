@@ -103,8 +103,8 @@ public partial class VHud_Mod : Script
     private float cxh;
     private float czl;
     private float czm;
-    private float czn;
-    private float czo;
+    private float czn = 0.04f;
+    private float czo = 0.04f;
     private bool aA;
     private bool aj;
     private bool aK;
@@ -149,8 +149,8 @@ public partial class VHud_Mod : Script
     private float cvd = 2f;
     private bool X;
     private bool x;
-    private List<string> cwc = new List<string>();
-    private List<string> cwd = new List<string>();
+    private List<string> cwc = new List<string> { "Alcohol1", "Alcohol2", "Alcohol3", "Fertilizer", "GreenBottle1", "GreenBottle2", "Axe", "Hammer", "KnockOut", "FullMedkit" };
+    private List<string> cwd = new List<string> { "Medkit", "Painkillers1", "Painkillers2", "Adrenaline" };
     private int cvy;
     private int cvz;
     private int cwa;
@@ -175,8 +175,8 @@ public partial class VHud_Mod : Script
     private bool aL;
     private bool isLoanMenuOpen;
     private int cvw;
-    private int withdraw;
-    private int deposit;
+    private int withdraw = 1000;
+    private int deposit = 1000;
     private bool isBankInputPending;
     private bool isTransactionPending;
     private int dai = -1;
@@ -186,8 +186,9 @@ public partial class VHud_Mod : Script
     private Color czx = Color.FromArgb(200, 40, 40, 40);
     private Color czy = Color.FromArgb(200, 80, 80, 80);
     private Color czz = Color.White;
-    private List<Vector3> bankSpawnCoords = new List<Vector3>();
-    private List<Model> atmModels = new List<Model>();
+    // The bank zones are the bank sites of the config (BarberShopPoints); the cash machines are the game's ATM props.
+    private List<Vector3> bankSpawnCoords => BarberShopPoints;
+    private List<Model> atmModels = new List<Model> { "prop_atm_01", "prop_atm_02", "prop_atm_03", "prop_fleeca_atm" };
     private string bankConfigPath = "scripts/V_Hud/bank.ini";
     private string loanConfigPath = "scripts/V_Hud/loans.ini";
     private string configFilePath = "scripts/V_Hud/cash.ini";
@@ -195,7 +196,8 @@ public partial class VHud_Mod : Script
 
     // Fish market.
     private bool aO;
-    private Keys das;
+    // The fish market key is the toggle key the first commit declares (Keys.H); its handler says "toggle HUD key".
+    private Keys das => toggleHudKey;
     private Dictionary<string, int> daq = new Dictionary<string, int>();
     private int dam;
     private int dan;
@@ -214,9 +216,9 @@ public partial class VHud_Mod : Script
     private Keys csq;
     private bool csn;
     private bool csu;
-    private float cqx;
-    private float cqy;
-    private float B;
+    private float cqx = 0.5f;
+    private float cqy = 0.05f;
+    private float B = 0.3f;
     private bool aG;
     private float IsExpand;
     private float HorizontalDisplay;
@@ -255,6 +257,9 @@ public partial class VHud_Mod : Script
     private float cwl;
     private int _lastPedModel;
     private int _lastFreemodePedHash;
+    // The last model seen by the death and arrest check (its own tracker: the tick's reload watches _lastPedModel).
+    private int lastSeenModelHash;
+    private int lastFreemodeModelHash;
     private int _lastWeaponHash;
     private int _lastSaveTime;
     private DateTime _lastBlipInterior = DateTime.Now;

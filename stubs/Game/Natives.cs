@@ -29,6 +29,8 @@ namespace GameStandIn
             { 0x388A47C51ABDAC8E, "IS_PLAYER_BEING_ARRESTED" }, { 0x5F5D1665E352A839, "ADD_PED_DECORATION_FROM_HASHES" },
             { 0x50B56988B170AFDF, "SET_PED_EYE_COLOR" }, { 0x71A5C1DBA060049E, "SET_PED_FACE_FEATURE" },
             { 0xCF1CE768BB43480E, "GET_PED_HEAD_OVERLAY_NUM" },
+            // Called by the vending machines
+            { 0x91AEF906BCA88877, "IS_DISABLED_CONTROL_JUST_PRESSED" },
         };
 
         public static string NameOf(ulong hash) => rawNames.TryGetValue(hash, out var n) ? n : null;
@@ -210,6 +212,37 @@ namespace GameStandIn
             // Stats
             On("STAT_SET_INT", a => { GameState.Stats[I(a[0]).ToString()] = I(a[1]); return true; });
             On("STAT_GET_INT", a => { GameState.Stats.TryGetValue(I(a[0]).ToString(), out int v); Set(a[1], v); return true; });
+
+            // Called by the HUD (issue G): the player sprints on foot while Sprint is held; walk sets load as the dictionaries above do.
+            On("IS_PED_SPRINTING", a => E(a[0]) == GameState.Player && GameState.Player.Vehicle == 0 && GameState.IsControlPressed(21));
+            On("HAS_ANIM_SET_LOADED", a => true);
+
+            // Called by the activities [N]: free aiming is the held Aim control; the weapon in hand and the killer are kept on the ped.
+            On("IS_PLAYER_FREE_AIMING", a => GameState.IsControlPressed(25));
+            On("GET_SELECTED_PED_WEAPON", a => E(a[0])?.Extra.TryGetValue("weapon", out var w) == true ? (int)Convert.ToUInt32(w) : unchecked((int)0xA2719263));
+            On("GET_PED_SOURCE_OF_DEATH", a => E(a[0])?.Extra.TryGetValue("killer", out var k) == true ? (int)k : 0);
+            On("NETWORK_HAS_CONTROL_OF_ENTITY", a => true);
+            On("DETACH_ENTITY", a => { E(a[0])?.Extra.Remove("attachedTo"); return null; });
+            On("IS_VEHICLE_ENGINE_RUNNING GET_IS_VEHICLE_ENGINE_RUNNING", a => E(a[0])?.Extra.ContainsKey("engineOff") == false);
+
+            // Called by the bank card ([J]): a ped's headshot is its handle, ready and valid while the ped exists.
+            On("REGISTER_PEDHEADSHOT", a => I(a[0]));
+            On("IS_PEDHEADSHOT_READY IS_PEDHEADSHOT_VALID", a => E(a[0]) != null);
+            On("GET_PEDHEADSHOT_TXD_STRING", a => "pedheadshot_" + I(a[0]));
+
+            // Called by the dealerships: the plate and custom colour of a vehicle (the v3 stand-in's Mods reads them)
+            On("SET_VEHICLE_NUMBER_PLATE_TEXT", a => { var e = E(a[0]); if (e != null) e.Extra["plate"] = a[1]; return null; });
+            On("SET_VEHICLE_CUSTOM_PRIMARY_COLOUR", a => { var e = E(a[0]); if (e != null) e.Extra["primaryColor"] = System.Drawing.Color.FromArgb(I(a[1]), I(a[2]), I(a[3])); return null; });
+
+            // Called by the weapon school (issue L): a weapon given to or taken from a ped, its ammo kept on the ped where Weapon.Ammo reads it
+            On("GIVE_WEAPON_TO_PED", a => { var e = E(a[0]); string k = "ammo:" + unchecked((uint)Convert.ToInt64(a[1])); if (e != null) e.Extra[k] = (e.Extra.TryGetValue(k, out var n) ? (int)n : 0) + I(a[2]); return null; });
+            On("REMOVE_WEAPON_FROM_PED", a => { E(a[0])?.Extra.Remove("ammo:" + unchecked((uint)Convert.ToInt64(a[1]))); return null; });
+
+            // Called by the fuel, seat belt and mileage jobs [I]: the plate, the entity attached to, and the engine switched
+            // on or off (off also stops the vehicle).
+            On("GET_VEHICLE_NUMBER_PLATE_TEXT", a => E(a[0]) is EntityData e ? (e.Extra.TryGetValue("plate", out var p) ? (string)p : e.Handle.ToString("D8")) : "");
+            On("GET_ENTITY_ATTACHED_TO", a => E(a[0]) is EntityData e && e.Extra.TryGetValue("attachedTo", out var to) ? (int)to : 0);
+            On("SET_VEHICLE_ENGINE_ON", a => { var e = E(a[0]); if (e != null) { if (B(a[1])) e.Extra.Remove("engineOff"); else { e.Extra["engineOff"] = true; e.Velocity = new V3(); } } return null; });
         }
 
         static readonly Random rnd = new Random(1);
