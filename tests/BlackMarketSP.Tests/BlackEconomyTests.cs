@@ -9,7 +9,7 @@ namespace Tests
     public class BlackEconomyTests
     {
         /// <summary>The V Hud inventory file holding the given lines in the starting section.</summary>
-        static (string, string) Inventory(string lines) => (Path.Combine(bct.CD(), bct.Cd(), bct.abT()), "[Default text]\n" + lines + "\n");
+        static (string, string) Inventory(string lines) => (Path.Combine(bct.CD(), bct.Cd(), bct.abT()), "[" + VHud_Mod_LoopConstants.Lg027 + "]\n" + lines + "\n");
 
         /// <summary>V Hud's inventory menu on the key I.</summary>
         static readonly (string, string) InventoryKeyI = ("scripts/V_Hud/config.ini", "[ControlSettings]\nspedometertoggletwo=I\n");
@@ -22,8 +22,7 @@ namespace Tests
             WeaponLicenseManager.HasWeaponLicence = false;
             using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(WeaponShop) }, Inventory("Armor Plate Light=1"), InventoryKeyI))
             {
-                // The inventory lists its empty slots first: the one item is in the last slot.
-                game.Do("tick 3\nkey I\ntick 2" + Keys("PageDown", 7) + "\nkey Enter\ntick 3\nkey I");
+                game.Do("tick 3\nkey I\ntick 2\nkey Enter\ntick 3\nkey I");
                 Assert.Equal(20, game.Player.Armor);
                 game.Do("at -662.1 -935.3 20.8\nkey E\ntick 2");
                 Assert.Contains(bct.ayd(), game.Output);
