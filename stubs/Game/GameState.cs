@@ -90,6 +90,7 @@ namespace GameStandIn
         public static readonly Dictionary<string, int> Stats = new Dictionary<string, int>();
         /// <summary>Phone contacts that scripts add (the phone stand-in); the host's phone command calls one.</summary>
         public static readonly Dictionary<string, Action> PhoneContacts = new Dictionary<string, Action>(StringComparer.OrdinalIgnoreCase);
+        /// <summary>Handles are never given twice, so a handle kept from an earlier start names no new entity.</summary>
         static int nextHandle = 1;
 
         // Controls: the ones held this frame and last frame; the cursor in screen units 0..1.
@@ -112,7 +113,7 @@ namespace GameStandIn
             lock (Lock)
             {
                 Frame = 0; GameTime = 0; ClockMinutes = 12 * 60; ClockPaused = false;
-                Entities.Clear(); Blips.Clear(); Cameras.Clear(); Stats.Clear(); PhoneContacts.Clear(); nextHandle = 1;
+                Entities.Clear(); Blips.Clear(); Cameras.Clear(); Stats.Clear(); PhoneContacts.Clear();
                 RenderingCamera = 0; Waypoint = null; WantedLevel = 0; MissionFlag = false; IsBusted = false; FadedOut = false;
                 ControlsDown.Clear(); controlsBefore.Clear(); CursorX = CursorY = 0.5f;
                 KeyboardStatus = 3; KeyboardText.Clear();

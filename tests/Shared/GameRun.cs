@@ -52,7 +52,12 @@ namespace Tests
 
         public void Dispose()
         {
+            var started = ScriptDomain.Runners.Select(r => r.Type).ToArray();
             ScriptDomain.AbortAll();
+            // A script's static Instance belongs to this game; the next test's game starts without it.
+            foreach (var instance in started.SelectMany(t => t.Assembly.GetTypes()).Distinct()
+                .Select(t => t.GetProperty("Instance", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)).Where(p => p != null && p.CanWrite))
+                instance.SetValue(null, null);
             Environment.CurrentDirectory = home;
             try { Directory.Delete(Folder, true); } catch (IOException) { }
         }
