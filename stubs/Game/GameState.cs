@@ -116,6 +116,7 @@ namespace GameStandIn
                 PlayerMoney = 5000;
                 Player = CreateEntity(EntityKind.Ped, Joaat("player_zero"), new V3(0, 0, 72));
                 Player.Persistent = true;
+                Interiors.Clear();
             }
         }
 
@@ -296,5 +297,10 @@ namespace GameStandIn
             sb.Append($" entities {Entities.Count(e => e.Value.Exists)} blips {Blips.Count(b => b.Value.Exists)}");
             return sb.ToString();
         }
+
+        // The map's interiors (issue [O]): a point within an interior's radius of its centre lies in interior number
+        // index + 1 (0: outside); tests add the ones a job needs.
+        public static readonly List<(V3 Centre, float Radius)> Interiors = new List<(V3, float)>();
+        public static int InteriorAt(V3 p) => Interiors.FindIndex(i => i.Centre.DistanceTo(p) <= i.Radius) + 1;
     }
 }

@@ -243,6 +243,11 @@ namespace GameStandIn
             On("GET_VEHICLE_NUMBER_PLATE_TEXT", a => E(a[0]) is EntityData e ? (e.Extra.TryGetValue("plate", out var p) ? (string)p : e.Handle.ToString("D8")) : "");
             On("GET_ENTITY_ATTACHED_TO", a => E(a[0]) is EntityData e && e.Extra.TryGetValue("attachedTo", out var to) ? (int)to : 0);
             On("SET_VEHICLE_ENGINE_ON", a => { var e = E(a[0]); if (e != null) { if (B(a[1])) e.Extra.Remove("engineOff"); else { e.Extra["engineOff"] = true; e.Velocity = new V3(); } } return null; });
+
+            // Called by the real estate [O]: the interior at a point or around an entity, ready as soon as it exists.
+            On("GET_INTERIOR_AT_COORDS", a => GameState.InteriorAt(new V3(F(a[0]), F(a[1]), F(a[2]))));
+            On("GET_INTERIOR_FROM_ENTITY", a => E(a[0]) is EntityData e ? GameState.InteriorAt(e.Position) : 0);
+            On("IS_INTERIOR_READY", a => I(a[0]) > 0 && I(a[0]) <= GameState.Interiors.Count);
         }
 
         static readonly Random rnd = new Random(1);

@@ -13,7 +13,7 @@ namespace RealStateV
 {
     public class Property
     {
-        public Property(string thumb, string name, string loc, int basePrice, string large, string desc,
+        public Property(string name, string desc, string loc, int basePrice, string large, string thumb,
                         string[] previews, Vector3 entrance, string type,
                         Vector3 interior, float headingIn, float headingOut, string blipKey)
         {

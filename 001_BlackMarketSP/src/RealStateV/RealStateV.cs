@@ -63,6 +63,7 @@ namespace RealStateV
         private uint _reservedHash;
         private bool _isInsideProperty;
         private int _lastGameTime;
+        private int _lastMortgageGameTime;
         private uint VT_JOIN = 114;
         private bool VT_HUD = true;
         private bool VT_REALSTATEV;
@@ -1163,10 +1164,10 @@ namespace RealStateV
                 Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 24, true);
             }
 
-            // Runs only on a tick whose game time is an exact multiple of 60000 ms. With a
-            // variable frame length, many minutes pass with no such tick.
-            if (Game.GameTime % 60000 == 0)
+            // Runs once each 60000 ms of game time.
+            if (Game.GameTime - _lastMortgageGameTime >= 60000)
             {
+                _lastMortgageGameTime = Game.GameTime;
                 foreach (var property in _properties
                     .Where(x => x.IsMortgaged && x.IsOwned))
                 {
@@ -1204,6 +1205,7 @@ namespace RealStateV
                             if (property.MissedPayments >= 3)
                             {
                                 property.IsOwned = false;
+                                property.OwnerHash = 0u;
                                 property.IsMortgaged = false;
                                 property.RemainingBalance = 0f;
                                 property.MissedPayments = 0;
@@ -1607,6 +1609,7 @@ namespace RealStateV
                 location.RemainingBalance = scriptSettings.GetValue<float>(location.Name, "RemainingBalance", 0f);
                 location.MonthlyInstallment = scriptSettings.GetValue<float>(location.Name, "MonthlyInstallment", 0f);
                 location.MissedPayments = scriptSettings.GetValue<int>(location.Name, "MissedPayments", 0);
+                location.PurchasePrice = scriptSettings.GetValue<float>(location.Name, "PurchasePrice", 0f);
 
                 // RENT VALUES
                 if (location.RenterHash != 0u)
@@ -1656,6 +1659,7 @@ namespace RealStateV
             scriptSettings.SetValue<float>(data.Name, "RemainingBalance", data.RemainingBalance);
             scriptSettings.SetValue<float>(data.Name, "MonthlyInstallment", data.MonthlyInstallment);
             scriptSettings.SetValue<int>(data.Name, "MissedPayments", data.MissedPayments);
+            scriptSettings.SetValue<float>(data.Name, "PurchasePrice", data.PurchasePrice);
 
             scriptSettings.Save();
             UpdatePlayerPositionChange();
@@ -1725,7 +1729,7 @@ namespace RealStateV
                     // Interiors of the ps_rent_ty type use their own fixed entrance as the exit.
                     // Other types share interiors, so they return to the saved exit.
                     bool useSavedExit = property.Type != TYPE_REAL_ESTATE_INTERIOR;
-                    UsePoint(property.InteriorPosition.X, property.InteriorPosition.Y, property.InteriorPosition.Z, property.HeadingIn, property.HeadingOut, property.EntrancePosition.X, property.EntrancePosition.Y, property.EntrancePosition.Z, 240, 200, 80, 150, "Exit: " + property.Name, "Enter in: ", useSavedExit);
+                    UsePoint(property.InteriorPosition.X, property.InteriorPosition.Y, property.InteriorPosition.Z, property.HeadingIn, property.HeadingOut, property.EntrancePosition.X, property.EntrancePosition.Y, property.EntrancePosition.Z, 240, 200, 80, 150, "Enter in: " + property.Name, "Exit: ", useSavedExit);
 
                     if (property.Type == TYPE_FOR_SALE || property.Type == TYPE_FOR_RENT)
                     {

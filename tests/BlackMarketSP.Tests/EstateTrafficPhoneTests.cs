@@ -1,0 +1,64 @@
+using System;
+using System.IO;
+using GameStandIn;
+using Xunit;
+
+namespace Tests
+{
+    public class EstateTrafficPhoneTests
+    {
+        // RealStateV keeps its properties beside the host (the base directory), not in the game folder.
+        static readonly string Estates = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "scripts", "VHud.Properties.ini");
+        const string Office = "money 500000\nat -704.3737 267.8156 82.9774\ntick 5\nkey E\ntick 60\nmouse 0.30 0.30\nclick\ntick 5\n";
+
+        static GameRun Estate() => new GameRun(new[] { typeof(RealStateV.RealStateV) });
+
+        [Fact]
+        public void AMortgageIsPaidEachMinuteAndRepossessedAfterThreeMisses()
+        {
+            if (File.Exists(Estates)) File.Delete(Estates);
+            using (var game = Estate())
+            {
+                game.Do(Office + "mouse 0.67 0.79\nclick\ntick 5");
+                GameState.GameTime += 60000;
+                game.Do("tick 2");
+                Assert.Equal(500000 - 10587, game.Money);
+                game.Do("money 0");
+                for (int i = 0; i < 3; i++) { GameState.GameTime += 60000; game.Do("tick 2"); }
+                Assert.Contains("no longer owned", game.Output);
+                Assert.Contains("Owner = 0", File.ReadAllText(Estates));
+            }
+        }
+
+        [Fact]
+        public void ABoughtPropertySellsForItsPriceAfterARestart()
+        {
+            if (File.Exists(Estates)) File.Delete(Estates);
+            using (var game = Estate()) game.Do(Office + "mouse 0.54 0.79\nclick\ntick 5");
+            using (var game = Estate())
+            {
+                game.Do(Office + "mouse 0.61 0.79\nclick\ntick 5");
+                Assert.Contains("[notify] You sold Shack in the Mojave", game.Output);
+                Assert.True(game.Money > 500000 + 121000 * 0.7);
+            }
+        }
+
+        [Fact]
+        public void FEntersAnOwnedPropertyETurnsTheTvOnAndFGoesOut()
+        {
+            File.WriteAllText(Estates, "[Shack in the Mojave]\nOwner = " + (uint)GameState.Joaat("player_zero") + "\n");
+            using (var game = Estate())
+            {
+                GameState.Interiors.Add((new V3(265f, -1001f, -100f), 15f));
+                GameState.CreateEntity(EntityKind.Prop, 1036195894, new V3(265.6f, -1000.5f, -99f));
+                game.Do("at 1900.1719 3772.9207 31.8744\ntick 5\nkey F\ntick 200");
+                Assert.Contains("[help] Enter in: Shack in the Mojave", game.Output);
+                Assert.True(game.Player.Position.Z < -90);
+                game.Do("key E\ntick 5");
+                Assert.Contains("to turn off the TV", game.Output);
+                game.Do("key F\ntick 200");
+                Assert.True(game.Player.Position.Z > 30);
+            }
+        }
+    }
+}
