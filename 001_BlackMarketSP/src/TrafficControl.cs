@@ -411,17 +411,17 @@ public class TrafficControl : Script
                     else
                         headlight_violation_enable = false;
 
-                    if (cameraconfig.GetValue("SpeedCamera", "speeding", true))
+                    if (cameraconfig.GetValue("SpeedCamera", "crossing_cars", true))
                     {
-                        wrong_way_amount = cameraconfig.GetValue("SpeedCamera", "speeding_amount", 150);
+                        wrong_way_amount = cameraconfig.GetValue("SpeedCamera", "crossing_cars_amount", 150);
                         wrong_way_violation_enable = true;
                     }
                     else
                         wrong_way_violation_enable = false;
 
-                    if (cameraconfig.GetValue("SpeedCamera", "crossing_cars", true))
+                    if (cameraconfig.GetValue("SpeedCamera", "speeding", true))
                     {
-                        speeding_amount = cameraconfig.GetValue("SpeedCamera", "crossing_cars_amount", 250);
+                        speeding_amount = cameraconfig.GetValue("SpeedCamera", "speeding_amount", 250);
                         speeding_violation_enable = true;
                     }
                     else

@@ -116,7 +116,7 @@ namespace GameStandIn
                 PlayerMoney = 5000;
                 Player = CreateEntity(EntityKind.Ped, Joaat("player_zero"), new V3(0, 0, 72));
                 Player.Persistent = true;
-                Interiors.Clear();
+                Interiors.Clear(); Roads.Clear();
             }
         }
 
@@ -302,5 +302,7 @@ namespace GameStandIn
         // index + 1 (0: outside); tests add the ones a job needs.
         public static readonly List<(V3 Centre, float Radius)> Interiors = new List<(V3, float)>();
         public static int InteriorAt(V3 p) => Interiors.FindIndex(i => i.Centre.DistanceTo(p) <= i.Radius) + 1;
+        // The map's roads (issue [O]): a point within a road's radius of its centre is on it, its node has the road's flags.
+        public static readonly List<(V3 Centre, float Radius, int Flags)> Roads = new List<(V3, float, int)>();
     }
 }

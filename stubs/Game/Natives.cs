@@ -248,6 +248,9 @@ namespace GameStandIn
             On("GET_INTERIOR_AT_COORDS", a => GameState.InteriorAt(new V3(F(a[0]), F(a[1]), F(a[2]))));
             On("GET_INTERIOR_FROM_ENTITY", a => E(a[0]) is EntityData e ? GameState.InteriorAt(e.Position) : 0);
             On("IS_INTERIOR_READY", a => I(a[0]) > 0 && I(a[0]) <= GameState.Interiors.Count);
+            // Called by traffic control [O]: whether a point is on a road, and the density and flags of its node.
+            On("IS_POINT_ON_ROAD", a => GameState.Roads.Exists(r => r.Centre.DistanceTo(new V3(F(a[0]), F(a[1]), F(a[2]))) <= r.Radius));
+            On("GET_VEHICLE_NODE_PROPERTIES", a => { var p = new V3(F(a[0]), F(a[1]), F(a[2])); int i = GameState.Roads.FindIndex(r => r.Centre.DistanceTo(p) <= r.Radius); Set(a[3], 0); Set(a[4], i < 0 ? 0 : GameState.Roads[i].Flags); return i >= 0; });
         }
 
         static readonly Random rnd = new Random(1);

@@ -60,5 +60,27 @@ namespace Tests
                 Assert.True(game.Player.Position.Z > 30);
             }
         }
+    
+        const string Fines = "sollatix_speed_camera\\traffic_violation.ini";
+
+        [Fact]
+        public void SpeedingInA50ZoneIsFinedAsConfiguredAndAnUnpaidFineBringsAWantedLevel()
+        {
+            using (var game = new GameRun(new[] { typeof(TrafficControl) }, ("sollatix_speed_camera\\config.ini", "[SpeedCamera]\nspeeding_amount=300\n")))
+            {
+                game.Do("tick 300\nat -276.906 -1529.573 27");
+                var car = GameState.CreateEntity(EntityKind.Vehicle, GameState.Joaat("blista"), GameState.Player.Position);
+                GameState.Player.Vehicle = car.Handle;
+                GameState.Player.Seat = -1;
+                GameState.Roads.Add((GameState.Player.Position, 500f, 258));
+                game.Do("hold W 20\ntick 100");
+                Assert.Contains("[notify] SPEED CAM | ~r~$300 ~w~ | ~w~Speeding", game.Output);
+                Assert.Contains("SpeedCamera = 300", game.Read(Fines));
+                GameState.ClockMinutes += 10 * 1440;
+                GameState.GameTime += 60000;
+                game.Do("tick 2");
+                Assert.Equal(1, GameState.WantedLevel);
+            }
+        }
     }
 }
