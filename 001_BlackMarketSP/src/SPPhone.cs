@@ -164,6 +164,7 @@ public class SPPhone : Script
     private string callName = MainFuncts.empty;
     private string dialInput = MainFuncts.empty;
     private bool inCall = false;
+    private bool deleteHeld = false;
     private DateTime callStartTime;
     private int dialPadRow = 0;
     private int dialPadColumn = 0;
@@ -1102,6 +1103,8 @@ public class SPPhone : Script
         bool flag4 = Game.IsControlJustPressed(GTA.Control.PhoneRight);
         bool flag5 = Game.IsControlJustPressed(GTA.Control.PhoneSelect);
         bool flag6 = Game.IsControlJustPressed(GTA.Control.PhoneCancel);
+        bool flag7 = Game.IsKeyPressed(Keys.Delete) && !deleteHeld;
+        deleteHeld = Game.IsKeyPressed(Keys.Delete);
         KeyEventArgs keyEventArgs = null;
         if (flag)
         {
@@ -1127,7 +1130,7 @@ public class SPPhone : Script
         {
             keyEventArgs = new KeyEventArgs(Keys.Back);
         }
-        else if (Game.IsKeyPressed(Keys.Delete))
+        else if (flag7)
         {
             keyEventArgs = new KeyEventArgs(Keys.Delete);
         }
@@ -1150,8 +1153,9 @@ public class SPPhone : Script
                 Phone_Calculator_navigator(keyEventArgs);
                 break;
             case PhoneStates.RadioStations:
-                // The radio screen only moves its button selection here. Select is not routed to
-                // Phone_Radio_navigator, so pressing select on this screen does nothing.
+                // Left and right move the button selection here; select goes to Phone_Radio_navigator.
+                if (flag5)
+                    Phone_Radio_navigator(keyEventArgs);
                 if (flag3)
                 {
                     radioButton--;

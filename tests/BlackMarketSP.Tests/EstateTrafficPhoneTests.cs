@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using GameStandIn;
+using sollatix;
 using Xunit;
 
 namespace Tests
@@ -60,7 +61,7 @@ namespace Tests
                 Assert.True(game.Player.Position.Z > 30);
             }
         }
-    
+
         const string Fines = "sollatix_speed_camera\\traffic_violation.ini";
 
         [Fact]
@@ -80,6 +81,52 @@ namespace Tests
                 GameState.GameTime += 60000;
                 game.Do("tick 2");
                 Assert.Equal(1, GameState.WantedLevel);
+            }
+        }
+
+        // The phone opens only with its item in the inventory (whose folder is named by hidden strings).
+        static readonly (string, string) Cellphone = (Path.Combine(bct.CD(), bct.Cd(), bct.abT()), "[" + VHud_Mod_LoopConstants.Lg027 + "]\nCellphone=1\n");
+        const string OpenPhone = "tick 5\nkey NumPad1\ntick 40\n";
+
+        [Fact]
+        public void PhoneNotesAreAddedAndOneDeletePressRemovesOne()
+        {
+            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(SPPhone) }, Cellphone))
+            {
+                game.Do(OpenPhone + "key Right\ntick 2\nkey Right\ntick 2\nkey Enter\ntick 2");
+                foreach (var note in new[] { "milk", "eggs", "tea" })
+                    game.Do("key Enter\ntick 2\nkey Enter\ntick 2\ntype " + note + "\nkey Enter\ntick 3\nkey Up\ntick 2\nkey Enter\ntick 2");
+                game.Do("key Down\ntick 2\nhold Delete 4\ntick 2");
+                Assert.Equal("[0]\nTitle=EGGS\nNoteContent=\n[1]\nTitle=TEA\nNoteContent=\n", game.Read("scripts/SPPhone/notes.ini").Replace("\r", ""));
+            }
+        }
+
+        [Fact]
+        public void SelectOnThePhoneRadioSwitchesItOn()
+        {
+            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(SPPhone) }, Cellphone))
+            {
+                game.Do(OpenPhone + "key Down\ntick 2\nkey Right\ntick 2\nkey Right\ntick 2\nkey Enter\ntick 2\nkey Enter\ntick 2");
+                Assert.Contains("Radio station 1@0.88,0.49", GameState.ScreenText);
+            }
+        }
+
+        [Fact]
+        public void CallingTheServiceContactsShowsTheFineThenPaysItThroughTrafficControl()
+        {
+            var fines = (Fines, "[0x0D7114C9]\nSpeedCamera = 300\ncompletion_date = 01/01/2013 12:06:00\n");
+            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(SPPhone), typeof(TrafficControl) }, Cellphone, fines))
+            {
+                game.Do(OpenPhone + "key Enter\ntick 2\nkey Down\ntick 2\nkey Down\ntick 2\nkey Enter\ntick 5");
+                System.Threading.Thread.Sleep(6200); // a call lasts 6 s of real time
+                game.Do("tick 80");
+                Assert.Contains("[notify] SDH | Picture | ~r~300 REGISTRADO", game.Output);
+                Assert.Equal(5000 - 5, game.Money);
+                game.Do(OpenPhone + "key Enter\ntick 2\nkey Down\ntick 2\nkey Enter\ntick 5");
+                System.Threading.Thread.Sleep(6200);
+                game.Do("tick 80");
+                Assert.Equal(5000 - 5 - 315, game.Money);
+                Assert.Contains("SpeedCamera = 0", game.Read(Fines));
             }
         }
     }
