@@ -1,0 +1,133 @@
+using System;
+using System.IO;
+using GameStandIn;
+using sollatix;
+using Xunit;
+
+namespace Tests
+{
+    public class EstateTrafficPhoneTests
+    {
+        // RealStateV keeps its properties beside the host (the base directory), not in the game folder.
+        static readonly string Estates = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "scripts", "VHud.Properties.ini");
+        const string Office = "money 500000\nat -704.3737 267.8156 82.9774\ntick 5\nkey E\ntick 60\nmouse 0.30 0.30\nclick\ntick 5\n";
+
+        static GameRun Estate() => new GameRun(new[] { typeof(RealStateV.RealStateV) });
+
+        [Fact]
+        public void AMortgageIsPaidEachMinuteAndRepossessedAfterThreeMisses()
+        {
+            if (File.Exists(Estates)) File.Delete(Estates);
+            using (var game = Estate())
+            {
+                game.Do(Office + "mouse 0.67 0.79\nclick\ntick 5");
+                GameState.GameTime += 60000;
+                game.Do("tick 2");
+                Assert.Equal(500000 - 10587, game.Money);
+                game.Do("money 0");
+                for (int i = 0; i < 3; i++) { GameState.GameTime += 60000; game.Do("tick 2"); }
+                Assert.Contains("no longer owned", game.Output);
+                Assert.Contains("Owner = 0", File.ReadAllText(Estates));
+            }
+        }
+
+        [Fact]
+        public void ABoughtPropertySellsForItsPriceAfterARestart()
+        {
+            if (File.Exists(Estates)) File.Delete(Estates);
+            using (var game = Estate()) game.Do(Office + "mouse 0.54 0.79\nclick\ntick 5");
+            using (var game = Estate())
+            {
+                game.Do(Office + "mouse 0.61 0.79\nclick\ntick 5");
+                Assert.Contains("[notify] You sold Shack in the Mojave", game.Output);
+                Assert.True(game.Money > 500000 + 121000 * 0.7);
+            }
+        }
+
+        [Fact]
+        public void FEntersAnOwnedPropertyETurnsTheTvOnAndFGoesOut()
+        {
+            File.WriteAllText(Estates, "[Shack in the Mojave]\nOwner = " + (uint)GameState.Joaat("player_zero") + "\n");
+            using (var game = Estate())
+            {
+                GameState.Interiors.Add((new V3(265f, -1001f, -100f), 15f));
+                GameState.CreateEntity(EntityKind.Prop, 1036195894, new V3(265.6f, -1000.5f, -99f));
+                game.Do("at 1900.1719 3772.9207 31.8744\ntick 5\nkey F\ntick 200");
+                Assert.Contains("[help] Enter in: Shack in the Mojave", game.Output);
+                Assert.True(game.Player.Position.Z < -90);
+                game.Do("key E\ntick 5");
+                Assert.Contains("to turn off the TV", game.Output);
+                game.Do("key F\ntick 200");
+                Assert.True(game.Player.Position.Z > 30);
+            }
+        }
+
+        const string Fines = "sollatix_speed_camera\\traffic_violation.ini";
+
+        [Fact]
+        public void SpeedingInA50ZoneIsFinedAsConfiguredAndAnUnpaidFineBringsAWantedLevel()
+        {
+            using (var game = new GameRun(new[] { typeof(TrafficControl) }, ("sollatix_speed_camera\\config.ini", "[SpeedCamera]\nspeeding_amount=300\n")))
+            {
+                game.Do("tick 300\nat -276.906 -1529.573 27");
+                var car = GameState.CreateEntity(EntityKind.Vehicle, GameState.Joaat("blista"), GameState.Player.Position);
+                GameState.Player.Vehicle = car.Handle;
+                GameState.Player.Seat = -1;
+                GameState.Roads.Add((GameState.Player.Position, 500f, 258));
+                game.Do("hold W 20\ntick 100");
+                Assert.Contains("[notify] SPEED CAM | ~r~$300 ~w~ | ~w~Speeding", game.Output);
+                Assert.Contains("SpeedCamera = 300", game.Read(Fines));
+                GameState.ClockMinutes += 10 * 1440;
+                GameState.GameTime += 60000;
+                game.Do("tick 2");
+                Assert.Equal(1, GameState.WantedLevel);
+            }
+        }
+
+        // The phone opens only with its item in the inventory (whose folder is named by hidden strings).
+        static readonly (string, string) Cellphone = (Path.Combine(bct.CD(), bct.Cd(), bct.abT()), "[" + VHud_Mod_LoopConstants.Lg027 + "]\nCellphone=1\n");
+        const string OpenPhone = "tick 5\nkey NumPad1\ntick 40\n";
+
+        [Fact]
+        public void PhoneNotesAreAddedAndOneDeletePressRemovesOne()
+        {
+            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(SPPhone) }, Cellphone))
+            {
+                game.Do(OpenPhone + "key Right\ntick 2\nkey Right\ntick 2\nkey Enter\ntick 2");
+                foreach (var note in new[] { "milk", "eggs", "tea" })
+                    game.Do("key Enter\ntick 2\nkey Enter\ntick 2\ntype " + note + "\nkey Enter\ntick 3\nkey Up\ntick 2\nkey Enter\ntick 2");
+                game.Do("key Down\ntick 2\nhold Delete 4\ntick 2");
+                Assert.Equal("[0]\nTitle=EGGS\nNoteContent=\n[1]\nTitle=TEA\nNoteContent=\n", game.Read("scripts/SPPhone/notes.ini").Replace("\r", ""));
+            }
+        }
+
+        [Fact]
+        public void SelectOnThePhoneRadioSwitchesItOn()
+        {
+            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(SPPhone) }, Cellphone))
+            {
+                game.Do(OpenPhone + "key Down\ntick 2\nkey Right\ntick 2\nkey Right\ntick 2\nkey Enter\ntick 2\nkey Enter\ntick 2");
+                Assert.Contains("Radio station 1@0.88,0.49", GameState.ScreenText);
+            }
+        }
+
+        [Fact]
+        public void CallingTheServiceContactsShowsTheFineThenPaysItThroughTrafficControl()
+        {
+            var fines = (Fines, "[0x0D7114C9]\nSpeedCamera = 300\ncompletion_date = 01/01/2013 12:06:00\n");
+            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(SPPhone), typeof(TrafficControl) }, Cellphone, fines))
+            {
+                game.Do(OpenPhone + "key Enter\ntick 2\nkey Down\ntick 2\nkey Down\ntick 2\nkey Enter\ntick 5");
+                System.Threading.Thread.Sleep(6200); // a call lasts 6 s of real time
+                game.Do("tick 80");
+                Assert.Contains("[notify] SDH | Picture | ~r~300 REGISTRADO", game.Output);
+                Assert.Equal(5000 - 5, game.Money);
+                game.Do(OpenPhone + "key Enter\ntick 2\nkey Down\ntick 2\nkey Enter\ntick 5");
+                System.Threading.Thread.Sleep(6200);
+                game.Do("tick 80");
+                Assert.Equal(5000 - 5 - 315, game.Money);
+                Assert.Contains("SpeedCamera = 0", game.Read(Fines));
+            }
+        }
+    }
+}
