@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using GameStandIn;
 using sollatix;
 using Xunit;
@@ -127,6 +128,95 @@ namespace Tests
                 game.Do("tick 80");
                 Assert.Equal(5000 - 5 - 315, game.Money);
                 Assert.Contains("SpeedCamera = 0", game.Read(Fines));
+            }
+        }
+    
+
+        // Each key (or "type TEXT", confirmed with Enter) followed by a few frames.
+        static string Press(params string[] keys) => string.Concat(Array.ConvertAll(keys, k => (k.StartsWith("type ") ? k + "\nkey Enter" : "key " + k) + "\ntick 3\n"));
+        static string Screen => string.Join(" | ", GameState.ScreenText);
+        static GameRun Phone(params (string, string)[] files) => new GameRun(new[] { typeof(VHud_Mod), typeof(SPPhone) }, new[] { Cellphone }.Concat(files).ToArray());
+
+        [Fact]
+        public void AClockAlarmIsAddedSwitchedOffAndDeleted()
+        {
+            using (var game = Phone())
+            {
+                game.Do(OpenPhone + Press("Down", "Right", "Enter", "Down", "Right", "Up", "Enter", "Enter", "type 630", "Up", "Enter"));
+                Assert.Contains("Time=630", game.Read("scripts/SPPhone/alarms.ini"));
+                game.Do(Press("Enter"));
+                Assert.Contains("Enabled=False", game.Read("scripts/SPPhone/alarms.ini"));
+                game.Do(Press("Delete"));
+                Assert.Equal("", game.Read("scripts/SPPhone/alarms.ini"));
+            }
+        }
+
+        [Fact]
+        public void TheStopwatchRunsAndStopsWithALap()
+        {
+            using (var game = Phone())
+            {
+                game.Do(OpenPhone + Press("Down", "Right", "Enter", "Down", "Right", "Right", "Up", "Enter"));
+                System.Threading.Thread.Sleep(1100);
+                game.Do("tick 2\n" + Press("Enter"));
+                Assert.Contains("00:00:01@", Screen);
+                Assert.Contains("1. Lap:@", Screen);
+                Assert.Contains("0 m 1 s", Screen);
+            }
+        }
+
+        [Fact]
+        public void TheCalculatorAddsSevenAndEight()
+        {
+            using (var game = Phone())
+            {
+                game.Do(OpenPhone + Press("Down", "Down", "Enter", "Down", "Enter", "Down", "Down", "Right", "Right", "Right", "Enter", "Up", "Up", "Left", "Left", "Enter", "Down", "Down", "Down", "Right", "Right", "Enter"));
+                Assert.Contains("15@", Screen);
+            }
+        }
+
+        [Fact]
+        public void TheGalleryMovesToTheNextImage()
+        {
+            using (var game = Phone())
+            {
+                game.Do(OpenPhone + Press("Down", "Down", "Right", "Enter"));
+                string first = Screen;
+                game.Do(Press("Right"));
+                Assert.NotEqual(first.Substring(first.IndexOf("<galleryImage")), Screen.Substring(Screen.IndexOf("<galleryImage")));
+            }
+        }
+
+        [Fact]
+        public void AChosenWallpaperIsShownAndSaved()
+        {
+            using (var game = Phone())
+            {
+                game.Do(OpenPhone + Press("Down", "Down", "Right", "Right", "Enter", "Enter", "Down", "Down", "Enter"));
+                Assert.Contains("<sHudSPhoneWallpaper3>@", Screen);
+                Assert.Equal("sHudSPhoneWallpaper3", game.Read("scripts/SPPhone/wallpaper.txt"));
+            }
+        }
+
+        [Fact]
+        public void AnEditedNoteIsSavedInPlace()
+        {
+            using (var game = Phone(("scripts/SPPhone/notes.ini", "[0]\nTitle=MILK\nNoteContent=\n")))
+            {
+                game.Do(OpenPhone + Press("Right", "Right", "Enter", "Down", "Enter", "Enter", "type bread", "Up", "Enter"));
+                Assert.Equal("[0]\nTitle=BREAD\nNoteContent=\n", game.Read("scripts/SPPhone/notes.ini").Replace("\r", ""));
+            }
+        }
+
+        [Fact]
+        public void AnAddedContactIsSavedAndCalled()
+        {
+            using (var game = Phone())
+            {
+                game.Do(OpenPhone + Press("Enter", "Enter", "Enter", "type Bob", "Down", "Enter", "type 555", "Down", "Down", "Down", "Enter"));
+                Assert.Contains("Name=BOB\nNumber=555", game.Read("scripts/SPPhone/Contacts.ini").Replace("\r", ""));
+                game.Do(Press("Down", "Down", "Down", "Enter"));
+                Assert.Contains("<sHudSPhoneActualCalling>@0.80,0.36 | BOB:555@", Screen);
             }
         }
     }
