@@ -48,6 +48,7 @@ namespace Tests
         [Fact]
         public void FEntersAnOwnedPropertyETurnsTheTvOnAndFGoesOut()
         {
+            Directory.CreateDirectory(Path.GetDirectoryName(Estates));
             File.WriteAllText(Estates, "[Shack in the Mojave]\nOwner = " + (uint)GameState.Joaat("player_zero") + "\n");
             using (var game = Estate())
             {
