@@ -346,7 +346,6 @@ namespace sollatix
         public const string textOptionsPosX = "Text options pos x";
         public const string textOptionsPosY = "Text options pos y";
         public const string thirstBarText = "Thirst bar text";
-        public const string transparencyText = "Transparency text";
         public const string uiBankText = "Ui bank text";
         public const string uiPositionText = "Ui position text";
     }

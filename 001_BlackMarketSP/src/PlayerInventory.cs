@@ -99,19 +99,7 @@ public class PlayerInventory
 
     public int GetItemQuantity(string name) => items.TryGetValue(name, out int quantity) ? quantity : 0;
 
-    public void RemoveItem(string name, int quantity, bool save, bool refresh)
-    {
-        if (items.ContainsKey(name))
-        {
-            items[name] = Math.Max(0, items[name] - quantity);
-            if (items[name] == 0)
-            {
-                items.Remove(name);
-            }
-        }
-        if (save) hudMod.SaveInventory(hudMod.lastPlayerSection);
-        if (refresh) hudMod.LoadInventoryItems();
-    }
+    public void RemoveItem(string name, int quantity, bool save, bool refresh) => RemoveQuantity(name, quantity);
 
     public float GetTotalSize()
     {

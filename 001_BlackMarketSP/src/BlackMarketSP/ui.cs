@@ -30,10 +30,6 @@ namespace BlackMarketSP
             }
             return 1080;
         }
-
-        // Called by the black market: the same sizes under the names it uses.
-        public static int GetWidth() => GetScreenWidth();
-        public static int GetHeight() => GetScreenHeight();
     }
 
     internal class UIResRectangle
