@@ -45,7 +45,6 @@ namespace GameStandIn
         public int Vehicle;
         public int Seat = -2;
         public string Animation;
-        public float Fuel = 65f;
         public Dictionary<string, object> Extra = new Dictionary<string, object>();
         public bool IsDead => Dead;
     }
@@ -77,7 +76,6 @@ namespace GameStandIn
         public static int Frame, GameTime;
         /// <summary>In-game clock in minutes since the start (day 0 is a Sunday); one game minute per 2 s.</summary>
         public static double ClockMinutes;
-        public static bool ClockPaused;
         public static EntityData Player;
         public static int PlayerMoney;
         public static int WantedLevel;
@@ -112,7 +110,7 @@ namespace GameStandIn
         {
             lock (Lock)
             {
-                Frame = 0; GameTime = 0; ClockMinutes = 12 * 60; ClockPaused = false;
+                Frame = 0; GameTime = 0; ClockMinutes = 12 * 60;
                 Entities.Clear(); Blips.Clear(); Cameras.Clear(); Stats.Clear(); PhoneContacts.Clear();
                 RenderingCamera = 0; Waypoint = null; WantedLevel = 0; MissionFlag = false; IsBusted = false; FadedOut = false;
                 ControlsDown.Clear(); controlsBefore.Clear(); CursorX = CursorY = 0.5f;
@@ -251,7 +249,7 @@ namespace GameStandIn
             {
                 Frame++;
                 GameTime += FrameMs;
-                if (!ClockPaused) ClockMinutes += FrameMs / 2000.0;
+                ClockMinutes += FrameMs / 2000.0;
                 controlsBefore.Clear();
                 controlsBefore.UnionWith(ControlsDown);
                 ControlsDown.Clear();
@@ -294,7 +292,6 @@ namespace GameStandIn
         public static DayOfWeek DayOfWeek => (DayOfWeek)((int)(ClockMinutes / 1440) % 7);
         public static int ClockHour => (int)(ClockMinutes / 60) % 24;
         public static int ClockMinute => (int)ClockMinutes % 60;
-        public static int ClockSecond => (int)(ClockMinutes * 60) % 60;
 
         public static string Summary()
         {

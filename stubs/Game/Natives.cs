@@ -26,7 +26,7 @@ namespace GameStandIn
             { 0x6C188BE134E074AA, "ADD_TEXT_COMPONENT_SUBSTRING_PLAYER_NAME" }, { 0xCD015E5BB0D96A57, "END_TEXT_COMMAND_DISPLAY_TEXT" },
             { 0x0145F696AAAAD2E4, "HAS_STREAMED_TEXTURE_DICT_LOADED" }, { 0xDFA2EF8E04127DD5, "REQUEST_STREAMED_TEXTURE_DICT" },
             { 0xAAE7CE1D63167423, "SET_MOUSE_CURSOR_THIS_FRAME" }, { 0xEDE476E5EE29EDB1, "ENABLE_CONTROL_ACTION" },
-            { 0x388A47C51ABDAC8E, "IS_PLAYER_BEING_ARRESTED" }, { 0x5F5D1665E352A839, "ADD_PED_DECORATION_FROM_HASHES" },
+            { 0x388A47C51ABDAC8E, "IS_PLAYER_BEING_ARRESTED" },
             { 0x50B56988B170AFDF, "SET_PED_EYE_COLOR" }, { 0x71A5C1DBA060049E, "SET_PED_FACE_FEATURE" },
             { 0xCF1CE768BB43480E, "GET_PED_HEAD_OVERLAY_NUM" },
             // Called by the vending machines
@@ -52,8 +52,7 @@ namespace GameStandIn
         static void Set(object o, object v) { if (o is OutValue ov) ov.Value = v; else if (o is IntPtr p && v is int n) System.Runtime.InteropServices.Marshal.WriteInt32(p, n); }
 
         // Text commands: the text begun by BEGIN_TEXT_COMMAND_* and filled by ADD_TEXT_COMPONENT_*.
-        static string textEntry, textBuilt;
-        static bool keyboardPending;
+        static string textBuilt;
 
         public static object Call(string name, object[] args)
         {
@@ -74,53 +73,35 @@ namespace GameStandIn
             On("SET_PED_COMPONENT_VARIATION", a => { var e = E(a[0]); if (e != null) e.Components[I(a[1])] = new[] { I(a[2]), I(a[3]), a.Length > 4 ? I(a[4]) : 0 }; return null; });
             On("GET_PED_DRAWABLE_VARIATION", a => E(a[0]) is EntityData e ? Slot(e.Components, I(a[1]), 0)[0] : 0);
             On("GET_PED_TEXTURE_VARIATION", a => E(a[0]) is EntityData e ? Slot(e.Components, I(a[1]), 0)[1] : 0);
-            On("GET_PED_PALETTE_VARIATION", a => E(a[0]) is EntityData e ? Slot(e.Components, I(a[1]), 0)[2] : 0);
             On("SET_PED_PROP_INDEX", a => { var e = E(a[0]); if (e != null) e.Props[I(a[1])] = new[] { I(a[2]), I(a[3]) }; return null; });
             On("CLEAR_PED_PROP", a => { E(a[0])?.Props.Remove(I(a[1])); return null; });
-            On("CLEAR_ALL_PED_PROPS", a => { E(a[0])?.Props.Clear(); return null; });
             On("GET_PED_PROP_INDEX", a => E(a[0]) is EntityData e && e.Props.TryGetValue(I(a[1]), out var p) ? p[0] : -1);
             On("GET_PED_PROP_TEXTURE_INDEX", a => E(a[0]) is EntityData e && e.Props.TryGetValue(I(a[1]), out var p) ? p[1] : -1);
             On("GET_NUMBER_OF_PED_DRAWABLE_VARIATIONS GET_NUMBER_OF_PED_PROP_DRAWABLE_VARIATIONS", a => 20);
             On("GET_NUMBER_OF_PED_TEXTURE_VARIATIONS GET_NUMBER_OF_PED_PROP_TEXTURE_VARIATIONS", a => 5);
-            On("IS_PED_COMPONENT_VARIATION_VALID", a => I(a[2]) < 20 && I(a[3]) < 5);
             On("SET_PED_DEFAULT_COMPONENT_VARIATION", a => { E(a[0])?.Components.Clear(); return null; });
-            On("ADD_PED_DECORATION_FROM_HASHES _SET_PED_DECORATION APPLY_PED_DECORATION_FROM_HASHES", a => { E(a[0])?.Decorations.Add((I(a[1]), I(a[2]))); return null; });
+            On("_SET_PED_DECORATION APPLY_PED_DECORATION_FROM_HASHES", a => { E(a[0])?.Decorations.Add((I(a[1]), I(a[2]))); return null; });
             On("CLEAR_PED_DECORATIONS", a => { E(a[0])?.Decorations.Clear(); return null; });
-            On("GET_PED_DECORATIONS_STATE", a => E(a[0])?.Decorations.Count ?? 0);
             On("SET_PED_HEAD_OVERLAY", a => { var e = E(a[0]); if (e != null) { var o = HeadOverlay(e, I(a[1])); o[0] = I(a[2]); o[1] = F(a[3]); } return null; });
-            On("GET_PED_HEAD_OVERLAY_VALUE", a => E(a[0]) is EntityData e ? (int)HeadOverlay(e, I(a[1]))[0] : 255);
-            On("SET_PED_HEAD_OVERLAY_COLOR _SET_PED_HEAD_OVERLAY_COLOR", a => { var e = E(a[0]); if (e != null) { var o = HeadOverlay(e, I(a[1])); o[2] = I(a[2]); o[3] = I(a[3]); o[4] = a.Length > 4 ? I(a[4]) : 0; } return null; });
+            On("_SET_PED_HEAD_OVERLAY_COLOR", a => { var e = E(a[0]); if (e != null) { var o = HeadOverlay(e, I(a[1])); o[2] = I(a[2]); o[3] = I(a[3]); o[4] = a.Length > 4 ? I(a[4]) : 0; } return null; });
             On("_GET_NUM_HEAD_OVERLAY_VALUES GET_PED_HEAD_OVERLAY_NUM", a => 20);
-            On("_GET_NUM_HAIR_COLORS GET_NUM_PED_HAIR_TINTS _GET_NUM_MAKEUP_COLORS GET_NUM_PED_MAKEUP_TINTS", a => 64);
-            On("SET_PED_HAIR_COLOR _SET_PED_HAIR_COLOR SET_PED_HAIR_TINT", a => { var e = E(a[0]); if (e != null) { e.HairColor[0] = I(a[1]); e.HairColor[1] = I(a[2]); } return null; });
-            On("GET_PED_HAIR_COLOR", a => E(a[0])?.HairColor[0] ?? 0);
-            On("GET_PED_HAIR_HIGHLIGHT_COLOR", a => E(a[0])?.HairColor[1] ?? 0);
+            On("_GET_NUM_HAIR_COLORS", a => 64);
+            On("_SET_PED_HAIR_COLOR", a => { var e = E(a[0]); if (e != null) { e.HairColor[0] = I(a[1]); e.HairColor[1] = I(a[2]); } return null; });
             On("SET_PED_HEAD_BLEND_DATA", a => { var e = E(a[0]); if (e != null) for (int i = 0; i < 10 && i + 1 < a.Length; i++) e.HeadBlend[i] = a[i + 1] is bool b ? (b ? 1 : 0) : F(a[i + 1]); return null; });
-            On("SET_PED_FACE_FEATURE _SET_PED_FACE_FEATURE", a => { var e = E(a[0]); if (e != null) e.FaceFeatures[I(a[1])] = F(a[2]); return null; });
-            On("SET_PED_EYE_COLOR _SET_PED_EYE_COLOR", a => { var e = E(a[0]); if (e != null) e.EyeColor = I(a[1]); return null; });
-            On("GET_PED_EYE_COLOR _GET_PED_EYE_COLOR", a => E(a[0])?.EyeColor ?? 0);
+            On("SET_PED_FACE_FEATURE", a => { var e = E(a[0]); if (e != null) e.FaceFeatures[I(a[1])] = F(a[2]); return null; });
+            On("SET_PED_EYE_COLOR", a => { var e = E(a[0]); if (e != null) e.EyeColor = I(a[1]); return null; });
 
             // Entities
             On("FREEZE_ENTITY_POSITION", a => { var e = E(a[0]); if (e != null) e.Frozen = B(a[1]); return null; });
-            On("DOES_ENTITY_EXIST", a => E(a[0]) != null);
-            On("SET_ENTITY_COORDS SET_ENTITY_COORDS_NO_OFFSET", a => { var e = E(a[0]); if (e != null) e.Position = new V3(F(a[1]), F(a[2]), F(a[3])); return null; });
+            On("SET_ENTITY_COORDS_NO_OFFSET", a => { var e = E(a[0]); if (e != null) e.Position = new V3(F(a[1]), F(a[2]), F(a[3])); return null; });
             On("SET_ENTITY_HEADING", a => { var e = E(a[0]); if (e != null) e.Heading = F(a[1]); return null; });
-            On("GET_ENTITY_HEADING", a => E(a[0])?.Heading ?? 0f);
-            On("GET_ENTITY_COORDS", a => E(a[0])?.Position ?? new V3());
-            On("SET_ENTITY_VISIBLE", a => { var e = E(a[0]); if (e != null) e.Visible = B(a[1]); return null; });
             On("SET_ENTITY_ALPHA", a => { var e = E(a[0]); if (e != null) e.Alpha = I(a[1]); return null; });
-            On("SET_ENTITY_INVINCIBLE", a => { var e = E(a[0]); if (e != null) e.Invincible = B(a[1]); return null; });
             On("GET_ENTITY_HEALTH", a => E(a[0])?.Health ?? 0);
             On("SET_ENTITY_HEALTH", a => { var e = E(a[0]); if (e != null) e.Health = I(a[1]); return null; });
-            On("GET_ENTITY_MODEL", a => E(a[0])?.Model ?? 0);
-            On("IS_ENTITY_DEAD IS_PED_DEAD_OR_DYING IS_PED_FATALLY_INJURED", a => E(a[0])?.IsDead ?? true);
             On("IS_THIS_MODEL_A_CAR", a => { int c = ModelClass(a[0]); return c >= 0 && c != 8 && (c < 13 || c > 16) && c != 21; });
             On("IS_THIS_MODEL_A_BIKE", a => ModelClass(a[0]) == 8);
             On("IS_THIS_MODEL_A_BICYCLE", a => ModelClass(a[0]) == 13);
             On("ATTACH_ENTITY_TO_ENTITY", a => { var e = E(a[0]); if (e != null) e.Extra["attachedTo"] = I(a[1]); return null; });
-            On("DELETE_ENTITY DELETE_PED DELETE_VEHICLE DELETE_OBJECT", a => { GameState.Delete(I(a[0] is OutValue o ? o.Value ?? 0 : a[0])); return null; });
-            On("IS_PED_IN_ANY_VEHICLE", a => E(a[0]) is EntityData e && e.Vehicle != 0);
-            On("GET_VEHICLE_PED_IS_IN GET_VEHICLE_PED_IS_USING", a => E(a[0])?.Vehicle ?? 0);
             On("GET_OFFSET_FROM_ENTITY_IN_WORLD_COORDS", a =>
             {
                 var e = E(a[0]); if (e == null) return new V3();
@@ -135,82 +116,61 @@ namespace GameStandIn
             On("TASK_START_SCENARIO_IN_PLACE", a => { var e = E(a[0]); if (e != null) e.Animation = "scenario/" + a[1]; return null; });
 
             // Players
-            On("PLAYER_PED_ID GET_PLAYER_PED GET_PLAYER_PED_SCRIPT_INDEX", a => GameState.Player.Handle);
-            On("PLAYER_ID", a => 0);
             On("NETWORK_RESURRECT_LOCAL_PLAYER", a => { var p = GameState.Player; p.Dead = false; p.Health = p.MaxHealth; p.Position = new V3(F(a[0]), F(a[1]), F(a[2])); p.Heading = F(a[3]); return null; });
             On("RESURRECT_PED", a => { var e = E(a[0]); if (e != null) { e.Dead = false; e.Health = e.MaxHealth; } return null; });
             On("SET_PLAYER_MODEL", a => { GameState.ChangePlayerModel(I(a[1])); return null; });
-            On("IS_PLAYER_BEING_ARRESTED IS_PLAYER_BEING_ARRESTED", a => GameState.IsBusted);
-            On("IS_PLAYER_CONTROL_ON IS_PLAYER_PLAYING", a => !GameState.Player.IsDead && !GameState.IsBusted);
-            On("GET_PLAYER_WANTED_LEVEL", a => GameState.WantedLevel);
-            On("SET_PLAYER_WANTED_LEVEL SET_PLAYER_WANTED_LEVEL_NO_DROP", a => { GameState.WantedLevel = I(a[1]); return null; });
+            On("IS_PLAYER_BEING_ARRESTED", a => GameState.IsBusted);
             On("CLEAR_PLAYER_WANTED_LEVEL", a => { GameState.WantedLevel = 0; return null; });
             On("IS_CUTSCENE_ACTIVE IS_CUTSCENE_PLAYING GET_MISSION_FLAG", a => false);
 
             // Screen and text
             On("IS_SCREEN_FADED_IN", a => !GameState.FadedOut);
             On("IS_SCREEN_FADED_OUT", a => GameState.FadedOut);
-            On("IS_SCREEN_FADING_IN IS_SCREEN_FADING_OUT", a => false);
+            On("IS_SCREEN_FADING_IN", a => false);
             On("DO_SCREEN_FADE_OUT", a => { GameState.FadedOut = true; return null; });
             On("DO_SCREEN_FADE_IN", a => { GameState.FadedOut = false; return null; });
-            On("BEGIN_TEXT_COMMAND_DISPLAY_TEXT _SET_TEXT_ENTRY BEGIN_TEXT_COMMAND_DISPLAY_HELP _SET_TEXT_COMPONENT_FORMAT BEGIN_TEXT_COMMAND_PRINT _SET_TEXT_ENTRY_2 BEGIN_TEXT_COMMAND_THEFEED_POST _SET_NOTIFICATION_TEXT_ENTRY", a => { textEntry = a.Length > 0 ? a[0] as string : null; textBuilt = ""; return null; });
-            On("ADD_TEXT_COMPONENT_SUBSTRING_PLAYER_NAME _ADD_TEXT_COMPONENT_STRING ADD_TEXT_COMPONENT_STRING ADD_TEXT_COMPONENT_SUBSTRING_KEYBOARD_DISPLAY ADD_TEXT_COMPONENT_SUBSTRING_TEXT_LABEL", a => { textBuilt += a[0] as string; return null; });
-            On("ADD_TEXT_COMPONENT_INTEGER", a => { textBuilt += I(a[0]).ToString(); return null; });
-            On("ADD_TEXT_COMPONENT_FLOAT", a => { textBuilt += F(a[0]).ToString("F" + I(a[1])); return null; });
+            On("BEGIN_TEXT_COMMAND_DISPLAY_TEXT _SET_TEXT_ENTRY BEGIN_TEXT_COMMAND_DISPLAY_HELP BEGIN_TEXT_COMMAND_PRINT", a => { textBuilt = ""; return null; });
+            On("ADD_TEXT_COMPONENT_SUBSTRING_PLAYER_NAME _ADD_TEXT_COMPONENT_STRING", a => { textBuilt += a[0] as string; return null; });
             On("END_TEXT_COMMAND_DISPLAY_TEXT _DRAW_TEXT", a => { GameState.DrawText(textBuilt, F(a[0]), F(a[1])); return null; });
-            On("END_TEXT_COMMAND_DISPLAY_HELP _DISPLAY_HELP_TEXT_FROM_STRING_LABEL", a => { GameState.Help(textBuilt); return null; });
-            On("END_TEXT_COMMAND_PRINT _DRAW_SUBTITLE_TIMED", a => { GameState.Subtitle(textBuilt); return null; });
-            On("END_TEXT_COMMAND_THEFEED_POST_TICKER _DRAW_NOTIFICATION", a => { GameState.Notify(textBuilt); return 0; });
-            On("HAS_STREAMED_TEXTURE_DICT_LOADED HAS_ANIM_DICT_LOADED HAS_MODEL_LOADED IS_MODEL_VALID IS_MODEL_IN_CDIMAGE HAS_NAMED_PTFX_ASSET_LOADED HAS_SCALEFORM_MOVIE_LOADED HAS_ADDITIONAL_TEXT_LOADED HAS_THIS_ADDITIONAL_TEXT_LOADED REQUEST_SCRIPT_AUDIO_BANK", a => true);
+            On("END_TEXT_COMMAND_DISPLAY_HELP", a => { GameState.Help(textBuilt); return null; });
+            On("END_TEXT_COMMAND_PRINT", a => { GameState.Subtitle(textBuilt); return null; });
+            On("HAS_STREAMED_TEXTURE_DICT_LOADED HAS_ANIM_DICT_LOADED HAS_NAMED_PTFX_ASSET_LOADED", a => true);
             On("DRAW_SPRITE", a => { GameState.DrawText("<" + a[1] + ">", F(a[2]), F(a[3])); return null; });
-            On("GET_SCREEN_RESOLUTION _GET_ACTIVE_SCREEN_RESOLUTION GET_ACTUAL_SCREEN_RESOLUTION", a => { Set(a[0], 1920); Set(a[1], 1080); return null; });
-            On("GET_ASPECT_RATIO _GET_ASPECT_RATIO GET_SCREEN_ASPECT_RATIO", a => 16f / 9f);
+            On("GET_ACTUAL_SCREEN_RESOLUTION", a => { Set(a[0], 1920); Set(a[1], 1080); return null; });
 
             // Controls
-            On("IS_CONTROL_PRESSED IS_DISABLED_CONTROL_PRESSED", a => GameState.IsControlPressed(I(a[1])));
-            On("IS_CONTROL_JUST_PRESSED IS_DISABLED_CONTROL_JUST_PRESSED", a => GameState.IsControlJustPressed(I(a[1])));
-            On("IS_CONTROL_JUST_RELEASED IS_DISABLED_CONTROL_JUST_RELEASED", a => GameState.IsControlJustReleased(I(a[1])));
-            On("IS_CONTROL_RELEASED IS_DISABLED_CONTROL_RELEASED", a => !GameState.IsControlPressed(I(a[1])));
-            On("GET_CONTROL_NORMAL GET_DISABLED_CONTROL_NORMAL GET_CONTROL_UNBOUND_NORMAL", a => GameState.ControlNormal(I(a[1])));
-            On("IS_USING_KEYBOARD_AND_MOUSE _IS_INPUT_DISABLED IS_USING_KEYBOARD _IS_USING_KEYBOARD", a => true);
+            On("IS_DISABLED_CONTROL_JUST_PRESSED", a => GameState.IsControlJustPressed(I(a[1])));
+            On("IS_DISABLED_CONTROL_JUST_RELEASED", a => GameState.IsControlJustReleased(I(a[1])));
+            On("GET_CONTROL_NORMAL GET_DISABLED_CONTROL_NORMAL", a => GameState.ControlNormal(I(a[1])));
+            On("IS_USING_KEYBOARD_AND_MOUSE", a => true);
 
             // On-screen keyboard: typed with the keys while it is open (see GameState.KeyboardText).
             On("DISPLAY_ONSCREEN_KEYBOARD", a =>
             {
                 GameState.KeyboardText.Clear();
                 if (a.Length > 5 && a[5] is string s) GameState.KeyboardText.Append(s);
-                GameState.KeyboardStatus = 0; keyboardPending = true;
+                GameState.KeyboardStatus = 0;
                 GameState.Print("[keyboard] type the text, then Enter");
                 return null;
             });
             On("UPDATE_ONSCREEN_KEYBOARD", a => GameState.KeyboardStatus);
-            On("GET_ONSCREEN_KEYBOARD_RESULT", a => { keyboardPending = false; return GameState.KeyboardStatus == 1 ? GameState.KeyboardText.ToString() : null; });
+            On("GET_ONSCREEN_KEYBOARD_RESULT", a => GameState.KeyboardStatus == 1 ? GameState.KeyboardText.ToString() : null);
 
             // Time
-            On("GET_GAME_TIMER", a => GameState.GameTime);
             On("GET_CLOCK_DAY_OF_WEEK", a => (int)GameState.DayOfWeek);
             On("GET_CLOCK_HOURS", a => GameState.ClockHour);
-            On("GET_CLOCK_MINUTES", a => GameState.ClockMinute);
-            On("GET_CLOCK_SECONDS", a => GameState.ClockSecond);
             On("GET_CLOCK_DAY_OF_MONTH", a => (int)(GameState.ClockMinutes / 1440) % 30 + 1);
             On("GET_CLOCK_MONTH", a => (int)(GameState.ClockMinutes / 1440 / 30) % 12);
             On("GET_CLOCK_YEAR", a => 2013 + (int)(GameState.ClockMinutes / 1440 / 360));
-            On("SET_CLOCK_TIME", a => { double day = Math.Floor(GameState.ClockMinutes / 1440) * 1440; GameState.ClockMinutes = day + I(a[0]) * 60 + I(a[1]) + I(a[2]) / 60.0; return null; });
-            On("PAUSE_CLOCK", a => { GameState.ClockPaused = B(a[0]); return null; });
 
             // Maths the game does
             On("GET_HEADING_FROM_VECTOR_2D", a => { float h = (float)(Math.Atan2(-F(a[0]), F(a[1])) * 180 / Math.PI); return h < 0 ? h + 360 : h; });
-            On("GET_DISTANCE_BETWEEN_COORDS", a => new V3(F(a[0]), F(a[1]), F(a[2])).DistanceTo(new V3(F(a[3]), F(a[4]), F(a[5]))));
             On("GET_HASH_KEY", a => GameState.Joaat(a[0] as string));
-            On("GET_RANDOM_INT_IN_RANGE", a => rnd.Next(I(a[0]), Math.Max(I(a[0]), I(a[1]))));
-            On("GET_RANDOM_FLOAT_IN_RANGE", a => F(a[0]) + (float)rnd.NextDouble() * (F(a[1]) - F(a[0])));
             On("GET_GROUND_Z_FOR_3D_COORD", a => { Set(a[3], 0f); return true; });
 
             // Blips and cameras
             On("SET_BLIP_ALPHA", a => { if (GameState.Blips.TryGetValue(I(a[0]), out var b)) b.Alpha = I(a[1]); return null; });
-            On("GET_BLIP_ALPHA", a => GameState.Blips.TryGetValue(I(a[0]), out var b) ? b.Alpha : 0);
             On("SET_NEW_WAYPOINT", a => { GameState.Waypoint = new V3(F(a[0]), F(a[1]), 0); return null; });
-            On("IS_WAYPOINT_ACTIVE", a => GameState.Waypoint.HasValue);
             On("RENDER_SCRIPT_CAMS", a => { if (!B(a[0])) GameState.RenderingCamera = 0; return null; });
 
             // Stats
@@ -259,8 +219,6 @@ namespace GameStandIn
             On("IS_POINT_ON_ROAD", a => GameState.Roads.Exists(r => r.Centre.DistanceTo(new V3(F(a[0]), F(a[1]), F(a[2]))) <= r.Radius));
             On("GET_VEHICLE_NODE_PROPERTIES", a => { var p = new V3(F(a[0]), F(a[1]), F(a[2])); int i = GameState.Roads.FindIndex(r => r.Centre.DistanceTo(p) <= r.Radius); Set(a[3], 0); Set(a[4], i < 0 ? 0 : GameState.Roads[i].Flags); return i >= 0; });
         }
-
-        static readonly Random rnd = new Random(1);
 
         static float[] HeadOverlay(EntityData e, int index)
         {

@@ -40,9 +40,6 @@ namespace GameStandIn
             thread.Start();
         }
 
-        /// <summary>Ends the script at its next yield (Script.Abort).</summary>
-        public void Finish() { aborting = true; }
-
         public void QueueKey(KeyEventArgs e, bool down) { lock (keys) keys.Enqueue((e, down)); }
 
         /// <summary>Runs this script for one frame; returns when it yields.</summary>
@@ -150,8 +147,6 @@ namespace GameStandIn
         {
             foreach (var t in types) Runners.Add(new ScriptRunner(t));
         }
-
-        public static T Get<T>() => Runners.Select(r => r.Instance).OfType<T>().FirstOrDefault();
 
         public static void RunFrame()
         {

@@ -33,7 +33,6 @@ namespace GTA
         }
 
         public override bool Exists() => GameState.Get(Handle) != null;
-        public static bool Exists(Entity e) => e != null && e.Exists();
         public override void Delete() => GameState.Delete(Handle);
         public void MarkAsNoLongerNeeded() => Data.Persistent = false;
 
@@ -55,29 +54,17 @@ namespace GTA
         public bool IsVisible { get => Data.Visible; set => Data.Visible = value; }
         public bool IsInvincible { get => Data.Invincible; set => Data.Invincible = value; }
         public bool IsPersistent { get => Data.Persistent; set => Data.Persistent = value; }
-        public int Alpha { get => Data.Alpha; set => Data.Alpha = value; }
-        public void ResetAlpha() => Data.Alpha = 255;
-        public bool IsOnScreen => true;
         public bool IsInWater => false;
-        public float HeightAboveGround => Data.Position.Z;
 #if V2
         public bool FreezePosition { get => Data.Frozen; set => Data.Frozen = value; }
         public Vector3 GetOffsetInWorldCoords(Vector3 offset) => GetOffsetPosition(offset);
-        public Vector3 GetOffsetFromWorldCoords(Vector3 world) => GetPositionOffset(world);
 #else
         public bool IsPositionFrozen { get => Data.Frozen; set => Data.Frozen = value; }
 #endif
         public Vector3 GetOffsetPosition(Vector3 offset) => Position + RightVector * offset.X + ForwardVector * offset.Y + UpVector * offset.Z;
-        public Vector3 GetPositionOffset(Vector3 world)
-        {
-            var d = world - Position;
-            return new Vector3(Vector3.Dot(d, RightVector), Vector3.Dot(d, ForwardVector), d.Z);
-        }
-        public bool IsInRangeOf(Vector3 pos, float range) => Position.DistanceTo(pos) < range;
 #if !V2
-        public bool IsInRange(Vector3 pos, float range) => IsInRangeOf(pos, range);
+        public bool IsInRange(Vector3 pos, float range) => Position.DistanceTo(pos) < range;
 #endif
-        public bool IsNearEntity(Entity e, Vector3 bounds) => e != null && System.Math.Abs(Position.X - e.Position.X) < bounds.X && System.Math.Abs(Position.Y - e.Position.Y) < bounds.Y && System.Math.Abs(Position.Z - e.Position.Z) < bounds.Z;
 
         public Blip AddBlip()
         {
@@ -133,18 +120,11 @@ namespace GTA
         public bool IsRagdoll => false;
         public bool IsShooting => false;
         public bool IsAiming => false;
-        public bool IsSwimming => false;
         // The sea is at height 0: a ped on foot below it swims under water (the HUD's lung bar, issue G).
         public bool IsSwimmingUnderWater => Data.Vehicle == 0 && Data.Position.Z < 0;
         public bool IsRunning => false;
-        public bool IsSprinting => GameState.IsControlPressed((int)Control.Sprint);
-        public bool IsWalking => false;
         public bool IsJumping => false;
-        public bool IsClimbing => false;
-        public bool IsGettingIntoVehicle => false;
-        public bool IsInCombat => false;
         public bool IsFalling => false;
-        public bool IsIdle => Data.Animation == null;
 #if !V2
         // Called by VHud_Mod.
         public bool CanFlyThroughWindscreen { get => !Data.Extra.ContainsKey("noWindscreenFly"); set { if (value) Data.Extra.Remove("noWindscreenFly"); else Data.Extra["noWindscreenFly"] = true; } }
@@ -181,19 +161,15 @@ namespace GTA
 
     public enum Gender { Male, Female }
 
-    public enum VehicleSeat { None = -3, Any = -2, Driver = -1, Passenger = 0, LeftFront = -1, RightFront = 0, LeftRear = 1, RightRear = 2 }
+    public enum VehicleSeat { None = -3, Any = -2, Driver = -1, Passenger = 0 }
 
     public sealed class Vehicle : Entity
     {
         public Vehicle(int handle) : base(handle) { }
-        public string DisplayName => Model.ToString();
-        public float FuelLevel { get => Data.Fuel; set => Data.Fuel = value; }
         public bool IsStopped => Speed < 0.1f;
         public Ped Driver { get { foreach (var e in GameState.Entities.Values) if (e.Vehicle == Handle && e.Seat == -1) return new Ped(e.Handle); return null; } }
         public Ped GetPedOnSeat(VehicleSeat seat) { foreach (var e in GameState.Entities.Values) if (e.Vehicle == Handle && e.Seat == (int)seat) return new Ped(e.Handle); return null; }
-        public bool IsSeatFree(VehicleSeat seat) => GetPedOnSeat(seat) == null;
         public float EngineHealth { get => Data.Health; set => Data.Health = (int)value; }
-        public float BodyHealth { get => Data.Health; set => Data.Health = (int)value; }
         public bool EngineRunning { get => !Data.Extra.ContainsKey("engineOff"); set { if (value) Data.Extra.Remove("engineOff"); else Data.Extra["engineOff"] = true; } }
 #if !V2
         public bool IsEngineRunning { get => EngineRunning; set => EngineRunning = value; }
@@ -230,9 +206,9 @@ namespace GTA
     {
         readonly Ped owner;
         internal WeaponCollection(Ped p) { owner = p; }
-        public void RemoveAll() => Natives.Call("REMOVE_ALL_PED_WEAPONS", new object[] { owner.Handle, true });
+        public void RemoveAll() { foreach (var k in new System.Collections.Generic.List<string>(owner.Data.Extra.Keys)) if (k.StartsWith("ammo:")) owner.Data.Extra.Remove(k); }
         // Called by VHud_Mod.
-        public bool HasWeapon(WeaponHash weapon) => Natives.Call("HAS_PED_GOT_WEAPON", new object[] { owner.Handle, (uint)weapon, false }) is bool b && b;
+        public bool HasWeapon(WeaponHash weapon) => owner.Data.Extra.ContainsKey("ammo:" + (uint)weapon);
         public Weapon this[WeaponHash weapon] => new Weapon(owner, weapon);
         // Called by the economy and jobs: the weapon in hand, kept on the ped (unarmed if none).
         public Weapon Current => new Weapon(owner, owner.Data.Extra.TryGetValue("weapon", out var w) ? (WeaponHash)w : WeaponHash.Unarmed);
@@ -272,20 +248,7 @@ namespace GTA
         public void ClearAll() => ped.Data.Animation = null;
         public void ClearAllImmediately() => ped.Data.Animation = null;
         public void ClearAnimation(string dict, string name) { if (ped.Data.Animation == dict + "/" + name) ped.Data.Animation = null; }
-        public void GoTo(Vector3 pos) => ped.Position = pos;
-        public void GoTo(Vector3 pos, bool ignorePaths, int timeout = -1) => ped.Position = pos;
-        public void TurnTo(Entity target, int duration = -1) { }
-        public void TurnTo(Vector3 target, int duration = -1) { }
         public void LookAt(Entity target, int duration = -1) { }
-        public void LookAt(Vector3 target, int duration = -1) { }
-        public void StartScenario(string name, Vector3 pos) { ped.Data.Animation = "scenario/" + name; }
-        public void StartScenario(string name, Vector3 pos, float heading) { ped.Data.Animation = "scenario/" + name; ped.Position = pos; ped.Heading = heading; }
-        public void WanderAround() { }
-        public void FleeFrom(Ped p, int duration = -1) { }
-        public void HandsUp(int duration) => ped.Data.Animation = "handsup";
-        public void Cower(int duration) => ped.Data.Animation = "cower";
-        public void EnterVehicle(Vehicle v, VehicleSeat seat) => ped.SetIntoVehicle(v, seat);
-        public void LeaveVehicle() { ped.Data.Vehicle = 0; }
 #if !V2
         // Called by VHud_Mod.
         public void LeaveVehicle(Vehicle vehicle, bool closeDoor) { if (vehicle == null || ped.Data.Vehicle == vehicle.Handle) ped.Data.Vehicle = 0; }
@@ -303,7 +266,7 @@ namespace GTA
     }
 
     [Flags]
-    public enum AnimationFlags { None = 0, Loop = 1, StayInEndFrame = 2, UpperBodyOnly = 16, AllowRotation = 32, Secondary = 32, CancelableWithMovement = 128, RagdollOnCollision = 4194304 }
+    public enum AnimationFlags { None = 0, Loop = 1, StayInEndFrame = 2, UpperBodyOnly = 16, AllowRotation = 32, Secondary = 32 }
 
     public sealed class Player : INativeValue
     {
@@ -316,12 +279,6 @@ namespace GTA
         public bool CanControlCharacter { get; set; } = true;
         public bool IsDead => GameState.Player.IsDead;
         public bool IsAlive => !GameState.Player.IsDead;
-        public bool IsPlaying => !GameState.Player.IsDead;
-        public string Name => "Player";
-        public bool IsInvincible { get => GameState.Player.Invincible; set => GameState.Player.Invincible = value; }
-        public bool IgnoredByPolice { get; set; }
-        public bool IsTargetting(Entity e) => false;
-        public Entity TargetedEntity => null;
         public Vehicle LastVehicle => Character.LastVehicle;
 #if !V2
         // Called by the economy and jobs: aiming is the held Aim control; a new model gives the player a new ped.
@@ -341,7 +298,6 @@ namespace GTA
         public bool IsValid => Hash != 0;
         public bool IsInCdImage => Hash != 0;
         public bool IsLoaded => Hash != 0;
-        public bool IsPed => true;
         public bool IsVehicle => true;
 #if !V2
         public bool IsBoat => Function.Call<bool>(GTA.Native.Hash.IS_THIS_MODEL_A_BOAT, Hash);
@@ -382,7 +338,6 @@ namespace GTA
         BlipData Data => GameState.Blips.TryGetValue(Handle, out var b) ? b : new BlipData { Exists = false };
         public override bool Exists() => Data.Exists;
         public override void Delete() => GameState.Blips.Remove(Handle);
-        public void Remove() => Delete();
         public BlipSprite Sprite { get => (BlipSprite)Data.Sprite; set => Data.Sprite = (int)value; }
         public BlipColor Color { get => (BlipColor)Data.Color; set => Data.Color = (int)value; }
         public float Scale { get => Data.Scale; set => Data.Scale = value; }
@@ -390,7 +345,6 @@ namespace GTA
         public bool IsShortRange { get => Data.ShortRange; set => Data.ShortRange = value; }
         public int Alpha { get => Data.Alpha; set => Data.Alpha = value; }
         public bool ShowRoute { get => Data.Route; set => Data.Route = value; }
-        public Vector3 Position { get => Vector3.Of(Data.Position); set => Data.Position = value.V; }
 #if !V2
         // Called by the phone, radial menu, traffic and real estate.
         public BlipCategoryType CategoryType { set => Function.Call(GTA.Native.Hash.SET_BLIP_CATEGORY, Handle, value); }
@@ -411,8 +365,6 @@ namespace GTA
         public bool IsActive { get => Data.Active; set => Data.Active = value; }
         public void PointAt(Vector3 target, Vector3 offset = default(Vector3)) => Data.PointAt = (target + offset).V;
         public void PointAt(Entity target, Vector3 offset = default(Vector3)) => Data.PointAt = (target.Position + offset).V;
-        public void StopPointing() { }
-        public Vector3 Direction => (Vector3.Of(Data.PointAt) - Position).Normalized;
     }
 
 #if !V2
@@ -436,7 +388,7 @@ namespace GTA
     }
 
     // Called by the dealerships, schools and mileage: a vehicle's lock, doors and custom colours.
-    public enum VehicleLockStatus { None = 0, Unlocked = 1, Locked = 2, LockedForPlayer = 3, StickPlayerInside = 4, CanBeBrokenInto = 7, CanBeBrokenIntoPersist = 8, CannotEnter = 10 }
+    public enum VehicleLockStatus { None = 0, Unlocked = 1, Locked = 2 }
 
     public sealed class VehicleDoorCollection
     {
@@ -468,7 +420,7 @@ namespace GTA
 
 #if !V2
     // Called by the phone, radial menu, traffic and real estate: the blip kinds.
-    public enum BlipCategoryType { NoDistanceShown = 1, DistanceShown = 2 }
+    public enum BlipCategoryType { DistanceShown = 2 }
     public enum BlipDisplayType { MiniMapOnly = 5 }
 #endif
 }

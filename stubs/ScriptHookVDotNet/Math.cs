@@ -8,9 +8,6 @@ namespace GTA.Math
         public float X, Y, Z;
         public Vector3(float x, float y, float z) { X = x; Y = y; Z = z; }
         public static Vector3 Zero => new Vector3();
-        public static Vector3 WorldUp => new Vector3(0, 0, 1);
-        public static Vector3 WorldNorth => new Vector3(0, 1, 0);
-        public static Vector3 RelativeFront => new Vector3(0, 1, 0);
         public float Length() => (float)System.Math.Sqrt(X * X + Y * Y + Z * Z);
         public float LengthSquared() => X * X + Y * Y + Z * Z;
         public Vector3 Normalized { get { float l = Length(); return l == 0 ? Zero : this / l; } }
@@ -19,9 +16,7 @@ namespace GTA.Math
         public float DistanceToSquared(Vector3 o) => (this - o).LengthSquared();
         public float DistanceTo2D(Vector3 o) => new Vector3(X - o.X, Y - o.Y, 0).Length();
         public static float Distance(Vector3 a, Vector3 b) => (a - b).Length();
-        public static float DistanceSquared(Vector3 a, Vector3 b) => (a - b).LengthSquared();
         public static float Dot(Vector3 a, Vector3 b) => a.X * b.X + a.Y * b.Y + a.Z * b.Z;
-        public static Vector3 Cross(Vector3 a, Vector3 b) => new Vector3(a.Y * b.Z - a.Z * b.Y, a.Z * b.X - a.X * b.Z, a.X * b.Y - a.Y * b.X);
         public static Vector3 Lerp(Vector3 a, Vector3 b, float t) => a + (b - a) * t;
         public static Vector3 Normalize(Vector3 v) => v.Normalized;
         public float this[int i] => i == 0 ? X : i == 1 ? Y : Z;
@@ -29,7 +24,6 @@ namespace GTA.Math
         public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
         public static Vector3 operator -(Vector3 a) => new Vector3(-a.X, -a.Y, -a.Z);
         public static Vector3 operator *(Vector3 a, float s) => new Vector3(a.X * s, a.Y * s, a.Z * s);
-        public static Vector3 operator *(float s, Vector3 a) => a * s;
         public static Vector3 operator /(Vector3 a, float s) => new Vector3(a.X / s, a.Y / s, a.Z / s);
         public static bool operator ==(Vector3 a, Vector3 b) => a.Equals(b);
         public static bool operator !=(Vector3 a, Vector3 b) => !a.Equals(b);
@@ -45,12 +39,8 @@ namespace GTA.Math
     {
         public float X, Y;
         public Vector2(float x, float y) { X = x; Y = y; }
-        public static Vector2 Zero => new Vector2();
-        public float Length() => (float)System.Math.Sqrt(X * X + Y * Y);
-        public float DistanceTo(Vector2 o) => (this - o).Length();
+        public float DistanceTo(Vector2 o) => (float)System.Math.Sqrt((X - o.X) * (X - o.X) + (Y - o.Y) * (Y - o.Y));
         public static Vector2 operator +(Vector2 a, Vector2 b) => new Vector2(a.X + b.X, a.Y + b.Y);
-        public static Vector2 operator -(Vector2 a, Vector2 b) => new Vector2(a.X - b.X, a.Y - b.Y);
-        public static Vector2 operator *(Vector2 a, float s) => new Vector2(a.X * s, a.Y * s);
         public override string ToString() => $"X:{X} Y:{Y}";
     }
 

@@ -30,10 +30,7 @@ namespace GTA.Native
         public static implicit operator InputArgument(byte v) => new InputArgument((int)v);
         public static implicit operator InputArgument(int v) => new InputArgument(v);
         public static implicit operator InputArgument(uint v) => new InputArgument(v);
-        public static implicit operator InputArgument(long v) => new InputArgument(v);
-        public static implicit operator InputArgument(ulong v) => new InputArgument(v);
         public static implicit operator InputArgument(float v) => new InputArgument(v);
-        public static implicit operator InputArgument(double v) => new InputArgument(v);
         public static implicit operator InputArgument(string v) => new InputArgument(v);
         public static implicit operator InputArgument(Enum v) => new InputArgument(v);
         public static implicit operator InputArgument(Entity v) => new InputArgument(v);
@@ -42,7 +39,6 @@ namespace GTA.Native
         public static implicit operator InputArgument(Camera v) => new InputArgument(v);
         public static implicit operator InputArgument(Model v) => new InputArgument(v);
         public static implicit operator InputArgument(OutputArgument v) => new InputArgument(v);
-        public static implicit operator InputArgument(IntPtr v) => new InputArgument(v);
         // Called by the phone, radial menu, traffic and real estate (ui.cs): a pointer the native writes into.
         public static unsafe implicit operator InputArgument(void* v) => new InputArgument(new IntPtr(v));
     }
@@ -52,7 +48,6 @@ namespace GTA.Native
     {
         internal readonly OutValue Out = new OutValue();
         public OutputArgument() { }
-        public OutputArgument(object initial) { Out.Value = initial is INativeValue n ? n.NativeValue : initial; }
         public T GetResult<T>() => Function.Convert<T>(Out.Value);
         public void Dispose() { }
     }

@@ -70,7 +70,6 @@ namespace GTA
             catch (Exception) { return defaultvalue; }
         }
 
-        public T GetValue<T>(string section, string name) => GetValue(section, name, default(T));
         public string GetValue(string section, string name, string defaultvalue = "") => GetValue<string>(section, name, defaultvalue);
 
         public void SetValue<T>(string section, string name, T value)
@@ -78,10 +77,5 @@ namespace GTA
             Section(section)[name] = Convert.ToString(value, CultureInfo.InvariantCulture);
         }
 
-        public string[] GetAllSectionNames() => values.Keys.ToArray();
-        public string[] GetAllKeys(string section) => values.TryGetValue(section ?? "", out var d) ? d.Keys.ToArray() : new string[0];
-        public bool ContainsSection(string section) => values.ContainsKey(section ?? "");
-        public bool ContainsKey(string section, string name) => values.TryGetValue(section ?? "", out var d) && d.ContainsKey(name);
-        public bool RemoveKey(string section, string name) => values.TryGetValue(section ?? "", out var d) && d.Remove(name);
     }
 }

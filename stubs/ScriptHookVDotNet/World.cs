@@ -8,7 +8,7 @@ using GTA.Math;
 
 namespace GTA
 {
-    public enum BlipSprite { Standard = 1, BigBlip = 2, PoliceOfficer = 3, Waypoint = 8, Store = 52, Barber = 71, PlaneDrop = 90, Clothes = 73, TattooParlor = 75, ComedyClub = 102, AmmuNation = 110, Crate = 306, JerryCan = 361, Heart = 621, TowTruck = 68, Dock = 356, SonicMissionRoller = 1,
+    public enum BlipSprite { Waypoint = 8, Store = 52, Barber = 71, PlaneDrop = 90, Clothes = 73, TattooParlor = 75, ComedyClub = 102, AmmuNation = 110, Crate = 306, JerryCan = 361, Heart = 621, TowTruck = 68, Dock = 356, SonicMissionRoller = 1,
         // Called by the dealerships, schools and mileage.
         RaceFinish = 38, PersonalVehicleBike = 226, Bike = 348, Dinghy = 404, Boat = 427, IdentityCard = 498, SportsCar = 523,
         // Called by the phone, radial menu, traffic and real estate.
@@ -17,7 +17,7 @@ namespace GTA
     public enum VehicleDoorIndex { FrontLeftDoor = 0, FrontRightDoor = 1, BackLeftDoor = 2, BackRightDoor = 3, Hood = 4, Trunk = 5 }
 #endif
     public enum BlipColor { White = 0, Red = 1, Green = 2, Blue = 3, Yellow = 5, Orange = 17, Purple = 27, WhiteNotPure = 4 }
-    public enum MarkerType { UpsideDownCone = 0, VerticalCylinder = 1, ThickChevronUp = 2, ThinChevronUp = 3, CheckeredFlagRect = 4, ChevronUpx1 = 20, ChevronUpx2 = 21, ChevronUpx3 = 22, HorizontalCircleFat = 23, VerticalCircle = 27, DebugSphere = 28,
+    public enum MarkerType { VerticalCylinder = 1, ChevronUpx1 = 20, HorizontalCircleFat = 23,
         // Called by the dealerships, schools and mileage.
         HorizontalCircleSkinny = 25, BoatSymbol = 35, CarSymbol = 36, MotorcycleSymbol = 37, BikeSymbol = 38 }
 
@@ -26,24 +26,12 @@ namespace GTA
         static readonly Player player = new Player();
         public static Player Player => player;
         public static int GameTime => GameStandIn.GameState.GameTime;
-        public static int FrameCount => GameStandIn.GameState.Frame;
         public static float LastFrameTime => GameStandIn.GameState.FrameMs / 1000f;
-        public static float FPS => 1000f / GameStandIn.GameState.FrameMs;
         public static int GenerateHash(string input) => GameStandIn.GameState.Joaat(input);
-        public static bool IsPaused { get; set; }
         public static bool IsLoading => false;
         public static bool IsScreenFadedOut => GameStandIn.GameState.FadedOut;
-        public static bool IsScreenFadedIn => !GameStandIn.GameState.FadedOut;
-        public static bool IsScreenFadingIn => false;
-        public static bool IsScreenFadingOut => false;
         public static void FadeScreenOut(int time) => GameStandIn.GameState.FadedOut = true;
         public static void FadeScreenIn(int time) => GameStandIn.GameState.FadedOut = false;
-        public static bool IsWaypointActive => GameStandIn.GameState.Waypoint.HasValue;
-        public static Vector3 WaypointPosition
-        {
-            get => GameStandIn.GameState.Waypoint.HasValue ? Vector3.Of(GameStandIn.GameState.Waypoint.Value) : Vector3.Zero;
-            set => GameStandIn.GameState.Waypoint = value.V;
-        }
         public static bool IsKeyPressed(Keys key) => GameStandIn.ScriptDomain.KeysHeld.Contains(key);
 #if !V2
         // Called by VHud_Mod: the game's on-screen keyboard, waited on frame by frame until it is confirmed or cancelled.
@@ -59,13 +47,9 @@ namespace GTA
         public static bool IsControlPressed(int index, Control control) => GameStandIn.GameState.IsControlPressed((int)control);
         public static bool IsControlJustPressed(int index, Control control) => GameStandIn.GameState.IsControlJustPressed((int)control);
         public static bool IsControlJustReleased(int index, Control control) => GameStandIn.GameState.IsControlJustReleased((int)control);
-        public static bool IsDisabledControlPressed(int index, Control control) => GameStandIn.GameState.IsControlPressed((int)control);
-        public static bool IsDisabledControlJustPressed(int index, Control control) => GameStandIn.GameState.IsControlJustPressed((int)control);
         public static void EnableControlThisFrame(int index, Control control) { }
         public static void DisableControlThisFrame(int index, Control control) { }
         public static void DisableAllControlsThisFrame(int index) { }
-        public static float GetControlNormal(int index, Control control) => GameStandIn.GameState.ControlNormal((int)control);
-        public static float GetDisabledControlNormal(int index, Control control) => GameStandIn.GameState.ControlNormal((int)control);
 #else
         public static float TimeScale { get; set; } = 1f;
         public static bool IsMissionActive { get => GameStandIn.GameState.MissionFlag; set => GameStandIn.GameState.MissionFlag = value; }
@@ -75,8 +59,6 @@ namespace GTA
         public static void EnableControlThisFrame(Control control) { }
         public static void DisableControlThisFrame(Control control) { }
         public static void DisableAllControlsThisFrame() { }
-        public static float GetControlValueNormalized(Control control) => GameStandIn.GameState.ControlNormal((int)control);
-        public static float GetDisabledControlValueNormalized(Control control) => GameStandIn.GameState.ControlNormal((int)control);
 #endif
 #if !V2
         // Called by the economy and jobs.
@@ -99,14 +81,12 @@ namespace GTA
         public static Prop CreateProp(Model model, Vector3 position, bool dynamic, bool placeOnGround) => CreateProp(model, position, Vector3.Zero, dynamic, placeOnGround);
         public static Prop CreateProp(Model model, Vector3 position, Vector3 rotation, bool dynamic, bool placeOnGround) => new Prop(GameStandIn.GameState.CreateEntity(EntityKind.Prop, model.Hash, position.V, rotation.Z).Handle);
         public static Blip CreateBlip(Vector3 position) => new Blip(GameStandIn.GameState.CreateBlip(position.V).Handle);
-        public static Blip CreateBlip(Vector3 position, float radius) => CreateBlip(position);
         public static Camera CreateCamera(Vector3 position, Vector3 rotation, float fov) => new Camera(GameStandIn.GameState.CreateCamera(position.V, rotation.V, fov).Handle);
         public static Camera RenderingCamera
         {
             get => GameStandIn.GameState.RenderingCamera == 0 ? null : new Camera(GameStandIn.GameState.RenderingCamera);
             set => GameStandIn.GameState.RenderingCamera = value?.Handle ?? 0;
         }
-        public static void DestroyAllCameras() { GameStandIn.GameState.Cameras.Clear(); GameStandIn.GameState.RenderingCamera = 0; }
         public static TimeSpan CurrentDayTime
         {
             get => TimeSpan.FromMinutes(GameStandIn.GameState.ClockMinutes % 1440);
@@ -129,8 +109,6 @@ namespace GTA
         public static Vehicle[] GetNearbyVehicles(Vector3 position, float radius, params Model[] models) => Near(EntityKind.Vehicle, position, radius, models).Select(e => new Vehicle(e.Handle)).ToArray();
         public static Vehicle[] GetNearbyVehicles(Ped ped, float radius, params Model[] models) => GetNearbyVehicles(ped.Position, radius, models);
         public static Prop[] GetNearbyProps(Vector3 position, float radius, params Model[] models) => Near(EntityKind.Prop, position, radius, models).Select(e => new Prop(e.Handle)).ToArray();
-        public static Ped[] GetAllPeds(params Model[] models) => GetNearbyPeds(Vector3.Zero, float.MaxValue, models);
-        public static Vehicle[] GetAllVehicles(params Model[] models) => GetNearbyVehicles(Vector3.Zero, float.MaxValue, models);
         public static Prop[] GetAllProps(params Model[] models) => GetNearbyProps(Vector3.Zero, float.MaxValue, models);
 #if !V2
         // Called by VHud_Mod.
@@ -181,20 +159,15 @@ namespace GTA
     public static class Audio
     {
         public static void PlaySoundFrontend(string soundFile, string soundSet = null) { }
-        public static int PlaySoundFrontendAndForget(string soundFile, string soundSet = null) => 0;
     }
 
 #if V2
     public static class UI
     {
-        public const float WIDTH = 1280f, HEIGHT = 720f;
         public static void Notify(string message) => GameStandIn.GameState.Notify(message);
-        public static void Notify(string message, bool blinking) => GameStandIn.GameState.Notify(message);
         public static void ShowSubtitle(string message) => GameStandIn.GameState.Subtitle(message);
         public static void ShowSubtitle(string message, int duration) => GameStandIn.GameState.Subtitle(message);
         public static void ShowHelpMessage(string message) => GameStandIn.GameState.Help(message);
-        public static void ShowHelpMessage(string message, bool sound) => GameStandIn.GameState.Help(message);
-        public static void ShowHelpMessage(string message, int duration, bool sound = true) => GameStandIn.GameState.Help(message);
     }
 #endif
 

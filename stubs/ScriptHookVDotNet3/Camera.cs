@@ -7,7 +7,6 @@ namespace GTA
     public static class GameplayCamera
     {
         public static Vector3 Position => Game.Player.Character.Position + new Vector3(0, 0, 0.6f);
-        public static Vector3 Rotation => Game.Player.Character.Rotation;
         public static Vector3 Direction => Game.Player.Character.ForwardVector;
         public static float FieldOfView => 50f;
         public static bool IsRendering => GameStandIn.GameState.RenderingCamera == 0;

@@ -5,12 +5,12 @@ namespace GTA.Chrono
 {
     public struct GameClockTime
     {
-        public int Hour, Minute, Second;
+        public int Hour, Minute;
     }
 
     public static class GameClock
     {
-        public static GameClockTime TimeOfDay => new GameClockTime { Hour = GameStandIn.GameState.ClockHour, Minute = GameStandIn.GameState.ClockMinute, Second = GameStandIn.GameState.ClockSecond };
+        public static GameClockTime TimeOfDay => new GameClockTime { Hour = GameStandIn.GameState.ClockHour, Minute = GameStandIn.GameState.ClockMinute };
         public static DayOfWeek DayOfWeek => GameStandIn.GameState.DayOfWeek;
     }
 }

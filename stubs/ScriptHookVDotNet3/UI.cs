@@ -4,7 +4,7 @@ using System.Drawing;
 
 namespace GTA.UI
 {
-    public enum Font { ChaletLondon = 0, HouseScript = 1, Monospace = 2, ChaletComprimeCologne = 4, Pricedown = 7 }
+    public enum Font { ChaletLondon = 0, ChaletComprimeCologne = 4 }
 
     public enum NotificationIcon { DetonateBomb,
         // Called by the dealerships, schools and mileage.
