@@ -94,9 +94,7 @@ namespace Tests
                 deer.Health = 0;
                 deer.Extra["killer"] = game.Player.Handle;
                 game.Player.Extra["weapon"] = 0x99B507EAu; // the knife in hand
-                ScriptDomain.KeysHeld.Add(Keys.K);
-                game.Do("mouse 0.6 0.65\ntick 5\nclick\nmouse 0.6 0.45\ntick 5\nclick");
-                ScriptDomain.KeysHeld.Remove(Keys.K);
+                Ring(game, "0.6 0.65", "0.6 0.45");
                 game.Do("tick 700");
                 Assert.NotEmpty(VHud_Mod.Instance.Inventory.GetItems());
             }
@@ -148,13 +146,12 @@ namespace Tests
         [Fact]
         public void ACampfireKitUsedFromTheInventoryIsPlaced()
         {
-            string inv = Path.Combine(bct.CD(), bct.Cd(), bct.abT());
             using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(HuntingJobSHVDN3) },
-                ("scripts/V_Hud/config.ini", "[ControlSettings]\nspedometertoggletwo=I\n"), (inv, "[player_zero]\nCampfire Kit=1\n")))
+                ("scripts/V_Hud/config.ini", "[ControlSettings]\nspedometertoggletwo=I\n"), (InventoryTests.Inv, "[player_zero]\nCampfire Kit=1\n")))
             {
                 game.Do("tick 30\nkey I\ntick 2\nkey Enter\ntick 5");
                 Assert.Contains(GameState.Entities.Values, e => e.Model == GameState.Joaat("prop_beach_fire"));
-                Assert.DoesNotContain("Campfire Kit", game.Read(inv));
+                Assert.DoesNotContain("Campfire Kit", game.Read(InventoryTests.Inv));
             }
         }
 
@@ -196,9 +193,7 @@ namespace Tests
                 var car = GameState.CreateEntity(EntityKind.Vehicle, GameState.Joaat("blista"), game.Player.Position);
                 game.Player.Vehicle = car.Handle;
                 game.Player.Seat = -1;
-                ScriptDomain.KeysHeld.Add(Keys.K);
-                game.Do("mouse 0.4 0.65\ntick 5\nclick\nmouse 0.6 0.45\ntick 5\nclick");
-                ScriptDomain.KeysHeld.Remove(Keys.K);
+                Ring(game, "0.4 0.65", "0.6 0.45");
                 Assert.Equal(0, game.Player.Seat);
             }
         }

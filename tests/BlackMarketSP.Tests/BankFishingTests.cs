@@ -9,7 +9,7 @@ namespace Tests
     public class BankFishingTests
     {
         // The inventory file (its path is hidden text: the test writes it so that its folder exists, as in a game folder).
-        static readonly string Inventory = Path.Combine(sollatix.bct.CD(), sollatix.bct.Cd(), sollatix.bct.abT());
+        static readonly string Inventory = InventoryTests.Inv;
         const string Bank = "at 149.05 -1041.3 29.37\ntick 5";
 
         static GameRun Hud(string inventory, params (string, string)[] files)

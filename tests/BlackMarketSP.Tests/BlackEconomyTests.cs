@@ -9,7 +9,7 @@ namespace Tests
     public class BlackEconomyTests
     {
         /// <summary>The V Hud inventory file holding the given lines in the starting section.</summary>
-        static (string, string) Inventory(string lines) => (Path.Combine(bct.CD(), bct.Cd(), bct.abT()), "[" + VHud_Mod_LoopConstants.Lg027 + "]\n" + lines + "\n");
+        static (string, string) Inventory(string lines) => (InventoryTests.Inv, "[" + VHud_Mod_LoopConstants.Lg027 + "]\n" + lines + "\n");
 
         /// <summary>V Hud's inventory menu on the key I.</summary>
         static readonly (string, string) InventoryKeyI = ("scripts/V_Hud/config.ini", "[ControlSettings]\nspedometertoggletwo=I\n");

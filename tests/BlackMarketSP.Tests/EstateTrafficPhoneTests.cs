@@ -36,7 +36,7 @@ namespace Tests
         public void ABoughtPropertySellsForItsPriceAfterARestart()
         {
             if (File.Exists(Estates)) File.Delete(Estates);
-            using (var game = Estate()) game.Do(Office + "mouse 0.54 0.79\nclick\ntick 5");
+            using (var game = Estate()) Assert.Equal(500000 - 121000, game.Do(Office + "mouse 0.54 0.79\nclick\ntick 5").Money);
             using (var game = Estate())
             {
                 game.Do(Office + "mouse 0.61 0.79\nclick\ntick 5");
@@ -87,7 +87,7 @@ namespace Tests
         }
 
         // The phone opens only with its item in the inventory (whose folder is named by hidden strings).
-        static readonly (string, string) Cellphone = (Path.Combine(bct.CD(), bct.Cd(), bct.abT()), "[" + VHud_Mod_LoopConstants.Lg027 + "]\nCellphone=1\n");
+        static readonly (string, string) Cellphone = (InventoryTests.Inv, "[" + VHud_Mod_LoopConstants.Lg027 + "]\nCellphone=1\n");
         const string OpenPhone = "tick 5\nkey NumPad1\ntick 40\n";
 
         [Fact]

@@ -16,7 +16,7 @@ namespace Tests
         const string Path = "scripts/V_Hud/config.ini";
 
         static GameRun Start() => new GameRun(new[] { typeof(VHud_Mod) }, (Path, Config));
-        static T Field<T>(string name) => (T)typeof(VHud_Mod).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(VHud_Mod.Instance);
+        internal static T Field<T>(string name) => (T)typeof(VHud_Mod).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(VHud_Mod.Instance);
         static void Set(string name, object value) => typeof(VHud_Mod).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(VHud_Mod.Instance, value);
 
         [Fact]

@@ -10,7 +10,7 @@ namespace Tests
     // The inventory file's folder is named by hidden strings; each game folder gets it (as the installed mod has it).
     public class InventoryTests
     {
-        static readonly string Inv = Path.Combine(bct.CD(), bct.Cd(), bct.abT());
+        internal static readonly string Inv = Path.Combine(bct.CD(), bct.Cd(), bct.abT());
         static readonly (string, string) Keys = ("scripts/V_Hud/config.ini", "[ControlSettings]\nspedometertoggletwo=I\n");
         static readonly string FridgeIni = Path.Combine(bct.CD(), bct.aRZ());
 

@@ -5,8 +5,6 @@ using Xunit;
 
 namespace Tests
 {
-    // A granted licence item is checked in the HUD's inventory; saving it then fails because the
-    // inventory folder's name is a hidden string (filler), which ends the school's script.
     public class SchoolTests
     {
         static string Quiz(string section, string question, string correct, int count, string letters = "A B C D") =>
@@ -18,7 +16,7 @@ namespace Tests
         public void CitizenshipQuizFailsWithThreeRightThenPassesAndGrantsTheIdCard()
         {
             string ini = Quiz(Strings.QuestionSectionPrefix, Strings.QuestionKey, Strings.CorrectKey, 6);
-            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(CitizenshipMod) }, ("scripts/CitizenshipMod.ini", ini)))
+            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(CitizenshipMod) }, ("scripts/CitizenshipMod.ini", ini), (InventoryTests.Inv, "")))
             {
                 game.Do("tick 5\nat 238.19 -412.08 48\ntick 2\nkey E\ntick 1\nkey Enter\nkey Enter\nkey Enter\nkey Enter\nkey Down\nkey Enter\nkey Down\nkey Enter\nkey Down\nkey Enter");
                 Assert.Contains("Fail Title", game.Output);
@@ -85,7 +83,7 @@ namespace Tests
         [Fact]
         public void WeaponSchoolTheoryThenPracticeAboveFiftyFivePercentGrantsTheLicence()
         {
-            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(WeaponSchool) }))
+            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(WeaponSchool) }, (InventoryTests.Inv, "")))
             {
                 WeaponLicenseManager.HasWeaponCode = WeaponLicenseManager.HasWeaponLicence = false;
                 // The built-in five questions in order; the right answers are 1, 1, 1, 1 and 0.

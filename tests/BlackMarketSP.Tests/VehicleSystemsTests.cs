@@ -22,7 +22,7 @@ namespace Tests
         }
 
         /// <summary>Starts the scripts with one of the item in the inventory, which I opens.</summary>
-        static GameRun WithItem(string item) => new GameRun(Scripts, (Path.Combine(sollatix.bct.CD(), sollatix.bct.Cd(), sollatix.bct.abT()), "[" + VHud_Mod_LoopConstants.Lg027 + "]\n" + item + "=1\n"),
+        static GameRun WithItem(string item) => new GameRun(Scripts, (InventoryTests.Inv, "[" + VHud_Mod_LoopConstants.Lg027 + "]\n" + item + "=1\n"),
             ("scripts/V_Hud/config.ini", "[ControlSettings]\nspedometertoggletwo=I\n"));
 
         [Fact]
@@ -59,8 +59,7 @@ namespace Tests
         [Fact]
         public void DrivingAnOwnedBikeAddsMileageWearsPartsAndSavesItsState()
         {
-            var list = ("scripts/srmdt.txt", "BMX,BMX,bmx,800\n");
-            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(MileageV), typeof(Bicycledealership) }, list))
+            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(MileageV), typeof(Bicycledealership) }))
             {
                 game.Do("tick 5\nat -1108.34 -1693.13 4.37\ntick 3\nkey E\ntick 3\nmouse 0.90 0.71\nclick\ntick 5");
                 var bike = GameState.Get(game.Player.Vehicle);
@@ -112,7 +111,7 @@ namespace Tests
             {
                 var car = Drive("blista");
                 game.Do("tick 2");
-                var fuel = (System.Collections.Generic.Dictionary<int, float>)typeof(VHud_Mod).GetField("cum", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(VHud_Mod.Instance);
+                var fuel = HudTests.Field<System.Collections.Generic.Dictionary<int, float>>("cum");
                 fuel[car.Handle] = 0.5f;
                 GameState.CreateEntity(EntityKind.Prop, GameState.Joaat("prop_cs_fuel_nozle"), car.Position).Extra["attachedTo"] = car.Handle;
                 game.Do("tick 2\nmouse 0.94 0.63\nclick\nkey Up\nkey Up\nkey Enter\ntick 2");
@@ -134,7 +133,7 @@ namespace Tests
                 game.Player.Vehicle = 0;
                 VHud_Mod.Instance.playerInventory.GetItems()["Jerry Can"] = 1;
                 game.Do("tick 2\nhold E 160\ntick 2");
-                var fuel = (System.Collections.Generic.Dictionary<int, float>)typeof(VHud_Mod).GetField("cum", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(VHud_Mod.Instance);
+                var fuel = HudTests.Field<System.Collections.Generic.Dictionary<int, float>>("cum");
                 Assert.Equal(1f, fuel[car.Handle]);
                 Assert.False(VHud_Mod.Instance.playerInventory.GetItems().ContainsKey("Jerry Can"));
             }
@@ -147,7 +146,7 @@ namespace Tests
             {
                 var car = Drive("voltic");
                 game.Do("tick 2");
-                var battery = (System.Collections.Generic.Dictionary<int, float>)typeof(VHud_Mod).GetField("cus", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(VHud_Mod.Instance);
+                var battery = HudTests.Field<System.Collections.Generic.Dictionary<int, float>>("cus");
                 float full = battery[car.Handle];
                 game.Do("hold W 30\ntick 2");
                 Assert.True(battery[car.Handle] < full);
