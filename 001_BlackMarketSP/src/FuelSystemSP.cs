@@ -1,6 +1,5 @@
 using System;
 using GTA;
-using GTA.Native;
 
 /// <summary>
 /// Watches the player's vehicle for a fuel nozzle attached to it: on an electric vehicle that is a charger, on any
@@ -43,7 +42,7 @@ public class FuelSystemSP
         Model nozzle = new Model(NozzleModel);
         foreach (Prop prop in World.GetNearbyProps(vehicle.Position, 10f, nozzle))
         {
-            if (Function.Call<int>(Hash.GET_ENTITY_ATTACHED_TO, prop) == vehicle.Handle) return true;
+            if (prop.IsAttachedTo(vehicle)) return true;
         }
         return false;
     }

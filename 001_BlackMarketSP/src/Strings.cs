@@ -24,7 +24,7 @@ public static class Strings
 	// Called by Bicycledealership.
 	public static string BicDealershipBlipName = "Bic Dealership";
 	public static string srmdt = "scripts/srmdt.txt";
-	public static string FileNotFoundBic = "File Not Found Bic: " + srmdt;
+	public static string FileNotFoundBic = "File Not Found Bic";
 	public static string GroupPrefixDealership = "[Dealership]";
 	public static string GroupPrefixTestdrive = "[Testdrive]";
 	public static string BicYardType = "Bicycles";

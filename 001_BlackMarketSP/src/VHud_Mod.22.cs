@@ -186,8 +186,6 @@ public partial class VHud_Mod : Script
     private Color czx = Color.FromArgb(200, 40, 40, 40);
     private Color czy = Color.FromArgb(200, 80, 80, 80);
     private Color czz = Color.White;
-    // The bank zones are the bank sites of the config (BarberShopPoints); the cash machines are the game's ATM props.
-    private List<Vector3> bankSpawnCoords => BarberShopPoints;
     private List<Model> atmModels = new List<Model> { "prop_atm_01", "prop_atm_02", "prop_atm_03", "prop_fleeca_atm" };
     private string bankConfigPath = "scripts/V_Hud/bank.ini";
     private string loanConfigPath = "scripts/V_Hud/loans.ini";
@@ -196,8 +194,6 @@ public partial class VHud_Mod : Script
 
     // Fish market.
     private bool aO;
-    // The fish market key is the toggle key the first commit declares (Keys.H); its handler says "toggle HUD key".
-    private Keys das => toggleHudKey;
     private Dictionary<string, int> daq = new Dictionary<string, int>();
     private int dam;
     private int dan;
@@ -229,15 +225,7 @@ public partial class VHud_Mod : Script
     private float smoothedSpeedPercentage;
     private float cwx = 0.02f;
     private int cwy = 32;
-    private string cxe = "cash_icon";
-    private string healthIconTexture = "health_icon";
-    private string armourIconTexture = "armour_icon";
-    private string hungerIconTexture = "food_icon";
-    private string thirstIconTexture = "water_icon";
-    private string runningIconTexture = "stamina_icon";
     private string lungIconTexture = "lung_icon";
-    private string stressIconTexture = "stress_icon";
-    private string bankIconTexture = "bank_icon";
     private string _seatBeltClickSound = "scripts/V_Hud/seatbelt_on.wav";
     private string _seatBeltUnclickSound = "scripts/V_Hud/seatbelt_off.wav";
     // The cash board's X and Y gaps (the settings menu's text and cash positions).
@@ -268,6 +256,5 @@ public partial class VHud_Mod : Script
     private bool _speedometerPresetApplied;
     private bool _useInputActive;
 
-    private float a() => consumptionRateMultiplier;
     private float A() => 1f;
 }

@@ -249,7 +249,7 @@ public partial class VHud_Mod : Script
             {
                 // Consumption scales with speed, so a stopped vehicle with its engine running uses
                 // no fuel.
-                float fuelConsumption = vehicle.Speed * fuelUsageRate * a();
+                float fuelConsumption = vehicle.Speed * fuelUsageRate * consumptionRateMultiplier;
                 remainingFuel = Math.Max(0f, remainingFuel - fuelConsumption);
                 cum[vehicle.Handle] = remainingFuel;
             }
@@ -693,7 +693,7 @@ public partial class VHud_Mod : Script
 
         if (isCashIconVisible && Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, sollatix.bct.q()))
         {
-            Function.Call(Hash.DRAW_SPRITE, sollatix.bct.q(), cxe, cashIconPosX, cashIconPosY, cashIconWidth, cashIconHeight, 0f, 200, 255, 255, 255);
+            Function.Call(Hash.DRAW_SPRITE, sollatix.bct.q(), cashTextureName, cashIconPosX, cashIconPosY, cashIconWidth, cashIconHeight, 0f, 200, 255, 255, 255);
         }
 
         if (showCombinedCash)

@@ -28,7 +28,7 @@ private void DrawBankCashDisplay()
     // Icon
     if (isBankIconVisible && Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, sollatix.bct.q()))
     {
-        Function.Call(Hash.DRAW_SPRITE, sollatix.bct.q(), bankIconTexture, bankIconPosX, bankIconPosY, bankIconWidth, bankIconHeight, 0.0f, 200, 102, 184, 200);
+        Function.Call(Hash.DRAW_SPRITE, sollatix.bct.q(), bankTextureName, bankIconPosX, bankIconPosY, bankIconWidth, bankIconHeight, 0.0f, 200, 102, 184, 200);
     }
 
     // Text
@@ -298,7 +298,7 @@ private Color LerpColor(Color startColor, Color endColor, float t)
         if (_barShape == BarShapeType.Circular)
         {   // circular mode
             DrawCircularBar(healthBarPosX, healthBarPosY, circularRadiusX, circularRadiusY, healthBarColor, healthPercent);
-            if (isHealthIconVisible) DrawCircularIcon(healthIconTexture, healthIconPosX, healthIconPosY, healthPercent);
+            if (isHealthIconVisible) DrawCircularIcon(healthTextureName, healthIconPosX, healthIconPosY, healthPercent);
         }
         else
         {   // linear mode
@@ -328,7 +328,7 @@ private Color LerpColor(Color startColor, Color endColor, float t)
         if (_barShape == BarShapeType.Circular)
         {   // circular mode
             DrawCircularBar(armourBarPosX, armourBarPosY, circularRadiusX, circularRadiusY, armourBarColor, armourPercent);
-            if (isArmourIconVisible) DrawCircularIcon(armourIconTexture, armourIconPosX, armourIconPosY, armourPercent);
+            if (isArmourIconVisible) DrawCircularIcon(armourTextureName, armourIconPosX, armourIconPosY, armourPercent);
         }
         else
         {   // linear mode
@@ -356,7 +356,7 @@ private Color LerpColor(Color startColor, Color endColor, float t)
         if (_barShape == BarShapeType.Circular)
         {   // circular mode
             DrawCircularBar(hungerBarPosX, hungerBarPosY, circularRadiusX, circularRadiusY, hungerBarColor, hungerPercent);
-            if (isHungerIconVisible) DrawCircularIcon(hungerIconTexture, hungerIconPosX, hungerIconPosY, hungerPercent);
+            if (isHungerIconVisible) DrawCircularIcon(hungerTextureName, hungerIconPosX, hungerIconPosY, hungerPercent);
         }
         else
         {   // linear mode
@@ -384,7 +384,7 @@ private Color LerpColor(Color startColor, Color endColor, float t)
         if (_barShape == BarShapeType.Circular)
         {   // circular mode
             DrawCircularBar(thirstBarPosX, thirstBarPosY, circularRadiusX, circularRadiusY, thirstBarColor, thirstPercent);
-            if (isThirstIconVisible) DrawCircularIcon(thirstIconTexture, thirstIconPosX, thirstIconPosY, thirstPercent);
+            if (isThirstIconVisible) DrawCircularIcon(thirstTextureName, thirstIconPosX, thirstIconPosY, thirstPercent);
         }
         else
         {   // linear mode
@@ -412,7 +412,7 @@ private Color LerpColor(Color startColor, Color endColor, float t)
         if (_barShape == BarShapeType.Circular)
         {   // circular mode
             DrawCircularBar(runningBarPosX, runningBarPosY, circularRadiusX, circularRadiusY, staminaBarColor, staminaPercent);
-            if (isRunningIconVisible) DrawCircularIcon(runningIconTexture, runningIconPosX, runningIconPosY, staminaPercent);
+            if (isRunningIconVisible) DrawCircularIcon(runningTextureName, runningIconPosX, runningIconPosY, staminaPercent);
         }
         else
         {   // linear mode
@@ -441,7 +441,7 @@ private Color LerpColor(Color startColor, Color endColor, float t)
         if (_barShape == BarShapeType.Circular)
         {   // circular mode
             DrawCircularBar(stressBarPosX, stressBarPosY, circularRadiusX, circularRadiusY, stressBarColor, stressPercent);
-            if (isStressIconVisible) DrawCircularIcon(stressIconTexture, stressIconPosX, stressIconPosY, stressPercent);
+            if (isStressIconVisible) DrawCircularIcon(stressTextureName, stressIconPosX, stressIconPosY, stressPercent);
         }
         else
         {   // linear mode

@@ -539,7 +539,7 @@ public partial class VHud_Mod : Script
         }
 
         // Check for the toggle HUD key
-        if (e.KeyCode == das)
+        if (e.KeyCode == toggleHudKey)
         {
             var settings = ScriptSettings.Load(VHud_lng.VHud_settings_hud_settings);
             List<Vector3> points = new List<Vector3>();

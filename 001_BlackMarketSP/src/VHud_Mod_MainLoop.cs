@@ -617,7 +617,7 @@ using System.Windows.Forms;
             here player is inside a bank interior zone
             */
             isInBankZone = false;
-            foreach (Vector3 bankPos in bankSpawnCoords)
+            foreach (Vector3 bankPos in BarberShopPoints)
             {
                 // The 1.5 m radius is inclusive. The flag is cleared first, so an empty list or no
                 // match leaves it false.
