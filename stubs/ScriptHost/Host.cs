@@ -133,6 +133,11 @@ namespace ScriptHost
                         if (GameState.Get(pl.Vehicle) is EntityData v) v.Position = pl.Position;
                         Frames(1);
                         break;
+                    case "prop":
+                        // A prop of the game's map (a model name or hash) stands there.
+                        GameState.CreateEntity(EntityKind.Prop, long.TryParse(p[1], out long hash) ? unchecked((int)hash) : GameState.Joaat(p[1]), new V3(F(p[2]), F(p[3]), F(p[4])), p.Length > 5 ? F(p[5]) : 0f);
+                        Frames(1);
+                        break;
                     case "money": GameState.PlayerMoney = int.Parse(p[1]); Frames(1); break;
                     case "mouse": GameState.CursorX = F(p[1]); GameState.CursorY = F(p[2]); Frames(1); break;
                     case "click": Click(); break;

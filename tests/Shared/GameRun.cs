@@ -16,20 +16,21 @@ namespace Tests
         public readonly string Folder;
         readonly Host host = new Host();
 
-        /// <summary>The data files that ship for the game folder's scripts/ (001_BlackMarketSP/scripts).</summary>
-        static readonly string shipped = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../001_BlackMarketSP/scripts"));
+        /// <summary>The data files that ship: 001_BlackMarketSP/scripts for the game folder's scripts/, 001_BlackMarketSP/game for the game folder.</summary>
+        static readonly string shipped = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../001_BlackMarketSP"));
 
         /// <summary>A game folder with the shipped data files and the given files (relative path, text), then the scripts started.</summary>
         public GameRun(Type[] scripts, params (string Path, string Text)[] files)
         {
             Folder = Path.Combine(Path.GetTempPath(), "game-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(Folder, "scripts"));
-            foreach (var data in Directory.GetFiles(shipped, "*", SearchOption.AllDirectories))
-            {
-                string target = Path.Combine(Folder, "scripts", data.Substring(shipped.Length + 1));
-                Directory.CreateDirectory(Path.GetDirectoryName(target));
-                File.Copy(data, target);
-            }
+            foreach (var (from, to) in new[] { ("scripts", "scripts"), ("game", "") })
+                foreach (var data in Directory.GetFiles(Path.Combine(shipped, from), "*", SearchOption.AllDirectories))
+                {
+                    string target = Path.Combine(Folder, to, data.Substring(shipped.Length + from.Length + 2));
+                    Directory.CreateDirectory(Path.GetDirectoryName(target));
+                    File.Copy(data, target);
+                }
             Environment.CurrentDirectory = Folder;
             foreach (var f in files) { Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(f.Path))); File.WriteAllText(f.Path, f.Text); }
             GameState.Reset();
