@@ -45,6 +45,7 @@ namespace ScriptHost
             { Keys.M, new[] { 244 } },                             // InteractionMenu
             { Keys.Z, new[] { 48, 20 } },                          // HUDSpecial, MultiplayerInfo
             { Keys.LControlKey, new[] { 36 } },                    // Duck
+            { Keys.RButton, new[] { 25 } },                        // Aim
         };
 
         public readonly List<Assembly> Assemblies = new List<Assembly>();
@@ -81,13 +82,19 @@ namespace ScriptHost
         public void Press(Keys key, int frames = 1)
         {
             if (GameState.KeyboardStatus == 0 && Type(key)) { Frames(1); return; }
-            int[] controls = KeyControls.TryGetValue(key, out var c) ? c : new int[0];
-            ScriptDomain.QueueKey(key, true);
-            ScriptDomain.ControlsHeld.UnionWith(controls);
+            Hold(key, true);
             Frames(frames);
-            ScriptDomain.QueueKey(key, false);
-            ScriptDomain.ControlsHeld.ExceptWith(controls);
+            Hold(key, false);
             Frames(1);
+        }
+
+        /// <summary>Puts a key down or lets it up (KeyDown/KeyUp to the scripts, the controls bound to it held or not).</summary>
+        public void Hold(Keys key, bool down)
+        {
+            int[] controls = KeyControls.TryGetValue(key, out var c) ? c : new int[0];
+            ScriptDomain.QueueKey(key, down);
+            if (down) ScriptDomain.ControlsHeld.UnionWith(controls);
+            else ScriptDomain.ControlsHeld.ExceptWith(controls);
         }
 
         /// <summary>A key typed into the open on-screen keyboard.</summary>
@@ -124,6 +131,8 @@ namespace ScriptHost
                 {
                     case "key": Press(ParseKey(p[1])); break;
                     case "hold": Press(ParseKey(p[1]), int.Parse(p[2])); break;
+                    case "down": Hold(ParseKey(p[1]), true); Frames(1); break;
+                    case "up": Hold(ParseKey(p[1]), false); Frames(1); break;
                     case "type": foreach (char ch in string.Join(" ", p.Skip(1))) Press(ch == ' ' ? Keys.Space : (Keys)Enum.Parse(typeof(Keys), char.IsDigit(ch) ? "D" + ch : ch.ToString(), true)); break;
                     case "tick": Frames(p.Length > 1 ? int.Parse(p[1]) : 1); break;
                     case "at":
@@ -134,10 +143,13 @@ namespace ScriptHost
                         Frames(1);
                         break;
                     case "prop":
-                        // A prop of the game's map (a model name or hash) stands there.
-                        GameState.CreateEntity(EntityKind.Prop, long.TryParse(p[1], out long hash) ? unchecked((int)hash) : GameState.Joaat(p[1]), new V3(F(p[2]), F(p[3]), F(p[4])), p.Length > 5 ? F(p[5]) : 0f);
+                    case "ped":
+                        // A prop of the game's map or a ped of its streets (a model name or hash) stands there.
+                        GameState.CreateEntity(p[0].ToLowerInvariant() == "ped" ? EntityKind.Ped : EntityKind.Prop, long.TryParse(p[1], out long hash) ? unchecked((int)hash) : GameState.Joaat(p[1]), new V3(F(p[2]), F(p[3]), F(p[4])), p.Length > 5 ? F(p[5]) : 0f);
                         Frames(1);
                         break;
+                    case "road": GameState.Roads.Add((new V3(F(p[1]), F(p[2]), F(p[3])), F(p[4]), int.Parse(p[5]))); Frames(1); break;
+                    case "interior": GameState.Interiors.Add((new V3(F(p[1]), F(p[2]), F(p[3])), F(p[4]))); Frames(1); break;
                     case "money": GameState.PlayerMoney = int.Parse(p[1]); Frames(1); break;
                     case "mouse": GameState.CursorX = F(p[1]); GameState.CursorY = F(p[2]); Frames(1); break;
                     case "click": Click(); break;
