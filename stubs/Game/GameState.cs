@@ -260,9 +260,13 @@ namespace GameStandIn
                 if (Get(Player.Vehicle) is EntityData driven && Player.Seat == -1 && ControlsDown.Contains(71)) driven.Extra.Remove("engineOff");
                 // The game remembers the vehicle the player was last in (issue [I]).
                 if (Player.Vehicle != 0) Player.Extra["lastVehicle"] = Player.Vehicle;
-                // The driver's accelerating moves a running vehicle forward at 20 m/s (issue [I]).
-                if (Get(Player.Vehicle) is EntityData car && Player.Seat == -1 && ControlsDown.Contains(71) && !car.Extra.ContainsKey("engineOff"))
-                    car.Velocity = new V3(-20f * (float)Math.Sin(car.Heading * Math.PI / 180), 20f * (float)Math.Cos(car.Heading * Math.PI / 180), 0);
+                // The driver's accelerating moves a running vehicle forward at 20 m/s; it stops when the driver lets go (issue [I]).
+                if (Get(Player.Vehicle) is EntityData car && Player.Seat == -1)
+                {
+                    if (ControlsDown.Contains(71) && !car.Extra.ContainsKey("engineOff"))
+                        car.Velocity = new V3(-20f * (float)Math.Sin(car.Heading * Math.PI / 180), 20f * (float)Math.Cos(car.Heading * Math.PI / 180), 0);
+                    else if (controlsBefore.Contains(71)) car.Velocity = new V3();
+                }
                 foreach (var e in Entities.Values.ToList())
                 {
                     if (e.Frozen || (e.Velocity.X == 0 && e.Velocity.Y == 0 && e.Velocity.Z == 0)) continue;

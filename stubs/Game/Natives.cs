@@ -184,6 +184,7 @@ namespace GameStandIn
             // Called by the activities [N]: free aiming is the held Aim control; the weapon in hand and the killer are kept on the ped.
             On("IS_PLAYER_FREE_AIMING", a => GameState.IsControlPressed(25));
             On("GET_SELECTED_PED_WEAPON", a => E(a[0])?.Extra.TryGetValue("weapon", out var w) == true ? (int)Convert.ToUInt32(w) : unchecked((int)0xA2719263));
+            On("SET_CURRENT_PED_WEAPON", a => { var e = E(a[0]); if (e != null) e.Extra["weapon"] = unchecked((uint)I(a[1])); return null; });
             On("GET_PED_SOURCE_OF_DEATH", a => E(a[0])?.Extra.TryGetValue("killer", out var k) == true ? (int)k : 0);
             On("NETWORK_HAS_CONTROL_OF_ENTITY", a => true);
             On("DETACH_ENTITY", a => { E(a[0])?.Extra.Remove("attachedTo"); return null; });
@@ -215,9 +216,11 @@ namespace GameStandIn
             On("GET_INTERIOR_AT_COORDS", a => GameState.InteriorAt(new V3(F(a[0]), F(a[1]), F(a[2]))));
             On("GET_INTERIOR_FROM_ENTITY", a => E(a[0]) is EntityData e ? GameState.InteriorAt(e.Position) : 0);
             On("IS_INTERIOR_READY", a => I(a[0]) > 0 && I(a[0]) <= GameState.Interiors.Count);
-            // Called by traffic control [O]: whether a point is on a road, and the density and flags of its node.
+            // Called by traffic control [O]: whether a point is on a road, and the density and flags of its node; the player never
+            // hit a ped, drove against traffic or on the pavement (-1: never), as the game state has no traffic or collisions.
             On("IS_POINT_ON_ROAD", a => GameState.Roads.Exists(r => r.Centre.DistanceTo(new V3(F(a[0]), F(a[1]), F(a[2]))) <= r.Radius));
             On("GET_VEHICLE_NODE_PROPERTIES", a => { var p = new V3(F(a[0]), F(a[1]), F(a[2])); int i = GameState.Roads.FindIndex(r => r.Centre.DistanceTo(p) <= r.Radius); Set(a[3], 0); Set(a[4], i < 0 ? 0 : GameState.Roads[i].Flags); return i >= 0; });
+            On("GET_TIME_SINCE_PLAYER_HIT_PED GET_TIME_SINCE_PLAYER_DROVE_AGAINST_TRAFFIC GET_TIME_SINCE_PLAYER_DROVE_ON_PAVEMENT", a => -1);
         }
 
         static float[] HeadOverlay(EntityData e, int index)

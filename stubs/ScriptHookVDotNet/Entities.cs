@@ -54,7 +54,8 @@ namespace GTA
         public bool IsVisible { get => Data.Visible; set => Data.Visible = value; }
         public bool IsInvincible { get => Data.Invincible; set => Data.Invincible = value; }
         public bool IsPersistent { get => Data.Persistent; set => Data.Persistent = value; }
-        public bool IsInWater => false;
+        // The sea is at height 0: an entity at or below it, outside the map's interiors, is in the water.
+        public bool IsInWater => Data.Position.Z <= 0 && GameState.InteriorAt(Data.Position) == 0;
 #if V2
         public bool FreezePosition { get => Data.Frozen; set => Data.Frozen = value; }
         public Vector3 GetOffsetInWorldCoords(Vector3 offset) => GetOffsetPosition(offset);
@@ -121,7 +122,7 @@ namespace GTA
         public bool IsShooting => false;
         public bool IsAiming => false;
         // The sea is at height 0: a ped on foot below it swims under water (the HUD's lung bar, issue G).
-        public bool IsSwimmingUnderWater => Data.Vehicle == 0 && Data.Position.Z < 0;
+        public bool IsSwimmingUnderWater => Data.Vehicle == 0 && Data.Position.Z < 0 && IsInWater;
         public bool IsRunning => false;
         public bool IsJumping => false;
         public bool IsFalling => false;
@@ -140,10 +141,11 @@ namespace GTA
             if (v != null) Data.Position = v.Data.Position;
         }
 #if !V2
-        // Called by the economy and jobs: the game state holds no melee fights and only human peds; the flags and the
-        // relationship group are kept on the ped.
+        // Called by the economy and jobs: the game state holds no melee fights; the animals are the game's a_c_ models that
+        // the scripts spawn; the flags and the relationship group are kept on the ped.
         public bool IsInMeleeCombat => false;
-        public bool IsHuman => true;
+        public bool IsHuman => Array.IndexOf(animals, Data.Model) < 0;
+        static readonly int[] animals = Array.ConvertAll("deer chickenhawk cormorant rat boar coyote cow hen pig rabbit_01 mtlion panther chimp rhesus shepherd husky fish".Split(' '), n => GameState.Joaat("a_c_" + n));
         public bool AlwaysKeepTask { get => Data.Extra.ContainsKey("keepTask"); set { if (value) Data.Extra["keepTask"] = true; else Data.Extra.Remove("keepTask"); } }
         public bool CanRagdoll { get => !Data.Extra.ContainsKey("noRagdoll"); set { if (value) Data.Extra.Remove("noRagdoll"); else Data.Extra["noRagdoll"] = true; } }
         public RelationshipGroup RelationshipGroup { get => Data.Extra.TryGetValue("relGroup", out var g) ? (int)g : 0; set => Data.Extra["relGroup"] = value.Hash; }
@@ -169,7 +171,8 @@ namespace GTA
         public bool IsStopped => Speed < 0.1f;
         public Ped Driver { get { foreach (var e in GameState.Entities.Values) if (e.Vehicle == Handle && e.Seat == -1) return new Ped(e.Handle); return null; } }
         public Ped GetPedOnSeat(VehicleSeat seat) { foreach (var e in GameState.Entities.Values) if (e.Vehicle == Handle && e.Seat == (int)seat) return new Ped(e.Handle); return null; }
-        public float EngineHealth { get => Data.Health; set => Data.Health = (int)value; }
+        // The engine's health is kept apart from the vehicle's (body) health, as the game does.
+        public float EngineHealth { get => Data.Extra.TryGetValue("engineHealth", out var h) ? (float)h : 1000f; set => Data.Extra["engineHealth"] = value; }
         public bool EngineRunning { get => !Data.Extra.ContainsKey("engineOff"); set { if (value) Data.Extra.Remove("engineOff"); else Data.Extra["engineOff"] = true; } }
 #if !V2
         public bool IsEngineRunning { get => EngineRunning; set => EngineRunning = value; }

@@ -1,6 +1,5 @@
 using System.IO;
 using System.Linq;
-using System.Windows.Forms;
 using GameStandIn;
 using sollatix;
 using Xunit;
@@ -30,6 +29,13 @@ namespace Tests
                 game.Do("key Up\nmouse 0.26 0.06\nclick\nkey Right\nmouse 0.535 0.59\nclick");
                 Assert.Equal(1, GameState.Stats.Values.Max());
             }
+        }
+
+        [Fact]
+        public void TheSwimTaskSucceedsAfterThirtySecondsInTheSea()
+        {
+            using (var game = new GameRun(new[] { typeof(GymMod) }))
+                Assert.Contains(bct.Oy(), game.Do("key Right\nkey Down\nkey Enter\nat -1300 -1600 0\ntick 950").Output);
         }
 
         static void InventoryFolder() => Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(VHud_Mod.Instance.GetInventoryFilePath())));
@@ -73,13 +79,27 @@ namespace Tests
                 int storePeds = GameState.Entities.Values.Count(e => e.Kind == EntityKind.Ped && e.Exists);
                 game.Do("at 1125.88 4622.2 80.08\ntick 150");
                 Assert.True(GameState.Entities.Values.Count(e => e.Kind == EntityKind.Ped && e.Exists) > storePeds);
-                ScriptDomain.ControlsHeld.Add(25); // Aim
-                game.Do("tick 3");
+                game.Do("down RButton\ntick 3");
                 Assert.Equal(0, GameState.WantedLevel);
                 game.Do("at 0 0 72\ntick 3");
                 Assert.Equal(2, GameState.WantedLevel);
-                ScriptDomain.ControlsHeld.Remove(25);
+                game.Do("up RButton");
                 Assert.Equal(storePeds, GameState.Entities.Values.Count(e => e.Kind == EntityKind.Ped && e.Exists));
+            }
+        }
+
+        [Fact]
+        public void ASniperRifleTakenFromTheInventoryIsAllowedInTheReserveAndPutAwayIsRefused()
+        {
+            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(HuntingJobSHVDN3) }, ("scripts/V_Hud/config.ini", "[ControlSettings]\nspedometertoggletwo=I\n")))
+            {
+                InventoryFolder();
+                VHud_Mod.Instance.Inventory.AddItem("Sniper_Rifle", 1);
+                const string Take = "tick 30\nkey I\ntick 2\nkey Enter\ntick 5\nkey I\ntick 2\n";
+                game.Do(Take + "at 1125.88 4622.2 80.08\ntick 150");
+                Assert.DoesNotContain("not allowed", game.Output);
+                game.Do(Take);
+                Assert.Contains("[subtitle] ~r~That weapon is not allowed in this hunting zone.", game.Output);
             }
         }
 
@@ -101,13 +121,10 @@ namespace Tests
         }
 
         // Holds the radial menu's key, opens a ring and picks an item in it (cursor points).
-        static void Ring(GameRun game, string ring, string item)
-        {
-            ScriptDomain.KeysHeld.Add(Keys.K);
-            game.Do("mouse " + ring + "\ntick 5\nclick\nmouse " + item + "\ntick 5\nclick");
-            ScriptDomain.KeysHeld.Remove(Keys.K);
-            game.Do("tick 1");
-        }
+        static void Ring(GameRun game, string ring, string item) => game.Do("down K\nmouse " + ring + "\ntick 5\nclick\nmouse " + item + "\ntick 5\nclick\nup K");
+
+        // A test drive at the car dealership (DealershipMenu) seats the player as the driver of a car.
+        internal const string TestDrive = "tick 5\nat -32.9 -1102.2 26.15\ntick 3\nkey E\ntick 5\nmouse 0.90 0.45\nclick\ntick 3\n";
 
         static GameRun Reserve(string item)
         {
@@ -156,28 +173,14 @@ namespace Tests
         }
 
         [Fact]
-        public void MenacingAnAimedAtPedHurtsIt()
+        public void MenacingHurtsAnAimedAtPedFourTimesKillsItAndECarriesTheBodyAndDropsIt()
         {
             using (var game = new GameRun(new[] { typeof(NPCInteract) }))
             {
-                var ped = GameState.CreateEntity(EntityKind.Ped, GameState.Joaat("a_m_y_hipster_01"), new V3(0, 2, 72));
-                int health = ped.Health;
-                ScriptDomain.ControlsHeld.Add(25); // Aim
-                game.Do("tick 5");
-                ScriptDomain.ControlsHeld.Remove(25);
-                game.Do("key Down\nkey Down\nclick\ntick 60");
-                Assert.Equal(health - 50, ped.Health);
-            }
-        }
-
-        [Fact]
-        public void ACorpseIsCarriedWithEAndDroppedWithE()
-        {
-            using (var game = new GameRun(new[] { typeof(NPCInteract) }))
-            {
-                var body = GameState.CreateEntity(EntityKind.Ped, GameState.Joaat("a_m_y_hipster_01"), new V3(0, 1, 72));
-                body.Health = 0;
-                game.Do("at 0 0 72\nkey E\ntick 40");
+                game.Do("ped a_m_y_hipster_01 0 1 72\ndown RButton\ntick 5\nup RButton\nkey Down\nkey Down\nclick\ntick 60");
+                var body = GameState.Entities.Values.First(e => e.Model == GameState.Joaat("a_m_y_hipster_01"));
+                Assert.Equal(150, body.Health);
+                game.Do("click\ntick 60\nclick\ntick 60\nclick\ntick 60\nkey E\ntick 40");
                 Assert.Equal(game.Player.Handle, body.Extra["attachedTo"]);
                 game.Do("key E\ntick 3");
                 Assert.False(body.Extra.ContainsKey("attachedTo"));
@@ -188,36 +191,32 @@ namespace Tests
         [Fact]
         public void TheVehicleRingSwapsToThePassengerSeat()
         {
-            using (var game = new GameRun(new[] { typeof(RadialMenu) }))
+            using (var game = new GameRun(new[] { typeof(RadialMenu), typeof(DealershipMenu) }))
             {
-                var car = GameState.CreateEntity(EntityKind.Vehicle, GameState.Joaat("blista"), game.Player.Position);
-                game.Player.Vehicle = car.Handle;
-                game.Player.Seat = -1;
+                game.Do(TestDrive);
                 Ring(game, "0.4 0.65", "0.6 0.45");
                 Assert.Equal(0, game.Player.Seat);
             }
         }
 
         [Fact]
-        public void TheClothingRingTakesTheHatOffAndPutsItBack()
+        public void TheClothingRingTakesTheShoesOffAndPutsThemBack()
         {
             using (var game = new GameRun(new[] { typeof(RadialMenu) }))
             {
-                game.Player.Props[0] = new[] { 3, 1 };
-                Ring(game, "0.6 0.45", "0.4 0.45");
-                Assert.False(game.Player.Props.ContainsKey(0));
-                Ring(game, "0.6 0.45", "0.4 0.45");
-                Assert.Equal(new[] { 3, 1 }, game.Player.Props[0]);
+                Ring(game, "0.6 0.45", "0.4 0.65");
+                Assert.Equal(35, game.Player.Components[6][0]);
+                Ring(game, "0.6 0.45", "0.4 0.65");
+                Assert.Equal(0, game.Player.Components[6][0]);
             }
         }
 
         [Fact]
         public void TheVehicleRingStopsTheEngineAndOpensTheTrunk()
         {
-            using (var game = new GameRun(new[] { typeof(RadialMenu) }))
+            using (var game = new GameRun(new[] { typeof(RadialMenu), typeof(DealershipMenu) }))
             {
-                var car = GameState.CreateEntity(EntityKind.Vehicle, GameState.Joaat("blista"), game.Player.Position);
-                game.Player.Vehicle = car.Handle;
+                var car = GameState.Get(game.Do(TestDrive).Player.Vehicle);
                 Ring(game, "0.4 0.65", "0.7 0.55");
                 Ring(game, "0.4 0.65", "0.4 0.65");
                 Assert.True(car.Extra.ContainsKey("engineOff"));

@@ -63,8 +63,7 @@ namespace Tests
         {
             using (var game = Hud(""))
             {
-                var p = GameState.Player.Position;
-                GameState.CreateEntity(EntityKind.Prop, GameState.Joaat("prop_atm_01"), new V3(p.X + 1, p.Y, p.Z));
+                game.Do("prop prop_atm_01 1 0 72");
                 Thread.Sleep(600);
                 game.Do("tick 2\nkey E\ntick 3");
                 Assert.Contains("[subtitle] " + VHud_lng.VHud_error_iFruit_not_installed, game.Output);

@@ -46,15 +46,12 @@ namespace Tests
         }
 
         [Fact]
-        public void FEntersAnOwnedPropertyETurnsTheTvOnAndFGoesOut()
+        public void FEntersABoughtPropertyETurnsTheTvOnAndFGoesOut()
         {
-            Directory.CreateDirectory(Path.GetDirectoryName(Estates));
-            File.WriteAllText(Estates, "[Shack in the Mojave]\nOwner = " + (uint)GameState.Joaat("player_zero") + "\n");
+            if (File.Exists(Estates)) File.Delete(Estates);
             using (var game = Estate())
             {
-                GameState.Interiors.Add((new V3(265f, -1001f, -100f), 15f));
-                GameState.CreateEntity(EntityKind.Prop, 1036195894, new V3(265.6f, -1000.5f, -99f));
-                game.Do("at 1900.1719 3772.9207 31.8744\ntick 5\nkey F\ntick 200");
+                game.Do("interior 265 -1001 -100 15\nprop 1036195894 265.6 -1000.5 -99\n" + Office + "mouse 0.54 0.79\nclick\ntick 5\nat 1900.1719 3772.9207 31.8744\ntick 5\nkey F\ntick 200");
                 Assert.Contains("[help] Enter in: Shack in the Mojave", game.Output);
                 Assert.True(game.Player.Position.Z < -90);
                 game.Do("key E\ntick 5");
@@ -67,18 +64,15 @@ namespace Tests
         const string Fines = "sollatix_speed_camera\\traffic_violation.ini";
 
         [Fact]
-        public void SpeedingInA50ZoneIsFinedAsConfiguredAndAnUnpaidFineBringsAWantedLevel()
+        public void ADriveUnderTheLimitIsNotFinedSpeedingInA50ZoneIsAndAnUnpaidFineBringsAWantedLevel()
         {
-            using (var game = new GameRun(new[] { typeof(TrafficControl) }, ("sollatix_speed_camera\\config.ini", "[SpeedCamera]\nspeeding_amount=300\n")))
+            using (var game = new GameRun(new[] { typeof(TrafficControl), typeof(DealershipMenu) }))
             {
-                game.Do("tick 300\nat -276.906 -1529.573 27");
-                var car = GameState.CreateEntity(EntityKind.Vehicle, GameState.Joaat("blista"), GameState.Player.Position);
-                GameState.Player.Vehicle = car.Handle;
-                GameState.Player.Seat = -1;
-                GameState.Roads.Add((GameState.Player.Position, 500f, 258));
-                game.Do("hold W 20\ntick 100");
-                Assert.Contains("[notify] SPEED CAM | ~r~$300 ~w~ | ~w~Speeding", game.Output);
-                Assert.Contains("SpeedCamera = 300", game.Read(Fines));
+                game.Do(ActivityTests.TestDrive + "at 2404.681 1011.585 80\nroad 2404.681 1011.585 80 50 258\ntick 900\nhold W 20");
+                Assert.DoesNotContain("SPEED CAM", game.Output);
+                game.Do("at -276.906 -1529.573 27\nroad -276.906 -1529.573 27 50 258\nhold W 20\ntick 100");
+                Assert.Contains("[notify] SPEED CAM | ~r~$250 ~w~ | ~w~Speeding", game.Output);
+                Assert.Contains("SpeedCamera = 250", game.Read(Fines));
                 GameState.ClockMinutes += 10 * 1440;
                 GameState.GameTime += 60000;
                 game.Do("tick 2");

@@ -97,8 +97,7 @@ namespace Tests
             using (var game = Hud(typeof(VendingMachine)))
             {
                 int money = game.Money;
-                GameState.CreateEntity(EntityKind.Prop, GameState.Joaat(bct.aPS()), new V3(1, 0, 72));
-                game.Do("tick 5\nkey E\ntick 2\nkey Enter\ntick 2\nkey Back\ntick 2");
+                game.Do("prop " + bct.aPS() + " 1 0 72\ntick 5\nkey E\ntick 2\nkey Enter\ntick 2\nkey Back\ntick 2");
                 Assert.Equal(money - 15, game.Money);
                 Assert.Contains(bct.vg() + "=1", game.Read(Inv));
             }
@@ -109,7 +108,7 @@ namespace Tests
         {
             using (var game = Hud(typeof(TrashCollect)))
             {
-                GameState.CreateEntity(EntityKind.Prop, GameState.Joaat(bct.aPa()), new V3(1, 0, 72));
+                game.Do("prop " + bct.aPa() + " 1 0 72");
                 var clock = Stopwatch.StartNew();
                 while (!game.Output.Contains(bct.aPO()) && clock.ElapsedMilliseconds < 20000) game.Do("tick 12\nkey E\ntick 1\nkey E");
                 Assert.Contains(bct.aPO(), game.Output);

@@ -64,7 +64,7 @@ namespace Tests
                 game.Do("tick 5\nat -1108.34 -1693.13 4.37\ntick 3\nkey E\ntick 3\nmouse 0.90 0.71\nclick\ntick 5");
                 var bike = GameState.Get(game.Player.Vehicle);
                 game.Do("at -1108.34 1306.87 4.37\ntick 2\nquit");
-                Assert.True(bike.Health < 1000);
+                Assert.True((float)bike.Extra["engineHealth"] < 1000 && bike.Health == 1000);
                 var saved = File.ReadAllText(MileageFile(StringTable.GetString1()));
                 Assert.True(float.Parse(System.Text.RegularExpressions.Regex.Match(saved, "\"MileageMeters\": ([0-9.]+)").Groups[1].Value, System.Globalization.CultureInfo.InvariantCulture) > 2000);
             }
@@ -167,9 +167,11 @@ namespace Tests
                 Drive("blista");
                 game.Do("tick 2");
                 VHud_Mod.Instance.ApplySpeedometerPreset(VHud_Mod.SpeedometerPresetType.SpeedometerPreThree);
-                game.Do("hold W 2\ntick 2");
+                game.Do("down W\ntick 2");
                 Assert.Contains("45@0.50,0.83", GameState.ScreenText);
                 Assert.Contains(RM.Funcs.MPH() + "@0.50,0.89", GameState.ScreenText);
+                game.Do("up W\ntick 2");
+                Assert.Contains("0@0.50,0.83", GameState.ScreenText);
             }
         }
 
