@@ -1,6 +1,7 @@
 // Stand-in for the game (not rebuilt): one plain game state shared by the v2 and v3 API stand-ins, NativeUI,
-// the phone replacement and the host. It holds the player, the entities, blips and cameras scripts create, the
-// game clock, the controls the pressed keys give, and prints the text the game would show.
+// the phone replacement and the host. It holds the player, the entities, blips and cameras scripts create, the pieces
+// of the map the host puts there (props, peds, roads, interiors), the game clock, the controls the pressed keys give,
+// and prints the text the game would show.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -258,9 +259,9 @@ namespace GameStandIn
                 helpShownThisFrame = false;
                 // The game starts the engine of the player's vehicle when the driver accelerates.
                 if (Get(Player.Vehicle) is EntityData driven && Player.Seat == -1 && ControlsDown.Contains(71)) driven.Extra.Remove("engineOff");
-                // The game remembers the vehicle the player was last in (issue [I]).
+                // The game remembers the vehicle the player was last in.
                 if (Player.Vehicle != 0) Player.Extra["lastVehicle"] = Player.Vehicle;
-                // The driver's accelerating moves a running vehicle forward at 20 m/s; it stops when the driver lets go (issue [I]).
+                // The driver's accelerating moves a running vehicle forward at 20 m/s; it stops when the driver lets go.
                 if (Get(Player.Vehicle) is EntityData car && Player.Seat == -1)
                 {
                     if (ControlsDown.Contains(71) && !car.Extra.ContainsKey("engineOff"))
@@ -311,11 +312,12 @@ namespace GameStandIn
             return sb.ToString();
         }
 
-        // The map's interiors (issue [O]): a point within an interior's radius of its centre lies in interior number
-        // index + 1 (0: outside); tests add the ones a job needs.
+        // The map's interiors (the host's interior command gives one): a point within an interior's radius of its centre
+        // lies in interior number index + 1 (0: outside).
         public static readonly List<(V3 Centre, float Radius)> Interiors = new List<(V3, float)>();
         public static int InteriorAt(V3 p) => Interiors.FindIndex(i => i.Centre.DistanceTo(p) <= i.Radius) + 1;
-        // The map's roads (issue [O]): a point within a road's radius of its centre is on it, its node has the road's flags.
+        // The map's roads (the host's road command lays one): a point within a road's radius of its centre is on it, its
+        // node has the road's flags.
         public static readonly List<(V3 Centre, float Radius, int Flags)> Roads = new List<(V3, float, int)>();
     }
 }

@@ -31,7 +31,7 @@ namespace GameStandIn
             { 0xCF1CE768BB43480E, "GET_PED_HEAD_OVERLAY_NUM" },
             // Called by the vending machines
             { 0x91AEF906BCA88877, "IS_DISABLED_CONTROL_JUST_PRESSED" },
-            // Called by the hunting bait [N]
+            // Called by the hunting bait
             { 0xE054346CA3A0F315, "TASK_WANDER_IN_AREA" },
         };
 
@@ -177,11 +177,11 @@ namespace GameStandIn
             On("STAT_SET_INT", a => { GameState.Stats[I(a[0]).ToString()] = I(a[1]); return true; });
             On("STAT_GET_INT", a => { GameState.Stats.TryGetValue(I(a[0]).ToString(), out int v); Set(a[1], v); return true; });
 
-            // Called by the HUD (issue G): the player sprints on foot while Sprint is held; walk sets load as the dictionaries above do.
+            // Called by the HUD: the player sprints on foot while Sprint is held; walk sets load as the dictionaries above do.
             On("IS_PED_SPRINTING", a => E(a[0]) == GameState.Player && GameState.Player.Vehicle == 0 && GameState.IsControlPressed(21));
             On("HAS_ANIM_SET_LOADED", a => true);
 
-            // Called by the activities [N]: free aiming is the held Aim control; the weapon in hand and the killer are kept on the ped.
+            // Called by the activities: free aiming is the held Aim control; the weapon in hand and the killer are kept on the ped.
             On("IS_PLAYER_FREE_AIMING", a => GameState.IsControlPressed(25));
             On("GET_SELECTED_PED_WEAPON", a => E(a[0])?.Extra.TryGetValue("weapon", out var w) == true ? (int)Convert.ToUInt32(w) : unchecked((int)0xA2719263));
             On("SET_CURRENT_PED_WEAPON", a => { var e = E(a[0]); if (e != null) e.Extra["weapon"] = unchecked((uint)I(a[1])); return null; });
@@ -190,7 +190,7 @@ namespace GameStandIn
             On("DETACH_ENTITY", a => { E(a[0])?.Extra.Remove("attachedTo"); return null; });
             On("IS_VEHICLE_ENGINE_RUNNING GET_IS_VEHICLE_ENGINE_RUNNING", a => E(a[0])?.Extra.ContainsKey("engineOff") == false);
 
-            // Called by the bank card ([J]): a ped's headshot is its handle, ready and valid while the ped exists.
+            // Called by the bank card: a ped's headshot is its handle, ready and valid while the ped exists.
             On("REGISTER_PEDHEADSHOT", a => I(a[0]));
             On("IS_PEDHEADSHOT_READY IS_PEDHEADSHOT_VALID", a => E(a[0]) != null);
             On("GET_PEDHEADSHOT_TXD_STRING", a => "pedheadshot_" + I(a[0]));
@@ -199,24 +199,24 @@ namespace GameStandIn
             On("SET_VEHICLE_NUMBER_PLATE_TEXT", a => { var e = E(a[0]); if (e != null) e.Extra["plate"] = a[1]; return null; });
             On("SET_VEHICLE_CUSTOM_PRIMARY_COLOUR", a => { var e = E(a[0]); if (e != null) e.Extra["primaryColor"] = System.Drawing.Color.FromArgb(I(a[1]), I(a[2]), I(a[3])); return null; });
 
-            // Called by the weapon school (issue L): a weapon given to or taken from a ped, its ammo kept on the ped where Weapon.Ammo reads it
+            // Called by the weapon school: a weapon given to or taken from a ped, its ammo kept on the ped where Weapon.Ammo reads it
             On("GIVE_WEAPON_TO_PED", a => { var e = E(a[0]); string k = "ammo:" + unchecked((uint)Convert.ToInt64(a[1])); if (e != null) e.Extra[k] = (e.Extra.TryGetValue(k, out var n) ? (int)n : 0) + I(a[2]); return null; });
             On("REMOVE_WEAPON_FROM_PED", a => { E(a[0])?.Extra.Remove("ammo:" + unchecked((uint)Convert.ToInt64(a[1]))); return null; });
 
-            // Called by the fuel, seat belt and mileage jobs [I]: the plate, the entity attached to, and the engine switched
+            // Called by the fuel, seat belt and mileage jobs: the plate, the entity attached to, and the engine switched
             // on or off (off also stops the vehicle).
             On("GET_VEHICLE_NUMBER_PLATE_TEXT", a => E(a[0]) is EntityData e ? (e.Extra.TryGetValue("plate", out var p) ? (string)p : e.Handle.ToString("D8")) : "");
             On("GET_ENTITY_ATTACHED_TO", a => E(a[0]) is EntityData e && e.Extra.TryGetValue("attachedTo", out var to) ? (int)to : 0);
             On("SET_VEHICLE_ENGINE_ON", a => { var e = E(a[0]); if (e != null) { if (B(a[1])) e.Extra.Remove("engineOff"); else { e.Extra["engineOff"] = true; e.Velocity = new V3(); } } return null; });
 
-            // Called by the hunting bait [N]: the ped walks into the area (it is put at its centre).
+            // Called by the hunting bait: the ped walks into the area (it is put at its centre).
             On("TASK_WANDER_IN_AREA", a => { var e = E(a[0]); if (e != null) e.Position = new V3(F(a[1]), F(a[2]), F(a[3])); return null; });
 
-            // Called by the real estate [O]: the interior at a point or around an entity, ready as soon as it exists.
+            // Called by the real estate: the interior at a point or around an entity, ready as soon as it exists.
             On("GET_INTERIOR_AT_COORDS", a => GameState.InteriorAt(new V3(F(a[0]), F(a[1]), F(a[2]))));
             On("GET_INTERIOR_FROM_ENTITY", a => E(a[0]) is EntityData e ? GameState.InteriorAt(e.Position) : 0);
             On("IS_INTERIOR_READY", a => I(a[0]) > 0 && I(a[0]) <= GameState.Interiors.Count);
-            // Called by traffic control [O]: whether a point is on a road, and the density and flags of its node; the player never
+            // Called by traffic control: whether a point is on a road, and the density and flags of its node; the player never
             // hit a ped, drove against traffic or on the pavement (-1: never), as the game state has no traffic or collisions.
             On("IS_POINT_ON_ROAD", a => GameState.Roads.Exists(r => r.Centre.DistanceTo(new V3(F(a[0]), F(a[1]), F(a[2]))) <= r.Radius));
             On("GET_VEHICLE_NODE_PROPERTIES", a => { var p = new V3(F(a[0]), F(a[1]), F(a[2])); int i = GameState.Roads.FindIndex(r => r.Centre.DistanceTo(p) <= r.Radius); Set(a[3], 0); Set(a[4], i < 0 ? 0 : GameState.Roads[i].Flags); return i >= 0; });

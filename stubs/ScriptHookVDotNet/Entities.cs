@@ -121,7 +121,7 @@ namespace GTA
         public bool IsRagdoll => false;
         public bool IsShooting => false;
         public bool IsAiming => false;
-        // The sea is at height 0: a ped on foot below it swims under water (the HUD's lung bar, issue G).
+        // A ped on foot below the sea's surface swims under water.
         public bool IsSwimmingUnderWater => Data.Vehicle == 0 && Data.Position.Z < 0 && IsInWater;
         public bool IsRunning => false;
         public bool IsJumping => false;
@@ -163,7 +163,7 @@ namespace GTA
 
     public enum Gender { Male, Female }
 
-    public enum VehicleSeat { None = -3, Any = -2, Driver = -1, Passenger = 0 }
+    public enum VehicleSeat { None = -3, Driver = -1, Passenger = 0 }
 
     public sealed class Vehicle : Entity
     {

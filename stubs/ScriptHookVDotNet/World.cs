@@ -8,7 +8,7 @@ using GTA.Math;
 
 namespace GTA
 {
-    public enum BlipSprite { Waypoint = 8, Store = 52, Barber = 71, PlaneDrop = 90, Clothes = 73, TattooParlor = 75, ComedyClub = 102, AmmuNation = 110, Crate = 306, JerryCan = 361, Heart = 621, TowTruck = 68, Dock = 356, SonicMissionRoller = 1,
+    public enum BlipSprite { Store = 52, Barber = 71, PlaneDrop = 90, Clothes = 73, TattooParlor = 75, ComedyClub = 102, AmmuNation = 110, Crate = 306, JerryCan = 361, Heart = 621, TowTruck = 68, Dock = 356, SonicMissionRoller = 1,
         // Called by the dealerships, schools and mileage.
         RaceFinish = 38, PersonalVehicleBike = 226, Bike = 348, Dinghy = 404, Boat = 427, IdentityCard = 498, SportsCar = 523,
         // Called by the phone, radial menu, traffic and real estate.
@@ -16,7 +16,7 @@ namespace GTA
 #if !V2
     public enum VehicleDoorIndex { FrontLeftDoor = 0, FrontRightDoor = 1, BackLeftDoor = 2, BackRightDoor = 3, Hood = 4, Trunk = 5 }
 #endif
-    public enum BlipColor { White = 0, Red = 1, Green = 2, Blue = 3, Yellow = 5, Orange = 17, Purple = 27, WhiteNotPure = 4 }
+    public enum BlipColor { White = 0, Red = 1, Blue = 3, Yellow = 5, WhiteNotPure = 4 }
     public enum MarkerType { VerticalCylinder = 1, ChevronUpx1 = 20, HorizontalCircleFat = 23,
         // Called by the dealerships, schools and mileage.
         HorizontalCircleSkinny = 25, BoatSymbol = 35, CarSymbol = 36, MotorcycleSymbol = 37, BikeSymbol = 38 }

@@ -12,7 +12,7 @@ namespace GTA.UI
         // Called by the phone, radial menu, traffic and real estate.
         Call911, BankMaze }
 
-    public enum Alignment { Center = 0, Left = 1, Right = 2 }
+    public enum Alignment { Center = 0 }
 
     /// <summary>A texture drawn on screen (positions in 1280x720 units); drawing prints it as a sprite.</summary>
     public class Sprite
