@@ -514,9 +514,9 @@ public class LevelingSystem : Script
             }
             else if (line.Contains(sollatix.bct.CG()))
             {
-                // The line splits only at the first '=', so values may contain '='. Key=value
+                // The line splits only at the first separator, so values may contain it. Key=value
                 // lines before any header are ignored.
-                var keyValue = line.Split(new[] { '=' }, 2);
+                var keyValue = line.Split(new[] { sollatix.bct.CG() }, 2, StringSplitOptions.None);
                 if (currentSection != null && keyValue.Length == 2)
                     data[currentSection][keyValue[0].Trim()] = keyValue[1].Trim();
             }
