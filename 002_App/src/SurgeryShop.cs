@@ -1310,11 +1310,6 @@ public class SurgeryShop : Script
             if (string.IsNullOrEmpty(currentProfileKey))
                 currentProfileKey = HeritageHelper.BuildProfileKey(playerChar);
 
-            string directory = System.IO.Path.GetDirectoryName(pa.qs.cL());
-            if (!string.IsNullOrEmpty(directory)) Directory.CreateDirectory(directory);
-            ScriptSettings config = ScriptSettings.Load(pa.qs.cL());
-            string section = pa.qs.BL() + currentProfileKey;
-
             ComponentData headShape;
             ComponentData skinTone;
             ComponentData shapeMixData;
@@ -1330,11 +1325,7 @@ public class SurgeryShop : Script
             float shapeMix = Math.Max(0f, Math.Min(1f, shapeMixData.Item / 10f));
             float skinMix = Math.Max(0f, Math.Min(1f, skinMixData.Item / 10f));
 
-            config.SetValue<int>(section, pa.qs.Bl(), headShape.Item);
-            config.SetValue<int>(section, pa.qs.BM(), skinTone.Item);
-            config.SetValue<float>(section, pa.qs.Bm(), shapeMix);
-            config.SetValue<float>(section, pa.qs.BN(), skinMix);
-            config.Save();
+            HeritageHelper.SaveHeritage(pa.qs.cL(), playerChar, headShape.Item, skinTone.Item, shapeMix, skinMix);
         }
         catch (Exception ex)
         {

@@ -1,3 +1,4 @@
+using System.Linq;
 using GameStandIn;
 using Xunit;
 
@@ -84,6 +85,24 @@ namespace Tests
                 GameState.ChangePlayerModel(game.Player.Model);
                 game.Do("tick 12");
                 Assert.Equal(bought, Face(game.Player).ToString());
+            }
+        }
+
+        [Fact]
+        public void TheBoughtHeritageIsShownAndAppliedAfterAChangeOfModelAndBack()
+        {
+            using (var game = new GameRun(new[] { typeof(SurgeryShop) }))
+            {
+                int male = GameState.Joaat(pa.qs.I());
+                GameState.ChangePlayerModel(male);
+                game.Do("tick 12").Do(Open).Do("mouse 0.095 0.14\nclick\nclick\nmouse 0.095 0.26\nclick\nclick\nmouse 0.095 0.38\nclick\nclick").Do(Buy);
+                GameState.ChangePlayerModel(GameState.Joaat(pa.qs.i()));
+                game.Do("tick 12");
+                GameState.ChangePlayerModel(male);
+                game.Do("tick 12").Do(Open);
+                Assert.Equal(new[] { 2f, 2f, 0f, 2f, 2f, 0f, 0.7f, 0.5f }, game.Player.HeadBlend.Take(8));
+                Assert.Contains("2@0.07,0.25", GameState.ScreenText);
+                Assert.Contains("7@0.07,0.37", GameState.ScreenText);
             }
         }
     }
