@@ -463,7 +463,10 @@ public class MaskShop : Script
 
         // keep original switch detection
         if (recentPlayerHandle != 0 && playerHandle != recentPlayerHandle)
+        {
             componentCheckWindow = 30;
+            LoadOwnedMasks();
+        }
         recentPlayerHandle = playerHandle;
 
         // only retrigger when the player transitions out of these states

@@ -45,17 +45,26 @@ namespace Tests
         }
 
         [Fact]
-        public void TheSavedMaskIsPutBackOnStartAndAfterAModelChange()
+        public void EachModelOwnsOnlyItsOwnMasksAndItsLookIsPutBackAfterAModelChangeAndOnStart()
         {
-            int model = GameState.Joaat("player_zero");
-            var saved = (MaskConfig.IniFile, $"[cbjContentsuniquepedofmyown{model}]\ncenteritem = 3\ncentertexture = 2\n");
-            using (var game = new GameRun(new[] { typeof(MaskShop) }, saved))
+            int zero = GameState.Joaat("player_zero"), one = GameState.Joaat("player_one");
+            using (var game = new GameRun(new[] { typeof(MaskShop) }))
             {
-                game.Do("tick 2");
-                Assert.Equal(new[] { 3, 2 }, game.Player.Components[1].Take(2));
-                GameState.ChangePlayerModel(model);
+                game.Do(AtShop).Do(NextMask).Do(NextMask).Do(Buy).Do("at 0 0 0\ntick 2");
+                GameState.ChangePlayerModel(one);
+                game.Do("tick 35").Do(AtShop).Do(NextMask).Do(NextMask).Do(NextMask).Do(Buy).Do("at 0 0 0\ntick 2");
+                string owned = game.Read(@"scripts\VHud\norletro\owned\ownedmasks.ini");
+                Assert.Contains($"[mpmasks{zero}]\npair1 = 1,0\n", owned);
+                Assert.Contains($"[mpmasks{one}]\npair1 = 2,0\n", owned);
+                GameState.ChangePlayerModel(zero);
                 game.Do("tick 35");
-                Assert.Equal(new[] { 3, 2 }, game.Player.Components[1].Take(2));
+                Assert.Equal(new[] { 1, 0 }, game.Player.Components[1].Take(2));
+                // A new start: the scripts begin again with a fresh ped of the model.
+                ScriptDomain.AbortAll();
+                GameState.ChangePlayerModel(zero);
+                ScriptDomain.Start(new[] { typeof(MaskShop) });
+                game.Do("tick 2");
+                Assert.Equal(new[] { 1, 0 }, game.Player.Components[1].Take(2));
             }
         }
     }
