@@ -61,6 +61,8 @@ public partial class MileageV
 		};
 
 		_menuPool.Add(_carJackMenu);
+		// The menu selects when accept is released, so it opens once the key that used the jack is up.
+		while (Game.IsControlPressed(GTA.Control.FrontendAccept)) Script.Wait(0);
 		_carJackMenu.Visible = true;
 	}
 

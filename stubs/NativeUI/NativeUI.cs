@@ -84,12 +84,13 @@ namespace NativeUI
             children[itemToBindTo] = menuToBind;
         }
 
-        /// <summary>The frontend controls: up/down move, left/right change a list, accept selects, cancel goes back.</summary>
+        /// <summary>The frontend controls: up/down move, left/right change a list; as the library, accept selects and cancel
+        /// goes back when the control is released.</summary>
         internal void ProcessControl()
         {
             // As the library does, a menu takes no controls in the frame it was opened (the key that opened it).
             if (justOpened) { justOpened = false; return; }
-            if (GameState.IsControlJustPressed(202))
+            if (GameState.IsControlJustReleased(202))
             {
                 Visible = false;
                 if (parentMenu != null) parentMenu.Visible = true;
@@ -104,7 +105,7 @@ namespace NativeUI
                 if (GameState.IsControlJustPressed(189)) list.ChangeIndex(list.Index - 1);
                 if (GameState.IsControlJustPressed(190)) list.ChangeIndex(list.Index + 1);
             }
-            if (GameState.IsControlJustPressed(201)) SelectItem(item);
+            if (GameState.IsControlJustReleased(201)) SelectItem(item);
         }
 
         void SelectItem(UIMenuItem item)

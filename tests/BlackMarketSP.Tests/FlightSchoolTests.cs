@@ -6,17 +6,23 @@ namespace Tests
 {
     public class FlightSchoolTests
     {
+        // The built-in helicopter questions (asked in a shuffled order) and the place of the right answer in each.
+        static readonly (string Question, int Answer)[] Theory = { ("parallel takeoff", 1), ("hover turns", 1), ("cruise heading", 2),
+            ("critical engine", 0), ("minimum height", 1), ("side drift cannot", 1), ("Right steep turns", 1), ("4-engine", 1), ("power recovery", 1), ("upper wing", 3) };
+
         [Fact]
         public void PassingTheTheoryOpensTheTrainingAndEightErrorsOpenTheRetryMenu()
         {
-            // Ten ini questions whose answer is A, so accepting the first answer ten times passes.
-            string questions = string.Concat(Enumerable.Range(1, 10).Select(i => $"[Helicopter{i}]\nQuestion=Q{i}\nA=a\nB=b\nC=c\nD=d\nAnswer=A\n"));
-            using (var game = new GameRun(new[] { typeof(FlightSchoolScript) }, (@"scripts\FlightSchool.ini", questions)))
+            using (var game = new GameRun(new[] { typeof(FlightSchoolScript) }))
             {
                 game.Do("at -906.78 -2978.55 13.99\ntick 2\nkey E\ntick 2");
                 Assert.Contains("[menu] Школа полетов > >Complete: Helicopter Theory<", game.Output);
                 game.Do("key Enter");
-                for (int i = 0; i < 10 && !game.Output.Contains("Theory passed"); i++) game.Do("key Enter");
+                for (int i = 0; i < 10; i++)
+                {
+                    int answer = Theory.Single(t => GameState.ScreenText.Any(s => s.Contains(t.Question))).Answer;
+                    game.Do(string.Concat(Enumerable.Repeat("key Down\n", answer)) + "key Enter");
+                }
                 Assert.Contains("Correct answers: 10/10", game.Output);
                 game.Do("tick 2\nkey E\ntick 2\nkey Enter\ntick 40");
                 var heli = GameState.Get(game.Player.Vehicle);
