@@ -18,9 +18,6 @@ namespace GameStandIn
         void RaiseAborted();
     }
 
-    /// <summary>Thrown inside a script's thread to unwind it when the host quits.</summary>
-    public class ScriptAbortedException : Exception { }
-
     public sealed class ScriptRunner
     {
         [ThreadStatic] public static ScriptRunner Current;
@@ -80,7 +77,7 @@ namespace GameStandIn
                     Yield();
                 }
             }
-            catch (ScriptAbortedException) { }
+            catch (ThreadAbortException) { Thread.ResetAbort(); }
             catch (Exception ex)
             {
                 GameState.Print($"[error] {Type.Name}: {ex.GetType().Name}: {ex.Message}{Environment.NewLine}{ex.StackTrace}");
@@ -96,10 +93,11 @@ namespace GameStandIn
         /// <summary>Hands control back to the host until the next frame.</summary>
         public void Yield()
         {
-            if (aborting) throw new ScriptAbortedException();
+            // The host quits: the script's thread is aborted, as the real host does.
+            if (aborting) Thread.CurrentThread.Abort();
             done.Release();
             resume.Wait();
-            if (aborting) throw new ScriptAbortedException();
+            if (aborting) Thread.CurrentThread.Abort();
         }
 
         /// <summary>Hands control back until at least ms of game time have passed (one frame at least).</summary>
