@@ -359,7 +359,7 @@ public partial class VHud_Mod : Script
         Function.Call(Hash.PLAY_SOUND_FRONTEND, -1, withdrawSound, withdrawSoundSet, 1);
 
         // Add a small delay to ensure sound plays and can stack
-        await Task.Delay(10); // 10ms delay
+        Wait(10); // 10ms delay
 
         Random rnd = new Random();
         int maxAmount = cvw / 10;

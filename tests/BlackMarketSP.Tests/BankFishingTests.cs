@@ -33,10 +33,13 @@ namespace Tests
             using (var game = Hud(""))
             {
                 OpenBank(game);
-                game.Do("mouse 0.423 0.425\nclick\ntick 3");
-                Thread.Sleep(200);
-                Assert.Equal(6000, game.Money);
-                game.Do("mouse 0.423 0.505\nclick\ntick 3\nmouse 0.573 0.425\nclick\ntick 3\nmouse 0.573 0.585\nclick\ntick 3");
+                // The withdraw ends in the script's turn and waits 600 ms of game time; then the blueprint is bought.
+                game.Do("mouse 0.423 0.425\nclick\ntick 2");
+                Assert.Contains("Black Money=", game.Read(Inventory));
+                game.Do("tick 18\nmouse 0.423 0.505\nclick\ntick 3");
+                Assert.Equal(5500, game.Money);
+                Assert.Contains(sollatix.bct.vP() + "=", game.Read(Inventory));
+                game.Do("mouse 0.573 0.425\nclick\ntick 20\nmouse 0.573 0.585\nclick\ntick 3");
                 Assert.Equal(4500, game.Money);
                 Assert.Contains("[player_zero]\nLg043=0\nLg044=True", game.Read("scripts/V_Hud/bank.ini"));
             }
