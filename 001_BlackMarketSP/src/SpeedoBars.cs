@@ -179,9 +179,9 @@ public class SpeedoBars : Script
             filledCount = GreenBars + (int)(((currentRatio - 0.8f) / 0.2f) * YellowBars);
         }
 
-        Color colorGreen = System.Drawing.ColorTranslator.FromHtml(sollatix.bct.aJK());
-        Color colorYellow = System.Drawing.ColorTranslator.FromHtml(sollatix.bct.aJk());
-        Color colorRed = System.Drawing.ColorTranslator.FromHtml(sollatix.bct.aJL());
+        Color colorGreen = System.Drawing.ColorTranslator.FromHtml(ColorGreen);
+        Color colorYellow = System.Drawing.ColorTranslator.FromHtml(ColorYellow);
+        Color colorRed = System.Drawing.ColorTranslator.FromHtml(ColorRed);
 
         for (int i = 0; i < TotalBars; i++)
         {

@@ -238,5 +238,20 @@ namespace Tests
                 Assert.False(game.Player.Extra.ContainsKey("noWindscreenFly"));
             }
         }
+
+        [Fact]
+        public void SpeedTypeFourDrawsTheSpeedBarsWhileRiding()
+        {
+            // The HUD menu key: F6 from a config.ini until the HUD has its own default.
+            const string menuKey = "F6";
+            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(SpeedoBars), typeof(Bicycledealership) }, ("scripts/V_Hud/config.ini", "[ControlSettings]\nspeedometer=" + menuKey + "\n")))
+            {
+                game.Do("tick 5\nkey " + menuKey + "\ntick 2\nkey Up\ntick 1\nkey Return\ntick 2\nkey Up\ntick 1\nkey Return\ntick 2\nkey Back\ntick 2\nkey Back\ntick 2");
+                game.Do("at -1108.34 -1693.13 4.37\ntick 3\nkey E\ntick 3\nmouse 0.90 0.71\nclick\ntick 5\nhold W 10");
+                Assert.Contains("SpeedometerPreFour", game.Output);
+                Assert.True(GameState.ScreenText.Count(t => t.StartsWith("<" + sollatix.bct.aCV() + ">")) > 21);
+                Assert.DoesNotContain("[error]", game.Output);
+            }
+        }
     }
 }

@@ -5324,18 +5324,6 @@ namespace sollatix {
 			return (bct.efu[1308] ?? bct.efv(1308, 13878, 8));
 		}
 		
-		public static string aJK() {
-			return (bct.efu[1309] ?? bct.efv(1309, 13886, 8));
-		}
-		
-		public static string aJk() {
-			return (bct.efu[1310] ?? bct.efv(1310, 13894, 8));
-		}
-		
-		public static string aJL() {
-			return (bct.efu[1311] ?? bct.efv(1311, 13902, 8));
-		}
-		
 		public static string aMn() {
 			return (bct.efu[1312] ?? bct.efv(1312, 13910, 8));
 		}
