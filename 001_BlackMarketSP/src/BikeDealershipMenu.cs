@@ -303,17 +303,16 @@ public class BikeDealershipMenu : Script
             Screen.ShowHelpTextThisFrame(string.Format("~y~Test Driving ~w~the ~b~{0}~w~! Time remaining: ~r~{1}s", selectedVehicle.Name, testDriveTimer));
             return;
         }
-        // All game controls are disabled while browsing, and the cursor, click, scroll and arrow
-        // controls are disabled again explicitly. Their state is still read below through the
-        // just-pressed checks and GET_CONTROL_NORMAL.
+        // All game controls are disabled while browsing, then the cursor, click, scroll and arrow
+        // controls read below are enabled again.
         Function.Call(Hash.DISABLE_ALL_CONTROL_ACTIONS, 0);
-        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 239, true);
-        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 240, true);
-        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.Attack, true);
-        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.PhoneLeft, true);
-        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.PhoneRight, true);
-        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 241, true);
-        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 242, true);
+        Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, 239, true);
+        Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, 240, true);
+        Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, (int)GTA.Control.Attack, true);
+        Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, (int)GTA.Control.PhoneLeft, true);
+        Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, (int)GTA.Control.PhoneRight, true);
+        Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, 241, true);
+        Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, 242, true);
         Function.Call(Hash.SET_MOUSE_CURSOR_THIS_FRAME);
         Function.Call(Hash.REQUEST_STREAMED_TEXTURE_DICT, "DellMenu2", false);
         float mouseX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 239);
@@ -564,6 +563,7 @@ public class BikeDealershipMenu : Script
                 Vehicle spawnedVeh = SpawnVehicle(selectedVehicle.ModelName, spawnPos, heading, selectedRgbColor);
                 if (spawnedVeh != null)
                 {
+                    Function.Call(Hash.SET_VEHICLE_NUMBER_PLATE_TEXT, spawnedVeh.Handle, isPlateEditing && !string.IsNullOrEmpty(plateInput) ? plateInput : currentPlate);
                     Function.Call(Hash.SET_VEHICLE_DIRT_LEVEL, spawnedVeh.Handle, 0f);
                     Game.Player.Character.Task.WarpIntoVehicle(spawnedVeh, VehicleSeat.Driver);
                     int t = Game.GameTime + 1000;

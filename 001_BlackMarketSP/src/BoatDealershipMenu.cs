@@ -440,13 +440,13 @@ public class BoatDealershipMenu : Script
         Function.Call(Hash.DISABLE_ALL_CONTROL_ACTIONS, 0);
         // Raw control ids 239 and 240 are read below as the cursor's normalised X and Y. They are
         // re-enabled here after DISABLE_ALL_CONTROL_ACTIONS.
-        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 239, true);
-        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 240, true);
-        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, GTA.Control.Attack,     true);
-        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, GTA.Control.PhoneLeft,  true);
-        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, GTA.Control.PhoneRight, true);
-        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 241, true);
-        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 242, true);
+        Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, 239, true);
+        Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, 240, true);
+        Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, GTA.Control.Attack,     true);
+        Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, GTA.Control.PhoneLeft,  true);
+        Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, GTA.Control.PhoneRight, true);
+        Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, 241, true);
+        Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, 242, true);
         // This has to be called every frame, otherwise the cursor disappears.
         Function.Call(Hash.SET_MOUSE_CURSOR_THIS_FRAME);
 

@@ -57,13 +57,15 @@ namespace Tests
         }
 
         [Fact]
-        public void BuyingAMotorbikeRecordsItAndLetsTheHudShowAgain()
+        public void BuyingAMotorbikeWithATypedPlateRecordsItAndLetsTheHudShowAgain()
         {
-            using (var game = new GameRun(new[] { typeof(BikeDealershipMenu) }, ("dealership.txt", "Akuma,Dinka Akuma,akuma,9000\n")))
+            using (var game = new GameRun(new[] { typeof(BikeDealershipMenu) }))
             {
-                game.Do("tick 5\nat 286.74 -1148.27 29.29\ntick 3\nkey E\ntick 5\nmoney 20000\nmouse 0.90 0.71\nclick\ntick 5");
-                Assert.Equal(11000, game.Money);
-                Assert.Equal(GameState.Joaat("akuma"), GameState.Get(game.Player.Vehicle).Model);
+                game.Do("tick 5\nat 286.74 -1148.27 29.29\ntick 3\nkey E\ntick 5\nmouse 0.5 0.138\nclick\ntick 2\ntype AB12\nkey Enter\ntick 3\nmoney 20000\nmouse 0.90 0.71\nclick\ntick 5");
+                Assert.Equal(5000, game.Money);
+                var bike = GameState.Get(game.Player.Vehicle);
+                Assert.Equal(GameState.Joaat("bati"), bike.Model);
+                Assert.Equal("AB12", bike.Extra["plate"]);
                 Assert.False(BikeDealershipMenu.IsMenuOpen);
             }
         }
