@@ -33,6 +33,9 @@ namespace GameStandIn
             { 0x91AEF906BCA88877, "IS_DISABLED_CONTROL_JUST_PRESSED" },
             // Called by the hunting bait [N]
             { 0xE054346CA3A0F315, "TASK_WANDER_IN_AREA" },
+            // Called by the luxury dealership
+            { 0xEC3C9B8D5327B563, "GET_CONTROL_NORMAL" }, { 0x7141766F91D15BEA, "SET_VEHICLE_CUSTOM_PRIMARY_COLOUR" },
+            { 0x95A88F0B409CDA47, "SET_VEHICLE_NUMBER_PLATE_TEXT" },
         };
 
         public static string NameOf(ulong hash) => rawNames.TryGetValue(hash, out var n) ? n : null;
