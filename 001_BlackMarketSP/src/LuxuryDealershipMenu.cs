@@ -363,13 +363,12 @@ public class LuxuryDealershipMenu : Script
                 if (menuOpen)
                 {
                     // Only the first time is selectedVehicle null. Later openings keep the last
-                    // choice, and the preview reappears because CloseMenu deleted it while
-                    // previewModelPending is set again only through SelectVehicle.
+                    // choice, and SelectVehicle spawns its preview again, since CloseMenu deleted it.
                     if (selectedVehicle == null && vehicles.Count > 0)
                     {
                         selectedVehicle = vehicles[0];
-                        SelectVehicle();
                     }
+                    SelectVehicle();
                     if (!cameraActive)
                     {
                         if (previewCamera == null)
@@ -735,6 +734,8 @@ public class LuxuryDealershipMenu : Script
                 GTA.Vehicle purchased = SpawnVehicle(selectedVehicle.ModelName, deliveryPosition, spawnHeading, selectedRgb);
                 if ((GTA.Entity)purchased != (GTA.Entity)null)
                 {
+                    GTA.Native.Function.Call(unchecked((GTA.Native.Hash)(-7662717487479465401L)),
+                        (GTA.Native.InputArgument)((GTA.PoolObject)purchased).Handle, (GTA.Native.InputArgument)(plateCustomized && !string.IsNullOrEmpty(customPlate) ? customPlate : randomPlate));
                     GTA.Native.Function.Call((GTA.Native.Hash)8778559758790880907L,
                         (GTA.Native.InputArgument)((GTA.PoolObject)purchased).Handle, (GTA.Native.InputArgument)0f);
                     GTA.Game.Player.Character.Task.WarpIntoVehicle(purchased, GTA.VehicleSeat.Driver);
@@ -954,10 +955,10 @@ public class LuxuryDealershipMenu : Script
         float buttonHeight = 0.055f;
         float buttonCenterX = infoPanelX + infoPanelWidth / 2f;
         DrawRect(buttonCenterX, y + buttonHeight / 2f, buttonWidth, buttonHeight, Color.FromArgb(220, 255, 152, 65));
-        DrawText("> PURCHASE & DELIVER <", buttonCenterX, y + 0.013f, 0.39f, Color.White);
+        DrawText("TEST DRIVE VEHICLE (60 seconds)", buttonCenterX, y + 0.013f, 0.39f, Color.White);
         y += buttonHeight + 0.015f;
         DrawRect(buttonCenterX, y + buttonHeight / 2f, buttonWidth, buttonHeight, Color.FromArgb(255, 152, 65));
-        DrawText("TEST DRIVE VEHICLE (60 seconds)", buttonCenterX, y + 0.013f, 0.39f, Color.Black);
+        DrawText("> PURCHASE & DELIVER <", buttonCenterX, y + 0.013f, 0.39f, Color.Black);
     }
 
     private void DrawCarousel()

@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using GameStandIn;
 using Xunit;
 
@@ -67,6 +68,33 @@ namespace Tests
                 Assert.Equal(GameState.Joaat("bati"), bike.Model);
                 Assert.Equal("AB12", bike.Extra["plate"]);
                 Assert.False(BikeDealershipMenu.IsMenuOpen);
+            }
+        }
+
+        [Fact]
+        public void TheLuxuryDealershipSellsWithColourAndPlateTestDrivesAndShowsThePreviewOnReopening()
+        {
+            // The list is the user's own file, at the path written in LuxuryDealershipMenu.cs.
+            string source = File.ReadAllText(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "../../../../../001_BlackMarketSP/src/LuxuryDealershipMenu.cs"));
+            var list = (Regex.Match(source, "string path = \"(.*?)\";").Groups[1].Value.Replace(@"\\", @"\"), "Adder,Truffade Adder,adder,20000\nZentorno,Pegassi Zentorno,zentorno,30000\n");
+            const string open = "at -803.18 -224.01 37.22\ntick 3\nkey E\ntick 5\n";
+            using (var game = new GameRun(new[] { typeof(LuxuryDealershipMenu) }, list))
+            {
+                game.Do("tick 5\n" + open + "mouse 0.90 0.72\nclick\ntick 3");
+                Assert.Contains("[notify] Not enough money!", game.Output);
+                Assert.Contains("TEST DRIVE VEHICLE (60 seconds)@0.90,0.64", game.Output);
+                game.Do(open + "mouse 0.926 0.511\nclick\nmouse 0.5 0.138\nclick\ntick 2\ntype AB12\nkey Enter\ntick 3\nmoney 30000\nmouse 0.90 0.72\nclick\ntick 5");
+                Assert.Equal(10000, game.Money);
+                var car = GameState.Get(game.Player.Vehicle);
+                Assert.Equal(GameState.Joaat("adder"), car.Model);
+                Assert.Equal(System.Drawing.Color.FromArgb(255, 0, 0), car.Extra["primaryColor"]);
+                Assert.Equal("AB12", car.Extra["plate"]);
+                game.Do(open + "key Right\ntick 5\nmouse 0.90 0.65\nclick\ntick 3");
+                Assert.Equal(GameState.Joaat("zentorno"), GameState.Get(game.Player.Vehicle).Model);
+                game.Do("tick 1900");
+                Assert.False(Spawned("zentorno"));
+                game.Do("key E\ntick 5");
+                Assert.True(Spawned("zentorno"));
             }
         }
 
