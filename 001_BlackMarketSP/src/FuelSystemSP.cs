@@ -1,16 +1,22 @@
 using System;
 using GTA;
+using GTA.Native;
 
 /// <summary>
-/// Watches the player's vehicle for a fuel nozzle attached to it: on an electric vehicle that is a charger, on any
-/// other a pump nozzle. Update() runs each tick and raises the matching event when one is attached or taken off.
+/// The pump nozzle. At a pump (or refuelling barrel) or a charger, where VHud_Mod shows its prompt, Context puts the
+/// nozzle on the player's vehicle nearby and raises OnNozzleAttached, or OnChargerAttached for an electric vehicle at
+/// a charger. Update() runs each tick; the nozzle comes off, raising the matching Detached event, when the refuel or
+/// charge ends (its menu closes) or the player moves away from the pump or charger.
 /// </summary>
 public class FuelSystemSP
 {
     private const string NozzleModel = "prop_cs_fuel_nozle";
+    // How near the vehicle must be to the player for the nozzle to reach it.
+    private const float NozzleReach = 5f;
 
     private readonly VHud_Mod owner;
-    private Vehicle nozzleVehicle, chargerVehicle;
+    private Prop nozzle;
+    private bool charger;
 
     public event Action<Vehicle> OnNozzleAttached;
     public event Action OnNozzleDetached;
@@ -25,25 +31,25 @@ public class FuelSystemSP
     public void Update()
     {
         Ped player = Game.Player.Character;
-        Vehicle vehicle = player.LastVehicle;
-        Vehicle attached = vehicle != null && vehicle.Exists() && HasNozzle(vehicle) ? vehicle : null;
-        bool electric = attached != null && owner.IsElectricVehicle(attached);
-
-        Vehicle nozzle = electric ? null : attached;
-        Vehicle charger = electric ? attached : null;
-        if (nozzleVehicle != null && nozzle != nozzleVehicle) { nozzleVehicle = null; OnNozzleDetached?.Invoke(); }
-        if (chargerVehicle != null && charger != chargerVehicle) { chargerVehicle = null; OnChargerDetached?.Invoke(); }
-        if (nozzle != null && nozzleVehicle == null) { nozzleVehicle = nozzle; OnNozzleAttached?.Invoke(nozzle); }
-        if (charger != null && chargerVehicle == null) { chargerVehicle = charger; OnChargerAttached?.Invoke(charger); }
-    }
-
-    private static bool HasNozzle(Vehicle vehicle)
-    {
-        Model nozzle = new Model(NozzleModel);
-        foreach (Prop prop in World.GetNearbyProps(vehicle.Position, 10f, nozzle))
+        if (nozzle == null)
         {
-            if (prop.IsAttachedTo(vehicle)) return true;
+            Vehicle vehicle = player.LastVehicle;
+            if (vehicle == null || !vehicle.Exists() || vehicle.Position.DistanceTo(player.Position) > NozzleReach) return;
+            bool electric = owner.IsElectricVehicle(vehicle);
+            if (!(electric ? owner.IsAtCharger : owner.IsAtPump) || !Game.IsControlJustPressed(Control.Context)) return;
+
+            nozzle = World.CreateProp(new Model(NozzleModel), vehicle.Position, false, false);
+            Function.Call(Hash.ATTACH_ENTITY_TO_ENTITY, nozzle, vehicle, Function.Call<int>(Hash.GET_ENTITY_BONE_INDEX_BY_NAME, vehicle, "petrolcap"), 0f, 0f, 0f, 0f, 0f, 0f, false, false, false, false, 0, true);
+            charger = electric;
+            if (charger) OnChargerAttached?.Invoke(vehicle);
+            else OnNozzleAttached?.Invoke(vehicle);
         }
-        return false;
+        else if (!owner.IsRefuelMenuOpen || !(charger ? owner.IsAtCharger : owner.IsAtPump))
+        {
+            nozzle.Delete();
+            nozzle = null;
+            if (charger) OnChargerDetached?.Invoke();
+            else OnNozzleDetached?.Invoke();
+        }
     }
 }

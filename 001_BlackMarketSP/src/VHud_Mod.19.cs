@@ -459,6 +459,7 @@ public partial class VHud_Mod : Script
                         {
                             isNearSuperCharger = true;
                             AddHelpText(LanguageManager.GetSuperchargerMenu(), GTA.Control.Context);
+                            _buttonPressedcharger = true;
                             break;
                         }
                     }
@@ -531,6 +532,7 @@ public partial class VHud_Mod : Script
                      if (isnearcharger)
                      {
                          AddHelpText(LanguageManager.GetChargingElectricVehicleText(), GTA.Control.Context);
+                         _buttonPressedcharger = true;
                      }
                     // The button flags are cleared only when the player is away from every kind of
                     // fuel or charge point.
@@ -539,6 +541,7 @@ public partial class VHud_Mod : Script
                         _buttonPressedfuel = false;
                         _buttonPressedgaz = false;
                         _buttonPressedrefuelbarrel = false;
+                        _buttonPressedcharger = false;
                     }
 
                     // The entry tick and vehicle are recorded on the first tick inside a different

@@ -83,14 +83,21 @@ public partial class VHud_Mod : Script
     private List<Vector3> _gasStationPumpPositions = new List<Vector3>();
     private List<Vector3> _refuelingBarrelPositions = new List<Vector3>();
     private List<Vector3> _superChargerPositions = new List<Vector3>();
-    private List<Model> _nonethanolModels = new List<Model>();
+    // The game's own fuel pump props.
+    private List<Model> _nonethanolModels = new List<Model> { "prop_gas_pump_1a", "prop_gas_pump_1b", "prop_gas_pump_1c", "prop_gas_pump_1d", "prop_gas_pump_old2", "prop_gas_pump_old3", "prop_vintage_pump" };
     private List<Vector4> pumpSpawnCoords = new List<Vector4>();
     private List<Vector4> superChargerSpawnCoords = new List<Vector4>();
     private bool _superChargerSpawnPending;
     private bool _buttonPressedfuel;
     private bool _buttonPressedgaz;
     private bool _buttonPressedrefuelbarrel;
+    private bool _buttonPressedcharger;
     private bool _fuelButtonDown;
+    // For FuelSystemSP: the player is at a pump (or barrel) or a charger, where the prompts show, and a refuel or
+    // charging menu is open.
+    internal bool IsAtPump => _buttonPressedgaz || _buttonPressedfuel || _buttonPressedrefuelbarrel;
+    internal bool IsAtCharger => _buttonPressedcharger;
+    internal bool IsRefuelMenuOpen => aI || ai || aj;
 
     // Refuel menu (petrol aI, diesel or methanol ai) and charging menu (aj).
     private bool z;
