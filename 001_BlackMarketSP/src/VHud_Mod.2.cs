@@ -669,6 +669,14 @@ public partial class VHud_Mod : Script
         // LoadConfig runs after GetCurrentPlayerSection, so the starting section is read before
         // any config value is applied.
         LoadConfig();
+        // The tick looks for pumps at the config's fuel stations, superchargers at its chargers and refuelling barrels
+        // at the fuel tanks of the etypes file (Position1, Position2 ... up to the first missing one).
+        _gasStationPumpPositions = lt_list;
+        _superChargerPositions = headingPoints.ConvertAll(p => new Vector3(p.X, p.Y, p.Z));
+        ScriptSettings etypes = ScriptSettings.Load(LanguageManager.Getetypesfile());
+        string fuelTank;
+        while (!string.IsNullOrEmpty(fuelTank = etypes.GetValue<string>(LanguageManager.GetFueltankSection(), "Position" + (_refuelingBarrelPositions.Count + 1), null)))
+            _refuelingBarrelPositions.Add(ParseVector3(fuelTank));
         // This must stay after LoadConfig. The flag passed is whatever the config left in
         // enableMileageSystem, or true if the config did not set it.
         MileageV.SetSystemEnabled(enableMileageSystem);
