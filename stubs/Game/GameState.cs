@@ -263,6 +263,8 @@ namespace GameStandIn
                 // The driver's accelerating moves a running vehicle forward at 20 m/s (issue [I]).
                 if (Get(Player.Vehicle) is EntityData car && Player.Seat == -1 && ControlsDown.Contains(71) && !car.Extra.ContainsKey("engineOff"))
                     car.Velocity = new V3(-20f * (float)Math.Sin(car.Heading * Math.PI / 180), 20f * (float)Math.Cos(car.Heading * Math.PI / 180), 0);
+                // Released, the driver's vehicle stops.
+                else if (Get(Player.Vehicle) is EntityData released && Player.Seat == -1) released.Velocity = new V3();
                 foreach (var e in Entities.Values.ToList())
                 {
                     if (e.Frozen || (e.Velocity.X == 0 && e.Velocity.Y == 0 && e.Velocity.Z == 0)) continue;

@@ -28,8 +28,7 @@ namespace Tests
                 game.Player.Vehicle = car.Handle; game.Player.Seat = -1;
                 game.Do("tick 3");
                 float fuel = Field<float>("cuf");
-                car.Velocity = new V3(30, 0, 0);
-                game.Do("tick 60");
+                game.Do("hold W 60");
                 Assert.True(Field<float>("cuf") < fuel);
                 Assert.Contains("<health_icon>@0.31", game.Output);
             }

@@ -104,22 +104,55 @@ namespace Tests
             }
         }
 
+        static bool Nozzle(EntityData car) => GameState.Entities.Values.Any(e => e.Model == GameState.Joaat("prop_cs_fuel_nozle") && e.Extra.TryGetValue("attachedTo", out var to) && (int)to == car.Handle);
+
         [Fact]
-        public void TheNozzleOpensTheRefuelMenuEachStepCostsAndFillsAndTheRepairKitButtonAddsItsItem()
+        public void AtAPumpEPutsTheNozzleOnABoughtCarTheMenuRefusesTooLittleMoneyAndFillsUpForItsPrice()
         {
-            using (var game = new GameRun(Scripts))
+            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(DealershipMenu) }))
             {
-                var car = Drive("blista");
-                game.Do("tick 2");
+                // The car is bought at the dealership and driven 2 km, then stops at a pump of a fuel station.
+                game.Do("tick 5\nat -32.9 -1102.2 26.15\ntick 3\nkey E\ntick 5\nmoney 30000\nmouse 0.90 0.52\nclick\ntick 5\nhold W 3200");
+                game.Do("prop prop_gas_pump_1b -66 -1757.1 29.47\nat -67 -1757.1 29.47\ntick 2");
+                Assert.Contains("[subtitle] " + LanguageManager.GetPumpStartRefuelMessage(), game.Output);
+                var car = GameState.Get(game.Player.Vehicle);
                 var fuel = HudTests.Field<System.Collections.Generic.Dictionary<int, float>>("cum");
-                fuel[car.Handle] = 0.5f;
-                GameState.CreateEntity(EntityKind.Prop, GameState.Joaat("prop_cs_fuel_nozle"), car.Position).Extra["attachedTo"] = car.Handle;
-                game.Do("tick 2\nmouse 0.94 0.63\nclick\nkey Up\nkey Up\nkey Enter\ntick 2");
-                Assert.Equal(4890, game.Money);
+                float tank = fuel[car.Handle];
+                game.Do("key E\ntick 2\nmoney 3\nkey Up\nkey Enter\ntick 2");
+                Assert.True(Nozzle(car));
+                Assert.Contains("<" + sollatix.bct.aHH() + ">@0.88,0.35", GameState.ScreenText);
+                Assert.Equal(3, game.Money);
+                game.Do("money 5000" + string.Concat(Enumerable.Repeat("\nkey Up", 20)) + "\nkey Enter\ntick 900");
+                int steps = (5000 - game.Money) / 5;
+                Assert.True(steps > 0 && tank + steps * 0.05f > 0.95f);
+                Assert.Equal(tank + steps * 0.05f, fuel[car.Handle], 3);
+                Assert.False(Nozzle(car));
+            }
+        }
+
+        [Fact]
+        public void ThePumpMenuSellsARepairKitAndABoatAtARefuellingBarrelGetsMethanol()
+        {
+            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(DealershipMenu) }))
+            {
+                game.Do("tick 5\nat -32.9 -1102.2 26.15\ntick 3\nkey E\ntick 5\nmoney 30000\nmouse 0.90 0.52\nclick\ntick 5");
+                game.Do("prop prop_gas_pump_1b -66 -1757.1 29.47\nat -67 -1757.1 29.47\ntick 2\nkey E\ntick 2\nmouse 0.94 0.63\nclick\nat -80 -1757.1 29.47\ntick 2");
+                Assert.Equal(4000 - 100, game.Money);
                 Assert.Equal(1, VHud_Mod.Instance.playerInventory.GetItems()[sollatix.bct.vO()]);
-                game.Do("tick 125");
-                Assert.Equal(0.6f, fuel[car.Handle], 3);
-                Assert.DoesNotContain(GameState.ScreenText, t => t.Contains("@0.87,"));
+                Assert.False(Nozzle(GameState.Get(game.Player.Vehicle)));
+                // A boat (no host input gives one of the boat class) driven 2 km, then at the marina's refuelling barrel.
+                var boat = Drive("dinghy", 14);
+                game.Do("hold W 3200\nat -804.7 -1500.0 0.1\ntick 2");
+                Assert.Contains(LanguageManager.GetConnectrefuelingbarrel(), string.Concat(GameState.ScreenText));
+                var fuel = HudTests.Field<System.Collections.Generic.Dictionary<int, float>>("cum");
+                float tank = fuel[boat.Handle];
+                game.Do("key E\ntick 2" + string.Concat(Enumerable.Repeat("\nkey Up", 20)) + "\nkey Enter\ntick 2");
+                Assert.Contains("<" + sollatix.bct.aHk() + ">@0.88,0.35", GameState.ScreenText);
+                int steps = (3900 - game.Money) / 5;
+                game.Do("tick 900");
+                Assert.True(steps > 0);
+                Assert.Equal(tank + steps * 0.05f, fuel[boat.Handle], 3);
+                Assert.False(Nozzle(boat));
             }
         }
 
@@ -140,22 +173,26 @@ namespace Tests
         }
 
         [Fact]
-        public void AnElectricCarFromTheListDrainsItsBatteryAndTheChargerChargesForMoney()
+        public void AnElectricCarDrainsItsBatteryAndAtASuperchargerTheChargingMenuChargesForMoney()
         {
-            using (var game = new GameRun(Scripts, ("scripts/V_Hud/electric.ini", "[Lg047]\nLg0711=voltic\n")))
+            using (var game = new GameRun(Scripts))
             {
-                var car = Drive("voltic");
+                // No shipped dealership list sells an electric car: one of the HUD's default electric models.
+                var car = Drive(VHud_Mod_LoopConstants.Lg048);
                 game.Do("tick 2");
                 var battery = HudTests.Field<System.Collections.Generic.Dictionary<int, float>>("cus");
                 float full = battery[car.Handle];
-                game.Do("hold W 30\ntick 2");
-                Assert.True(battery[car.Handle] < full);
-                car.Velocity = default;
-                battery[car.Handle] = 0.5f;
-                GameState.CreateEntity(EntityKind.Prop, GameState.Joaat("prop_cs_fuel_nozle"), car.Position).Extra["attachedTo"] = car.Handle;
-                game.Do("tick 2\nkey Up\nkey Up\nkey Enter\ntick 130");
-                Assert.Equal(4998, game.Money);
-                Assert.Equal(0.6f, battery[car.Handle], 3);
+                game.Do("hold W 300\nat 164.59 -1558.05 28.26\ntick 2");
+                float charge = battery[car.Handle];
+                Assert.True(charge < full);
+                Assert.Contains(LanguageManager.GetSuperchargerMenu(), string.Concat(GameState.ScreenText));
+                game.Do("key E\ntick 2" + string.Concat(Enumerable.Repeat("\nkey Up", 20)) + "\nkey Enter\ntick 2");
+                Assert.Contains("<" + sollatix.bct.aHM() + ">@0.88,0.35", GameState.ScreenText);
+                int steps = 5000 - game.Money;
+                game.Do("tick 1300");
+                Assert.True(steps > 0 && charge + steps * 0.05f > 0.95f);
+                Assert.Equal(charge + steps * 0.05f, battery[car.Handle], 3);
+                Assert.False(Nozzle(car));
             }
         }
 
@@ -168,7 +205,7 @@ namespace Tests
                 game.Do("tick 2");
                 VHud_Mod.Instance.ApplySpeedometerPreset(VHud_Mod.SpeedometerPresetType.SpeedometerPreThree);
                 game.Do("hold W 2\ntick 2");
-                Assert.Contains("45@0.50,0.83", GameState.ScreenText);
+                Assert.Contains("45@0.50,0.83", game.Output);
                 Assert.Contains(RM.Funcs.MPH() + "@0.50,0.89", GameState.ScreenText);
             }
         }
