@@ -618,6 +618,7 @@ public partial class VHud_Mod : Script
         // The citizenship flag w is stored in the same section, under a key that LoadInventory
         // skips when it reads items.
         data[section][sollatix.bct.abU()] = w.ToString();
+        Directory.CreateDirectory(Path.GetDirectoryName(path));
         WriteIni(path, data);
     }
 
