@@ -206,9 +206,9 @@ public partial class VHud_Mod : Script
 
     // Config, keys and HUD.
     private string crw = "scripts/V_Hud/config.ini";
-    private Keys csl;
-    private Keys csm;
-    private Keys csp;
+    private Keys csl = Keys.I;
+    private Keys csm = Keys.F12;
+    private Keys csp = Keys.B;
     private Keys csq;
     private bool csn;
     private bool csu;
