@@ -740,7 +740,7 @@ using System.Windows.Forms;
                 List<string> defaultEVs = new List<string>{VHud_Mod_LoopConstants.Lg048, VHud_Mod_LoopConstants.Lg049, VHud_Mod_LoopConstants.Lg050, VHud_Mod_LoopConstants.Lg051, VHud_Mod_LoopConstants.Lg052, VHud_Mod_LoopConstants.Lg053, VHud_Mod_LoopConstants.Lg054, VHud_Mod_LoopConstants.Lg055, 
                     VHud_Mod_LoopConstants.Lg056, VHud_Mod_LoopConstants.Lg057, VHud_Mod_LoopConstants.Lg058, VHud_Mod_LoopConstants.Lg059, VHud_Mod_LoopConstants.Lg060, VHud_Mod_LoopConstants.Lg061, VHud_Mod_LoopConstants.Lg062, VHud_Mod_LoopConstants.Lg063, 
                     VHud_Mod_LoopConstants.Lg064, VHud_Mod_LoopConstants.Lg065, VHud_Mod_LoopConstants.Lg066, VHud_Mod_LoopConstants.Lg067, VHud_Mod_LoopConstants.Lg068, VHud_Mod_LoopConstants.Lg069, VHud_Mod_LoopConstants.Lg070,
-                    VHud_Mod_LoopConstants.Lg077, VHud_Mod_LoopConstants.Lg078, VHud_Mod_LoopConstants.Lg079};
+                    VHud_Mod_LoopConstants.Lg077, VHud_Mod_LoopConstants.Lg078};
                 
                 var data = new Dictionary<string, Dictionary<string, string>>();
                 data[VHud_Mod_LoopConstants.Lg047] = new Dictionary<string, string>();
