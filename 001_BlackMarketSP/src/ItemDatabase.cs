@@ -86,6 +86,7 @@ public static class ItemDatabase
             {"KnockOut", 10},
             {"FullMedkit", 10},
             {"GasTank", 0},
+            {"Cellphone", 100},
             {"PhoneCoin", 5000}
         };
 
