@@ -1,4 +1,5 @@
 using System.Diagnostics;
+using System.Linq;
 using System.IO;
 using System.Threading;
 using GameStandIn;
@@ -7,51 +8,41 @@ using Xunit;
 
 namespace Tests
 {
-    // The inventory file's folder is named by hidden strings; each game folder gets it (as the installed mod has it).
     public class InventoryTests
     {
+        // The inventory file's path is hidden text; the scripts create it.
         internal static readonly string Inv = Path.Combine(bct.CD(), bct.Cd(), bct.abT());
-        static readonly (string, string) Keys = ("scripts/V_Hud/config.ini", "[ControlSettings]\nspedometertoggletwo=I\n");
         static readonly string FridgeIni = Path.Combine(bct.CD(), bct.aRZ());
 
         static GameRun Hud(params System.Type[] more) => Hud(new (string, string)[0], more);
         static GameRun Hud((string, string)[] files, params System.Type[] more)
         {
-            var all = new System.Collections.Generic.List<(string, string)> { Keys, (Inv, "[" + VHud_Mod_LoopConstants.Lg027 + "]\nAlcohol2=1\nAlcohol1=2\n") };
-            all.AddRange(files);
             var scripts = new System.Collections.Generic.List<System.Type> { typeof(VHud_Mod) };
             scripts.AddRange(more);
-            return new GameRun(scripts.ToArray(), all.ToArray());
+            return new GameRun(scripts.ToArray(), files);
         }
 
         // The store, pharmacy and trash zones are checked twice a second of real time.
-        static void At(GameRun game, string where) { game.Do("at " + where); Thread.Sleep(600); game.Do("tick 3"); }
+        internal static void At(GameRun game, string where) { game.Do("at " + where); Thread.Sleep(600); game.Do("tick 3"); }
+
+        /// <summary>At the store, E opens it; each key adds the item under the cursor or moves it; the button buys the basket.</summary>
+        internal static void Buy(GameRun game, string keys) { At(game, "-47.3246 -1756.773 29.421"); game.Do("key E\ntick 2\n" + keys + "\nmouse 0.58 0.595\nclick\ntick 2\nkey Back\ntick 2"); }
 
         [Fact]
-        public void TheGridListsTheSavedItemsFirstAndEnterDrinksTheSelectedOne()
+        public void TwoItemsBoughtArePaidOneIsDrunkFromTheGridAndTheOtherIsThereAfterAQuit()
         {
             using (var game = Hud())
             {
-                game.Do("tick 5\nkey I\ntick 2");
+                Buy(game, "key Enter\nkey Right\nkey Enter\nkey Enter\nkey Space");
+                Assert.Equal(5000 - 10 - 12, game.Money);
+                game.Do("key I\ntick 2");
                 Assert.StartsWith("<hud_alcohol1>", GameState.ScreenText.Find(t => t.StartsWith("<hud_")));
-                game.Do("key Right\ntick 2\nkey Enter\ntick 200");
+                game.Do("key Enter\ntick 200\nquit");
                 Assert.Contains("Drinking...", game.Output);
-                Assert.DoesNotContain("Alcohol2", game.Read(Inv));
-                Assert.Contains("Alcohol1=2", game.Read(Inv));
-            }
-        }
-
-        [Fact]
-        public void TheStoreBasketIsBoughtAndPaid()
-        {
-            using (var game = Hud())
-            {
-                int money = game.Money;
-                At(game, "-47.3246 -1756.773 29.421");
-                game.Do("key E\ntick 2\nkey Enter\nkey Right\nkey Enter\nkey Enter\nkey Space\nmouse 0.58 0.595\nclick\ntick 2");
-                Assert.Equal(money - 10 - 12, game.Money);
-                Assert.Contains("Alcohol1=3", game.Read(Inv));
-                Assert.Contains("Alcohol2=2", game.Read(Inv));
+                Assert.DoesNotContain("[error]", game.Output);
+                ScriptDomain.Start(new[] { typeof(VHud_Mod) });
+                game.Do("tick 5");
+                Assert.Equal("Alcohol2=1", string.Join(",", VHud_Mod.Instance.Inventory.GetItems().Select(kv => kv.Key + "=" + kv.Value)));
             }
         }
 
@@ -74,6 +65,7 @@ namespace Tests
             var ini = (FridgeIni, "[" + bct.are() + "]\nbox=10,10,72\n");
             using (var game = Hud(new[] { ini }, typeof(FridgeReplacerMod.FridgeReplacer)))
             {
+                Buy(game, "key Enter\nkey Enter");
                 string owner = VHud_Mod.Instance.GetCurrentPedDisplayName() + bct.arF();
                 game.Do("at 10 10 72\ntick 5\nkey I\ntick 2\nkey Enter\ntick 2\nkey I\ntick 2");
                 Assert.Contains("Alcohol1=1", game.Read(Inv));

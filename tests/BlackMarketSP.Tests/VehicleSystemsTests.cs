@@ -21,17 +21,18 @@ namespace Tests
             return car;
         }
 
-        /// <summary>Starts the scripts with one of the item in the inventory, which I opens.</summary>
-        static GameRun WithItem(string item) => new GameRun(Scripts, (InventoryTests.Inv, "[" + VHud_Mod_LoopConstants.Lg027 + "]\n" + item + "=1\n"),
-            ("scripts/V_Hud/config.ini", "[ControlSettings]\nspedometertoggletwo=I\n"));
+        /// <summary>Starts the scripts and buys the part at that place of the parts shop's list; I opens the inventory.</summary>
+        static GameRun WithPart(int index) => new GameRun(Scripts).Do("tick 2\nat 1930.46 3721.23 32.83\ntick 2\nkey E\ntick 2" + string.Concat(Enumerable.Repeat("\nkey Down", index)) + "\nkey Enter\ntick 2\nkey Back\ntick 2");
 
         [Fact]
         public void DrivingDrainsFuelWarnsAt15PercentAndStopsTheEngineWhenEmpty()
         {
-            using (var game = new GameRun(Scripts, ("scripts/V_Hud/consumption_rate.ini", "Lg010\nLg016=0.001\n")))
+            using (var game = new GameRun(Scripts))
             {
                 var car = Drive("blista");
-                game.Do("tick 2\nhold W 60\ntick 2");
+                game.Do("tick 2");
+                HudTests.Field<System.Collections.Generic.Dictionary<int, float>>("cum")[car.Handle] = 0.0002f; // a tank nearly empty
+                game.Do("hold W 60\ntick 2");
                 Assert.NotNull(GameState.Waypoint);
                 Assert.True(car.Extra.ContainsKey("engineOff"));
                 Assert.Equal(0f, car.Velocity.Y);
@@ -176,7 +177,7 @@ namespace Tests
         [Fact]
         public void UsingBrakePadsFromTheInventoryServicesTheCarAfterItsBarAndGivesBackTheUsedPads()
         {
-            using (var game = WithItem(StringTable.GetString15()))
+            using (var game = WithPart(4)) // brake pads
             {
                 Drive("blista");
                 game.Do("tick 3");
@@ -195,7 +196,7 @@ namespace Tests
         [Fact]
         public void TheCarJackLiftsAndLowersTheCarInFront()
         {
-            using (var game = WithItem(StringTable.GetString28()))
+            using (var game = WithPart(8)) // the car jack
             {
                 var p = game.Player.Position;
                 var car = GameState.CreateEntity(EntityKind.Vehicle, GameState.Joaat("blista"), new V3(p.X, p.Y + 3, p.Z));
@@ -209,17 +210,17 @@ namespace Tests
         [Fact]
         public void TheHudsMileageSwitchTurnsTheSystemOffAndOn()
         {
-            using (var game = new GameRun(Scripts, ("scripts/V_Hud/config.ini", "[ControlSettings]\nspeedometer=F6\n")))
+            using (var game = new GameRun(Scripts))
             {
                 Drive("blista");
                 game.Do("tick 5");
                 string header = GameState.ScreenText.Single(t => t.EndsWith("@0.50,0.05"));
-                game.Do("key F6\ntick 2\nkey Up\ntick 1\nkey Up\ntick 1\nkey Up\ntick 1\nkey Up\ntick 1\nkey Return\ntick 2");
+                game.Do("key F12\ntick 2\nkey Up\ntick 1\nkey Up\ntick 1\nkey Up\ntick 1\nkey Up\ntick 1\nkey Return\ntick 2");
                 for (int i = 0; i < 6; i++) game.Do("key Down\ntick 1");
-                game.Do("key Return\ntick 2\nkey F6\ntick 3");
+                game.Do("key Return\ntick 2\nkey F12\ntick 3");
                 Assert.False(MileageV.IsSystemEnabled);
                 Assert.DoesNotContain(header, GameState.ScreenText);
-                game.Do("key F6\ntick 2\nkey Return\ntick 2\nkey Return\ntick 2\nkey F6\ntick 3");
+                game.Do("key F12\ntick 2\nkey Return\ntick 2\nkey Return\ntick 2\nkey F12\ntick 3");
                 Assert.Contains(header, GameState.ScreenText);
             }
         }
@@ -227,15 +228,31 @@ namespace Tests
         [Fact]
         public void TheSeatBeltOfTypeTwoTogglesWithItsKey()
         {
-            using (var game = new GameRun(Scripts, ("scripts/V_Hud/config.ini", "[ControlSettings]\nspeedometer=F6\nkeypressmodifier=B\n")))
+            using (var game = new GameRun(Scripts))
             {
                 Drive("blista");
-                game.Do("tick 2\nkey F6\ntick 2\nkey Up\ntick 1\nkey Up\ntick 1\nkey Up\ntick 1\nkey Up\ntick 1\nkey Return\ntick 2\nkey Right\ntick 2\nkey F6\ntick 70");
+                game.Do("tick 2\nkey F12\ntick 2\nkey Up\ntick 1\nkey Up\ntick 1\nkey Up\ntick 1\nkey Up\ntick 1\nkey Return\ntick 2\nkey Right\ntick 2\nkey F12\ntick 70");
                 Assert.False(game.Player.Extra.ContainsKey("noWindscreenFly"));
                 game.Do("key B\ntick 2");
                 Assert.True(game.Player.Extra.ContainsKey("noWindscreenFly"));
                 game.Do("key B\ntick 2");
                 Assert.False(game.Player.Extra.ContainsKey("noWindscreenFly"));
+            }
+        }
+
+        [Fact]
+        public void AnElectricCarBoughtAtTheDealershipShowsItsBatteryAndDrainsIt()
+        {
+            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(DealershipMenu) }))
+            {
+                game.Do("money 50000\ntick 5\nat -32.9 -1102.2 26.15\ntick 3\nkey E\ntick 5\nmouse 0.38 0.90\nclick\ntick 3\nmouse 0.90 0.52\nclick\ntick 5");
+                var car = GameState.Get(game.Player.Vehicle);
+                Assert.Equal(GameState.Joaat("surge"), car.Model);
+                Assert.Contains(GameState.ScreenText, t => t.StartsWith("<battery_icon>"));
+                var battery = HudTests.Field<System.Collections.Generic.Dictionary<int, float>>("cus");
+                float full = battery[car.Handle];
+                game.Do("hold W 30\ntick 2");
+                Assert.True(battery[car.Handle] < full);
             }
         }
     }
