@@ -98,14 +98,13 @@ namespace Tests
         }
 
         [Fact]
-        public void AVehicleNotInThePriceListsIsRefusedOnce()
+        public void ACarBoughtAtTheDealershipIsSoldBackAtTheRing()
         {
-            using (var game = new GameRun(new[] { typeof(Bicycledealership), typeof(SellVehicle) }))
+            using (var game = new GameRun(new[] { typeof(DealershipMenu), typeof(SellVehicle) }))
             {
-                game.Do("tick 5\nat -1108.34 -1693.13 4.37\ntick 3\nkey E\ntick 3\nmouse 0.90 0.71\nclick\ntick 5\nat 1224.73 2725.33 36.90\ntick 2\nkey E\ntick 3");
-                Assert.Equal(4200, game.Money);
-                Assert.NotNull(GameState.Get(game.Player.Vehicle));
-                Assert.Single(game.Output.Split('\n'), l => l == "[notify] " + sollatix.bct.aJA());
+                game.Do("money 30000\ntick 5\nat -32.9 -1102.2 26.15\ntick 3\nkey E\ntick 5\nmouse 0.90 0.52\nclick\ntick 5\nat 1224.73 2725.33 36.90\ntick 2\nkey E\ntick 3");
+                Assert.Equal(30000 - 26000 + 24700, game.Money); // 95% of the list price at full health
+                Assert.Null(GameState.Get(game.Player.Vehicle));
             }
         }
     }

@@ -86,14 +86,34 @@ namespace Tests
             }
         }
 
-        // The phone opens only with its item in the inventory (whose folder is named by hidden strings).
-        static readonly (string, string) Cellphone = (InventoryTests.Inv, "[" + VHud_Mod_LoopConstants.Lg027 + "]\nCellphone=1\n");
+        // The phone opens only with its item in the inventory: the Cellphone, the store's 11th item (second row, fifth).
+        static GameRun WithPhone(System.Type[] scripts, params (string, string)[] files)
+        {
+            var game = new GameRun(scripts, files);
+            InventoryTests.Buy(game, "key Down\nkey Right\nkey Right\nkey Right\nkey Right\nkey Enter");
+            return game;
+        }
+        static readonly System.Type[] PhoneScripts = { typeof(VHud_Mod), typeof(SPPhone) };
         const string OpenPhone = "tick 5\nkey NumPad1\ntick 40\n";
+
+        [Fact]
+        public void TheStoreSellsTheCellphoneThatThePhoneKeyNeeds()
+        {
+            using (var game = new GameRun(PhoneScripts))
+            {
+                game.Do(OpenPhone);
+                Assert.DoesNotContain(GameState.ScreenText, t => t.StartsWith("Contacts@"));
+                InventoryTests.Buy(game, "key Down\nkey Right\nkey Right\nkey Right\nkey Right\nkey Enter");
+                Assert.Equal(5000 - 100, game.Money);
+                game.Do(OpenPhone);
+                Assert.Contains(GameState.ScreenText, t => t.StartsWith("Contacts@"));
+            }
+        }
 
         [Fact]
         public void PhoneNotesAreAddedAndOneDeletePressRemovesOne()
         {
-            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(SPPhone) }, Cellphone))
+            using (var game = WithPhone(PhoneScripts))
             {
                 game.Do(OpenPhone + "key Right\ntick 2\nkey Right\ntick 2\nkey Enter\ntick 2");
                 foreach (var note in new[] { "milk", "eggs", "tea" })
@@ -106,7 +126,7 @@ namespace Tests
         [Fact]
         public void SelectOnThePhoneRadioSwitchesItOn()
         {
-            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(SPPhone) }, Cellphone))
+            using (var game = WithPhone(PhoneScripts))
             {
                 game.Do(OpenPhone + "key Down\ntick 2\nkey Right\ntick 2\nkey Right\ntick 2\nkey Enter\ntick 2\nkey Enter\ntick 2");
                 Assert.Contains("Radio station 1@0.88,0.49", GameState.ScreenText);
@@ -117,17 +137,17 @@ namespace Tests
         public void CallingTheServiceContactsShowsTheFineThenPaysItThroughTrafficControl()
         {
             var fines = (Fines, "[0x0D7114C9]\nSpeedCamera = 300\ncompletion_date = 01/01/2013 12:06:00\n");
-            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(SPPhone), typeof(TrafficControl) }, Cellphone, fines))
+            using (var game = WithPhone(new[] { typeof(VHud_Mod), typeof(SPPhone), typeof(TrafficControl) }, fines))
             {
                 game.Do(OpenPhone + "key Enter\ntick 2\nkey Down\ntick 2\nkey Down\ntick 2\nkey Enter\ntick 5");
                 System.Threading.Thread.Sleep(6200); // a call lasts 6 s of real time
                 game.Do("tick 80");
                 Assert.Contains("[notify] SDH | Picture | ~r~300 REGISTRADO", game.Output);
-                Assert.Equal(5000 - 5, game.Money);
+                Assert.Equal(5000 - 100 - 5, game.Money);
                 game.Do(OpenPhone + "key Enter\ntick 2\nkey Down\ntick 2\nkey Enter\ntick 5");
                 System.Threading.Thread.Sleep(6200);
                 game.Do("tick 80");
-                Assert.Equal(5000 - 5 - 315, game.Money);
+                Assert.Equal(5000 - 100 - 5 - 315, game.Money);
                 Assert.Contains("SpeedCamera = 0", game.Read(Fines));
             }
         }
@@ -136,7 +156,7 @@ namespace Tests
         // Each key (or "type TEXT", confirmed with Enter) followed by a few frames.
         static string Press(params string[] keys) => string.Concat(Array.ConvertAll(keys, k => (k.StartsWith("type ") ? k + "\nkey Enter" : "key " + k) + "\ntick 3\n"));
         static string Screen => string.Join(" | ", GameState.ScreenText);
-        static GameRun Phone(params (string, string)[] files) => new GameRun(new[] { typeof(VHud_Mod), typeof(SPPhone) }, new[] { Cellphone }.Concat(files).ToArray());
+        static GameRun Phone(params (string, string)[] files) => WithPhone(PhoneScripts, files);
 
         [Fact]
         public void AClockAlarmIsAddedSwitchedOffAndDeleted()

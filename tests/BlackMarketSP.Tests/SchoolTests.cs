@@ -10,20 +10,21 @@ namespace Tests
         static string Quiz(string section, string question, string correct, int count, string letters = "A B C D") =>
             string.Concat(Enumerable.Range(1, count).Select(i => $"[{section}{i}]\n{question}=Q{i}\n" + string.Concat(letters.Split(' ').Select(l => $"{l}={l}\n")) + $"{correct}=A\n"));
 
-        static bool Owns(string item) => VHud_Mod.Instance.Inventory.GetItems().ContainsKey(item);
+        /// <summary>The item was granted and saved in the inventory file.</summary>
+        static bool Owns(string item) => System.IO.File.ReadAllText(InventoryTests.Inv).Contains(item + "=1");
 
         [Fact]
         public void CitizenshipQuizFailsWithThreeRightThenPassesAndGrantsTheIdCard()
         {
-            string ini = Quiz(Strings.QuestionSectionPrefix, Strings.QuestionKey, Strings.CorrectKey, 6);
-            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(CitizenshipMod) }, ("scripts/CitizenshipMod.ini", ini), (InventoryTests.Inv, "")))
+            // The built-in six questions; the second answer is right for the 1st, 3rd, 5th and 6th, and four pass.
+            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(CitizenshipMod) }))
             {
-                game.Do("tick 5\nat 238.19 -412.08 48\ntick 2\nkey E\ntick 1\nkey Enter\nkey Enter\nkey Enter\nkey Enter\nkey Down\nkey Enter\nkey Down\nkey Enter\nkey Down\nkey Enter");
+                game.Do("tick 5\nat 238.19 -412.08 48\ntick 2\nkey E\ntick 1\nkey Enter" + string.Concat(Enumerable.Repeat("\nkey Down\nkey Enter", 3)) + string.Concat(Enumerable.Repeat("\nkey Enter", 3)));
                 Assert.Contains("Fail Title", game.Output);
                 int failed = game.Output.Length;
                 game.Do("key Enter\ntick 1");
                 Assert.Contains("Dialog Title", game.Output.Substring(failed));
-                game.Do("key Enter\nkey Enter\nkey Enter\nkey Enter\nkey Enter\nkey Enter\nkey Enter\ntick 1\nkey Enter\ntick 1");
+                game.Do("key Enter" + string.Concat(Enumerable.Repeat("\nkey Down\nkey Enter", 6)) + "\ntick 1\nkey Enter\ntick 1");
                 Assert.True(Owns(sollatix.bct.vo()));
             }
         }
@@ -83,7 +84,7 @@ namespace Tests
         [Fact]
         public void WeaponSchoolTheoryThenPracticeAboveFiftyFivePercentGrantsTheLicence()
         {
-            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(WeaponSchool) }, (InventoryTests.Inv, "")))
+            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(WeaponSchool) }))
             {
                 WeaponLicenseManager.HasWeaponCode = WeaponLicenseManager.HasWeaponLicence = false;
                 // The built-in five questions in order; the right answers are 1, 1, 1, 1 and 0.
