@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using GameStandIn;
@@ -32,14 +31,11 @@ namespace Tests
             }
         }
 
-        static void InventoryFolder() => Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(VHud_Mod.Instance.GetInventoryFilePath())));
-
         [Fact]
         public void TheHunterShopSellsBaitAfterTheDialogue()
         {
             using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(HuntingJobSHVDN3) }))
             {
-                InventoryFolder();
                 game.Do("tick 120\nat -773.26 5597.76 33.61\nkey E\ntick 3\nmouse 0.22 0.91\nclick\ntick 3\nmouse 0.91 0.24");
                 int money = game.Money;
                 game.Do("click");
@@ -53,7 +49,6 @@ namespace Tests
         {
             using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(HuntingJobSHVDN3) }))
             {
-                InventoryFolder();
                 VHud_Mod.Instance.Inventory.AddItem("Raw Venison", 2);
                 game.Do("tick 120\nat -42.38 -1473.82 31.81\nkey E\ntick 3\nmouse 0.22 0.91\nclick\ntick 3\nmouse 0.91 0.24");
                 int money = game.Money;
@@ -88,7 +83,6 @@ namespace Tests
         {
             using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(HuntingJobSHVDN3), typeof(RadialMenu) }))
             {
-                InventoryFolder();
                 game.Do("tick 30\nat 1125.88 4622.2 80.08 90");
                 var deer = GameState.CreateEntity(EntityKind.Ped, GameState.Joaat("a_c_deer"), new V3(1124.38f, 4622.2f, 80.6f));
                 deer.Health = 0;
@@ -112,7 +106,6 @@ namespace Tests
         static GameRun Reserve(string item)
         {
             var game = new GameRun(new[] { typeof(VHud_Mod), typeof(HuntingJobSHVDN3), typeof(RadialMenu) });
-            InventoryFolder();
             VHud_Mod.Instance.Inventory.AddItem(item, 1);
             return game.Do("tick 30\nat 1125.88 4652.2 80.08\ntick 150");
         }
@@ -146,10 +139,9 @@ namespace Tests
         [Fact]
         public void ACampfireKitUsedFromTheInventoryIsPlaced()
         {
-            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(HuntingJobSHVDN3) },
-                ("scripts/V_Hud/config.ini", "[ControlSettings]\nspedometertoggletwo=I\n"), (InventoryTests.Inv, "[player_zero]\nCampfire Kit=1\n")))
+            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(HuntingJobSHVDN3) }))
             {
-                game.Do("tick 30\nkey I\ntick 2\nkey Enter\ntick 5");
+                game.Do("tick 120\nat -773.26 5597.76 33.61\nkey E\ntick 3\nmouse 0.22 0.91\nclick\ntick 3\nmouse 0.91 0.35\nclick\ntick 2\nkey Escape\ntick 2\nkey I\ntick 2\nkey Enter\ntick 5");
                 Assert.Contains(GameState.Entities.Values, e => e.Model == GameState.Joaat("prop_beach_fire"));
                 Assert.DoesNotContain("Campfire Kit", game.Read(InventoryTests.Inv));
             }
