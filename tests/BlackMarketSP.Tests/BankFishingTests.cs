@@ -8,16 +8,16 @@ namespace Tests
 {
     public class BankFishingTests
     {
-        // The inventory file (its path is hidden text: the test writes it so that its folder exists, as in a game folder).
         static readonly string Inventory = InventoryTests.Inv;
         const string Bank = "at 149.05 -1041.3 29.37\ntick 5";
 
-        static GameRun Hud(string inventory, params (string, string)[] files)
+        /// <summary>Starts the scripts and puts the items (that no store sells) into V Hud's inventory.</summary>
+        static GameRun Hud(params (string Item, int Count)[] items) => Hud(new (string, string)[0], items);
+        static GameRun Hud((string, string)[] files, params (string Item, int Count)[] items)
         {
-            var all = new (string, string)[files.Length + 1];
-            all[0] = (Inventory, "[player_zero]\n" + inventory);
-            files.CopyTo(all, 1);
-            return new GameRun(new[] { typeof(VHud_Mod), typeof(FishingScript), typeof(LevelingSystem) }, all);
+            var game = new GameRun(new[] { typeof(VHud_Mod), typeof(FishingScript), typeof(LevelingSystem) }, files);
+            foreach (var (item, count) in items) VHud_Mod.Instance.Inventory.AddItem(item, count);
+            return game;
         }
 
         static void OpenBank(GameRun game)
@@ -30,7 +30,7 @@ namespace Tests
         [Fact]
         public void BankCardWithdrawsBuysTheBlueprintDepositsAndSaves()
         {
-            using (var game = Hud(""))
+            using (var game = Hud())
             {
                 OpenBank(game);
                 game.Do("mouse 0.423 0.425\nclick\ntick 3");
@@ -46,7 +46,7 @@ namespace Tests
         public void LoanNeedsDirtyMoneyIsSavedAndOldLoansGainInterestByTheDay()
         {
             long Ago(int days) => DateTime.Now.AddDays(-days).Ticks;
-            using (var game = Hud("Black Money=500000\n", ("scripts/V_Hud/loans.ini", $"[player_zero]\nLg0451=50000,52500,13124,4,{Ago(40)},{Ago(12)}\n")))
+            using (var game = Hud(new[] { ("scripts/V_Hud/loans.ini", $"[player_zero]\nLg0451=50000,52500,13124,4,{Ago(40)},{Ago(12)}\n") }, ("Black Money", 500000)))
             {
                 OpenBank(game);
                 game.Do("mouse 0.423 0.585\nclick\ntick 3");
@@ -61,7 +61,7 @@ namespace Tests
         [Fact]
         public void AtmNeedsTheBlueprintThenWithdraws()
         {
-            using (var game = Hud(""))
+            using (var game = Hud())
             {
                 var p = GameState.Player.Position;
                 GameState.CreateEntity(EntityKind.Prop, GameState.Joaat("prop_atm_01"), new V3(p.X + 1, p.Y, p.Z));
@@ -79,7 +79,7 @@ namespace Tests
         [Fact]
         public void FishMarketSellsTheMarkedFish()
         {
-            using (var game = Hud("Soles=2\nSardine=1\n"))
+            using (var game = Hud(("Soles", 2), ("Sardine", 1)))
             {
                 game.Do("at -1845 -1195 13\ntick 3\nkey H\ntick 3\nkey Enter\ntick 2\nkey Enter\ntick 2\nmouse 0.42 0.60\nclick\ntick 3");
                 Assert.Equal(5680, game.Money);
@@ -91,7 +91,7 @@ namespace Tests
         [Fact]
         public void FishingWithARodCatchesAFishOfTheLevel()
         {
-            using (var game = Hud("Fishing Rod=1\n"))
+            using (var game = Hud(("Fishing Rod", 1)))
             {
                 game.Do("tick 30\nat -1850 -1250 8\ntick 10\nmouse 0 0\nkey E\ntick 320");
                 Assert.Contains("[subtitle] Fishing start msg", game.Output);
@@ -103,7 +103,7 @@ namespace Tests
         [Fact]
         public void EachCharacterKeepsItsOwnCash()
         {
-            using (var game = Hud(""))
+            using (var game = Hud())
             {
                 game.Do("money 7000\ntick 70");
                 GameState.ChangePlayerModel(GameState.Joaat("player_one"));
@@ -119,7 +119,7 @@ namespace Tests
         [Fact]
         public void BustedOrDeadFadesOutAndBringsThePlayerBack()
         {
-            using (var game = Hud(""))
+            using (var game = Hud())
             {
                 GameState.WantedLevel = 3;
                 GameState.IsBusted = true;

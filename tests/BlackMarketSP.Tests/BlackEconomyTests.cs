@@ -8,11 +8,13 @@ namespace Tests
 {
     public class BlackEconomyTests
     {
-        /// <summary>The V Hud inventory file holding the given lines in the starting section.</summary>
-        static (string, string) Inventory(string lines) => (InventoryTests.Inv, "[" + VHud_Mod_LoopConstants.Lg027 + "]\n" + lines + "\n");
-
-        /// <summary>V Hud's inventory menu on the key I.</summary>
-        static readonly (string, string) InventoryKeyI = ("scripts/V_Hud/config.ini", "[ControlSettings]\nspedometertoggletwo=I\n");
+        /// <summary>Starts the scripts and puts the items (that no store sells) into V Hud's inventory.</summary>
+        static GameRun With(System.Type script, params (string Item, int Count)[] items)
+        {
+            var game = new GameRun(new[] { typeof(VHud_Mod), script });
+            foreach (var (item, count) in items) VHud_Mod.Instance.Inventory.AddItem(item, count);
+            return game;
+        }
 
         static string Keys(string key, int n) => string.Concat(Enumerable.Repeat("\nkey " + key, n));
 
@@ -20,7 +22,7 @@ namespace Tests
         public void WeaponShopNeedsTheLicenceSellsAnAttachmentAndAmmoAndLightArmourFromTheInventoryArms()
         {
             WeaponLicenseManager.HasWeaponLicence = false;
-            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(WeaponShop) }, Inventory("Armor Plate Light=1"), InventoryKeyI))
+            using (var game = With(typeof(WeaponShop), ("Armor Plate Light", 1)))
             {
                 game.Do("tick 3\nkey I\ntick 2\nkey Enter\ntick 3\nkey I");
                 Assert.Equal(20, game.Player.Armor);
@@ -40,7 +42,7 @@ namespace Tests
         [Fact]
         public void CraftingRefusesMissingIngredientsThenTurnsThemIntoTheProductAndSavesTheLevel()
         {
-            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(WeaponCraftingSystem) }, Inventory("alum=2\nplastic=5\nmetalscrap=1")))
+            using (var game = With(typeof(WeaponCraftingSystem), ("alum", 2), ("plastic", 5), ("metalscrap", 1)))
             {
                 var items = VHud_Mod.Instance.Inventory.GetItems();
                 game.Do("tick 3\nat 2196.13 5594.23 52.78\nkey E\ntick 2\nkey Right\nkey Enter\ntick 2");
@@ -58,7 +60,7 @@ namespace Tests
         public void BlackMarketOrderIsPaidRaisesTheLevelAndIsCollectedAtThePickup()
         {
             var progress = ("scripts/BlackMarketSP\\Settings.ini", "[Progression_blackmarket]\nXP = 98\n");
-            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(BlackMarketSP.BlackMarketSP) }, progress, Inventory("")))
+            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(BlackMarketSP.BlackMarketSP) }, progress))
             {
                 game.Do("tick 3\nat -1163.78 -1565.84 3.43\nkey E\ntick 40\ntype 100\nkey Left\nkey Left\nkey Tab\nkey Right\nkey Tab" + Keys("Back", 3) + Keys("Left", 21) + "\nkey Return\nkey Escape\ntick 2");
                 Assert.Equal(5000 - 1020 - 21 * 100, game.Money);
@@ -78,7 +80,7 @@ namespace Tests
         [Fact]
         public void BlackMarketBuysItemsFromTheInventoryForItsPriceInItsCurrency()
         {
-            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(BlackMarketSP.BlackMarketSP) }, Inventory("Množstvo Zlata 1=3")))
+            using (var game = With(typeof(BlackMarketSP.BlackMarketSP), ("Množstvo Zlata 1", 3)))
             {
                 var items = VHud_Mod.Instance.Inventory.GetItems();
                 game.Do("tick 3\nat -1163.78 -1565.84 3.43\nkey G\ntick 40\nkey Left\nkey Left\nkey Return\ntick 2");
@@ -90,7 +92,7 @@ namespace Tests
         [Fact]
         public void LaunderingPaysTheDepositLessTheFeeCoolsDownAndMissingTheWindowLosesTheDeposit()
         {
-            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(MoneyLaundering) }, Inventory("Laundry Card=2\nBlack Money=12000")))
+            using (var game = With(typeof(MoneyLaundering), ("Laundry Card", 2), ("Black Money", 12000)))
             {
                 var items = VHud_Mod.Instance.Inventory.GetItems();
                 game.Do("tick 10\nat 456.22 -1317.82 28.25\nkey E\ntick 1370\nkey E\ntick 100");
