@@ -156,7 +156,7 @@ public partial class VHud_Mod : Script
     private float cvd = 2f;
     private bool X;
     private bool x;
-    private List<string> cwc = new List<string> { "Alcohol1", "Alcohol2", "Alcohol3", "Fertilizer", "GreenBottle1", "GreenBottle2", "Axe", "Hammer", "KnockOut", "FullMedkit" };
+    private List<string> cwc = new List<string> { "Alcohol1", "Alcohol2", "Alcohol3", "Fertilizer", "GreenBottle1", "GreenBottle2", "Axe", "Hammer", "KnockOut", "FullMedkit", "Cellphone" };
     private List<string> cwd = new List<string> { "Medkit", "Painkillers1", "Painkillers2", "Adrenaline" };
     private int cvy;
     private int cvz;
@@ -213,9 +213,9 @@ public partial class VHud_Mod : Script
 
     // Config, keys and HUD.
     private string crw = "scripts/V_Hud/config.ini";
-    private Keys csl;
-    private Keys csm;
-    private Keys csp;
+    private Keys csl = Keys.I;
+    private Keys csm = Keys.F12;
+    private Keys csp = Keys.B;
     private Keys csq;
     private bool csn;
     private bool csu;

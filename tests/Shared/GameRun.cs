@@ -55,10 +55,10 @@ namespace Tests
         {
             var started = ScriptDomain.Runners.Select(r => r.Type).ToArray();
             ScriptDomain.AbortAll();
-            // A script's static Instance belongs to this game; the next test's game starts without it.
-            foreach (var instance in started.SelectMany(t => t.Assembly.GetTypes()).Distinct()
-                .Select(t => t.GetProperty("Instance", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)).Where(p => p != null && p.CanWrite))
-                instance.SetValue(null, null);
+            // A script's static Instance and open menu belong to this game; the next test's game starts without them.
+            foreach (var property in started.SelectMany(t => t.Assembly.GetTypes()).Distinct()
+                .SelectMany(t => new[] { "Instance", "IsMenuOpen" }.Select(n => t.GetProperty(n, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))).Where(p => p != null && p.CanWrite))
+                property.SetValue(null, property.PropertyType == typeof(bool) ? (object)false : null);
             Environment.CurrentDirectory = home;
             try { Directory.Delete(Folder, true); } catch (IOException) { }
         }
