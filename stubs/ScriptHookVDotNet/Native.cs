@@ -75,6 +75,7 @@ namespace GTA.Native
             if (value is T v) return v;
             if (value is V3 p3 && t == typeof(Vector3)) return (T)(object)Vector3.Of(p3);
             if (t == typeof(bool)) return (T)(object)(System.Convert.ToInt32(value) != 0);
+            if (t == typeof(uint) && value is int n) return (T)(object)unchecked((uint)n);
             if (t.IsEnum) return (T)Enum.ToObject(t, System.Convert.ToInt32(value));
             if (typeof(Entity).IsAssignableFrom(t)) return (T)(object)Entity.FromHandle(System.Convert.ToInt32(value));
             if (t == typeof(Blip)) return (T)(object)new Blip(System.Convert.ToInt32(value));
