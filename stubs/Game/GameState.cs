@@ -157,6 +157,8 @@ namespace GameStandIn
             if (e == null || e == Player) return;
             e.Exists = false;
             Entities.Remove(handle);
+            // The peds in a deleted vehicle are no longer in it.
+            foreach (var p in Entities.Values) if (p.Vehicle == handle) p.Vehicle = 0;
         }
 
         /// <summary>The game gives the player a new ped of that model (a new handle, default looks) where the old one stood.</summary>

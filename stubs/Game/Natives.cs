@@ -49,9 +49,10 @@ namespace GameStandIn
         static float F(object o) => Convert.ToSingle(o);
         static bool B(object o) => o is bool b ? b : Convert.ToInt32(o) != 0;
         static EntityData E(object o) => GameState.Get(I(o));
-        // Called by the traffic script: the class of a model is the one the game state gives a vehicle of that model
-        // (0, compacts, if none is set; -1 if no vehicle of the model exists).
-        static int ModelClass(object m) { foreach (var e in GameState.Entities.Values) if (e.Kind == EntityKind.Vehicle && e.Model == I(m)) return e.Extra.TryGetValue("class", out var c) ? (int)c : 0; return -1; }
+        // The class the game gives a vehicle model (its VehicleClass number), for the models the shipped lists and the
+        // scripts spawn: motorcycles 8, cycles 13, boats 14, helicopters 15, planes 16; any other model is 0, compacts.
+        static readonly Dictionary<int, int> modelClasses = new Dictionary<int, int>();
+        public static int ModelClass(object m) => modelClasses.TryGetValue(I(m), out var c) ? c : 0;
         static void Set(object o, object v) { if (o is OutValue ov) ov.Value = v; else if (o is IntPtr p && v is int n) System.Runtime.InteropServices.Marshal.WriteInt32(p, n); }
 
         // Text commands: the text begun by BEGIN_TEXT_COMMAND_* and filled by ADD_TEXT_COMPONENT_*.
@@ -101,7 +102,9 @@ namespace GameStandIn
             On("SET_ENTITY_ALPHA", a => { var e = E(a[0]); if (e != null) e.Alpha = I(a[1]); return null; });
             On("GET_ENTITY_HEALTH", a => E(a[0])?.Health ?? 0);
             On("SET_ENTITY_HEALTH", a => { var e = E(a[0]); if (e != null) e.Health = I(a[1]); return null; });
-            On("IS_THIS_MODEL_A_CAR", a => { int c = ModelClass(a[0]); return c >= 0 && c != 8 && (c < 13 || c > 16) && c != 21; });
+            foreach (var (models, c) in new[] { ("bati akuma pcj", 8), ("bmx cruiser", 13), ("dinghy squalo suntrap", 14), ("atag1su", 15), ("il2", 16) })
+                foreach (var model in models.Split(' ')) modelClasses[GameState.Joaat(model)] = c;
+            On("IS_THIS_MODEL_A_CAR", a => { int c = ModelClass(a[0]); return c != 8 && (c < 13 || c > 16); });
             On("IS_THIS_MODEL_A_BIKE", a => ModelClass(a[0]) == 8);
             On("IS_THIS_MODEL_A_BICYCLE", a => ModelClass(a[0]) == 13);
             On("ATTACH_ENTITY_TO_ENTITY", a => { var e = E(a[0]); if (e != null) e.Extra["attachedTo"] = I(a[1]); return null; });

@@ -176,9 +176,9 @@ namespace GTA
         public bool EngineRunning { get => !Data.Extra.ContainsKey("engineOff"); set { if (value) Data.Extra.Remove("engineOff"); else Data.Extra["engineOff"] = true; } }
 #if !V2
         public bool IsEngineRunning { get => EngineRunning; set => EngineRunning = value; }
-        // Called by VHud_Mod: the class is the one the game state gives the vehicle (0, compacts, if none); the gear
-        // follows the speed; the bones sit at the vehicle's position.
-        public VehicleClass ClassType => Data.Extra.TryGetValue("class", out var c) ? (VehicleClass)(int)c : VehicleClass.Compacts;
+        // Called by VHud_Mod: the class is the one the game gives the vehicle's model; the gear follows the speed; the
+        // bones sit at the vehicle's position.
+        public VehicleClass ClassType => (VehicleClass)Natives.ModelClass(Data.Model);
         public int CurrentGear => Speed < 0.1f ? 0 : System.Math.Min(6, 1 + (int)(Speed / 10f));
         public EntityBoneCollection Bones => new EntityBoneCollection(this);
 #endif
