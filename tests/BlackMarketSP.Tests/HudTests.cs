@@ -17,11 +17,9 @@ namespace Tests
         [Fact]
         public void TheHudFollowsTheVehicle()
         {
-            using (var game = Start())
+            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(DealershipMenu) }))
             {
-                var car = GameState.CreateEntity(EntityKind.Vehicle, GameState.Joaat("adder"), new V3(0, 0, 72));
-                game.Player.Vehicle = car.Handle; game.Player.Seat = -1;
-                game.Do("tick 3");
+                game.Do(ActivityTests.TestDrive);
                 float fuel = Field<float>("cuf");
                 game.Do("hold W 60");
                 Assert.True(Field<float>("cuf") < fuel);

@@ -8,18 +8,18 @@ namespace Tests
 {
     public class VehicleSystemsTests
     {
-        static readonly System.Type[] Scripts = { typeof(VHud_Mod), typeof(MileageV) };
+        static readonly System.Type[] Scripts = { typeof(VHud_Mod), typeof(MileageV), typeof(DealershipMenu) };
         static string MileageFile(string name) => Path.Combine(StringTable.GetString30(), StringTable.GetString31(), StringTable.GetString32(), name);
 
-        /// <summary>Seats the player as driver of a new vehicle of the given model and class.</summary>
-        static EntityData Drive(string model, int cls = 0)
-        {
-            var car = GameState.CreateEntity(EntityKind.Vehicle, GameState.Joaat(model), GameState.Player.Position);
-            car.Extra["class"] = cls;
-            GameState.Player.Vehicle = car.Handle;
-            GameState.Player.Seat = -1;
-            return car;
-        }
+        // Host commands that seat the player in a vehicle: a test drive at the car dealership (some car), or one bought at the
+        // dealership that sells it: the electric surge, the bati (motorbike dealership), the dinghy (boat dealership).
+        const string Car = ActivityTests.TestDrive;
+        const string Surge = "money 50000\ntick 5\nat -32.9 -1102.2 26.15\ntick 3\nkey E\ntick 5\nmouse 0.38 0.90\nclick\ntick 3\nmouse 0.90 0.52\nclick\ntick 5";
+        const string Bike = "money 20000\nat 286.74 -1148.27 29.29\ntick 3\nkey E\ntick 5\nmouse 0.90 0.71\nclick\ntick 5";
+        const string Boat = "money 200000\nat 396.64 -1170.72 29.39\ntick 3\nkey E\ntick 5\nmouse 0.11 0.71\nclick\ntick 5";
+
+        /// <summary>Runs the commands that seat the player in a vehicle; the vehicle.</summary>
+        static EntityData Drive(GameRun game, string vehicle) => GameState.Get(game.Do(vehicle).Player.Vehicle);
 
         /// <summary>Starts the scripts and buys the part at that place of the parts shop's list; I opens the inventory.</summary>
         static GameRun WithPart(int index) => new GameRun(Scripts).Do("tick 2\nat 1930.46 3721.23 32.83\ntick 2\nkey E\ntick 2" + string.Concat(Enumerable.Repeat("\nkey Down", index)) + "\nkey Enter\ntick 2\nkey Back\ntick 2");
@@ -29,8 +29,7 @@ namespace Tests
         {
             using (var game = new GameRun(Scripts))
             {
-                var car = Drive("blista");
-                game.Do("tick 2");
+                var car = Drive(game, Car);
                 HudTests.Field<System.Collections.Generic.Dictionary<int, float>>("cum")[car.Handle] = 0.0002f; // a tank nearly empty
                 game.Do("hold W 60\ntick 2");
                 Assert.NotNull(GameState.Waypoint);
@@ -42,17 +41,15 @@ namespace Tests
         [Fact]
         public void TheSeatBeltBucklesAfterTwoSecondsFUnbucklesAndBikesAreNeverBelted()
         {
-            using (var game = new GameRun(Scripts))
+            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(DealershipMenu), typeof(BikeDealershipMenu) }))
             {
-                Drive("blista");
-                game.Do("tick 70");
+                game.Do(Car + "tick 70");
                 Assert.True(game.Player.Extra.ContainsKey("noWindscreenFly"));
                 game.Do("key F\ntick 2");
                 Assert.NotEqual(0, game.Player.Vehicle);
                 game.Do("tick 125");
                 Assert.Equal(0, game.Player.Vehicle);
-                Drive("bati", 8);
-                game.Do("tick 70");
+                game.Do(Bike + "\ntick 70");
                 Assert.False(game.Player.Extra.ContainsKey("noWindscreenFly"));
             }
         }
@@ -76,8 +73,7 @@ namespace Tests
         {
             using (var game = new GameRun(Scripts))
             {
-                Drive("blista");
-                game.Do("tick 3\nphone " + StringTable.GetString143() + "\ntick 2");
+                game.Do(Car + "phone " + StringTable.GetString143() + "\ntick 2");
                 Assert.Equal(9, GameState.ScreenText.Count(t => t.Contains("@0.04,")));
                 game.Do("key Back\ntick 2");
                 Assert.Equal(0, GameState.ScreenText.Count(t => t.Contains("@0.04,")));
@@ -134,22 +130,22 @@ namespace Tests
         [Fact]
         public void ThePumpMenuSellsARepairKitAndABoatAtARefuellingBarrelGetsMethanol()
         {
-            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(DealershipMenu) }))
+            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(DealershipMenu), typeof(BoatDealershipMenu) }))
             {
                 game.Do("tick 5\nat -32.9 -1102.2 26.15\ntick 3\nkey E\ntick 5\nmoney 30000\nmouse 0.90 0.52\nclick\ntick 5");
                 game.Do("prop prop_gas_pump_1b -66 -1757.1 29.47\nat -67 -1757.1 29.47\ntick 2\nkey E\ntick 2\nmouse 0.94 0.63\nclick\nat -80 -1757.1 29.47\ntick 2");
                 Assert.Equal(4000 - 100, game.Money);
                 Assert.Equal(1, VHud_Mod.Instance.playerInventory.GetItems()[sollatix.bct.vO()]);
                 Assert.False(Nozzle(GameState.Get(game.Player.Vehicle)));
-                // A boat (no host input gives one of the boat class) driven 2 km, then at the marina's refuelling barrel.
-                var boat = Drive("dinghy", 14);
+                // A boat bought at the boat dealership, driven 2 km, then at the marina's refuelling barrel.
+                var boat = Drive(game, Boat);
                 game.Do("hold W 3200\nat -804.7 -1500.0 0.1\ntick 2");
                 Assert.Contains(LanguageManager.GetConnectrefuelingbarrel(), string.Concat(GameState.ScreenText));
                 var fuel = HudTests.Field<System.Collections.Generic.Dictionary<int, float>>("cum");
                 float tank = fuel[boat.Handle];
                 game.Do("key E\ntick 2" + string.Concat(Enumerable.Repeat("\nkey Up", 20)) + "\nkey Enter\ntick 2");
                 Assert.Contains("<" + sollatix.bct.aHk() + ">@0.88,0.35", GameState.ScreenText);
-                int steps = (3900 - game.Money) / 5;
+                int steps = (75000 - game.Money) / 5;
                 game.Do("tick 900");
                 Assert.True(steps > 0);
                 Assert.Equal(tank + steps * 0.05f, fuel[boat.Handle], 3);
@@ -162,9 +158,8 @@ namespace Tests
         {
             using (var game = new GameRun(Scripts))
             {
-                var car = Drive("blista");
-                game.Do("tick 2");
-                game.Player.Vehicle = 0;
+                var car = Drive(game, Car);
+                game.Do("tick 70\nkey F\ntick 125"); // out of the car as the type-1 seat belt lets the driver out
                 VHud_Mod.Instance.playerInventory.GetItems()["Jerry Can"] = 1;
                 game.Do("tick 2\nhold E 160\ntick 2");
                 var fuel = HudTests.Field<System.Collections.Generic.Dictionary<int, float>>("cum");
@@ -178,9 +173,7 @@ namespace Tests
         {
             using (var game = new GameRun(Scripts))
             {
-                // No shipped dealership list sells an electric car: one of the HUD's default electric models.
-                var car = Drive(VHud_Mod_LoopConstants.Lg048);
-                game.Do("tick 2");
+                var car = Drive(game, Surge);
                 var battery = HudTests.Field<System.Collections.Generic.Dictionary<int, float>>("cus");
                 float full = battery[car.Handle];
                 game.Do("hold W 300\nat 164.59 -1558.05 28.26\ntick 2");
@@ -189,7 +182,7 @@ namespace Tests
                 Assert.Contains(LanguageManager.GetSuperchargerMenu(), string.Concat(GameState.ScreenText));
                 game.Do("key E\ntick 2" + string.Concat(Enumerable.Repeat("\nkey Up", 20)) + "\nkey Enter\ntick 2");
                 Assert.Contains("<" + sollatix.bct.aHM() + ">@0.88,0.35", GameState.ScreenText);
-                int steps = 5000 - game.Money;
+                int steps = 12000 - game.Money;
                 game.Do("tick 1300");
                 Assert.True(steps > 0 && charge + steps * 0.05f > 0.95f);
                 Assert.Equal(charge + steps * 0.05f, battery[car.Handle], 3);
@@ -202,8 +195,7 @@ namespace Tests
         {
             using (var game = new GameRun(Scripts))
             {
-                Drive("blista");
-                game.Do("tick 2");
+                game.Do(Car);
                 VHud_Mod.Instance.ApplySpeedometerPreset(VHud_Mod.SpeedometerPresetType.SpeedometerPreThree);
                 game.Do("down W\ntick 2");
                 Assert.Contains("45@0.50,0.83", GameState.ScreenText);
@@ -218,8 +210,7 @@ namespace Tests
         {
             using (var game = WithPart(4)) // brake pads
             {
-                Drive("blista");
-                game.Do("tick 3");
+                game.Do(Car);
                 var state = ((System.Collections.Generic.Dictionary<string, MileageV.VehState>)typeof(MileageV).GetField("_tempStates", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(MileageV.Instance)).Values.Single();
                 state.BrakeWear = 0.9f;
                 game.Do("key I\ntick 2\nkey Enter\ntick 100");
@@ -237,9 +228,10 @@ namespace Tests
         {
             using (var game = WithPart(8)) // the car jack
             {
-                var p = game.Player.Position;
-                var car = GameState.CreateEntity(EntityKind.Vehicle, GameState.Joaat("blista"), new V3(p.X, p.Y + 3, p.Z));
-                game.Do("tick 3\nkey I\ntick 2\nkey Enter\ntick 3\nkey Enter\ntick 150");
+                var car = Drive(game, Car);
+                var p = car.Position;
+                // Out of the car as the type-1 seat belt lets the driver out, then 3 m behind it.
+                game.Do(System.FormattableString.Invariant($"tick 70\nkey F\ntick 125\nat {p.X} {p.Y - 3} {p.Z}\nkey I\ntick 2\nkey Enter\ntick 3\nkey Enter\ntick 150"));
                 Assert.Equal(p.Z + 0.28f, car.Position.Z, 3);
                 game.Do("key I\ntick 2\nkey Enter\ntick 3\nkey Down\nkey Enter\ntick 150");
                 Assert.True(car.Position.Z < p.Z + 0.1f);
@@ -251,8 +243,7 @@ namespace Tests
         {
             using (var game = new GameRun(Scripts))
             {
-                Drive("blista");
-                game.Do("tick 5");
+                game.Do(Car + "tick 2");
                 string header = GameState.ScreenText.Single(t => t.EndsWith("@0.50,0.05"));
                 game.Do("key F12\ntick 2\nkey Up\ntick 1\nkey Up\ntick 1\nkey Up\ntick 1\nkey Up\ntick 1\nkey Return\ntick 2");
                 for (int i = 0; i < 6; i++) game.Do("key Down\ntick 1");
@@ -269,8 +260,7 @@ namespace Tests
         {
             using (var game = new GameRun(Scripts))
             {
-                Drive("blista");
-                game.Do("tick 2\nkey F12\ntick 2\nkey Up\ntick 1\nkey Up\ntick 1\nkey Up\ntick 1\nkey Up\ntick 1\nkey Return\ntick 2\nkey Right\ntick 2\nkey F12\ntick 70");
+                game.Do(Car + "key F12\ntick 2\nkey Up\ntick 1\nkey Up\ntick 1\nkey Up\ntick 1\nkey Up\ntick 1\nkey Return\ntick 2\nkey Right\ntick 2\nkey F12\ntick 70");
                 Assert.False(game.Player.Extra.ContainsKey("noWindscreenFly"));
                 game.Do("key B\ntick 2");
                 Assert.True(game.Player.Extra.ContainsKey("noWindscreenFly"));
@@ -284,8 +274,7 @@ namespace Tests
         {
             using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(DealershipMenu) }))
             {
-                game.Do("money 50000\ntick 5\nat -32.9 -1102.2 26.15\ntick 3\nkey E\ntick 5\nmouse 0.38 0.90\nclick\ntick 3\nmouse 0.90 0.52\nclick\ntick 5");
-                var car = GameState.Get(game.Player.Vehicle);
+                var car = Drive(game, Surge);
                 Assert.Equal(GameState.Joaat("surge"), car.Model);
                 Assert.Contains(GameState.ScreenText, t => t.StartsWith("<battery_icon>"));
                 var battery = HudTests.Field<System.Collections.Generic.Dictionary<int, float>>("cus");
