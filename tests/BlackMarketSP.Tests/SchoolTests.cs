@@ -7,9 +7,6 @@ namespace Tests
 {
     public class SchoolTests
     {
-        static string Quiz(string section, string question, string correct, int count, string letters = "A B C D") =>
-            string.Concat(Enumerable.Range(1, count).Select(i => $"[{section}{i}]\n{question}=Q{i}\n" + string.Concat(letters.Split(' ').Select(l => $"{l}={l}\n")) + $"{correct}=A\n"));
-
         /// <summary>The item was granted and saved in the inventory file.</summary>
         static bool Owns(string item) => System.IO.File.ReadAllText(InventoryTests.Inv).Contains(item + "=1");
 
@@ -37,10 +34,17 @@ namespace Tests
                 "-215.84 1112.23 555.94", "287.41 2293.59 359.82", "812.76 3004.02 142.8", "1319.54 3146.92 39.42", "1779.83 3259.92 40.93",
                 "1732.02 3309.42 40.22", "1718.04 3254.28 40.14", "1344.54 3153.72 39.41", "1118.35 3093.09 50.32", "951.91 3050.51 69.14",
                 "621.67 3137.65 138.67", "681.22 3881.52 216.49", "1177.27 4344.75 185", "1639.39 4574.31 90", "1970.58 4732.77 44", "2125.72 4805.75 40.2" };
-            string ini = Quiz("Plane", "Question", "Answer", 10);
-            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(FlightSchoolScript) }, (@"scripts\FlightSchool.ini", ini)))
+            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(FlightSchoolScript) }))
             {
-                game.Do("tick 5\nat -906.78 -2978.55 13.99\ntick 2\nkey E\ntick 1\nkey Down\nkey Enter" + string.Concat(Enumerable.Repeat("\nkey Enter", 10)));
+                game.Do("tick 5\nat -906.78 -2978.55 13.99\ntick 2\nkey E\ntick 1\nkey Down\nkey Enter");
+                // The built-in plane questions, shuffled: the right answer is the second but for these three.
+                var theory = new[] { ("параллакс", 0), ("Правые", 2), ("верхнее крыло", 3) };
+                for (int i = 0; i < 10; i++)
+                {
+                    int answer = theory.Where(t => GameState.ScreenText.Any(s => s.Contains(t.Item1))).Select(t => t.Item2).DefaultIfEmpty(1).First();
+                    game.Do(string.Concat(Enumerable.Repeat("key Down\n", answer)) + "key Enter");
+                }
+                Assert.Contains("Correct answers: 10/10", game.Output);
                 game.Do("tick 2\nkey E\ntick 1\nkey Enter\ntick 40\nhold W 2" + string.Concat(route.Select(p => $"\nat {p}\ntick 1")) + "\nkey E\ntick 1");
                 Assert.Contains("Plane flight completed!", game.Output);
                 Assert.True(Owns(sollatix.bct.vr()));
@@ -50,10 +54,12 @@ namespace Tests
         [Fact]
         public void BoatSchoolTheoryByContextThenPaidPracticalHitRetryAndDocking()
         {
-            string ini = Quiz("Boat", "Question", "Correct", 10);
-            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(BoatSchoolSP) }, (@"scripts\VHud.ini", ini)))
+            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(BoatSchoolSP) }))
             {
-                game.Do("money 40000\ntick 5\nat -332.47 -2792.8 5\ntick 2\nkey E" + string.Concat(Enumerable.Repeat("\nkey E", 10)) + "\ntick 2");
+                game.Do("money 40000\ntick 5\nat -332.47 -2792.8 5\ntick 2\nkey E\ntick 1");
+                // The built-in questions, shuffled: the right answer is the second but for these two.
+                for (int i = 0; i < 10; i++)
+                    game.Do((GameState.ScreenText.Any(s => s.Contains("per mile") || s.Contains("What is a mooring")) ? "" : "key Down\n") + "key E\ntick 1");
                 Assert.Contains("You passed the theory test with 10/10 correct answers.", game.Output);
                 Assert.Equal(40000, game.Money);
                 game.Do("key E\ntick 40");
