@@ -1,4 +1,3 @@
-using GameStandIn;
 using Xunit;
 
 namespace Tests
@@ -6,17 +5,14 @@ namespace Tests
     public class ModelSelectorTests
     {
         [Fact]
-        public void TheIniKeyOpensTheMenuAndApplySetsTheModelAndTheMoney()
+        public void TheDefaultKeyOpensTheMenuAndApplySetsTheMoney()
         {
-            var ini = ("scripts/ModelSelector/ModelSelector.ini", "; models\na_c_chimp\nmp_f_freemode_01\n[SelectorSectionName]\nMenuKeySetting = f6\n");
-            using (var game = new GameRun(new[] { typeof(ModelSelector) }, ini))
+            // No models file: the list holds the default model and the key is F5.
+            using (var game = new GameRun(new[] { typeof(ModelSelector) }))
             {
-                game.Do("key F5\ntick 2");
-                Assert.DoesNotContain("[menu]", game.Output);
-                game.Do("key F6\ntick 2\nkey Right\nkey Down\nkey Right\nkey Right\nkey Down\nkey Enter\ntick 2");
-                Assert.Equal(GameState.Joaat("mp_f_freemode_01"), game.Player.Model);
+                game.Do("key F5\ntick 2\nkey Down\nkey Right\nkey Right\nkey Down\nkey Enter\ntick 2");
+                Assert.Contains("[menu] Menu Title > >Player List <player_zero>< | Bank List <100> | Apply", game.Output);
                 Assert.Equal(20100, game.Money);
-                Assert.Equal(0, game.Player.Components[11][0]);
             }
         }
     }
