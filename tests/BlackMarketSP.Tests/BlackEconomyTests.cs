@@ -59,17 +59,17 @@ namespace Tests
         [Fact]
         public void BlackMarketOrderIsPaidRaisesTheLevelAndIsCollectedAtThePickup()
         {
-            var progress = ("scripts/BlackMarketSP\\Settings.ini", "[Progression_blackmarket]\nXP = 98\n");
-            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(BlackMarketSP.BlackMarketSP) }, progress))
+            // 50 of the item that gives 2 XP reach the 100 XP of level 2.
+            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(BlackMarketSP.BlackMarketSP) }))
             {
-                game.Do("tick 3\nat -1163.78 -1565.84 3.43\nkey E\ntick 40\ntype 100\nkey Left\nkey Left\nkey Tab\nkey Right\nkey Tab" + Keys("Back", 3) + Keys("Left", 21) + "\nkey Return\nkey Escape\ntick 2");
-                Assert.Equal(5000 - 1020 - 21 * 100, game.Money);
+                game.Do("money 60000\ntick 3\nat -1163.78 -1565.84 3.43\nkey E\ntick 40\ntype 100" + Keys("Left", 51) + "\nkey Tab\nkey Right\nkey Tab" + Keys("Back", 3) + Keys("Left", 21) + "\nkey Return\nkey Escape\ntick 2");
+                Assert.Equal(60000 - 50 * 1020 - 21 * 100, game.Money);
                 string saved = game.Read("scripts/BlackMarketSP\\Settings.ini");
                 Assert.Contains("XP = 100", saved);
                 Assert.Contains("Level = 2", saved);
                 var route = GameState.Blips.Values.Single(b => b.Exists && b.Route);
                 game.Do($"at {route.Position.X} {route.Position.Y} {route.Position.Z}\nkey E\ntick 5\nkey E\ntick 5");
-                Assert.Equal(1, VHud_Mod.Instance.Inventory.GetItems()["Množstvo Zlata 100"]);
+                Assert.Equal(50, VHud_Mod.Instance.Inventory.GetItems()["Množstvo Zlata 100"]);
                 Assert.Equal(21, VHud_Mod.Instance.Inventory.GetItems()["Množstvo Zlata 1"]);
                 Assert.DoesNotContain(GameState.Entities.Values, e => e.Kind == EntityKind.Ped && e.Model == GameState.Joaat("p_gold_pocket_watch_01_s"));
                 Assert.DoesNotContain(route, GameState.Blips.Values);
