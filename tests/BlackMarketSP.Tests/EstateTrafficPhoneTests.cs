@@ -81,9 +81,9 @@ namespace Tests
         }
 
         // The phone opens only with its item in the inventory: the Cellphone, the store's 11th item (second row, fifth).
-        static GameRun WithPhone(System.Type[] scripts, params (string, string)[] files)
+        static GameRun WithPhone(System.Type[] scripts)
         {
-            var game = new GameRun(scripts, files);
+            var game = new GameRun(scripts);
             InventoryTests.Buy(game, "key Down\nkey Right\nkey Right\nkey Right\nkey Right\nkey Enter");
             return game;
         }
@@ -130,18 +130,18 @@ namespace Tests
         [Fact]
         public void CallingTheServiceContactsShowsTheFineThenPaysItThroughTrafficControl()
         {
-            var fines = (Fines, "[0x0D7114C9]\nSpeedCamera = 300\ncompletion_date = 01/01/2013 12:06:00\n");
-            using (var game = WithPhone(new[] { typeof(VHud_Mod), typeof(SPPhone), typeof(TrafficControl) }, fines))
+            using (var game = WithPhone(new[] { typeof(VHud_Mod), typeof(SPPhone), typeof(TrafficControl), typeof(DealershipMenu) }))
             {
+                game.Do(ActivityTests.TestDrive + "at -276.906 -1529.573 27\nroad -276.906 -1529.573 27 50 258\nhold W 20\ntick 100"); // fined 250 for speeding
                 game.Do(OpenPhone + "key Enter\ntick 2\nkey Down\ntick 2\nkey Down\ntick 2\nkey Enter\ntick 5");
                 System.Threading.Thread.Sleep(6200); // a call lasts 6 s of real time
                 game.Do("tick 80");
-                Assert.Contains("[notify] SDH | Picture | ~r~300 REGISTRADO", game.Output);
+                Assert.Contains("[notify] SDH | Picture | ~r~250 REGISTRADO", game.Output);
                 Assert.Equal(5000 - 100 - 5, game.Money);
                 game.Do(OpenPhone + "key Enter\ntick 2\nkey Down\ntick 2\nkey Enter\ntick 5");
                 System.Threading.Thread.Sleep(6200);
                 game.Do("tick 80");
-                Assert.Equal(5000 - 100 - 5 - 315, game.Money);
+                Assert.Equal(5000 - 100 - 5 - 262, game.Money);
                 Assert.Contains("SpeedCamera = 0", game.Read(Fines));
             }
         }
@@ -150,7 +150,7 @@ namespace Tests
         // Each key (or "type TEXT", confirmed with Enter) followed by a few frames.
         static string Press(params string[] keys) => string.Concat(Array.ConvertAll(keys, k => (k.StartsWith("type ") ? k + "\nkey Enter" : "key " + k) + "\ntick 3\n"));
         static string Screen => string.Join(" | ", GameState.ScreenText);
-        static GameRun Phone(params (string, string)[] files) => WithPhone(PhoneScripts, files);
+        static GameRun Phone() => WithPhone(PhoneScripts);
 
         [Fact]
         public void AClockAlarmIsAddedSwitchedOffAndDeleted()
@@ -216,9 +216,9 @@ namespace Tests
         [Fact]
         public void AnEditedNoteIsSavedInPlace()
         {
-            using (var game = Phone(("scripts/SPPhone/notes.ini", "[0]\nTitle=MILK\nNoteContent=\n")))
+            using (var game = Phone())
             {
-                game.Do(OpenPhone + Press("Right", "Right", "Enter", "Down", "Enter", "Enter", "type bread", "Up", "Enter"));
+                game.Do(OpenPhone + Press("Right", "Right", "Enter", "Enter", "Enter", "type milk", "Up", "Enter", "Down", "Enter", "Enter", "type bread", "Up", "Enter"));
                 Assert.Equal("[0]\nTitle=BREAD\nNoteContent=\n", game.Read("scripts/SPPhone/notes.ini").Replace("\r", ""));
             }
         }
