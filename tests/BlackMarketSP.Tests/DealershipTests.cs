@@ -8,8 +8,6 @@ namespace Tests
 {
     public class DealershipTests
     {
-        static readonly (string, string) cars = ("Scripts/VHud_Data/DealershipCategories/Sedan.txt", "Asterope,Karin Asterope,asterope,26000\n");
-
         static bool Spawned(string model) => GameState.Entities.Values.Any(e => e.Kind == EntityKind.Vehicle && e.Model == GameState.Joaat(model));
 
         [Fact]
@@ -28,7 +26,7 @@ namespace Tests
         [Fact]
         public void BuyingACarRefusesTooLittleMoneyThenPaysWithTheChosenColourAndPlate()
         {
-            using (var game = new GameRun(new[] { typeof(DealershipMenu) }, cars))
+            using (var game = new GameRun(new[] { typeof(DealershipMenu) }))
             {
                 game.Do("tick 5\nat -32.9 -1102.2 26.15\ntick 3\nkey E\ntick 5\nmouse 0.90 0.52\nclick\ntick 3");
                 Assert.Contains("Pas assez d'argent", game.Output);
@@ -45,7 +43,7 @@ namespace Tests
         [Fact]
         public void ATestDriveEndsAfterAMinuteAndReopeningShowsThePreviewAgain()
         {
-            using (var game = new GameRun(new[] { typeof(DealershipMenu) }, cars))
+            using (var game = new GameRun(new[] { typeof(DealershipMenu) }))
             {
                 game.Do("tick 5\nat -32.9 -1102.2 26.15\ntick 3\nkey E\ntick 5\nmouse 0.90 0.45\nclick\ntick 3");
                 Assert.True(Spawned("asterope") && GameState.Get(game.Player.Vehicle) != null);
@@ -115,13 +113,12 @@ namespace Tests
         [Fact]
         public void SellingARecordedVehiclePaysItsListedPriceForItsHealth()
         {
-            var prices = (Path.Combine(sollatix.bct.cT(), sollatix.bct.ab() + sollatix.bct.ct()), "BMX,BMX,bmx,1000\n");
-            using (var game = new GameRun(new[] { typeof(Bicycledealership), typeof(SellVehicle) }, prices))
+            using (var game = new GameRun(new[] { typeof(Bicycledealership), typeof(SellVehicle) }))
             {
                 game.Do("tick 5\nat -1108.34 -1693.13 4.37\ntick 3\nkey E\ntick 3\nmouse 0.90 0.71\nclick\ntick 5");
                 int bike = game.Player.Vehicle;
                 game.Do("at 1224.73 2725.33 36.90\ntick 2\nkey E\ntick 3");
-                Assert.Equal(4200 + 950, game.Money);
+                Assert.Equal(4200 + 760, game.Money); // 95% of the shipped list's 800
                 Assert.Null(GameState.Get(bike));
                 Assert.DoesNotContain(VHud.VHud.AttachedVehicles.Keys, v => v.Handle == bike);
             }
