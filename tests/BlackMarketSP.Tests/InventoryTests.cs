@@ -14,12 +14,11 @@ namespace Tests
         internal static readonly string Inv = Path.Combine(bct.CD(), bct.Cd(), bct.abT());
         static readonly string FridgeIni = Path.Combine(bct.CD(), bct.aRZ());
 
-        static GameRun Hud(params System.Type[] more) => Hud(new (string, string)[0], more);
-        static GameRun Hud((string, string)[] files, params System.Type[] more)
+        static GameRun Hud(params System.Type[] more)
         {
             var scripts = new System.Collections.Generic.List<System.Type> { typeof(VHud_Mod) };
             scripts.AddRange(more);
-            return new GameRun(scripts.ToArray(), files);
+            return new GameRun(scripts.ToArray());
         }
 
         // The store, pharmacy and trash zones are checked twice a second of real time.
@@ -62,9 +61,11 @@ namespace Tests
         [Fact]
         public void ADrinkGoesIntoTheFridgeAndComesBackAndF10DoesNotKeepAMovedFridge()
         {
-            var ini = (FridgeIni, "[" + bct.are() + "]\nbox=10,10,72\n");
-            using (var game = Hud(new[] { ini }, typeof(FridgeReplacerMod.FridgeReplacer)))
+            using (var game = Hud(typeof(FridgeReplacerMod.FridgeReplacer)))
             {
+                // The user adds a fridge to the settings file (the user's own, written on the first start); F10 reads it.
+                File.AppendAllText(FridgeIni, "[" + bct.are() + "]\nbox=10,10,72\n");
+                game.Do("key F10\ntick 2");
                 Buy(game, "key Enter\nkey Enter");
                 string owner = VHud_Mod.Instance.GetCurrentPedDisplayName() + bct.arF();
                 game.Do("at 10 10 72\ntick 5\nkey I\ntick 2\nkey Enter\ntick 2\nkey I\ntick 2");
