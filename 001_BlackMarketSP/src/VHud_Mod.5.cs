@@ -218,9 +218,9 @@ public partial class VHud_Mod : Script
         {
             if (vehicle.ClassType == VehicleClass.Helicopters || vehicle.ClassType == VehicleClass.Planes)
             {
-                // Aircraft fuel is drained by HandleAircraftFuel, then read. The shared dictionary
-                // is keyed by vehicle handle.
-                HandleAircraftFuel(vehicle);
+                // Aircraft fuel is only read here and is drained by HandleAircraftFuel. The shared
+                // dictionary is keyed by vehicle handle, and an aircraft not yet tracked shows as
+                // full.
                 cuf = cum.TryGetValue(vehicle.Handle, out float heldFuelPercent) ? heldFuelPercent * 1f : 1.0f;
                 return; // **确保直升机和飞机的计算过程不会被后续逻辑影响**
             }
