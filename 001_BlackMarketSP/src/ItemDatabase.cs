@@ -87,6 +87,7 @@ public static class ItemDatabase
             {"FullMedkit", 10},
             {"GasTank", 0},
             {"Cellphone", 100},
+            {"Jerry Can", 50},
             {"PhoneCoin", 5000}
         };
 

@@ -156,7 +156,7 @@ public partial class VHud_Mod : Script
     private float cvd = 2f;
     private bool X;
     private bool x;
-    private List<string> cwc = new List<string> { "Alcohol1", "Alcohol2", "Alcohol3", "Fertilizer", "GreenBottle1", "GreenBottle2", "Axe", "Hammer", "KnockOut", "FullMedkit", "Cellphone" };
+    private List<string> cwc = new List<string> { "Alcohol1", "Alcohol2", "Alcohol3", "Fertilizer", "GreenBottle1", "GreenBottle2", "Axe", "Hammer", "KnockOut", "FullMedkit", "Cellphone", "Jerry Can" };
     private List<string> cwd = new List<string> { "Medkit", "Painkillers1", "Painkillers2", "Adrenaline" };
     private int cvy;
     private int cvz;

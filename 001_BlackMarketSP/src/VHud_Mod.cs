@@ -133,10 +133,10 @@ public partial class VHud_Mod : Script
     private bool _editFlag11;
     private bool _editFlag12;
     private float _editValue;
-    public bool isHealthBarVisible;
-    public bool isArmourBarVisible;
-    public bool isHungerBarVisible;
-    public bool isThirstBarVisible;
+    public bool isHealthBarVisible = true;
+    public bool isArmourBarVisible = true;
+    public bool isHungerBarVisible = true;
+    public bool isThirstBarVisible = true;
     public bool isFuelBarVisible;
     public bool isSeatBeltVisible;
     public bool isEngineVisible;

@@ -121,6 +121,7 @@ namespace GameStandIn
                 Player = CreateEntity(EntityKind.Ped, Joaat("player_zero"), new V3(0, 0, 72));
                 Player.Persistent = true;
                 Interiors.Clear(); Roads.Clear();
+                BustedAt = 0; disabledControls.Clear(); enabledControls.Clear(); allControlsDisabled = false;
             }
         }
 
@@ -130,13 +131,19 @@ namespace GameStandIn
         public static int Joaat(string text)
         {
             uint h = 0;
-            foreach (char c in (text ?? "").ToLowerInvariant())
+            string name = (text ?? "").ToLowerInvariant();
+            foreach (char c in name)
             {
                 h += c; h += h << 10; h ^= h >> 6;
             }
             h += h << 3; h ^= h >> 11; h += h << 15;
+            lock (modelNames) modelNames[unchecked((int)h)] = name;
             return unchecked((int)h);
         }
+
+        /// <summary>The names hashed so far, by hash: every a_c_ model is an animal in the game.</summary>
+        static readonly Dictionary<int, string> modelNames = new Dictionary<int, string>();
+        public static bool IsAnimal(int model) { lock (modelNames) return modelNames.TryGetValue(model, out var n) && n.StartsWith("a_c_"); }
 
         public static EntityData CreateEntity(EntityKind kind, int model, V3 pos, float heading = 0f)
         {
@@ -181,6 +188,20 @@ namespace GameStandIn
         {
             Player.Dead = false;
             Player.Health = Player.MaxHealth;
+            Player.Vehicle = 0;
+            Player.Position = Hospital;
+        }
+
+        // Where the game puts the player back after a death (a hospital) and an arrest (a police station), a few seconds later.
+        public static readonly V3 Hospital = new V3(298.67f, -584.46f, 43.26f), PoliceStation = new V3(432.3f, -981.6f, 30.7f);
+        public const int RespawnMs = 5000;
+        public static int BustedAt;
+
+        /// <summary>The player is arrested: the game ends the arrest at a police station after RespawnMs.</summary>
+        public static void Arrest()
+        {
+            IsBusted = true;
+            BustedAt = GameTime;
         }
 
         public static BlipData CreateBlip(V3 pos, int entity = 0)
@@ -234,6 +255,14 @@ namespace GameStandIn
         public static bool IsControlJustPressed(int control) => ControlsDown.Contains(control) && !controlsBefore.Contains(control);
         public static bool IsControlJustReleased(int control) => !ControlsDown.Contains(control) && controlsBefore.Contains(control);
 
+        // The controls scripts disable this frame (DISABLE_CONTROL_ACTION ...): the game does not act on them.
+        static readonly HashSet<int> disabledControls = new HashSet<int>(), enabledControls = new HashSet<int>();
+        static bool allControlsDisabled;
+        public static void DisableControl(int control) { disabledControls.Add(control); enabledControls.Remove(control); }
+        public static void EnableControl(int control) { disabledControls.Remove(control); enabledControls.Add(control); }
+        public static void DisableAllControls(bool disable) { allControlsDisabled = disable; disabledControls.Clear(); enabledControls.Clear(); }
+        static bool IsControlEnabled(int control) => !disabledControls.Contains(control) && (!allControlsDisabled || enabledControls.Contains(control));
+
         public static float ControlNormal(int control)
         {
             switch (control)
@@ -260,7 +289,12 @@ namespace GameStandIn
                 ScreenText.Clear();
                 helpShownThisFrame = false;
                 // The game starts the engine of the player's vehicle when the driver accelerates.
-                if (Get(Player.Vehicle) is EntityData driven && Player.Seat == -1 && ControlsDown.Contains(71)) driven.Extra.Remove("engineOff");
+                if (Get(Player.Vehicle) is EntityData driven && Player.Seat == -1 && ControlsDown.Contains(71) && !driven.Extra.ContainsKey("noAutoStart")) driven.Extra.Remove("engineOff");
+                // A dead player is respawned at a hospital, an arrested one let go at a police station, a few seconds later.
+                if (!Player.Dead) Player.Extra.Remove("diedAt");
+                else if (!Player.Extra.TryGetValue("diedAt", out var died)) Player.Extra["diedAt"] = GameTime;
+                else if (GameTime - (int)died >= RespawnMs) Respawn();
+                if (IsBusted && GameTime - BustedAt >= RespawnMs) { IsBusted = false; Player.Vehicle = 0; Player.Position = PoliceStation; }
                 // The game remembers the vehicle the player was last in.
                 if (Player.Vehicle != 0) Player.Extra["lastVehicle"] = Player.Vehicle;
                 // The driver's accelerating moves a running vehicle forward at 20 m/s; it stops when the driver lets go.
@@ -286,6 +320,18 @@ namespace GameStandIn
         {
             lock (Lock)
             {
+                // The game acts on the controls that scripts left enabled this frame: the exit control gets the player out of a
+                // vehicle, the attack control fires the weapon in hand while aiming on foot.
+                var car = Get(Player.Vehicle);
+                if (car != null && IsControlJustPressed(75) && IsControlEnabled(75))
+                {
+                    Player.Vehicle = 0;
+                    Player.Seat = -2;
+                    double r = car.Heading * Math.PI / 180;
+                    Player.Position = new V3(car.Position.X - 1.5f * (float)Math.Cos(r), car.Position.Y - 1.5f * (float)Math.Sin(r), car.Position.Z);
+                }
+                else if (car == null && !Player.Dead && IsControlJustPressed(24) && IsControlPressed(25) && IsControlEnabled(24) && IsControlEnabled(25)) Fire();
+                disabledControls.Clear(); enabledControls.Clear(); allControlsDisabled = false;
                 string screen = string.Join(" | ", ScreenText);
                 if (screen != lastScreen)
                 {
@@ -294,6 +340,41 @@ namespace GameStandIn
                 }
                 if (!helpShownThisFrame) lastHelp = "";
             }
+        }
+
+        // Weapons by the game's weapon names: melee weapons reach an arm's length, sniper rifles far, other guns 150 m.
+        static readonly HashSet<uint> melee = Hashes("knife dagger bat bottle crowbar flashlight golfclub hammer hatchet knuckle machete switchblade nightstick wrench battleaxe poolcue stone_hatchet");
+        static readonly HashSet<uint> snipers = Hashes("sniperrifle heavysniper heavysniper_mk2 marksmanrifle marksmanrifle_mk2 musket");
+        static HashSet<uint> Hashes(string names) => new HashSet<uint>(names.Split(' ').Select(n => unchecked((uint)Joaat("weapon_" + n))));
+        public const uint Unarmed = 0xA2719263;
+
+        /// <summary>The player fires the weapon in hand: a gun spends a round; the nearest living ped within 10 degrees of where the
+        /// player faces and within the weapon's reach is killed, the player its killer and the weapon its cause of death.</summary>
+        static void Fire()
+        {
+            uint weapon = Player.Extra.TryGetValue("weapon", out var w) ? Convert.ToUInt32(w) : Unarmed;
+            if (weapon == Unarmed) return;
+            string ammo = "ammo:" + weapon;
+            if (!melee.Contains(weapon))
+            {
+                if (!Player.Extra.TryGetValue(ammo, out var rounds) || (int)rounds <= 0) return;
+                Player.Extra[ammo] = (int)rounds - 1;
+            }
+            float reach = melee.Contains(weapon) ? 2f : snipers.Contains(weapon) ? 1000f : 150f;
+            double r = Player.Heading * Math.PI / 180;
+            float fx = -(float)Math.Sin(r), fy = (float)Math.Cos(r);
+            var target = Entities.Values.Where(e => e.Exists && e.Kind == EntityKind.Ped && e != Player && !e.Dead && e.Vehicle == 0)
+                .Where(e => Player.Position.DistanceTo(e.Position) <= reach)
+                .Where(e =>
+                {
+                    float dx = e.Position.X - Player.Position.X, dy = e.Position.Y - Player.Position.Y, d = (float)Math.Sqrt(dx * dx + dy * dy);
+                    return d > 0 && (dx * fx + dy * fy) / d >= Math.Cos(10 * Math.PI / 180);
+                })
+                .OrderBy(e => Player.Position.DistanceTo(e.Position)).FirstOrDefault();
+            if (target == null || target.Invincible) return;
+            target.Health = 0;
+            target.Extra["killer"] = Player.Handle;
+            target.Extra["causeOfDeath"] = weapon;
         }
 
         public static DayOfWeek DayOfWeek => (DayOfWeek)((int)(ClockMinutes / 1440) % 7);
@@ -306,6 +387,8 @@ namespace GameStandIn
             var sb = new StringBuilder();
             sb.Append($"[state] frame {Frame} time {GameTime} clock day {(int)(ClockMinutes / 1440)} {ClockHour:00}:{ClockMinute:00} ");
             sb.Append($"player model {p.Model} at {p.Position} heading {p.Heading:0.#} health {p.Health} armour {p.Armor} money {PlayerMoney} wanted {WantedLevel}");
+            if (p.Dead) sb.Append(" dead");
+            if (IsBusted) sb.Append(" arrested");
             if (p.Vehicle != 0) sb.Append($" vehicle {p.Vehicle}");
             if (p.Components.Count > 0) sb.Append(" components " + string.Join(" ", p.Components.OrderBy(c => c.Key).Select(c => $"{c.Key}:{c.Value[0]},{c.Value[1]}")));
             if (p.Props.Count > 0) sb.Append(" props " + string.Join(" ", p.Props.OrderBy(c => c.Key).Select(c => $"{c.Key}:{c.Value[0]},{c.Value[1]}")));
@@ -319,7 +402,8 @@ namespace GameStandIn
         public static readonly List<(V3 Centre, float Radius)> Interiors = new List<(V3, float)>();
         public static int InteriorAt(V3 p) => Interiors.FindIndex(i => i.Centre.DistanceTo(p) <= i.Radius) + 1;
         // The map's roads (the host's road command lays one): a point within a road's radius of its centre is on it, its
-        // node has the road's flags.
-        public static readonly List<(V3 Centre, float Radius, int Flags)> Roads = new List<(V3, float, int)>();
+        // node has the road's flags; a road with a heading is one-way, its traffic going that way.
+        public static readonly List<(V3 Centre, float Radius, int Flags, float? Heading)> Roads = new List<(V3, float, int, float?)>();
+        public static int RoadAt(V3 p) => Roads.FindIndex(r => r.Centre.DistanceTo(p) <= r.Radius);
     }
 }

@@ -149,6 +149,11 @@ namespace GameStandIn
             On("IS_DISABLED_CONTROL_JUST_RELEASED", a => GameState.IsControlJustReleased(I(a[1])));
             On("GET_CONTROL_NORMAL GET_DISABLED_CONTROL_NORMAL", a => GameState.ControlNormal(I(a[1])));
             On("IS_USING_KEYBOARD_AND_MOUSE", a => true);
+            // A disabled control is still read by the scripts, but the game does not act on it this frame (see GameState.EndFrame).
+            On("DISABLE_CONTROL_ACTION", a => { GameState.DisableControl(I(a[1])); return null; });
+            On("ENABLE_CONTROL_ACTION", a => { GameState.EnableControl(I(a[1])); return null; });
+            On("DISABLE_ALL_CONTROL_ACTIONS", a => { GameState.DisableAllControls(true); return null; });
+            On("ENABLE_ALL_CONTROL_ACTIONS", a => { GameState.DisableAllControls(false); return null; });
 
             // On-screen keyboard: typed with the keys while it is open (see GameState.KeyboardText).
             On("DISPLAY_ONSCREEN_KEYBOARD", a =>
@@ -192,6 +197,7 @@ namespace GameStandIn
             On("GET_SELECTED_PED_WEAPON", a => E(a[0])?.Extra.TryGetValue("weapon", out var w) == true ? (int)Convert.ToUInt32(w) : unchecked((int)0xA2719263));
             On("SET_CURRENT_PED_WEAPON", a => { var e = E(a[0]); if (e != null) e.Extra["weapon"] = unchecked((uint)I(a[1])); return null; });
             On("GET_PED_SOURCE_OF_DEATH", a => E(a[0])?.Extra.TryGetValue("killer", out var k) == true ? (int)k : 0);
+            On("GET_PED_CAUSE_OF_DEATH", a => E(a[0])?.Extra.TryGetValue("causeOfDeath", out var w) == true ? unchecked((int)(uint)w) : 0);
             On("NETWORK_HAS_CONTROL_OF_ENTITY", a => true);
             On("DETACH_ENTITY", a => { E(a[0])?.Extra.Remove("attachedTo"); return null; });
             On("IS_VEHICLE_ENGINE_RUNNING GET_IS_VEHICLE_ENGINE_RUNNING", a => E(a[0])?.Extra.ContainsKey("engineOff") == false);
@@ -205,15 +211,26 @@ namespace GameStandIn
             On("SET_VEHICLE_NUMBER_PLATE_TEXT", a => { var e = E(a[0]); if (e != null) e.Extra["plate"] = a[1]; return null; });
             On("SET_VEHICLE_CUSTOM_PRIMARY_COLOUR", a => { var e = E(a[0]); if (e != null) e.Extra["primaryColor"] = System.Drawing.Color.FromArgb(I(a[1]), I(a[2]), I(a[3])); return null; });
 
-            // Called by the weapon school: a weapon given to or taken from a ped, its ammo kept on the ped where Weapon.Ammo reads it
-            On("GIVE_WEAPON_TO_PED", a => { var e = E(a[0]); string k = "ammo:" + unchecked((uint)Convert.ToInt64(a[1])); if (e != null) e.Extra[k] = (e.Extra.TryGetValue(k, out var n) ? (int)n : 0) + I(a[2]); return null; });
-            On("REMOVE_WEAPON_FROM_PED", a => { E(a[0])?.Extra.Remove("ammo:" + unchecked((uint)Convert.ToInt64(a[1]))); return null; });
+            // Called by the weapon school: a weapon given to or taken from a ped, its ammo kept on the ped where Weapon.Ammo reads it;
+            // one given with force-in-hand is put in hand, one taken from the hand leaves it unarmed.
+            On("GIVE_WEAPON_TO_PED", a =>
+            {
+                var e = E(a[0]); uint w = unchecked((uint)Convert.ToInt64(a[1])); string k = "ammo:" + w;
+                if (e != null) { e.Extra[k] = (e.Extra.TryGetValue(k, out var n) ? (int)n : 0) + I(a[2]); if (a.Length > 4 && B(a[4])) e.Extra["weapon"] = w; }
+                return null;
+            });
+            On("REMOVE_WEAPON_FROM_PED", a =>
+            {
+                var e = E(a[0]); uint w = unchecked((uint)Convert.ToInt64(a[1]));
+                if (e != null) { e.Extra.Remove("ammo:" + w); if (e.Extra.TryGetValue("weapon", out var held) && Convert.ToUInt32(held) == w) e.Extra.Remove("weapon"); }
+                return null;
+            });
 
             // Called by the fuel, seat belt and mileage jobs: the plate, the entity attached to, and the engine switched
-            // on or off (off also stops the vehicle).
+            // on or off (off also stops the vehicle; with auto-start disabled, accelerating does not start it again).
             On("GET_VEHICLE_NUMBER_PLATE_TEXT", a => E(a[0]) is EntityData e ? (e.Extra.TryGetValue("plate", out var p) ? (string)p : e.Handle.ToString("D8")) : "");
             On("GET_ENTITY_ATTACHED_TO", a => E(a[0]) is EntityData e && e.Extra.TryGetValue("attachedTo", out var to) ? (int)to : 0);
-            On("SET_VEHICLE_ENGINE_ON", a => { var e = E(a[0]); if (e != null) { if (B(a[1])) e.Extra.Remove("engineOff"); else { e.Extra["engineOff"] = true; e.Velocity = new V3(); } } return null; });
+            On("SET_VEHICLE_ENGINE_ON", a => { var e = E(a[0]); if (e != null) { if (B(a[1])) { e.Extra.Remove("engineOff"); e.Extra.Remove("noAutoStart"); } else { e.Extra["engineOff"] = true; e.Velocity = new V3(); if (a.Length > 3 && B(a[3])) e.Extra["noAutoStart"] = true; } } return null; });
 
             // Called by the hunting bait: the ped walks into the area (it is put at its centre).
             On("TASK_WANDER_IN_AREA", a => { var e = E(a[0]); if (e != null) e.Position = new V3(F(a[1]), F(a[2]), F(a[3])); return null; });
@@ -223,10 +240,22 @@ namespace GameStandIn
             On("GET_INTERIOR_FROM_ENTITY", a => E(a[0]) is EntityData e ? GameState.InteriorAt(e.Position) : 0);
             On("IS_INTERIOR_READY", a => I(a[0]) > 0 && I(a[0]) <= GameState.Interiors.Count);
             // Called by traffic control: whether a point is on a road, and the density and flags of its node; the player never
-            // hit a ped, drove against traffic or on the pavement (-1: never), as the game state has no traffic or collisions.
-            On("IS_POINT_ON_ROAD", a => GameState.Roads.Exists(r => r.Centre.DistanceTo(new V3(F(a[0]), F(a[1]), F(a[2]))) <= r.Radius));
-            On("GET_VEHICLE_NODE_PROPERTIES", a => { var p = new V3(F(a[0]), F(a[1]), F(a[2])); int i = GameState.Roads.FindIndex(r => r.Centre.DistanceTo(p) <= r.Radius); Set(a[3], 0); Set(a[4], i < 0 ? 0 : GameState.Roads[i].Flags); return i >= 0; });
-            On("GET_TIME_SINCE_PLAYER_HIT_PED GET_TIME_SINCE_PLAYER_DROVE_AGAINST_TRAFFIC GET_TIME_SINCE_PLAYER_DROVE_ON_PAVEMENT", a => -1);
+            // hit a ped (-1: never), as the game state has no collisions; driving on a pavement node (flags 2), or on a one-way
+            // road against its heading, is happening now (0), else never (-1).
+            On("IS_POINT_ON_ROAD", a => GameState.RoadAt(new V3(F(a[0]), F(a[1]), F(a[2]))) >= 0);
+            On("GET_VEHICLE_NODE_PROPERTIES", a => { int i = GameState.RoadAt(new V3(F(a[0]), F(a[1]), F(a[2]))); Set(a[3], 0); Set(a[4], i < 0 ? 0 : GameState.Roads[i].Flags); return i >= 0; });
+            On("GET_TIME_SINCE_PLAYER_HIT_PED", a => -1);
+            On("GET_TIME_SINCE_PLAYER_DROVE_ON_PAVEMENT", a => DrivenRoad() is var r && r.HasValue && r.Value.Flags == 2 ? 0 : -1);
+            On("GET_TIME_SINCE_PLAYER_DROVE_AGAINST_TRAFFIC", a => DrivenRoad() is var r && r?.Heading is float h && Math.Cos((GameState.Get(GameState.Player.Vehicle).Heading - h) * Math.PI / 180) < 0 ? 0 : -1);
+        }
+
+        /// <summary>The road under the vehicle the player drives and moves, if any.</summary>
+        static (V3 Centre, float Radius, int Flags, float? Heading)? DrivenRoad()
+        {
+            var car = GameState.Get(GameState.Player.Vehicle);
+            if (car == null || GameState.Player.Seat != -1 || (car.Velocity.X == 0 && car.Velocity.Y == 0)) return null;
+            int i = GameState.RoadAt(car.Position);
+            return i < 0 ? null : ((V3, float, int, float?)?)GameState.Roads[i];
         }
 
         static float[] HeadOverlay(EntityData e, int index)

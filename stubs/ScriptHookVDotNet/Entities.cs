@@ -141,11 +141,10 @@ namespace GTA
             if (v != null) Data.Position = v.Data.Position;
         }
 #if !V2
-        // Called by the economy and jobs: the game state holds no melee fights; the animals are the game's a_c_ models that
-        // the scripts spawn; the flags and the relationship group are kept on the ped.
+        // Called by the economy and jobs: the game state holds no melee fights; the animals are the game's a_c_ models; the
+        // flags and the relationship group are kept on the ped.
         public bool IsInMeleeCombat => false;
-        public bool IsHuman => Array.IndexOf(animals, Data.Model) < 0;
-        static readonly int[] animals = Array.ConvertAll("deer chickenhawk cormorant rat boar coyote cow hen pig rabbit_01 mtlion panther chimp rhesus shepherd husky fish".Split(' '), n => GameState.Joaat("a_c_" + n));
+        public bool IsHuman => !GameState.IsAnimal(Data.Model);
         public bool AlwaysKeepTask { get => Data.Extra.ContainsKey("keepTask"); set { if (value) Data.Extra["keepTask"] = true; else Data.Extra.Remove("keepTask"); } }
         public bool CanRagdoll { get => !Data.Extra.ContainsKey("noRagdoll"); set { if (value) Data.Extra.Remove("noRagdoll"); else Data.Extra["noRagdoll"] = true; } }
         public RelationshipGroup RelationshipGroup { get => Data.Extra.TryGetValue("relGroup", out var g) ? (int)g : 0; set => Data.Extra["relGroup"] = value.Hash; }

@@ -47,18 +47,18 @@ namespace GTA
         public static bool IsControlPressed(int index, Control control) => GameStandIn.GameState.IsControlPressed((int)control);
         public static bool IsControlJustPressed(int index, Control control) => GameStandIn.GameState.IsControlJustPressed((int)control);
         public static bool IsControlJustReleased(int index, Control control) => GameStandIn.GameState.IsControlJustReleased((int)control);
-        public static void EnableControlThisFrame(int index, Control control) { }
-        public static void DisableControlThisFrame(int index, Control control) { }
-        public static void DisableAllControlsThisFrame(int index) { }
+        public static void EnableControlThisFrame(int index, Control control) => GameStandIn.GameState.EnableControl((int)control);
+        public static void DisableControlThisFrame(int index, Control control) => GameStandIn.GameState.DisableControl((int)control);
+        public static void DisableAllControlsThisFrame(int index) => GameStandIn.GameState.DisableAllControls(true);
 #else
         public static float TimeScale { get; set; } = 1f;
         public static bool IsMissionActive { get => GameStandIn.GameState.MissionFlag; set => GameStandIn.GameState.MissionFlag = value; }
         public static bool IsControlPressed(Control control) => GameStandIn.GameState.IsControlPressed((int)control);
         public static bool IsControlJustPressed(Control control) => GameStandIn.GameState.IsControlJustPressed((int)control);
         public static bool IsControlJustReleased(Control control) => GameStandIn.GameState.IsControlJustReleased((int)control);
-        public static void EnableControlThisFrame(Control control) { }
-        public static void DisableControlThisFrame(Control control) { }
-        public static void DisableAllControlsThisFrame() { }
+        public static void EnableControlThisFrame(Control control) => GameStandIn.GameState.EnableControl((int)control);
+        public static void DisableControlThisFrame(Control control) => GameStandIn.GameState.DisableControl((int)control);
+        public static void DisableAllControlsThisFrame() => GameStandIn.GameState.DisableAllControls(true);
 #endif
 #if !V2
         // Called by the economy and jobs.

@@ -46,6 +46,7 @@ namespace ScriptHost
             { Keys.Z, new[] { 48, 20 } },                          // HUDSpecial, MultiplayerInfo
             { Keys.LControlKey, new[] { 36 } },                    // Duck
             { Keys.RButton, new[] { 25 } },                        // Aim
+            { Keys.LButton, new[] { 24, 257, 237 } },              // Attack, Attack2, CursorAccept
         };
 
         public readonly List<Assembly> Assemblies = new List<Assembly>();
@@ -148,9 +149,17 @@ namespace ScriptHost
                         GameState.CreateEntity(p[0].ToLowerInvariant() == "ped" ? EntityKind.Ped : EntityKind.Prop, long.TryParse(p[1], out long hash) ? unchecked((int)hash) : GameState.Joaat(p[1]), new V3(F(p[2]), F(p[3]), F(p[4])), p.Length > 5 ? F(p[5]) : 0f);
                         Frames(1);
                         break;
-                    case "road": GameState.Roads.Add((new V3(F(p[1]), F(p[2]), F(p[3])), F(p[4]), int.Parse(p[5]))); Frames(1); break;
+                    case "road": GameState.Roads.Add((new V3(F(p[1]), F(p[2]), F(p[3])), F(p[4]), int.Parse(p[5]), p.Length > 6 ? F(p[6]) : (float?)null)); Frames(1); break;
                     case "interior": GameState.Interiors.Add((new V3(F(p[1]), F(p[2]), F(p[3])), F(p[4]))); Frames(1); break;
                     case "money": GameState.PlayerMoney = int.Parse(p[1]); Frames(1); break;
+                    case "weapon":
+                        // The game's gun store: the weapon (its game name, WEAPON_ may be left out) with that ammo, put in hand.
+                        string weapon = p[1].ToLowerInvariant().StartsWith("weapon_") ? p[1] : "weapon_" + p[1];
+                        Natives.Call("GIVE_WEAPON_TO_PED", new object[] { GameState.Player.Handle, GameState.Joaat(weapon), p.Length > 2 ? int.Parse(p[2]) : 100, false, true });
+                        Frames(1);
+                        break;
+                    case "die": GameState.Player.Health = 0; Frames(1); break;
+                    case "arrest": GameState.Arrest(); Frames(1); break;
                     case "mouse": GameState.CursorX = F(p[1]); GameState.CursorY = F(p[2]); Frames(1); break;
                     case "click": Click(); break;
                     case "phone":
