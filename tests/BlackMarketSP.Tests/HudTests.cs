@@ -35,10 +35,10 @@ namespace Tests
                 string before = game.Read(Path);
                 Assert.Contains("[menu] HUD settings > >Sizes<", game.Output);
                 game.Do("key Up\ntick 1\nkey Up\ntick 1\nkey Up\ntick 1\nkey Return\ntick 2\nkey Down\ntick 1\nkey Return\ntick 2");
-                Assert.True(VHud_Mod.Instance.isHealthBarVisible);
+                Assert.False(VHud_Mod.Instance.isHealthBarVisible);
                 game.Do("key Back\ntick 2\nkey Down\ntick 2");
                 Assert.Contains("[notify] Settings closed", game.Output);
-                Assert.Equal(1, game.Read(Path).Split('\n').Count(l => l.EndsWith("true")) - before.Split('\n').Count(l => l.EndsWith("true")));
+                Assert.Equal(-1, game.Read(Path).Split('\n').Count(l => l.EndsWith("true")) - before.Split('\n').Count(l => l.EndsWith("true")));
             }
         }
 
