@@ -55,11 +55,15 @@ namespace Tests
         }
 
         [Fact]
-        public void NeedsFallSprintEmptiesStaminaAndWaterTheLungs()
+        public void NeedsFallFromTheFirstStartSprintEmptiesStaminaAndWaterTheLungs()
         {
             using (var game = Start())
             {
-                game.Do("tick 5\nkey F12\ntick 2\nkey Up\ntick 1\nkey Return\ntick 2\nkey Return\ntick 2\nkey F12\ntick 2"); // the first preset shows the needs
+                game.Do("tick 300");
+                Assert.True(Field<float>("j") < 1f && Field<float>("K") < 1f);
+                game.Do("key F12\ntick 2\nkey Up\ntick 1\nkey Up\ntick 1\nkey Up\ntick 1\nkey Return\ntick 2");
+                Assert.Contains("[x] Health bar | [x] Armour bar | [x] Hunger bar | [x] Thirst bar", game.Output);
+                game.Do("key F12\ntick 2");
                 Set("j", 0.001f);
                 game.Do("tick 20");
                 Assert.Equal(0f, Field<float>("j"));

@@ -154,17 +154,24 @@ namespace Tests
         }
 
         [Fact]
-        public void HoldingTheHornFiveSecondsAtTheFuelCapWithAJerryCanFillsTheTankAndUsesTheCan()
+        public void AJerryCanBoughtAtTheStoreFillsTheTankWhenTheHornIsHeldFiveSecondsAtTheFuelCap()
         {
             using (var game = new GameRun(Scripts))
             {
                 var car = Drive(game, Car);
-                game.Do("tick 70\nkey F\ntick 125"); // out of the car as the type-1 seat belt lets the driver out
-                VHud_Mod.Instance.playerInventory.GetItems()["Jerry Can"] = 1;
-                game.Do("tick 2\nhold E 160\ntick 2");
+                game.Do("hold W 300\ntick 70\nkey F\ntick 125"); // driven, then out as the type-1 seat belt lets the driver out
+                var cap = System.FormattableString.Invariant($"at {car.Position.X} {car.Position.Y} {car.Position.Z}\ntick 2");
                 var fuel = HudTests.Field<System.Collections.Generic.Dictionary<int, float>>("cum");
+                Assert.True(fuel[car.Handle] < 1f);
+                game.Do(cap);
+                Assert.DoesNotContain("refuel the vehicle", game.Output);
+                InventoryTests.Buy(game, "key Down" + string.Concat(Enumerable.Repeat("\nkey Right", 5)) + "\nkey Enter"); // the jerry can, the store's 12th item
+                Assert.Equal(5000 - 50, game.Money);
+                Assert.Contains("Jerry Can=1", game.Read(InventoryTests.Inv));
+                game.Do(cap + "\nhold E 160\ntick 2");
+                Assert.Contains("[help] Hold ~INPUT_VEH_HORN~ to refuel the vehicle.", game.Output);
                 Assert.Equal(1f, fuel[car.Handle]);
-                Assert.False(VHud_Mod.Instance.playerInventory.GetItems().ContainsKey("Jerry Can"));
+                Assert.DoesNotContain("Jerry Can", game.Read(InventoryTests.Inv));
             }
         }
 
