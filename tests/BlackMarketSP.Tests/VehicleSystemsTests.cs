@@ -25,21 +25,23 @@ namespace Tests
         static GameRun WithPart(int index) => new GameRun(Scripts).Do("tick 2\nat 1930.46 3721.23 32.83\ntick 2\nkey E\ntick 2" + string.Concat(Enumerable.Repeat("\nkey Down", index)) + "\nkey Enter\ntick 2\nkey Back\ntick 2");
 
         [Fact]
-        public void DrivingDrainsFuelWarnsAt15PercentAndStopsTheEngineWhenEmpty()
+        public void DrivingDrainsFuelWarnsAt15PercentAndAnEmptyTankStopsTheCarWhileWIsHeld()
         {
-            using (var game = new GameRun(Scripts))
+            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(DealershipMenu) }))
             {
-                var car = Drive(game, Car);
-                HudTests.Field<System.Collections.Generic.Dictionary<int, float>>("cum")[car.Handle] = 0.0002f; // a tank nearly empty
-                game.Do("hold W 60\ntick 2");
+                var car = Drive(game, "tick 5\nat -32.9 -1102.2 26.15\ntick 3\nkey E\ntick 5\nmoney 30000\nmouse 0.90 0.52\nclick\ntick 5");
+                game.Do("down W");
+                while (!car.Extra.ContainsKey("engineOff")) game.Do("tick 1000"); // the tank starts 30 to 100% full
                 Assert.NotNull(GameState.Waypoint);
-                Assert.True(car.Extra.ContainsKey("engineOff"));
+                var stopped = car.Position;
+                game.Do("tick 100");
+                Assert.Equal(stopped.Y, car.Position.Y);
                 Assert.Equal(0f, car.Velocity.Y);
             }
         }
 
         [Fact]
-        public void TheSeatBeltBucklesAfterTwoSecondsFUnbucklesAndBikesAreNeverBelted()
+        public void TheSeatBeltBucklesAfterTwoSecondsFUnbucklesAndBikesAreNeverBeltedSoFGetsThePlayerOff()
         {
             using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(DealershipMenu), typeof(BikeDealershipMenu) }))
             {
@@ -51,6 +53,8 @@ namespace Tests
                 Assert.Equal(0, game.Player.Vehicle);
                 game.Do(Bike + "\ntick 70");
                 Assert.False(game.Player.Extra.ContainsKey("noWindscreenFly"));
+                game.Do("key F");
+                Assert.Equal(0, game.Player.Vehicle);
             }
         }
 
