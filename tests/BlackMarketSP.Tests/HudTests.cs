@@ -55,6 +55,27 @@ namespace Tests
         }
 
         [Fact]
+        public void AfterADeathAndAfterAnArrestThePlayerStandsAgainWithNeedsRefilledAndTheWantedLevelCleared()
+        {
+            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(HuntingJobSHVDN3) }))
+            {
+                const string Aim = "tick 30\ndown RButton\ntick 3\nup RButton\ntick 300"; // aiming outside the hunting reserve brings a wanted level
+                game.Do(Aim);
+                float hunger = Field<float>("j");
+                Assert.Equal(2, GameState.WantedLevel);
+                game.Do("die\ntick 250");
+                Assert.Equal(GameState.Hospital.ToString(), game.Player.Position.ToString());
+                Assert.True(!game.Player.IsDead && !GameState.FadedOut && GameState.WantedLevel == 0 && Field<float>("j") > hunger);
+                game.Do(Aim);
+                hunger = Field<float>("j");
+                Assert.Equal(2, GameState.WantedLevel);
+                game.Do("arrest\ntick 250");
+                Assert.Equal(GameState.PoliceStation.ToString(), game.Player.Position.ToString());
+                Assert.True(!GameState.IsBusted && !GameState.FadedOut && GameState.WantedLevel == 0 && Field<float>("j") > hunger);
+            }
+        }
+
+        [Fact]
         public void NeedsFallFromTheFirstStartSprintEmptiesStaminaAndWaterTheLungs()
         {
             using (var game = Start())
