@@ -80,6 +80,25 @@ namespace Tests
             }
         }
 
+        // The test drive's car faces heading 71.4 and drives at 20 m/s; each drive crosses a speed zone (50 m in radius, its
+        // limit above 20 m/s) from east-south-east of its centre. The pavement drive needs more than 150 frames on the
+        // pavement, longer than the zone: it is turned back once, W held.
+        [Fact]
+        public void DrivingOnThePavementOrAgainstTrafficIsFinedDrivingWithTrafficIsNot()
+        {
+            using (var game = new GameRun(new[] { typeof(TrafficControl), typeof(DealershipMenu) }))
+            {
+                game.Do(ActivityTests.TestDrive + "tick 900\nroad 2404.681 1011.585 80 60 258 71.4\nat 2434.681 1001.585 80\nhold W 70\ntick 100");
+                Assert.DoesNotContain("Driving against traffic", game.Output);
+                Assert.DoesNotContain("Driving on the sidewalk", game.Output);
+                game.Do("road 2181.467 2726.524 46 60 258 251.4\nat 2211.467 2716.524 46\nhold W 70\ntick 100");
+                Assert.Contains("[notify] SPEED CAM | ~r~$150 ~w~ | ~w~Driving against traffic", game.Output);
+                game.Do("road -397.563 -794.817 36 60 2\nat -355 -809 36\ndown W\ntick 75\nat -355 -809 36\ntick 80\nup W\ntick 100");
+                Assert.Contains("[notify] SPEED CAM | ~r~$250 ~w~ | ~w~Driving on the sidewalk", game.Output);
+                Assert.Contains("SpeedCamera = 400", game.Read(Fines));
+            }
+        }
+
         // The phone opens only with its item in the inventory: the Cellphone, the store's 11th item (second row, fifth).
         static GameRun WithPhone(System.Type[] scripts)
         {
