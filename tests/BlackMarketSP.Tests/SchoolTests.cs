@@ -8,7 +8,7 @@ namespace Tests
     public class SchoolTests
     {
         /// <summary>The item was granted and saved in the inventory file.</summary>
-        static bool Owns(string item) => System.IO.File.ReadAllText(InventoryTests.Inv).Contains(item + "=1");
+        static bool Owns(string item) => System.IO.File.Exists(InventoryTests.Inv) && System.IO.File.ReadAllText(InventoryTests.Inv).Contains(item + "=1");
 
         [Fact]
         public void CitizenshipQuizFailsWithThreeRightThenPassesAndGrantsTheIdCard()
@@ -88,31 +88,45 @@ namespace Tests
     
 
         [Fact]
-        public void WeaponSchoolTheoryThenPracticeAboveFiftyFivePercentGrantsTheLicence()
+        public void WeaponSchoolPracticeFailsAtNineMissesPassesAtTenHitsOfTenAndTheWeaponShopThenSells()
         {
-            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(WeaponSchool) }))
+            WeaponLicenseManager.HasWeaponCode = WeaponLicenseManager.HasWeaponLicence = false;   // a new game (the flags are static)
+            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(WeaponSchool), typeof(WeaponShop) }))
             {
-                WeaponLicenseManager.HasWeaponCode = WeaponLicenseManager.HasWeaponLicence = false;
                 // The built-in five questions in order; the right answers are 1, 1, 1, 1 and 0.
                 game.Do("tick 5\nat 13.34 -1097.74 28.87\ntick 2\nkey E\ntick 1\nkey Enter" + string.Concat(new[] { 1, 1, 1, 1, 0 }.Select(a =>
                     string.Concat(Enumerable.Repeat("\nkey Right", a)) + "\nkey Enter" + string.Concat(Enumerable.Repeat("\nkey Right", 4 - a)) + "\nkey Enter")));
-                Assert.True(WeaponLicenseManager.HasWeaponCode);
-                game.Do("tick 1\nkey E\ntick 1");
-                Assert.Equal(4850, game.Money);
-                var ammo = "ammo:" + (uint)GameState.Joaat("weapon_pistol");
-                Assert.Equal(100, game.Player.Extra[ammo]);
-                for (int shot = 0; shot < 10; shot++)
-                {
-                    var target = GameState.Entities.Values.Last(e => e.Exists && e.Kind == EntityKind.Ped && e != game.Player);
-                    target.Health = 0;   // one round fired per target, 10 hits of 10
-                    game.Player.Extra[ammo] = (int)game.Player.Extra[ammo] - 1;
-                    game.Do("tick 2");
-                }
-                Assert.True(WeaponLicenseManager.HasWeaponLicence);
+                game.Do("at -662.1 -935.3 20.8\nkey E\ntick 2");
+                Assert.False(WeaponShop.isShopOpen);
+                // 9 rounds at nothing, then the 10 targets: 10 hits of 19 rounds, 53%.
+                game.Do("at 13.34 -1097.74 28.87 180\ntick 1\nkey E\ntick 2\ndown RButton" + string.Concat(Enumerable.Repeat("\nkey LButton", 9)));
+                ShootTheTargets(game);
+                Assert.Contains(sollatix.bct.aRV(), game.Output);
+                Assert.False(Owns(sollatix.bct.vp()));
+                game.Do("at 13.34 -1097.74 28.87\ntick 1\nkey E\ntick 2\ndown RButton");
+                ShootTheTargets(game);
+                Assert.Contains(sollatix.bct.aRU(), game.Output);
                 Assert.True(Owns(sollatix.bct.vp()));
+                // The shop's sniper tab (the sixth) has one weapon, at 50; it goes into the inventory file.
+                game.Do("at -662.1 -935.3 20.8\nkey E\ntick 2" + string.Concat(Enumerable.Repeat("\nkey E", 5)) + "\nkey Enter\ntick 2\nkey Escape\ntick 2");
+                Assert.Equal(5000 - 50 - 100 - 100 - 50, game.Money);
+                Assert.True(Owns(sollatix.bct.xm()));
             }
         }
-    
+
+        /// <summary>Faces each practice target as it stands and shoots it once while aiming, then lets the aim go.</summary>
+        static void ShootTheTargets(GameRun game)
+        {
+            for (int shot = 0; shot < 10; shot++)
+            {
+                game.Do("tick 2");
+                var target = GameState.Entities.Values.Single(e => e.Exists && !e.Dead && e.Model == GameState.Joaat(sollatix.bct.ayE()));
+                var p = game.Player.Position;
+                double heading = Math.Atan2(-(target.Position.X - p.X), target.Position.Y - p.Y) * 180 / Math.PI;
+                game.Do(FormattableString.Invariant($"at {p.X} {p.Y} {p.Z} {heading}\nkey LButton"));
+            }
+            game.Do("tick 2\nup RButton\ntick 2");
+        }
 
         [Fact]
         public void DrivingSchoolMenuShowsAnOwnedLicenceFromTheInventoryAsPassed()
