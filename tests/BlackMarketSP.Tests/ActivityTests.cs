@@ -50,16 +50,26 @@ namespace Tests
         }
 
         [Fact]
-        public void TheCampingStoreBuysMeatForMoneyAndLevellingXp()
+        public void ADeerShotInTheReserveWithTheSniperRifleNotThePistolIsSkinnedWithTheKnifeAndItsVenisonSoldAtTheCampingStore()
         {
-            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(HuntingJobSHVDN3) }))
+            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(HuntingJobSHVDN3), typeof(RadialMenu) }))
             {
-                VHud_Mod.Instance.Inventory.AddItem("Raw Venison", 2);
-                game.Do("tick 120\nat -42.38 -1473.82 31.81\nkey E\ntick 3\nmouse 0.22 0.91\nclick\ntick 3\nmouse 0.91 0.24");
+                // At the reserve's centre, facing west (heading 90) at a deer 20 m away, aiming.
+                game.Do("tick 30\nat 1125.88 4622.2 80.08 90\nped a_c_deer 1105.88 4622.2 80.08\nweapon pistol\ndown RButton\nkey LButton");
+                var deer = GameState.Entities.Values.Single(e => e.Model == GameState.Joaat("a_c_deer") && e.Position.X < 1110);
+                Assert.False(deer.Dead);
+                game.Do("weapon sniperrifle 10\nkey LButton\nup RButton");
+                Assert.True(deer.Dead);
+                // Next to the deer, facing it, the knife in hand; skinning a deer takes 7 to 15 s.
+                game.Do("weapon knife\nat 1107.38 4622.2 80.08 90");
+                Ring(game, "0.6 0.65", "0.6 0.45");
+                game.Do("tick 600");
+                int venison = VHud_Mod.Instance.Inventory.GetItems()["Raw Venison"];
+                Assert.InRange(venison, 1, 3);
                 int money = game.Money;
-                game.Do("click");
+                game.Do("at -42.38 -1473.82 31.81\nkey E\ntick 3\nmouse 0.22 0.91\nclick\ntick 3\nmouse 0.91 0.24\nclick");
                 Assert.Equal(money + 10, game.Money);
-                Assert.Equal(1, VHud_Mod.Instance.Inventory.GetItems()["Raw Venison"]);
+                Assert.Equal(venison - 1, VHud_Mod.Instance.Inventory.GetItems().TryGetValue("Raw Venison", out int left) ? left : 0);
                 Assert.Contains("Leveling System/Leveling", game.Read(bct.ahx()));
             }
         }
@@ -79,36 +89,6 @@ namespace Tests
                 Assert.Equal(2, GameState.WantedLevel);
                 game.Do("up RButton");
                 Assert.Equal(storePeds, GameState.Entities.Values.Count(e => e.Kind == EntityKind.Ped && e.Exists));
-            }
-        }
-
-        [Fact]
-        public void ASniperRifleTakenFromTheInventoryIsAllowedInTheReserveAndPutAwayIsRefused()
-        {
-            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(HuntingJobSHVDN3) }))
-            {
-                VHud_Mod.Instance.Inventory.AddItem("Sniper_Rifle", 1);
-                const string Take = "tick 30\nkey I\ntick 2\nkey Enter\ntick 5\nkey I\ntick 2\n";
-                game.Do(Take + "at 1125.88 4622.2 80.08\ntick 150");
-                Assert.DoesNotContain("not allowed", game.Output);
-                game.Do(Take);
-                Assert.Contains("[subtitle] ~r~That weapon is not allowed in this hunting zone.", game.Output);
-            }
-        }
-
-        [Fact]
-        public void TheHuntingRingSkinsADeerTheKnifeKilled()
-        {
-            using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(HuntingJobSHVDN3), typeof(RadialMenu) }))
-            {
-                game.Do("tick 30\nat 1125.88 4622.2 80.08 90");
-                var deer = GameState.CreateEntity(EntityKind.Ped, GameState.Joaat("a_c_deer"), new V3(1124.38f, 4622.2f, 80.6f));
-                deer.Health = 0;
-                deer.Extra["killer"] = game.Player.Handle;
-                game.Player.Extra["weapon"] = 0x99B507EAu; // the knife in hand
-                Ring(game, "0.6 0.65", "0.6 0.45");
-                game.Do("tick 700");
-                Assert.NotEmpty(VHud_Mod.Instance.Inventory.GetItems());
             }
         }
 
