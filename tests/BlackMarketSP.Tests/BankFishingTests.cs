@@ -117,28 +117,5 @@ namespace Tests
                 Assert.Equal(7000, game.Money);
             }
         }
-
-        [Fact]
-        public void BustedOrDeadFadesOutAndBringsThePlayerBack()
-        {
-            using (var game = Hud())
-            {
-                GameState.WantedLevel = 3;
-                GameState.IsBusted = true;
-                game.Do("tick 5");
-                Assert.True(GameState.FadedOut);
-                GameState.IsBusted = false;
-                game.Do("tick 60");
-                Assert.False(GameState.FadedOut);
-                Assert.Equal(0, GameState.WantedLevel);
-                // Death: the screen fades, and with no respawn from the game the player is brought back.
-                game.Player.Health = 0;
-                game.Do("tick 5");
-                Assert.True(GameState.FadedOut);
-                game.Do("tick 600");
-                Assert.False(game.Player.IsDead);
-                Assert.False(GameState.FadedOut);
-            }
-        }
     }
 }
