@@ -349,7 +349,7 @@ namespace GameStandIn
         public const uint Unarmed = 0xA2719263;
 
         /// <summary>The player fires the weapon in hand: a gun spends a round; the nearest living ped within 10 degrees of where the
-        /// player faces and within the weapon's reach is killed, the player its killer and the weapon its cause of death.</summary>
+        /// player faces and within the weapon's reach is killed, the player its killer.</summary>
         static void Fire()
         {
             uint weapon = Player.Extra.TryGetValue("weapon", out var w) ? Convert.ToUInt32(w) : Unarmed;
@@ -374,7 +374,6 @@ namespace GameStandIn
             if (target == null || target.Invincible) return;
             target.Health = 0;
             target.Extra["killer"] = Player.Handle;
-            target.Extra["causeOfDeath"] = weapon;
         }
 
         public static DayOfWeek DayOfWeek => (DayOfWeek)((int)(ClockMinutes / 1440) % 7);

@@ -194,10 +194,9 @@ namespace GameStandIn
 
             // Called by the activities: free aiming is the held Aim control; the weapon in hand and the killer are kept on the ped.
             On("IS_PLAYER_FREE_AIMING", a => GameState.IsControlPressed(25));
-            On("GET_SELECTED_PED_WEAPON", a => E(a[0])?.Extra.TryGetValue("weapon", out var w) == true ? (int)Convert.ToUInt32(w) : unchecked((int)0xA2719263));
+            On("GET_SELECTED_PED_WEAPON", a => E(a[0])?.Extra.TryGetValue("weapon", out var w) == true ? (int)Convert.ToUInt32(w) : unchecked((int)GameState.Unarmed));
             On("SET_CURRENT_PED_WEAPON", a => { var e = E(a[0]); if (e != null) e.Extra["weapon"] = unchecked((uint)I(a[1])); return null; });
             On("GET_PED_SOURCE_OF_DEATH", a => E(a[0])?.Extra.TryGetValue("killer", out var k) == true ? (int)k : 0);
-            On("GET_PED_CAUSE_OF_DEATH", a => E(a[0])?.Extra.TryGetValue("causeOfDeath", out var w) == true ? unchecked((int)(uint)w) : 0);
             On("NETWORK_HAS_CONTROL_OF_ENTITY", a => true);
             On("DETACH_ENTITY", a => { E(a[0])?.Extra.Remove("attachedTo"); return null; });
             On("IS_VEHICLE_ENGINE_RUNNING GET_IS_VEHICLE_ENGINE_RUNNING", a => E(a[0])?.Extra.ContainsKey("engineOff") == false);
