@@ -113,9 +113,9 @@ public class FishItem
 
             if (entity != null && entity.Exists())
             {
-                // The multiplier is used as the velocity itself, in world axes, so the default ped
-                // launch is (40, 40, 8) regardless of which way the player faces.
-                entityVelocity = this.velocityMultiplier;
+                // The multiplier scales the horizontal direction back toward the player and adds an
+                // upward component, so the launch follows the player's facing.
+                entityVelocity = new Vector3(entityVelocity.X * velocityMultiplier.X, entityVelocity.Y * velocityMultiplier.Y, entityVelocity.Z + velocityMultiplier.Z);
                 entity.Velocity = entityVelocity;
 
                 // Only the None-style zero multiplier reaches this branch for a spawned entity: it
