@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 
@@ -45,9 +46,9 @@ namespace FridgeReplacerMod
         public float GetFloat(string section, string key, float defaultValue = 0f)
         {
             string val;  float result;
-            // Parsing uses the current culture, so "1.0" may fail where the decimal separator is a
-            // comma, and the default is returned.
-            return TryGetValue(section, key, out val) && float.TryParse(val, out result) ? result : defaultValue;
+            // Parsing tries the invariant culture first, so "1.0" reads the same everywhere, then
+            // falls back to the current culture.
+            return TryGetValue(section, key, out val) && (float.TryParse(val, NumberStyles.Float, CultureInfo.InvariantCulture, out result) || float.TryParse(val, out result)) ? result : defaultValue;
         }
 
         public bool GetBool(string section, string key, bool defaultValue = false)
