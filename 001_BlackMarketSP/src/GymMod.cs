@@ -2026,8 +2026,9 @@ public class GymMod : Script
         public static void Load()
         {
             string filePath = sollatix.bct.nx();
-            // When the file exists, CreateDefaultConfig is not called before parsing. Any key
-            // absent from the file keeps the Control enum's default value.
+            // Defaults are applied before parsing, so any key absent from the file keeps its
+            // default binding.
+            CreateDefaultConfig();
             if (!File.Exists(filePath))
             {
                 CreateDefaultConfig();
