@@ -137,8 +137,8 @@ public class HalfCircleSpeedometer
             // stretched by 2.8 so neighbouring rectangles overlap and leave no gaps.
             float rectHeight = size_it * Math.Abs(stepAngle) * (float)Math.PI / 180.0f * 2.8f / screenaspect;
 
-            Function.Call(Hash.DRAW_RECT, cpx, cpy, rectHeight, size,
-                        color.R, color.G, color.B, color.A, textureRotation);
+            Function.Call(Hash.DRAW_SPRITE, "", "", cpx, cpy, rectHeight, size, textureRotation,
+                        color.R, color.G, color.B, color.A, false, 0);
         }
     }
 
