@@ -118,9 +118,19 @@ public partial class HudMenuManager
             SyncListItemIndex(armourbarwidthItem, 0.001f, 0.1f, scale, this.bze.armourBarWidth);
             SyncListItemIndex(armourbarheightItem, 0.001f, 0.1f, scale, this.bze.armourBarHeight);
         };
-        // These X/Y gap items have no change handler and no matching position-scale item.
+        // These X/Y gap items have no matching position-scale item.
         UIMenuListItem armourbarXItem = new UIMenuListItem("Armour Bar X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.armourBarPosX));
+        armourbarXItem.OnListChanged += (sender3, index3) =>
+        {
+            this.bze.armourBarPosX = (float)(armourbarXItem.Items[armourbarXItem.Index]);
+            this.bze.SaveConfig();
+        };
         UIMenuListItem armourbarYItem = new UIMenuListItem("Armour Bar Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.armourBarPosY));
+        armourbarYItem.OnListChanged += (sender3, index3) =>
+        {
+            this.bze.armourBarPosY = (float)(armourbarYItem.Items[armourbarYItem.Index]);
+            this.bze.SaveConfig();
+        };
         UIMenuListItem armourtextXItem = new UIMenuListItem("Armour Text X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.armourTextPosX));
         UIMenuListItem armourtextYItem = new UIMenuListItem("Armour Text Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.armourTextPosY));
 
@@ -148,7 +158,17 @@ public partial class HudMenuManager
             SyncListItemIndex(hungerbarheightItem, 0.001f, 0.1f, scale, this.bze.hungerBarHeight);
         };
         UIMenuListItem hungerbarXItem = new UIMenuListItem("Hunger Bar X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.hungerBarPosX));
+        hungerbarXItem.OnListChanged += (sender3, index3) =>
+        {
+            this.bze.hungerBarPosX = (float)(hungerbarXItem.Items[hungerbarXItem.Index]);
+            this.bze.SaveConfig();
+        };
         UIMenuListItem hungerbarYItem = new UIMenuListItem("Hunger Bar Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.hungerBarPosY));
+        hungerbarYItem.OnListChanged += (sender3, index3) =>
+        {
+            this.bze.hungerBarPosY = (float)(hungerbarYItem.Items[hungerbarYItem.Index]);
+            this.bze.SaveConfig();
+        };
         UIMenuListItem hungertextXItem = new UIMenuListItem("Hunger Text X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.hungerTextPosX));
         UIMenuListItem hungertextYItem = new UIMenuListItem("Hunger Text Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.hungerTextPosY));
 
@@ -175,7 +195,17 @@ public partial class HudMenuManager
             SyncListItemIndex(thirstbarheightItem, 0.001f, 0.1f, scale, this.bze.thirstBarHeight);
         };
         UIMenuListItem thirstbarXItem = new UIMenuListItem("Hydration Bar X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.thirstBarPosX));
+        thirstbarXItem.OnListChanged += (sender3, index3) =>
+        {
+            this.bze.thirstBarPosX = (float)(thirstbarXItem.Items[thirstbarXItem.Index]);
+            this.bze.SaveConfig();
+        };
         UIMenuListItem thirstbarYItem = new UIMenuListItem("Hydration Bar Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.thirstBarPosY));
+        thirstbarYItem.OnListChanged += (sender3, index3) =>
+        {
+            this.bze.thirstBarPosY = (float)(thirstbarYItem.Items[thirstbarYItem.Index]);
+            this.bze.SaveConfig();
+        };
         UIMenuListItem thirsttextXItem = new UIMenuListItem("Hydration Text X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.thirstTextPosX));
         UIMenuListItem thirsttextYItem = new UIMenuListItem("Hydration Text Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.thirstTextPosY));
 
@@ -203,7 +233,17 @@ public partial class HudMenuManager
             SyncListItemIndex(fuelbarheightItem, 0.001f, 0.1f, scale, this.bze.fuelBarHeight);
         };
         UIMenuListItem fuelbarXItem = new UIMenuListItem("Fuel Bar X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.fuelBarPosX));
+        fuelbarXItem.OnListChanged += (sender3, index3) =>
+        {
+            this.bze.fuelBarPosX = (float)(fuelbarXItem.Items[fuelbarXItem.Index]);
+            this.bze.SaveConfig();
+        };
         UIMenuListItem fuelbarYItem = new UIMenuListItem("Fuel Bar Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.fuelBarPosY));
+        fuelbarYItem.OnListChanged += (sender3, index3) =>
+        {
+            this.bze.fuelBarPosY = (float)(fuelbarYItem.Items[fuelbarYItem.Index]);
+            this.bze.SaveConfig();
+        };
         UIMenuListItem fueltextXItem = new UIMenuListItem("Fuel Text X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.fuelTextPosX));
         UIMenuListItem fueltextYItem = new UIMenuListItem("Fuel Text Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.fuelTextPosY));
 
@@ -230,7 +270,17 @@ public partial class HudMenuManager
             SyncListItemIndex(batterybarheightItem, 0.001f, 0.1f, scale, this.bze.batteryBarHeight);
         };
         UIMenuListItem batterybarXItem = new UIMenuListItem("Battery Bar X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.batteryBarPosX));
+        batterybarXItem.OnListChanged += (sender3, index3) =>
+        {
+            this.bze.batteryBarPosX = (float)(batterybarXItem.Items[batterybarXItem.Index]);
+            this.bze.SaveConfig();
+        };
         UIMenuListItem batterybarYItem = new UIMenuListItem("Battery Bar Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.batteryBarPosY));
+        batterybarYItem.OnListChanged += (sender3, index3) =>
+        {
+            this.bze.batteryBarPosY = (float)(batterybarYItem.Items[batterybarYItem.Index]);
+            this.bze.SaveConfig();
+        };
         UIMenuListItem batterytextXItem = new UIMenuListItem("Battery Text X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.batteryTextPosX));
         UIMenuListItem batterytextYItem = new UIMenuListItem("Battery Text Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.batteryTextPosY));
 
