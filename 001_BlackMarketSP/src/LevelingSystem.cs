@@ -68,6 +68,10 @@ public class LevelingSystem : Script
         string fullKey = category + sollatix.bct.ahs() + skillName;
         if (!skillsData.ContainsKey(fullKey))
         {
+            LoadCategoryFromFile(category);
+        }
+        if (!skillsData.ContainsKey(fullKey))
+        {
             skillsData[fullKey] = new Skill { Level = 1, XP = 0 };
         }
         Skill skill = skillsData[fullKey];
@@ -88,12 +92,29 @@ public class LevelingSystem : Script
     {
         string category = GetPedCategory();
         string fullKey = category + sollatix.bct.ahs() + skillName;
+        if (!skillsData.ContainsKey(fullKey)) LoadCategoryFromFile(category);
         return skillsData.TryGetValue(fullKey, out Skill skill) ? skill.Level : 1;
     }
 
     private static int RequiredXPForLevel(int level)
     {
         return level * 500;
+    }
+
+    private static void LoadCategoryFromFile(string category)
+    {
+        Dictionary<string, Dictionary<string, string>> allData = LoadFromFile(levelsFilePath);
+        if (!allData.TryGetValue(category, out Dictionary<string, string> rawData)) return;
+        foreach (var kvp in rawData)
+        {
+            if (!kvp.Key.EndsWith(sollatix.bct.aht(), StringComparison.OrdinalIgnoreCase)) continue;
+            string name = kvp.Key.Substring(0, kvp.Key.Length - sollatix.bct.aht().Length);
+            string key = category + sollatix.bct.ahs() + name;
+            if (!skillsData.ContainsKey(key) && rawData.TryGetValue(name + sollatix.bct.ahU(), out string xpString) && int.TryParse(kvp.Value, out int level) && int.TryParse(xpString, out int xp))
+            {
+                skillsData[key] = new Skill { Level = level, XP = xp };
+            }
+        }
     }
 
     private static int XpBaseForLevel(int level)
@@ -152,12 +173,13 @@ public class LevelingSystem : Script
 
     /// <summary>
     /// Saving is a read-modify-write of the whole file. Other sections are kept as they were. Only
-    /// this category's level and XP keys are replaced, so skills no longer held in memory are
-    /// dropped from this section.
+    /// this category's level and XP keys are replaced, after the section's skills not yet held in
+    /// memory are loaded, so none of them is dropped.
     /// </summary>
     private static void SaveSkillsData()
     {
         string category = GetPedCategory();
+        LoadCategoryFromFile(category);
         var allData = LoadFromFile(levelsFilePath);
         if (!allData.ContainsKey(category))
         {
@@ -397,11 +419,11 @@ public class LevelingSystem : Script
 
         // ── Level menu ──
         int baseXpForLevel = XpBaseForLevel(skill.Level);
-        // RequiredXPForLevel(L) minus XpBaseForLevel(L) is always 500, so the bar span is a flat
-        // 500 at every level. Stored XP is already relative to the current level because UpdateXP
-        // subtracts the cost on level-up. For example, 250 XP shows 50%.
+        // The bar span is the full cost of the current level, RequiredXPForLevel(L). Stored XP is
+        // already relative to the current level because UpdateXP subtracts the cost on level-up.
+        // For example, at level 1, 250 XP shows 50%.
         int nextLevelXp = RequiredXPForLevel(skill.Level);
-        int totalXpForLevelSpan = Math.Max(1, nextLevelXp - baseXpForLevel);
+        int totalXpForLevelSpan = Math.Max(1, nextLevelXp);
         // XP is clamped to 0 so a negative stored value shows an empty bar rather than a negative
         // width. The percentage is also clamped to at most 1, so a loaded XP above the span fills
         // the bar without overflowing it.
