@@ -2,6 +2,7 @@ using GTA;
 using GTA.Math;
 using GTA.Native;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 internal class LocationHelper
@@ -39,9 +40,9 @@ internal class LocationHelper
             // Entries that are not exactly three parseable floats are skipped, yet the count still
             // advances past them.
             if (split.Length == 3 &&
-                float.TryParse(split[0], out float x) &&
-                float.TryParse(split[1], out float y) &&
-                float.TryParse(split[2], out float z))
+                float.TryParse(split[0], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float x) &&
+                float.TryParse(split[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float y) &&
+                float.TryParse(split[2], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float z))
             {
                 boundariesList.Add(new Vector3(x, y, z));
             }
@@ -63,9 +64,9 @@ internal class LocationHelper
 
             var split = value.Split(',').Select(s => s.Trim()).ToArray();
             if (split.Length == 3 &&
-                float.TryParse(split[0], out float x) &&
-                float.TryParse(split[1], out float y) &&
-                float.TryParse(split[2], out float z))
+                float.TryParse(split[0], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float x) &&
+                float.TryParse(split[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float y) &&
+                float.TryParse(split[2], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float z))
             {
                 shopSpawnsList.Add(new Vector3(x, y, z));
             }
