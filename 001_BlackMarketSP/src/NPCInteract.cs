@@ -40,6 +40,8 @@ public class NPCInteract : Script
     private DateTime lastRobTime = DateTime.MinValue;
     private DateTime lastChallengeTime = DateTime.MinValue;
     private HashSet<int> knownAmbientRecipients = new HashSet<int>();
+    private HashSet<int> alertedWitnesses = new HashSet<int>();
+    private List<Tuple<Ped, int>> pendingVoiceResets = new List<Tuple<Ped, int>>();
 
     private readonly Tuple<string, string> menacingPoint = Tuple.Create(sollatix.bct.aIa(), sollatix.bct.aIB());
     private readonly string menacingSound = sollatix.bct.tJ();
@@ -216,6 +218,8 @@ public class NPCInteract : Script
             lastNPCInteractLoadTime = Game.GameTime;
         }
 
+        ProcessVoiceResets();
+
         if (!isNPCInteractEnabled)
             return;
 
@@ -370,10 +374,10 @@ public class NPCInteract : Script
         foreach (var p in World.GetNearbyPeds(player.Position, 20.0f))
         {
             // The group hash is regenerated for every nearby ped. Only the first matching witness
-            // with line of sight reacts each tick, and it reacts again on every tick the carry
-            // continues.
-            if (p.Exists() && !p.IsDead && p.RelationshipGroup == (RelationshipGroup)Game.GenerateHash(sollatix.bct.aiE()) && Function.Call<bool>(Hash.HAS_ENTITY_CLEAR_LOS_TO_ENTITY, p.Handle, player.Handle, 17))
+            // with line of sight reacts each tick, and each witness reacts once per carry.
+            if (p.Exists() && !p.IsDead && !alertedWitnesses.Contains(p.Handle) && p.RelationshipGroup == (RelationshipGroup)Game.GenerateHash(sollatix.bct.aiE()) && Function.Call<bool>(Hash.HAS_ENTITY_CLEAR_LOS_TO_ENTITY, p.Handle, player.Handle, 17))
             {
+                alertedWitnesses.Add(p.Handle);
                 LoopNPCSignalSuggest(p);
                 break;
             }
@@ -784,6 +788,7 @@ public class NPCInteract : Script
         // player as carrying from this point on.
         grabbedPed = targetedNPC;
         isGrabbed = true;
+        alertedWitnesses.Clear();
         lastTargetedCorpse = null;
 
         // Take control of the body
@@ -1006,17 +1011,29 @@ public class NPCInteract : Script
         Function.Call(Hash.SET_AMBIENT_VOICE_NAME, npc.Handle, voice);
         Function.Call(Hash.PLAY_PED_AMBIENT_SPEECH_WITH_VOICE_NATIVE, npc.Handle, sollatix.bct.aiS(), voice, sollatix.bct.ais(), 0);
 
-        // This runs on a separate thread and calls natives there after 4000 ms. It also captures
-        // npc, so the voice reset can reach a ped that has since changed hands or gone away. The
+        // The voice reset is queued for about 4000 ms later and runs on the script tick. The
         // Exists check is the only guard.
-        Thread recvTask = new Thread(() => {
-            Thread.Sleep(4000);
-            if (npc.Exists())
+        ScheduleVoiceReset(npc, 4000);
+    }
+
+    private void ScheduleVoiceReset(Ped ped, int delayMs)
+    {
+        pendingVoiceResets.RemoveAll(r => r.Item1.Handle == ped.Handle);
+        pendingVoiceResets.Add(Tuple.Create(ped, Game.GameTime + delayMs));
+    }
+
+    private void ProcessVoiceResets()
+    {
+        for (int i = pendingVoiceResets.Count - 1; i >= 0; i--)
+        {
+            var entry = pendingVoiceResets[i];
+            if (Game.GameTime < entry.Item2) continue;
+            if (entry.Item1.Exists())
             {
-                Function.Call(Hash.SET_AMBIENT_VOICE_NAME, npc.Handle, sollatix.bct.ae());
+                Function.Call(Hash.SET_AMBIENT_VOICE_NAME, entry.Item1.Handle, sollatix.bct.ae());
             }
-        });
-        recvTask.Start();
+            pendingVoiceResets.RemoveAt(i);
+        }
     }
 
     /// <summary>
@@ -1032,15 +1049,8 @@ public class NPCInteract : Script
         Function.Call(Hash.PLAY_PED_AMBIENT_SPEECH_NATIVE, player.Handle, speechName, sollatix.bct.ais());
 
         // This is the same pattern as PlayNPCVoice, with a 3000 ms delay. A second speech within 3
-        // s starts another thread, so two voice resets can overlap.
-        Thread bgTask = new Thread(() => {
-            Thread.Sleep(3000);
-            if (player.Exists())
-            {
-                Function.Call(Hash.SET_AMBIENT_VOICE_NAME, player.Handle, sollatix.bct.ae());
-            }
-        });
-        bgTask.Start();
+        // s replaces the queued reset.
+        ScheduleVoiceReset(player, 3000);
     }
 
     private void ResetNPCLook(bool showMessage)
