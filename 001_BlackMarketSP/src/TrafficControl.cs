@@ -1091,15 +1091,15 @@ public class TrafficControl : Script
                 pavement_timer = 0;
         }
 
-        // Without offences photo_pending is cleared, so a photo follows only the call that found
-        // one.
+        // Without offences and with no unsaved fines, photo_pending is cleared, so a photo follows
+        // only a call that found one.
         if (violation_count > 0)
         {
             photo_pending = true;
             violation_count = 0;
             OnViolation?.Invoke();
         }
-        else
+        else if (speedcameraamount == 0)
             photo_pending = false;
     }
 
