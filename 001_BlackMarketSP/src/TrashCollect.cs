@@ -21,6 +21,8 @@ public class TrashCollect : Script
     private float   pulseTime;
     private Prop    minigameProp;
     private bool    minigameActive   = false;
+    private bool    interactKeyWasDown;
+    private bool    interactKeyJustPressed;
     private Random  random = new Random();
     private readonly string[] trashModels = new[]
     {
@@ -85,6 +87,10 @@ public class TrashCollect : Script
 
     void OnTick(object sender, EventArgs e)
     {
+        bool interactKeyDown = Game.IsKeyPressed(interactKey);
+        interactKeyJustPressed = interactKeyDown && !interactKeyWasDown;
+        interactKeyWasDown = interactKeyDown;
+
         // While the bar is shown, every frame goes to the minigame and the proximity scan is
         // skipped.
         if (minigameActive) { UpdateMinigame(); return; }
@@ -124,9 +130,8 @@ public class TrashCollect : Script
 
             DrawText3D(targetProp.Position + new Vector3(0f, 0f, 1.2f), od);
 
-            // The control is checked on a fresh press, but the raw key is checked while held.
-            // Holding the key can therefore start the minigame and then end it on the next frame.
-            if (Game.IsControlJustPressed(GTA.Control.Context) || Game.IsKeyPressed(interactKey))
+            // Both the control and the raw key are checked on a fresh press only.
+            if (Game.IsControlJustPressed(GTA.Control.Context) || interactKeyJustPressed)
             {
                 if (cooldownEnabled)
                 {
@@ -165,7 +170,7 @@ public class TrashCollect : Script
         barFade = Math.Min(barFade + dt * 3f, 1.0f);
         pulseTime += dt * 6f;
         DrawMinigameBar();
-        if (Game.IsControlJustPressed(GTA.Control.Context) || Game.IsKeyPressed(interactKey))
+        if (Game.IsControlJustPressed(GTA.Control.Context) || interactKeyJustPressed)
         {
             if (cursorPosition >= zoneStart && cursorPosition <= zoneEnd)
             {
