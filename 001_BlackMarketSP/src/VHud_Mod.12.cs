@@ -227,6 +227,7 @@ public partial class VHud_Mod : Script
 
             // ✅ Re-apply (whitelisted only). If 0 or not whitelisted -> no change.
             ApplyModelIfNeeded();
+            player = Game.Player.Character;
 
             CleanPed(player);
             j = 1.0f;
@@ -443,9 +444,13 @@ public partial class VHud_Mod : Script
             {
                 // Find which slot we’re over
                 int dropIndex = GetInventorySlotIndexFromScreenPos(cursorNormX, cursorNormY);
+                int rawDropX = (int)(cursorNormX * 1280f);
+                int rawDropY = (int)(cursorNormY * 720f);
+                bool droppedInsideMenu = rawDropX >= cxx.X && rawDropX <= cxx.X + 4 * cxw.Width + 6 + 20 + 5 &&
+                                         rawDropY >= cxx.Y && rawDropY <= cxx.Y + CalculateMenuHeight();
 
                 // If dropped off the item list => "Drop" the item
-                if (dropIndex == -1)
+                if (dropIndex == -1 && !droppedInsideMenu)
                 {
                     // Mark item as dropped
                     var draggedItem = _items[cyx];
@@ -462,7 +467,7 @@ public partial class VHud_Mod : Script
                         Notification.Show(sollatix.bct.bY() + draggedItem.Name + sollatix.bct.agr(), false);
                     }
                 }
-                else if (dropIndex != cyx)
+                else if (dropIndex != -1 && dropIndex != cyx)
                 {
                     // Swap items
                     var draggingItem = _items[cyx];
