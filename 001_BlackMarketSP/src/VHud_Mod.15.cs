@@ -124,6 +124,8 @@ public partial class VHud_Mod : Script
 
         // Disabling a control lasts one frame, so this must run every tick the menu is open.
         Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 27, true);
+        // Once paid, the amount is fixed until DrawChargingMenu finishes the charge.
+        if (aK) return;
 
         if (Game.IsControlJustPressed(Control.PhoneUp))
         {
@@ -370,7 +372,7 @@ public partial class VHud_Mod : Script
         float btnX = arrowX;
         float btnLeft = btnX - btnWidth / 2, btnTop = btnY - btnHeight / 2, btnRight = btnX + btnWidth / 2, btnBottom = btnY + btnHeight / 2;
 
-        if (leftClick && IsPointInRect(mouseX, mouseY, btnLeft, btnTop, btnRight, btnBottom) && czp > 0)
+        if (!aK && leftClick && IsPointInRect(mouseX, mouseY, btnLeft, btnTop, btnRight, btnBottom) && czp > 0)
         {
             int costThisAmount = czp;
             if (Game.Player.Money >= costThisAmount)
