@@ -22,6 +22,24 @@ public partial class VHud_Mod : Script
         }
     }
 
+    // Completes from a Tick of this script, so the awaiting code resumes on the script thread
+    private Task WaitOnScriptThread(int milliseconds)
+    {
+        TaskCompletionSource<bool> tcs = new TaskCompletionSource<bool>();
+        DateTime endTime = DateTime.Now + TimeSpan.FromMilliseconds(milliseconds);
+        EventHandler handler = null;
+        handler = (sender, e) =>
+        {
+            if (DateTime.Now >= endTime)
+            {
+                Tick -= handler;
+                tcs.SetResult(true);
+            }
+        };
+        Tick += handler;
+        return tcs.Task;
+    }
+
     private async Task<string> GetUserInput(GTA.WindowTitle windowTitle, string defaultText = "", int maxInputLength = 20)
     {
         // Prevent the player from moving while entering text
@@ -209,11 +227,11 @@ public partial class VHud_Mod : Script
 
             // Ten seconds pass between the first and second calls and two more before the third.
             // The flag clears only after about 12 s.
-            await Task.Delay(10000);
+            await WaitOnScriptThread(10000);
 
             Function.Call((Hash)0xA328A24AAA6B7FDC, 2000);
 
-            await Task.Delay(2000);
+            await WaitOnScriptThread(2000);
 
             Function.Call((Hash)0xDE81239437E8C5A8, 2000);
             isStressEffectActive = false;
