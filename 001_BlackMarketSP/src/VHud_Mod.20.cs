@@ -132,7 +132,7 @@ public class FishingScript : Script
                 }
                 else
                 {
-                    Notification.Show(Language.NoRodFound.GetString(), false);
+                    Screen.ShowHelpTextThisFrame(Language.NoRodFound.GetString());
                 }
             }
         }
@@ -173,7 +173,7 @@ public class FishingScript : Script
         }
 
         var player = Game.Player;
-        if (_locationHelper.IsCloseToWater(Game.Player.Character) || _locationHelper.IsAiming(player) && IsPlayerAvailable(player))
+        if ((_locationHelper.IsCloseToWater(Game.Player.Character) || _locationHelper.IsAiming(player)) && IsPlayerAvailable(player))
         {
             if (_isFishing)
             {
