@@ -259,7 +259,7 @@ public partial class VHud_Mod : Script
             cuk = remainingFuel <= 0;
 
             // **当油量耗尽，关闭引擎**
-            if (cuk && vehicle.Exists())
+            if (cuk && vehicle.Exists() && Function.Call<bool>(Hash.GET_IS_VEHICLE_ENGINE_RUNNING, vehicle))
             {
                 Function.Call(Hash.SET_VEHICLE_ENGINE_ON, vehicle.Handle, false, true, true);
                 GTA.UI.Notification.Show(sollatix.bct.aCP());
