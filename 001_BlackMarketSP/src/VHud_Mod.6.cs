@@ -730,12 +730,12 @@ private Color LerpColor(Color startColor, Color endColor, float t)
         fillPercent = Math.Max(0f, Math.Min(1f, fillPercent));
 
         const int segments = 20; // Vertical segments for smooth circular appearance
-        float barHeight = 2.5f * radiusY;
+        float barHeight = 2f * radiusY;
         float segmentHeight = barHeight / segments;
 
         // This is the screen Y of the boundary between the empty and filled parts. When draining
         // top to bottom, rows at or below it are filled. For example, at 0.4 the boundary lies at
-        // y - radiusY + 1.5 * radiusY.
+        // y - radiusY + 1.2 * radiusY.
         float fillHeight = drainTopToBottom
             ? y - radiusY + barHeight * (1 - fillPercent) // Starts from top
             : y - radiusY + barHeight * fillPercent;      // Starts from bottom
