@@ -304,9 +304,9 @@ public partial class VHud_Mod : Script
     private float _panelPos4;
 
     /// <summary>
-    /// Returns Game.LastFrameTime divided by 1000. For example, 16 becomes 0.016.
+    /// Returns Game.LastFrameTime, which is already in seconds.
     /// </summary>
-    private float GetFrameDeltaTime() { return Game.LastFrameTime / 1000f; }
+    private float GetFrameDeltaTime() { return Game.LastFrameTime; }
     private float GetGameTime() { return Game.LastFrameTime; }
     private HalfCircleSpeedometer _speedometer;
 
