@@ -363,20 +363,20 @@ public class WeaponCraftingSystem : Script
         float my = Function.Call<float>(Hash.GET_DISABLED_CONTROL_NORMAL, 0, 240);
         if (Function.Call<bool>(Hash.IS_DISABLED_CONTROL_JUST_PRESSED, 0, 237))
         {
-            float cardWidth = 0.18f;
-            float cardHeight = 0.3f;
+            float cardWidth = 0.105f;
+            float cardHeight = 0.2f;
             float cardSpacingX = 0.1f;
             float cardSpacingY = 0.2f;
-            float spacingX = 0.015f;
+            float spacingX = 0.011f;
 
             for (int i = 0; i < bigItems.Count; i++)
             {
                 int col = i % columns;
                 int row = i / columns;
-                float x = 0.18f + col * (cardSpacingX + spacingX);
-                float y = 0.3f + row * (cardSpacingY + spacingX);
+                float x = 0.18f + col * (cardWidth + spacingX);
+                float y = 0.35f - 0.12f + row * (cardHeight + spacingX);
 
-                if (mx > x - cardSpacingX / 2 && mx < x + cardSpacingX / 2 && my > y - cardSpacingY / 2 + 0.05f && my < y + cardSpacingY / 2)
+                if (mx > x - cardWidth / 2 && mx < x + cardWidth / 2 && my > y - cardHeight / 2 + 0.05f && my < y + cardHeight / 2 - 0.05f)
                 {
                     bigMenuIndex = i;
                     // Returning here stops a click on a card from also being tested against the
@@ -387,10 +387,10 @@ public class WeaponCraftingSystem : Script
 
             if (bigMenuIndex >= 0)
             {
-                float boxX = 0.74f;
-                float boxY = 0.79999995f;
-                float boxWidth = 0.25f;
-                float boxHeight = 0.05f;
+                float boxX = 0.73f;
+                float boxY = 0.845f;
+                float boxWidth = 0.27f;
+                float boxHeight = 0.06f;
 
                 if (mx > boxX - boxWidth / 2 && mx < boxX + boxWidth / 2 && my > boxY - boxHeight / 2 && my < boxY + boxHeight / 2)
                 {
@@ -451,7 +451,9 @@ public class WeaponCraftingSystem : Script
         foreach (var ingredient in item.requiredItems)
         {
             var itemName = ingredient.Item2;
-            int needed = ingredient.Item3;
+            int needed = 0;
+            foreach (var other in item.requiredItems)
+                if (other.Item2 == itemName) needed += other.Item3;
 
             if (!items.TryGetValue(itemName, out int current) || current < needed)
             {
