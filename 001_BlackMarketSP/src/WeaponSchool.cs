@@ -32,6 +32,8 @@ public class WeaponSchool : Script
     private int practiceRow = 1;
     private readonly List<Ped> enemyPool = new List<Ped>();
     private int practiceStartAmmo;
+    private bool practiceHadWeapon;
+    private int practicePriorAmmo;
     private readonly Random rng = new Random();
     private int savedMaxWantedLevel = 5;
     private int savedWantedLevel;
@@ -269,6 +271,8 @@ public class WeaponSchool : Script
         Game.MaxWantedLevel=0;
         Game.Player.WantedLevel=0;
         wantedOverridden=true;
+        practiceHadWeapon=ped.Weapons.HasWeapon(config.weaponKey);
+        practicePriorAmmo=practiceHadWeapon?ped.Weapons[config.weaponKey].Ammo:0;
         Function.Call(Hash.GIVE_WEAPON_TO_PED, ped.Handle, (uint)config.weaponKey, 100, true, true);
         // Ammo is read after the weapon is given so the count includes the 100 granted rounds;
         // FinishPractice subtracts the remaining ammo from this value to get rounds fired.
@@ -314,8 +318,10 @@ public class WeaponSchool : Script
             Game.Player.WantedLevel=savedWantedLevel;
             wantedOverridden=false;
         }
-        // The practice weapon is taken away whether the session passed or failed.
-        Function.Call(Hash.REMOVE_WEAPON_FROM_PED, ped.Handle, (uint)config.weaponKey);
+        // The practice weapon is taken away whether the session passed or failed; a weapon the
+        // player already owned is kept with no more than its earlier ammo.
+        if(practiceHadWeapon) ped.Weapons[config.weaponKey].Ammo=Math.Min(ammo,practicePriorAmmo);
+        else Function.Call(Hash.REMOVE_WEAPON_FROM_PED, ped.Handle, (uint)config.weaponKey);
     }
 
     private void UpdatePractice()
