@@ -1314,15 +1314,19 @@ public class BarberShop : Script
             () => {
                 if (_undoStack.Count > 0)
                 {
-                    // Pop returns the snapshot taken before the last change. The reapply calls
-                    // that follow run while editing, so they may push snapshots of their own when
-                    // a value differs.
-                    _working = _undoStack.Pop();
-                    foreach (var kv in _working)
+                    // Pop returns the snapshot taken before the last change. Its values are
+                    // applied over the current working set so the ped is updated, and any
+                    // snapshots those calls push are dropped again.
+                    var previous = _undoStack.Pop();
+                    int depth = _undoStack.Count;
+                    foreach (var kv in previous)
                     {
                         ApplyComponent(kv.Key, qs.H(), kv.Value.Item);
                         ApplyComponent(kv.Key, qs.h(), kv.Value.Texture);
                     }
+                    while (_undoStack.Count > depth)
+                        _undoStack.Pop();
+                    _working = previous;
                     UI.ShowSubtitle(qs.PC(), 3000);
                     return;
                 }
