@@ -46,6 +46,7 @@ public class ClothShop : Script
     private bool isManageOutfitOpen;
     private string selectedOutfitName;
     private bool exitConfirmOpen;
+    private bool outfitPreviewActive;
 
     private Stack<Dictionary<string, ComponentData>> m_undoStack = new Stack<Dictionary<string, ComponentData>>();
 
@@ -396,9 +397,9 @@ public class ClothShop : Script
 
     private DayOfWeek GetCurrentGameDay()
     {
-        // Game day comes from whole days of the in-game clock modulo 7, with 0 mapped to Sunday by
-        // the DayOfWeek enum. Example: 9 days gives 2, which is Tuesday.
-        int totalDaysPlayed = (int)World.CurrentDayTime.TotalDays;
+        // Game day comes from the in-game clock's day of the week, with 0 mapped to Sunday by
+        // the DayOfWeek enum. Example: 2 is Tuesday.
+        int totalDaysPlayed = Function.Call<int>(Hash.GET_CLOCK_DAY_OF_WEEK);
         return (DayOfWeek)(totalDaysPlayed % 7);
     }
 
@@ -712,6 +713,7 @@ public class ClothShop : Script
 
                 string newName = player.Model.Hash.ToString();
                 LoadJsonForPed(newName);
+                LoadOwnedItems();
 
                 previousPlayerModel = player.Model.Hash;
                 LoadAllOutfits();
@@ -1244,6 +1246,9 @@ public class ClothShop : Script
             if (outfits.Count == 0)
             {
                 DrawText(qs.aZ(), panelX + panelWidth / 2, panelY + 0.02f, 0.35f, 255, 255, 255, 255, true);
+                if (outfitPreviewActive)
+                    RestorePreviewLook();
+                outfitPreviewActive = false;
                 // With no outfits for this character, the draw ends here. Everything after it in
                 // this method is the outfit list.
                 return;
@@ -1251,6 +1256,7 @@ public class ClothShop : Script
 
             float entryHeight = 0.035f;
             float topPadding = 0.01f;
+            bool anyHovered = false;
             for (int j = 0; j < outfits.Count; j++)
             {
                 float entryY = panelY + topPadding + j * (entryHeight + 0.005f);
@@ -1261,6 +1267,7 @@ public class ClothShop : Script
                     // Hovering an entry previews it on the ped every frame without changing
                     // componentData. Clicking it wears it through ApplyOutfitSlot.
                     ApplyOutfit(outfits[j]);
+                    anyHovered = true;
                     Function.Call(Hash.DRAW_RECT, panelX + panelWidth / 2, entryY + entryHeight / 2, panelWidth, entryHeight, 255, 255, 255, 40);
                 }
 
@@ -1280,6 +1287,22 @@ public class ClothShop : Script
                 if (hovered && Game.IsControlJustPressed(2, GTA.Control.CursorAccept))
                 {
                     ApplyOutfitSlot(outfits[j]);
+                    foreach (var mapping in componentMappings)
+                    {
+                        (int, int) worn;
+                        Dictionary<int, (int, int)> source = mapping.Value.Item1 == qs.am() ? outfits[j].Props : outfits[j].Components;
+                        if (!source.TryGetValue(mapping.Value.Item2, out worn))
+                            continue;
+                        foreach (var set in new[] { componentData, m_previewSelections, componentsInitialized })
+                        {
+                            if (set != null && set.ContainsKey(mapping.Key))
+                            {
+                                set[mapping.Key].Item = worn.Item1;
+                                set[mapping.Key].Texture = worn.Item2;
+                            }
+                        }
+                    }
+                    SaveToJson();
                     UI.ShowSubtitle(qs.BA() + outfits[j].Name, 3000);
                     isManageOutfitOpen = false;
                 }
@@ -1309,6 +1332,10 @@ public class ClothShop : Script
                     }
                 }
             }
+
+            if (!anyHovered && outfitPreviewActive)
+                RestorePreviewLook();
+            outfitPreviewActive = anyHovered;
         }
     }
 
@@ -1364,6 +1391,7 @@ public class ClothShop : Script
                 ApplyComponent(kvp.Key, qs.H(), kvp.Value.Item);
                 ApplyComponent(kvp.Key, qs.h(), kvp.Value.Texture);
             }
+            RestorePreviewLook();
             UI.ShowSubtitle(qs.PC(), 3000);
             return;
         }
@@ -1462,6 +1490,23 @@ public class ClothShop : Script
 
     
 
+    private void RestorePreviewLook()
+    {
+        int ped = Game.Player.Character.Handle;
+        foreach (var kvp in m_previewSelections)
+        {
+            Tuple<string, int> mapping;
+            if (!componentMappings.TryGetValue(kvp.Key, out mapping))
+                continue;
+            if (mapping.Item1 == qs.aN())
+                Function.Call(Hash.SET_PED_COMPONENT_VARIATION, ped, mapping.Item2, kvp.Value.Item, kvp.Value.Texture, 0);
+            else if (mapping.Item1 == qs.am() && kvp.Value.Item < 0)
+                Function.Call(Hash.CLEAR_PED_PROP, ped, mapping.Item2);
+            else if (mapping.Item1 == qs.am())
+                Function.Call(Hash.SET_PED_PROP_INDEX, ped, mapping.Item2, kvp.Value.Item, kvp.Value.Texture, true);
+        }
+    }
+
     private void DrawMenuButton(string label, float x, float y, float width, float height, float mouseX, float mouseY, Action clickCallback)
     {
         bool isHovering = mouseX > x && mouseX < (x + width) && mouseY > y && mouseY < (y + height);
@@ -1510,7 +1555,7 @@ public class ClothShop : Script
                 {
                     int price;
                     if (componentPrices.TryGetValue(kvp.Key, out price))
-                        total += price;
+                        total += (int)(price * (1f - GetDiscountForCategory(kvp.Key) / 100f));
                 }
 
             }
@@ -1937,6 +1982,12 @@ public class ClothShop : Script
             settings.SetValue(playerprefix, kvp.Key + qs.W(), kvp.Value.Texture);
         }
 
+        if (Game.Player.Character.Model.Hash.ToString() != oldName)
+        {
+            settings.Save();
+            return;
+        }
+
         int ped = Game.Player.Character.Handle;
         for (int i = 0; i < 12; i++) // Save layers (components)
         {
@@ -2081,9 +2132,14 @@ public class ClothShop : Script
                 component.Value.Item2, 0);
         }
 
-        // Props are applied as stored, including -1 items.
+        // Props are applied as stored; a negative item clears the slot.
         foreach (var prop in outfit.Props)
         {
+            if (prop.Value.Item1 < 0)
+            {
+                Function.Call(Hash.CLEAR_PED_PROP, Game.Player.Character.Handle, prop.Key);
+                continue;
+            }
             Function.Call(Hash.SET_PED_PROP_INDEX,
                 Game.Player.Character.Handle,
                 prop.Key,
