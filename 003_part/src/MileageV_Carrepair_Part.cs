@@ -118,6 +118,7 @@ public partial class MileageV
 		else if (item == StringTable.GetString19())
 		{
 			if (!DoMaint(veh, _susp, StringTable.GetString56())) return false;
+			state.LastSusp = state.MileageMeters;
 			state.SuspWear = 0f;
 			Save(veh);
 			ApplySuspEffects(veh, state);
@@ -385,7 +386,7 @@ public partial class MileageV
 
 		// Random bursting when heavily worn
 		float threshold = Math.Max(0.9f, 1f - state.TireComponentWear * 0.5f);
-		if (relativeWear > threshold || state.TireComponentWear > 0.75f)
+		if (relativeWear >= threshold || state.TireComponentWear > 0.75f)
 		{
 			// Only ticks where the game time is an exact multiple of 1000 ms pass, which keeps
 			// bursts rare.
@@ -895,7 +896,7 @@ public partial class MileageV
 		var boot = ResolveBootCtx(veh);
 		var d = boot - ply.Position;
 		// Bearing from the player to the service point, shifted into 0-360.
-		float desired = (float)(Math.Atan2(d.X, d.Y) * 180.0 / Math.PI);
+		float desired = (float)(Math.Atan2(-d.X, d.Y) * 180.0 / Math.PI);
 		if (desired < 0) desired += 360f;
 
 		// Check heading difference (wrap-safe)
