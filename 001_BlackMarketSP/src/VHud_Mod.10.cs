@@ -379,14 +379,14 @@ public partial class VHud_Mod : Script
 
             // Location sections go after all plain settings, each starting with a blank line and
             // its header.
-            AppendPreservedSection(sb, sollatix.bct.aGT(), preservedSections, atm_list, (v, i) => String.Format(sollatix.bct.aGk(), i, v.X, v.Y, v.Z));
-            AppendPreservedSection(sb, sollatix.bct.aGt(), preservedSections, ammu_list, (v, i) => String.Format(sollatix.bct.aGl(), i, v.X, v.Y, v.Z));
-            AppendPreservedSection(sb, sollatix.bct.aGU(), preservedSections, lt_list, (v, i) => String.Format(sollatix.bct.aGM(), i, v.X, v.Y, v.Z));
+            AppendPreservedSection(sb, sollatix.bct.aGT(), preservedSections, atm_list, (v, i) => String.Format(CultureInfo.InvariantCulture, sollatix.bct.aGk(), i, v.X, v.Y, v.Z));
+            AppendPreservedSection(sb, sollatix.bct.aGt(), preservedSections, ammu_list, (v, i) => String.Format(CultureInfo.InvariantCulture, sollatix.bct.aGl(), i, v.X, v.Y, v.Z));
+            AppendPreservedSection(sb, sollatix.bct.aGU(), preservedSections, lt_list, (v, i) => String.Format(CultureInfo.InvariantCulture, sollatix.bct.aGM(), i, v.X, v.Y, v.Z));
             // This list's entries carry a fourth component, W, which is written after X, Y and Z.
-            AppendPreservedSection(sb, sollatix.bct.aGu(), preservedSections, headingPoints, (v, i) => String.Format(sollatix.bct.aGm(), i, v.X, v.Y, v.Z, v.W));
-            AppendPreservedSection(sb, sollatix.bct.aGV(), preservedSections, BankPoints, (v, i) => String.Format(sollatix.bct.aGn(), i, v.X, v.Y, v.Z));
-            AppendPreservedSection(sb, sollatix.bct.aGv(), preservedSections, busStopsList, (v, i) => String.Format(sollatix.bct.aGB(), i, v.X, v.Y, v.Z));
-            AppendPreservedSection(sb, sollatix.bct.aGW(), preservedSections, BarberShopPoints, (v, i) => String.Format(sollatix.bct.aGp(), i, v.X, v.Y, v.Z));
+            AppendPreservedSection(sb, sollatix.bct.aGu(), preservedSections, headingPoints, (v, i) => String.Format(CultureInfo.InvariantCulture, sollatix.bct.aGm(), i, v.X, v.Y, v.Z, v.W));
+            AppendPreservedSection(sb, sollatix.bct.aGV(), preservedSections, BankPoints, (v, i) => String.Format(CultureInfo.InvariantCulture, sollatix.bct.aGn(), i, v.X, v.Y, v.Z));
+            AppendPreservedSection(sb, sollatix.bct.aGv(), preservedSections, busStopsList, (v, i) => String.Format(CultureInfo.InvariantCulture, sollatix.bct.aGB(), i, v.X, v.Y, v.Z));
+            AppendPreservedSection(sb, sollatix.bct.aGW(), preservedSections, BarberShopPoints, (v, i) => String.Format(CultureInfo.InvariantCulture, sollatix.bct.aGp(), i, v.X, v.Y, v.Z));
 
             // This overwrites the whole file. Any section or line not rebuilt above, and not in
             // sectionNames, is lost.

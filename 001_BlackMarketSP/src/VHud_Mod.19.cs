@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Drawing;
 using System.Linq;
 using System.Threading.Tasks;
@@ -514,12 +515,12 @@ public partial class VHud_Mod : Script
                          // Convert string to Vector3 (assuming format: "X,Y,Z")
                          string[] parts = posString.Split(',').Select(p => p.Trim()).ToArray();
                          // Each entry must be exactly three comma-separated numbers, such as "X,
-                         // Y, Z". float.TryParse uses the current culture here, so the decimal
-                         // separator follows the system locale.
+                         // Y, Z". float.TryParse uses the invariant culture here, so the decimal
+                         // separator is a dot whatever the system locale.
                          if (parts.Length == 3 &&
-                             float.TryParse(parts[0], out float x) &&
-                             float.TryParse(parts[1], out float y) &&
-                             float.TryParse(parts[2], out float z))
+                             float.TryParse(parts[0], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float x) &&
+                             float.TryParse(parts[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float y) &&
+                             float.TryParse(parts[2], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float z))
                          {
                              rechargerPositions.Add(new Vector3(x, y, z));
                          }

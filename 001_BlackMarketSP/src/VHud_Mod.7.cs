@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using GTA;
@@ -558,9 +559,9 @@ public partial class VHud_Mod : Script
                 // Malformed entries are skipped, but reading continues.
                 string[] components = pointData.Split(',').Select(s => s.Trim()).ToArray();
                 if (components.Length == 3 &&
-                    float.TryParse(components[0], out float x) &&
-                    float.TryParse(components[1], out float y) &&
-                    float.TryParse(components[2], out float z))
+                    float.TryParse(components[0], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float x) &&
+                    float.TryParse(components[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float y) &&
+                    float.TryParse(components[2], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float z))
                 {
                     points.Add(new Vector3(x, y, z));
                 }

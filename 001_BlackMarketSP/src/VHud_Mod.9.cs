@@ -640,8 +640,8 @@ public partial class VHud_Mod : Script
     }
 
     /// <summary>
-    /// float.TryParse is called without a culture, so the current culture decides the decimal
-    /// separator, unlike both ParseFloat overloads. Spaces around each part are allowed. "10.5, -3,
+    /// float.TryParse is called with the invariant culture, as both ParseFloat overloads are, so
+    /// "." is the decimal separator. Spaces around each part are allowed. "10.5, -3,
     /// 72" gives (10.5, -3, 72) where "." is the decimal point. Parts after the third are ignored.
     /// A value that fails is dropped without notice, so the list can end up shorter than the number
     /// of entries read.
@@ -650,9 +650,9 @@ public partial class VHud_Mod : Script
     {
         string[] parts = value.Split(',');
         if (parts.Length >= 3 &&
-            float.TryParse(parts[0], out float x) &&
-            float.TryParse(parts[1], out float y) &&
-            float.TryParse(parts[2], out float z))
+            float.TryParse(parts[0], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float x) &&
+            float.TryParse(parts[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float y) &&
+            float.TryParse(parts[2], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float z))
         {
             locations.Add(new Vector3(x, y, z));
         }
@@ -665,10 +665,10 @@ public partial class VHud_Mod : Script
     {
         string[] parts = value.Split(',');
         if (parts.Length >= 4 &&
-            float.TryParse(parts[0], out float x) &&
-            float.TryParse(parts[1], out float y) &&
-            float.TryParse(parts[2], out float z) &&
-            float.TryParse(parts[3], out float w))
+            float.TryParse(parts[0], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float x) &&
+            float.TryParse(parts[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float y) &&
+            float.TryParse(parts[2], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float z) &&
+            float.TryParse(parts[3], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float w))
         {
             locations.Add(new Vector4(x, y, z, w));
         }

@@ -5,6 +5,7 @@ using GTA.UI;
 using NativeUI;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -289,7 +290,7 @@ using System.Windows.Forms;
             // Example: "12.5,-3,40" gives (12.5, -3, 40). "1,2" or a field that fails to parse
             // gives Vector3.Zero, which cannot be told apart from a real origin.
             string[] parts = value.Split(new char[]{','});
-            if (parts.Length == 3 && float.TryParse(parts[0], out float x) && float.TryParse(parts[1], out float y) && float.TryParse(parts[2], out float z))
+            if (parts.Length == 3 && float.TryParse(parts[0], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float x) && float.TryParse(parts[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float y) && float.TryParse(parts[2], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float z))
                 return new Vector3(x, y, z);
             return Vector3.Zero;
         }

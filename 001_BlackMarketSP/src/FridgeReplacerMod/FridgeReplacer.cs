@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -159,9 +160,9 @@ namespace FridgeReplacerMod
                 // ignored. If any of the first three fails to parse, the hard-coded position above
                 // is kept.
                 if (trevorLocParts.Length >= 3 && 
-                    float.TryParse(trevorLocParts[0], out float tX) && 
-                    float.TryParse(trevorLocParts[1], out float tY) && 
-                    float.TryParse(trevorLocParts[2], out float tZ))
+                    float.TryParse(trevorLocParts[0], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float tX) && 
+                    float.TryParse(trevorLocParts[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float tY) && 
+                    float.TryParse(trevorLocParts[2], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float tZ))
                 {
                     trevorLocation = new Vector3(tX, tY, tZ);
                 }
@@ -170,9 +171,9 @@ namespace FridgeReplacerMod
                     StringSplitOptions.RemoveEmptyEntries);
                 Vector3 franklinLocation = new Vector3(1973.0000f, 3819.0000f, 33.0000f);
                 if (franklinLocParts.Length >= 3 && 
-                    float.TryParse(franklinLocParts[0], out float fX) && 
-                    float.TryParse(franklinLocParts[1], out float fY) && 
-                    float.TryParse(franklinLocParts[2], out float fZ))
+                    float.TryParse(franklinLocParts[0], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float fX) && 
+                    float.TryParse(franklinLocParts[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float fY) && 
+                    float.TryParse(franklinLocParts[2], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float fZ))
                 {
                     franklinLocation = new Vector3(fX, fY, fZ);
                 }
@@ -181,9 +182,9 @@ namespace FridgeReplacerMod
                     StringSplitOptions.RemoveEmptyEntries);
                 Vector3 michaelLocation = new Vector3(-14.5000f, -1439.5000f, 31.1000f);
                 if (michaelLocParts.Length >= 3 && 
-                    float.TryParse(michaelLocParts[0], out float mX) && 
-                    float.TryParse(michaelLocParts[1], out float mY) && 
-                    float.TryParse(michaelLocParts[2], out float mZ))
+                    float.TryParse(michaelLocParts[0], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float mX) && 
+                    float.TryParse(michaelLocParts[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float mY) && 
+                    float.TryParse(michaelLocParts[2], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float mZ))
                 {
                     michaelLocation = new Vector3(mX, mY, mZ);
                 }
@@ -205,12 +206,12 @@ namespace FridgeReplacerMod
                         // present and numeric, sets the heading; otherwise the heading is 0.
                         // Entries that fail to parse are skipped without notice.
                         if (parts.Length >= 3 && 
-                            float.TryParse(parts[0], out float x) && 
-                            float.TryParse(parts[1], out float y) && 
-                            float.TryParse(parts[2], out float z))
+                            float.TryParse(parts[0], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float x) && 
+                            float.TryParse(parts[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float y) && 
+                            float.TryParse(parts[2], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float z))
                         {
                             float heading = 0;
-                            if (parts.Length >= 4 && float.TryParse(parts[3], out float h))
+                            if (parts.Length >= 4 && float.TryParse(parts[3], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float h))
                             {
                                 heading = h;
                             }
