@@ -978,15 +978,18 @@ public class SurgeryShop : Script
     {
         if (undoStack.Count > 0)
         {
-            // The popped snapshot is assigned before being reapplied, and each reapply of a
-            // changed value pushes to the undo stack again. Because of that, undo steps can build
-            // up rather than being fully used up.
-            componentsTemp = undoStack.Pop();
-            foreach (var kvp in componentsTemp)
+            // The popped snapshot is applied over the working copy so the ped is updated, and
+            // any snapshots those calls push are dropped again.
+            var previous = undoStack.Pop();
+            int depth = undoStack.Count;
+            foreach (var kvp in previous)
             {
                 ModifyComponent(kvp.Key, pa.qs.H(), kvp.Value.Item);
                 ModifyComponent(kvp.Key, pa.qs.h(), kvp.Value.Texture);
             }
+            while (undoStack.Count > depth)
+                undoStack.Pop();
+            componentsTemp = previous;
             UI.ShowSubtitle(pa.qs.PC(), 3000);
             return;
         }
