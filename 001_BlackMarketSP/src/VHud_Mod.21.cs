@@ -188,11 +188,11 @@ public partial class VHud_Mod : Script
 
             // Shakes for about 10 s, waits a further 2 s, then clears the flag. The effect can
             // then repeat about every 12 s while stress stays at 1.
-            await Task.Delay(10000);
+            await WaitOnScriptThread(10000);
 
             Function.Call(Hash.STOP_GAMEPLAY_CAM_SHAKING, 2000);
 
-            await Task.Delay(2000);
+            await WaitOnScriptThread(2000);
 
             Function.Call(Hash.SHAKE_SCRIPT_GLOBAL, 2000);
 
