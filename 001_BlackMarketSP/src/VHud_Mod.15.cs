@@ -267,7 +267,7 @@ public partial class VHud_Mod : Script
         float btnX = arrowX;
         float btnLeft = btnX - btnWidth / 2, btnTop = btnY - btnHeight / 2, btnRight = btnX + btnWidth / 2, btnBottom = btnY + btnHeight / 2;
 
-        if (leftClick && IsPointInRect(mouseX, mouseY, btnLeft, btnTop, btnRight, btnBottom) && czg > 0)
+        if (!aJ && leftClick && IsPointInRect(mouseX, mouseY, btnLeft, btnTop, btnRight, btnBottom) && czg > 0)
         {
             // Fuel costs 5 per unit.
             int totalCost = czg * 5;
@@ -338,7 +338,7 @@ public partial class VHud_Mod : Script
         float btnX = arrowX;
         float btnLeft = btnX - btnWidth / 2, btnTop = btnY - btnHeight / 2, btnRight = btnX + btnWidth / 2, btnBottom = btnY + btnHeight / 2;
 
-        if (leftClick && IsPointInRect(mouseX, mouseY, btnLeft, btnTop, btnRight, btnBottom) && czg > 0)
+        if (!aJ && leftClick && IsPointInRect(mouseX, mouseY, btnLeft, btnTop, btnRight, btnBottom) && czg > 0)
         {
             int totalCost = czg * 5;
             if (Game.Player.Money >= totalCost)

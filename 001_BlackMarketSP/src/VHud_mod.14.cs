@@ -401,6 +401,8 @@ public partial class VHud_Mod : Script
         // Disabling a control lasts a single frame, so it is repeated on every call while the menu
         // is open.
         Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 27, true);
+        // Once paid, the amount is fixed until the timed refuel finishes.
+        if (aJ) return;
 
         if (Game.IsControlJustPressed(GTA.Control.PhoneUp))
         {
@@ -462,6 +464,8 @@ public partial class VHud_Mod : Script
         }
 
         Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 27, true);
+        // Once paid, the amount is fixed until the timed refuel finishes.
+        if (aJ) return;
 
         if (Game.IsControlJustPressed(GTA.Control.PhoneUp))
         {
