@@ -1253,9 +1253,12 @@ public class JewelleryShop : Script
         }
         foreach (var kv in preset.Props)
         {
-            // Presets set props directly, including a -1 drawable, without the clear-and-repeat
-            // steps used elsewhere. They also leave currentSelection unchanged.
-            Function.Call(Hash.SET_PED_PROP_INDEX, Game.Player.Character.Handle, kv.Key, kv.Value.Item1, kv.Value.Item2, true);
+            // Presets set props directly, without the repeat steps used elsewhere; a -1 drawable
+            // clears the slot. They also leave currentSelection unchanged.
+            if (kv.Value.Item1 < 0)
+                Function.Call(Hash.CLEAR_PED_PROP, Game.Player.Character.Handle, kv.Key);
+            else
+                Function.Call(Hash.SET_PED_PROP_INDEX, Game.Player.Character.Handle, kv.Key, kv.Value.Item1, kv.Value.Item2, true);
         }
     }
     private (int drawableId, int textureId) ParsePair(string text)

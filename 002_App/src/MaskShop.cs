@@ -1561,14 +1561,16 @@ public class MaskShop : Script
 
     private void ApplyOutfit(MaskConfig.Outfit outfit)
     {
-        // revertName marks the worn outfit in the list. Unlike PreviewOutfit, this applies props
-        // directly even when the item is -1.
+        // revertName marks the worn outfit in the list. A prop stored as -1 clears the slot.
         revertName = outfit.Name;
         foreach (var kvp in outfit.Components)
             Function.Call(Hash.SET_PED_COMPONENT_VARIATION, Game.Player.Character.Handle, kvp.Key, kvp.Value.Item1, kvp.Value.Item2, 0);
 
         foreach (var kvp in outfit.Props)
-            Function.Call(Hash.SET_PED_PROP_INDEX, Game.Player.Character.Handle, kvp.Key, kvp.Value.Item1, kvp.Value.Item2, true);
+            if (kvp.Value.Item1 < 0)
+                Function.Call(Hash.CLEAR_PED_PROP, Game.Player.Character.Handle, kvp.Key);
+            else
+                Function.Call(Hash.SET_PED_PROP_INDEX, Game.Player.Character.Handle, kvp.Key, kvp.Value.Item1, kvp.Value.Item2, true);
     }
 
     // Helper: Parse "item,texture" string into a tuple
