@@ -25,6 +25,9 @@ namespace Tests
                 game.Do(AtChair).Do(HairUp).Do("key X\ntick 2");
                 Assert.Equal(1, game.Player.Components[2][0]);
                 Assert.Equal(4700, game.Money);
+                // Undo puts the earlier haircut back on the ped.
+                game.Do(AtChair).Do(HairUp).Do("mouse 0.20 0.555\nclick\ntick 2");
+                Assert.Equal(1, game.Player.Components[2][0]);
             }
         }
 
@@ -68,6 +71,9 @@ namespace Tests
                 Assert.Equal(new { EyeColor = 1, Overlay = "0,0.1", Feature = 0.1f }.ToString(), Face(game.Player).ToString());
                 Assert.Equal(1f, game.Player.HeadBlend[0]);
                 Assert.Contains("= 1", game.Read(pa.qs.EX()));
+                // Undo puts the earlier eye colour back on the ped.
+                game.Do(Open).Do("mouse 0.095 0.62\nclick\nmouse 0.20 0.92\nclick\ntick 2");
+                Assert.Equal(1, game.Player.EyeColor);
             }
         }
 
@@ -137,6 +143,9 @@ namespace Tests
                 Assert.Equal(0, game.Player.Props[0][0]);
                 Assert.NotEqual("", game.Read(pa.qs.aO()));
                 Assert.Contains("[" + pa.qs.Bc() + game.Player.Model + "]", game.Read(pa.qs.aR()));
+                // Undo puts the earlier top back on the ped.
+                game.Do(Open).Do(TopNext).Do("mouse 0.20 0.92\nclick\ntick 2");
+                Assert.Equal(1, game.Player.Components[11][0]);
             }
         }
 

@@ -57,6 +57,18 @@ namespace Tests
         }
 
         [Fact]
+        public void ARecipeThatListsAnIngredientTwiceNeedsBothAmounts()
+        {
+            // The door lock card needs 1 graphite and plastic twice, 5 and 3: 6 plastic are too few.
+            using (var game = With(typeof(WeaponCraftingSystem), ("graphite", 1), ("plastic", 6)))
+            {
+                game.Do("tick 3\nat 2196.13 5594.23 52.78\nkey E\ntick 2\nkey Right\nkey Enter\ntick 80");
+                Assert.Contains("Ressources insuffisantes", game.Output);
+                Assert.Equal(6, VHud_Mod.Instance.Inventory.GetItems()["plastic"]);
+            }
+        }
+
+        [Fact]
         public void BlackMarketOrderIsPaidRaisesTheLevelAndIsCollectedAtThePickup()
         {
             // 50 of the item that gives 2 XP reach the 100 XP of level 2.

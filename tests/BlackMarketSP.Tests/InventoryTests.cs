@@ -46,6 +46,20 @@ namespace Tests
         }
 
         [Fact]
+        public void AnItemDraggedOntoTheGapBetweenTwoSlotsStaysAndOneDraggedOffTheMenuIsDropped()
+        {
+            using (var game = Hud())
+            {
+                Buy(game, "key Enter\nkey Enter");
+                // The first slot spans x 839..939 of 1280; x 940 is the gap before the second.
+                game.Do("key I\ntick 2\nmouse 0.70 0.34\ndown LButton\ntick 2\nmouse 0.7344 0.34\ntick 2\nup LButton\ntick 2");
+                Assert.Contains("Alcohol1=2", game.Read(Inv));
+                game.Do("mouse 0.70 0.34\ndown LButton\ntick 2\nmouse 0.30 0.34\ntick 2\nup LButton\ntick 2");
+                Assert.DoesNotContain("Alcohol1", game.Read(Inv));
+            }
+        }
+
+        [Fact]
         public void ThePharmacySellsAMedkit()
         {
             using (var game = Hud())

@@ -103,10 +103,12 @@ namespace Tests
                 ShootTheTargets(game);
                 Assert.Contains(sollatix.bct.aRV(), game.Output);
                 Assert.False(Owns(sollatix.bct.vp()));
-                game.Do("at 13.34 -1097.74 28.87\ntick 1\nkey E\ntick 2\ndown RButton");
+                // This time the player brings an own pistol with 30 rounds; it is kept with them.
+                game.Do("weapon pistol 30\nat 13.34 -1097.74 28.87\ntick 1\nkey E\ntick 2\ndown RButton");
                 ShootTheTargets(game);
                 Assert.Contains(sollatix.bct.aRU(), game.Output);
                 Assert.True(Owns(sollatix.bct.vp()));
+                Assert.Equal(30, Convert.ToInt32(game.Player.Extra["ammo:" + unchecked((uint)GameState.Joaat("weapon_pistol"))]));
                 // The shop's sniper tab (the sixth) has one weapon, at 50; it goes into the inventory file.
                 game.Do("at -662.1 -935.3 20.8\nkey E\ntick 2" + string.Concat(Enumerable.Repeat("\nkey E", 5)) + "\nkey Enter\ntick 2\nkey Escape\ntick 2");
                 Assert.Equal(5000 - 50 - 100 - 100 - 50, game.Money);

@@ -37,6 +37,7 @@ namespace Tests
                 game.Do("tick 100");
                 Assert.Equal(stopped.Y, car.Position.Y);
                 Assert.Equal(0f, car.Velocity.Y);
+                Assert.Single(game.Output.Split('\n'), line => line.TrimEnd() == "[notify] " + sollatix.bct.aCP()); // the empty tank is told once
             }
         }
 
@@ -194,7 +195,9 @@ namespace Tests
                 game.Do("key E\ntick 2" + string.Concat(Enumerable.Repeat("\nkey Up", 20)) + "\nkey Enter\ntick 2");
                 Assert.Contains("<" + sollatix.bct.aHM() + ">@0.88,0.35", GameState.ScreenText);
                 int steps = 12000 - game.Money;
-                game.Do("tick 1300");
+                // Once paid, Enter, Down and Back change nothing until the charge ends.
+                game.Do("key Enter\ntick 2\nkey Down\nkey Back\ntick 1300");
+                Assert.Equal(12000 - steps, game.Money);
                 Assert.True(steps > 0 && charge + steps * 0.05f > 0.95f);
                 Assert.Equal(charge + steps * 0.05f, battery[car.Handle], 3);
                 Assert.False(Nozzle(car));
