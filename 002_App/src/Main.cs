@@ -158,8 +158,8 @@ public partial class TattooShopMod : Script
 
 			ReapplyPermanentTattoos();
 			// Builds new entries instead of sharing the objects, so later edits to playerOwnedRealEntries do not
-			// change anq.
-			anq = playerOwnedRealEntries.Select(t => new TattooEntry { Collection = t.Collection, Texture = t.Texture }).ToList();
+			// change lastSavedEntries.
+			lastSavedEntries = playerOwnedRealEntries.Select(t => new TattooEntry { Collection = t.Collection, Texture = t.Texture }).ToList();
 		}
 		catch
 		{
@@ -181,8 +181,8 @@ public partial class TattooShopMod : Script
 
 			settings.Save();
 			// Builds new entries instead of sharing the objects, so later edits to playerOwnedRealEntries do not
-			// change anq.
-			anq = playerOwnedRealEntries.Select(t => new TattooEntry { Collection = t.Collection, Texture = t.Texture }).ToList();
+			// change lastSavedEntries.
+			lastSavedEntries = playerOwnedRealEntries.Select(t => new TattooEntry { Collection = t.Collection, Texture = t.Texture }).ToList();
 		}
 		catch
 		{

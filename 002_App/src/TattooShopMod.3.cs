@@ -12,7 +12,7 @@ public partial class TattooShopMod : Script
     {
         // Rebuild the lookup from scratch, grouping every tattoo by its mapped zone name so each
         // menu tab lists one zone.
-        anp = new Dictionary<string, List<Tattoo>>();
+        tattoosByZone = new Dictionary<string, List<Tattoo>>();
 
         foreach (var kvp in tattoos)
         {
@@ -21,11 +21,11 @@ public partial class TattooShopMod : Script
                 string zone = ClassifyFec(tattoo.Zone);
                 // Create a zone's list on first use. Zones with no tattoos never get a key, and
                 // DrawUI treats them as empty.
-                if (!anp.ContainsKey(zone))
+                if (!tattoosByZone.ContainsKey(zone))
                 {
-                    anp[zone] = new List<Tattoo>();
+                    tattoosByZone[zone] = new List<Tattoo>();
                 }
-                anp[zone].Add(tattoo);
+                tattoosByZone[zone].Add(tattoo);
             }
         }
     }
@@ -62,7 +62,7 @@ public partial class TattooShopMod : Script
 
         for (int i = 0; i < 4; i++)
         {
-            bool isSelected = (i == aop);
+            bool isSelected = (i == selectedZoneIndex);
 
             int boxR = isSelected ? 50 : 255;
             int boxG = isSelected ? 50 : 255;
@@ -98,7 +98,7 @@ public partial class TattooShopMod : Script
 
         for (int i = 4; i < 7; i++)
         {
-            bool isSelected = (i == aop);
+            bool isSelected = (i == selectedZoneIndex);
 
             int boxR = isSelected ? 50 : 255;
             int boxG = boxR;
@@ -124,12 +124,12 @@ public partial class TattooShopMod : Script
             Function.Call(Hash.SET_TEXT_COLOUR, 255, 255, 255, 255);
         }
 
-        string currentZone = fecCategories[aop];
+        string currentZone = fecCategories[selectedZoneIndex];
 
         // Filtrar tatuajes de esa zona
         List<Tattoo> tattoosInZone = new List<Tattoo>();
 
-        if (anp.TryGetValue(currentZone, out List<Tattoo> zoneTattoos))
+        if (tattoosByZone.TryGetValue(currentZone, out List<Tattoo> zoneTattoos))
         {
             // Sorting by name here must match the sort in HandleInput, because selectedIndex and scrollOffset index
             // into this sorted list and not into the stored one.
@@ -302,7 +302,7 @@ public partial class TattooShopMod : Script
                 {
                     // Changing zone resets the selection and scroll, because the old indexes
                     // belong to another list.
-                    aop = i;
+                    selectedZoneIndex = i;
                     selectedIndex = 0;
                     scrollOffset = 0;
                 }
@@ -327,7 +327,7 @@ public partial class TattooShopMod : Script
             {
                 if (clicked)
                 {
-                    aop = i;
+                    selectedZoneIndex = i;
                     selectedIndex = 0;
                     scrollOffset = 0;
                 }
@@ -339,21 +339,21 @@ public partial class TattooShopMod : Script
         {
             // Adding the length before the modulo keeps the result non-negative when stepping left
             // from zone 0.
-            aop = (aop - 1 + fecCategories.Length) % fecCategories.Length;
+            selectedZoneIndex = (selectedZoneIndex - 1 + fecCategories.Length) % fecCategories.Length;
             selectedIndex = 0;
             scrollOffset = 0;
         }
         if (Game.IsControlJustReleased(0, GTA.Control.PhoneRight))
         {
-            aop = (aop + 1) % fecCategories.Length;
+            selectedZoneIndex = (selectedZoneIndex + 1) % fecCategories.Length;
             selectedIndex = 0;
             scrollOffset = 0;
         }
 
-        string currentZone = fecCategories[aop];
+        string currentZone = fecCategories[selectedZoneIndex];
         List<Tattoo> tattoosInZone = new List<Tattoo>();
 
-        if (anp.TryGetValue(currentZone, out List<Tattoo> zoneTattoos))
+        if (tattoosByZone.TryGetValue(currentZone, out List<Tattoo> zoneTattoos))
         {
             tattoosInZone = zoneTattoos.OrderBy(t => t.Name).ToList();
         }
@@ -416,7 +416,7 @@ public partial class TattooShopMod : Script
                     // Clic en Check
                     if ((mouseX > checkL && mouseX < checkR && mouseY > itemTopY && mouseY < itemBottomY) && clicked)
                     {
-                        anm = !anm;
+                        isPreviewOn = !isPreviewOn;
                     }
                 }
             }
@@ -430,7 +430,7 @@ public partial class TattooShopMod : Script
 
             // While preview is on, return before ReapplyPermanentTattoos so the previewed tattoo is
             // not replaced by the owned set.
-            if (anm && tattoosInZone.Count > 0 && selectedIndex < tattoosInZone.Count)
+            if (isPreviewOn && tattoosInZone.Count > 0 && selectedIndex < tattoosInZone.Count)
             {
                 Tattoo selectedTattoo = tattoosInZone[selectedIndex];
                 PreviewTattoo(selectedTattoo);
@@ -438,7 +438,7 @@ public partial class TattooShopMod : Script
             }
 
             // With preview off, show only the tattoos actually owned.
-            if (!anm)
+            if (!isPreviewOn)
             {
                 ReapplyPermanentTattoos();
             }
@@ -473,15 +473,15 @@ public partial class TattooShopMod : Script
             return;
 
         // Load data and build the shops lazily on the first usable tick.
-        if (!ann)
+        if (!isDataLoaded)
         {
             LoadPermanentTattoos();
             SetupTattooShop();
-            ann = true;
+            isDataLoaded = true;
         }
 
         // A pending menu takes the whole tick, skipping the chair and marker logic.
-        if (aon)
+        if (isMenuPending)
         {
             ProcessPendingMenu();
             return;
@@ -493,16 +493,16 @@ public partial class TattooShopMod : Script
 
         // On a model change, drop the decorations and reload the data, since owned tattoos belong
         // to the model.
-        if (modelHash != atz)
+        if (modelHash != lastModelHash)
         {
             Function.Call(Hash.CLEAR_PED_DECORATIONS, player.Handle);
             playerOwnedRealEntries.Clear();
             LoadPermanentTattoos();
-            atz = modelHash;
+            lastModelHash = modelHash;
         }
 
-        // Re-sync only when the owned list differs from the stored copy in anq.
-        if (!SameEntries(playerOwnedRealEntries, anq))
+        // Re-sync only when the owned list differs from the stored copy in lastSavedEntries.
+        if (!SameEntries(playerOwnedRealEntries, lastSavedEntries))
         {
             SaveTattoosForCurrentModel();
         }
@@ -574,8 +574,8 @@ public partial class TattooShopMod : Script
 
                     if (showHelp && Game.IsControlJustPressed(0, GTA.Control.Context))
                     {
-                        aob = shopIndex;
-                        aoc = chairIndex;
+                        selectedShopIndex = shopIndex;
+                        selectedChairIndex = chairIndex;
                         closestTattooShop = shop;
                         closestChair = chair;
                         // Mark the chair busy so its marker switches to BusyColor. CloseMenu frees
@@ -614,7 +614,7 @@ public partial class TattooShopMod : Script
         Wait(400);
         Game.FadeScreenIn(200);
 
-        // Capture clothing before ApplyTattooOutfit changes it. The aoh guard keeps a second call
+        // Capture clothing before ApplyTattooOutfit changes it. The isAppearanceSaved guard keeps a second call
         // from overwriting the saved originals.
         StoreOriginalAppearance();
         ApplyTattooOutfit();
@@ -622,46 +622,46 @@ public partial class TattooShopMod : Script
 
         isActive = true;
         DressForTattoo(Game.Player.Character);
-        aof = true;
-        anm = true;
-        aop = 0;
+        menuWasOpened = true;
+        isPreviewOn = true;
+        selectedZoneIndex = 0;
         selectedIndex = 0;
         scrollOffset = 0;
     }
 
     private void StoreOriginalAppearance()
     {
-        // Once saved, keep the first snapshot until RestoreOriginalAppearance clears aoh.
-        if (aoh) return;
+        // Once saved, keep the first snapshot until RestoreOriginalAppearance clears isAppearanceSaved.
+        if (isAppearanceSaved) return;
 
         Ped ped = Game.Player.Character;
 
-        aog.Clear();
+        originalComponents.Clear();
         // Components 0–11 are saved as drawable/texture pairs.
         for (int i = 0; i <= 11; i++)
         {
             int drawableIndex = Function.Call<int>(Hash.GET_PED_DRAWABLE_VARIATION, ped.Handle, i);
             int textureIndex = Function.Call<int>(Hash.GET_PED_TEXTURE_VARIATION, ped.Handle, i);
-            aog[i] = Tuple.Create(drawableIndex, textureIndex);
+            originalComponents[i] = Tuple.Create(drawableIndex, textureIndex);
         }
 
-        aoi.Clear();
+        originalProps.Clear();
         for (int i = 0; i <= 7; i++)
         {
             int propIndex = Function.Call<int>(Hash.GET_PED_PROP_INDEX, ped.Handle, i, true);
             if (propIndex >= 0)
             {
                 int propTexture = Function.Call<int>(Hash.GET_PED_PROP_TEXTURE_INDEX, ped.Handle, i);
-                aoi[i] = Tuple.Create(propIndex, propTexture);
+                originalProps[i] = Tuple.Create(propIndex, propTexture);
             }
             else
             {
                 // -1 marks an empty prop slot, and restore clears that slot instead of setting it.
-                aoi[i] = Tuple.Create(-1, 0);
+                originalProps[i] = Tuple.Create(-1, 0);
             }
         }
 
-        aoh = true;
+        isAppearanceSaved = true;
     }
 
     private string GetCurrentGender(Ped ped)
@@ -706,9 +706,9 @@ public partial class TattooShopMod : Script
 
     private void RestoreOriginalAppearance(Ped ped)
     {
-        if (!aoh) return;
+        if (!isAppearanceSaved) return;
 
-        foreach (var kvp in aog)
+        foreach (var kvp in originalComponents)
         {
             int componentId = kvp.Key;
             int drawableIndex = kvp.Value.Item1;
@@ -717,7 +717,7 @@ public partial class TattooShopMod : Script
             Function.Call(Hash.SET_PED_COMPONENT_VARIATION, ped.Handle, componentId, drawableIndex, textureIndex, 2);
         }
 
-        foreach (var kvp in aoi)
+        foreach (var kvp in originalProps)
         {
             int propId = kvp.Key;
             int propIndex = kvp.Value.Item1;
@@ -736,9 +736,9 @@ public partial class TattooShopMod : Script
         // Re-apply the owned tattoos after the clothes change.
         ReapplyPermanentTattoos();
 
-        aog.Clear();
-        aoi.Clear();
-        aoh = false;
+        originalComponents.Clear();
+        originalProps.Clear();
+        isAppearanceSaved = false;
     }
 
     private void CloseMenu(bool force)
@@ -749,7 +749,7 @@ public partial class TattooShopMod : Script
 
         // Reset preview to on so the next visit starts in preview mode.
         isActive = false;
-        anm = true;
+        isPreviewOn = true;
 
         // Stop rendering through the shop camera before destroying it, so the view goes back to
         // the gameplay camera.
@@ -771,8 +771,8 @@ public partial class TattooShopMod : Script
         closestTattooShop = null;
         closestChair = null;
         // -1 means no shop or chair is selected.
-        aob = -1;
-        aoc = -1;
+        selectedShopIndex = -1;
+        selectedChairIndex = -1;
 
         RestoreOriginalAppearance(player);
     }

@@ -35,7 +35,7 @@ public partial class TattooShopMod : Script
     private bool changingSex;
     private bool playerSexIsMale;
     private ScriptSettings settings;
-    private int atz, belvobexIdx;
+    private int lastModelHash, belvobexIdx;
     private bool belvobexDone;
     private int colorstyle;
     private int selectedIndex;
@@ -43,17 +43,17 @@ public partial class TattooShopMod : Script
     private const int MaxVisibleItems = 12;
     // State that has no readable name elsewhere: preview on, data loaded, menu pending, menu opened, clothes
     // saved; shop and chair index; zone tab; tattoos by zone tab; the owned list as last saved; saved clothes.
-    private bool anm, ann, aon, aof, aoh;
-    private int aob, aoc, aop;
-    private Dictionary<string, List<Tattoo>> anp;
-    private List<TattooEntry> anq;
-    private readonly Dictionary<int, Tuple<int, int>> aog = new Dictionary<int, Tuple<int, int>>(), aoi = new Dictionary<int, Tuple<int, int>>();
+    private bool isPreviewOn, isDataLoaded, isMenuPending, menuWasOpened, isAppearanceSaved;
+    private int selectedShopIndex, selectedChairIndex, selectedZoneIndex;
+    private Dictionary<string, List<Tattoo>> tattoosByZone;
+    private List<TattooEntry> lastSavedEntries;
+    private readonly Dictionary<int, Tuple<int, int>> originalComponents = new Dictionary<int, Tuple<int, int>>(), originalProps = new Dictionary<int, Tuple<int, int>>();
 
     private bool IsPlayerBusy(Ped ped) => ped.IsDead || ped.IsInVehicle();
     // The shops and the zone lists are built in the ctor (dataStore); nothing is left for these to do.
     private void SetupTattooShop() { }
     private void BELVOBEX_OnComplete() { }
-    private void ProcessPendingMenu() => aon = false;
+    private void ProcessPendingMenu() => isMenuPending = false;
 
     private string FormatNumber(int value)
     {
@@ -163,7 +163,7 @@ public partial class TattooShopMod : Script
         }
 
         // Stores the model hash at startup so a later model change can be detected against it.
-        atz = Game.Player.Character.Model.Hash;
+        lastModelHash = Game.Player.Character.Model.Hash;
 
         Tick += OnTick;
         Aborted += OnSavePermanentTattoos;
