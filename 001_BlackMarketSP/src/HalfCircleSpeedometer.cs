@@ -21,8 +21,8 @@ public class HalfCircleSpeedometer
     private readonly float y_start = 0.88f;
     private readonly float gear_selector_txt_size = 0.65f;
     private readonly Color cirBg = Color.FromArgb(255, 32, 32, 32);
-    private readonly Color cir = Color.FromArgb(255, 57, 255, 20);
-    private readonly Color col2 = Color.White;
+    private readonly Color arcFillColor = Color.FromArgb(255, 57, 255, 20);
+    private readonly Color textColor = Color.White;
 
     // ==================================================================================
     // --- LIFECYCLE AND UPDATE ---
@@ -97,7 +97,7 @@ public class HalfCircleSpeedometer
     public void DrawProgress(float fill)
     {
 		//Progress fill
-        DrawArc(cir, fill, 0.2f);
+        DrawArc(arcFillColor, fill, 0.2f);
     }
 
     /// <summary>
@@ -149,8 +149,8 @@ public class HalfCircleSpeedometer
     /// <param name="unitText">Text describing used speed measurement unit.</param>
     public void DrawSpeedText(int speed, string unitText)
     {
-        DrawLegacyText(speed.ToString(), x_start, y_start - size_it * 0.62f, 1.14f, col2, true);
-        DrawLegacyText(unitText,         x_start, y_start - size_it * -0.1f,0.35f,  col2, true);
+        DrawLegacyText(speed.ToString(), x_start, y_start - size_it * 0.62f, 1.14f, textColor, true);
+        DrawLegacyText(unitText,         x_start, y_start - size_it * -0.1f,0.35f,  textColor, true);
     }
 
     /// <summary>
@@ -179,6 +179,6 @@ public class HalfCircleSpeedometer
         // First gear at under 1 m/s is shown as the brake label rather than 1.
         if (veh.CurrentGear == 1 && veh.Speed < 1) Gear = RM.Funcs.BRAKE();
 
-        DrawLegacyText(Gear, x_start, y_start + (size_it * 0.45f), gear_selector_txt_size, col2, true);
+        DrawLegacyText(Gear, x_start, y_start + (size_it * 0.45f), gear_selector_txt_size, textColor, true);
     }
 }

@@ -13,9 +13,9 @@ using Screen = GTA.UI.Screen;
 public class WeaponCraftingSystem : Script
 {
     private string playerLevelFile = "VHud/Data/Craft/playerLevel.csv";
-    private readonly Vector3 big = new Vector3(2196.1328f, 5594.232f, 52.7818f);
+    private readonly Vector3 benchPosition = new Vector3(2196.1328f, 5594.232f, 52.7818f);
     private Dictionary<string, CraftingItem> craftingItems = new Dictionary<string, CraftingItem>();
-    private int bigMenuIndex = -1;
+    private int selectedItemIndex = -1;
     /// <summary>
     /// This is static so other scripts can check whether the crafting menu is open.
     /// </summary>
@@ -27,13 +27,13 @@ public class WeaponCraftingSystem : Script
     }
     private string textureDict = "pixlhud";
     private int currentLevel = 0;
-    private Blip bigBlip;
-    private List<CraftingItem> bigItems;
+    private Blip benchBlip;
+    private List<CraftingItem> cardItems;
     private bool interact = false, dict = false;
-    private Prop brutMenu;
-    private bool bigPropLoaded = false;
-    private Prop menuPropLoaded;
-    private bool comocaPropLoad = false;
+    private Prop bottleProp;
+    private bool isLampPropSpawned = false;
+    private Prop lampProp;
+    private bool isBottlePropSpawned = false;
 
     public WeaponCraftingSystem()
     {
@@ -42,15 +42,15 @@ public class WeaponCraftingSystem : Script
         InitializeCraftingItems();
         // The grid index maps to this list, so the card order follows the dictionary's insertion
         // order.
-        bigItems = new List<CraftingItem>(craftingItems.Values);
+        cardItems = new List<CraftingItem>(craftingItems.Values);
         LoadPlayerLevel();
         Tick += OnTick;
         Aborted += OnAborted;
-        bigBlip = World.CreateBlip(big);
-        bigBlip.Sprite = BlipSprite.SonicMissionRoller;
-        bigBlip.Color = BlipColor.Red;
-        bigBlip.Name = "Atelier";
-        bigBlip.IsShortRange = true;
+        benchBlip = World.CreateBlip(benchPosition);
+        benchBlip.Sprite = BlipSprite.SonicMissionRoller;
+        benchBlip.Color = BlipColor.Red;
+        benchBlip.Name = "Atelier";
+        benchBlip.IsShortRange = true;
         Function.Call(Hash.REQUEST_STREAMED_TEXTURE_DICT, textureDict, true);
     }
 
@@ -125,7 +125,7 @@ public class WeaponCraftingSystem : Script
     {
         // Model loading can take several frames, so this retries every tick. The flag makes sure
         // the prop is created only once.
-        if (!comocaPropLoad)
+        if (!isBottlePropSpawned)
         {
             Model model = new Model("prop_ld_flow_bottle");
             model.Request();
@@ -133,14 +133,14 @@ public class WeaponCraftingSystem : Script
             {
                 Vector3 pos = new Vector3(2196.9443f, 5593.988f, 52.7983f);
                 Vector3 rot = new Vector3(0f, 0f, -103.4552f);
-                brutMenu = World.CreateProp(model, pos, rot, false, false);
+                bottleProp = World.CreateProp(model, pos, rot, false, false);
                 // The prop has already been created, so the model can be released from memory.
                 model.MarkAsNoLongerNeeded();
-                comocaPropLoad = true;
+                isBottlePropSpawned = true;
             }
         }
 
-        if (!bigPropLoaded)
+        if (!isLampPropSpawned)
         {
             Model model = new Model("xm_prop_lab_lamps_stand_01a");
             model.Request();
@@ -148,9 +148,9 @@ public class WeaponCraftingSystem : Script
             {
                 Vector3 pos = new Vector3(2195.959f, 5591.6445f, 56.4144f);
                 Vector3 rot = new Vector3(0.0f, -0f, 164.4855f);
-                menuPropLoaded = World.CreateProp(model, pos, rot, false, false);
+                lampProp = World.CreateProp(model, pos, rot, false, false);
                 model.MarkAsNoLongerNeeded();
-                bigPropLoaded = true;
+                isLampPropSpawned = true;
             }
         }
 
@@ -162,17 +162,17 @@ public class WeaponCraftingSystem : Script
         }
 
         World.DrawMarker(MarkerType.HorizontalCircleFat,
-        big, Vector3.Zero, Vector3.Zero, new Vector3(0.770f, 0.770f, 0.770f), Color.FromArgb(150, 255, 0, 0), false);
+        benchPosition, Vector3.Zero, Vector3.Zero, new Vector3(0.770f, 0.770f, 0.770f), Color.FromArgb(150, 255, 0, 0), false);
 
         // The menu can only be opened within 1.2 units of the bench marker.
-        if (Game.Player.Character.Position.DistanceTo(big) < 1.2f)
+        if (Game.Player.Character.Position.DistanceTo(benchPosition) < 1.2f)
         {
             Screen.ShowHelpTextThisFrame("Appuyez sur [E] pour ouvrir le menu ");
             if (Game.IsControlJustPressed(GTA.Control.Context))
             {
                 interact = true;
                 // Opening always selects the first card, so the details panel has an item to show.
-                bigMenuIndex = 0;
+                selectedItemIndex = 0;
                 IsMenuOpen = interact; // <--- mettre a jour la property
             }
         }
@@ -199,7 +199,7 @@ public class WeaponCraftingSystem : Script
                 // The effect keeps running after the menu closes unless it is stopped here.
                 Function.Call(Hash.ANIMPOSTFX_STOP, "craftingMenu!");
                 interact = false;
-                bigMenuIndex = -1;
+                selectedItemIndex = -1;
                 IsMenuOpen = interact;
             }
         }
@@ -259,7 +259,7 @@ public class WeaponCraftingSystem : Script
         float spacingX = 0.011f;
         int cardsPerRow = 4;
 
-        for (int i = 0; i < bigItems.Count; i++)
+        for (int i = 0; i < cardItems.Count; i++)
         {
             int col = i % cardsPerRow;
             int row = i / cardsPerRow;
@@ -270,24 +270,24 @@ public class WeaponCraftingSystem : Script
             float y = 0.35f - 0.12f + row * (cardHeight + spacingX);
 
             bool hover = IsMouseHovering(x - cardWidth / 2, y - cardHeight / 2 + 0.05f, cardWidth, cardHeight - 0.1f);
-            bool selected = i == bigMenuIndex;
+            bool selected = i == selectedItemIndex;
 
             string borderTexture = hover == selected ? "carré_color" : "banner";
 
             DrawTexture(textureDict, borderTexture, x, y, cardWidth, cardHeight, 0, 255, 255, 255, 255);
 
             // Sprite de l'item
-            string itemSpriteName = ItemDatabase.GetItemTextureName(bigItems[i].weaponName);
+            string itemSpriteName = ItemDatabase.GetItemTextureName(cardItems[i].weaponName);
             DrawTexture(textureDict, itemSpriteName, x, y - 0.02f, 0.06f, 0.1f, 0, 255, 255, 255, 255);
 
             // Nom de l'item
-            DrawText(bigItems[i].weaponName, x, y + 0.07f, 0.26f, 255, 255, 255, 255, true);
+            DrawText(cardItems[i].weaponName, x, y + 0.07f, 0.26f, 255, 255, 255, 255, true);
         }
 
         // Menu détaillé à droite
-        if (bigMenuIndex >= 0 && bigMenuIndex < bigItems.Count)
+        if (selectedItemIndex >= 0 && selectedItemIndex < cardItems.Count)
         {
-            var item = bigItems[bigMenuIndex];
+            var item = cardItems[selectedItemIndex];
 
             // Boîte de fond du menu détaillé
             DrawTexture(textureDict, "backgroundnotifcation", centerX, centerY + 0.0535f, 0.282f, 0.75f, 0, 255, 255, 255, 245);
@@ -340,19 +340,19 @@ public class WeaponCraftingSystem : Script
         // Each move is clamped so the index stays within 0 to Count - 1. With 4 items, Down from
         // index 0 lands on 3, not 4.
         if (Game.IsControlJustPressed(GTA.Control.FrontendRight))
-            bigMenuIndex = Math.Min(bigMenuIndex + 1, bigItems.Count - 1);
+            selectedItemIndex = Math.Min(selectedItemIndex + 1, cardItems.Count - 1);
         if (Game.IsControlJustPressed(GTA.Control.FrontendLeft))
-            bigMenuIndex = Math.Max(bigMenuIndex - 1, 0);
+            selectedItemIndex = Math.Max(selectedItemIndex - 1, 0);
         if (Game.IsControlJustPressed(GTA.Control.FrontendDown))
-            bigMenuIndex = Math.Min(bigMenuIndex + columns, bigItems.Count - 1);
+            selectedItemIndex = Math.Min(selectedItemIndex + columns, cardItems.Count - 1);
         if (Game.IsControlJustPressed(GTA.Control.FrontendUp))
-            bigMenuIndex = Math.Max(bigMenuIndex - columns, 0);
+            selectedItemIndex = Math.Max(selectedItemIndex - columns, 0);
 
         // Crafting closes the menu. CraftItem blocks during the progress bar, so the menu is not
         // drawn while it runs.
-        if (Game.IsControlJustPressed(GTA.Control.FrontendAccept) && bigMenuIndex >= 0 && bigMenuIndex < bigItems.Count)
+        if (Game.IsControlJustPressed(GTA.Control.FrontendAccept) && selectedItemIndex >= 0 && selectedItemIndex < cardItems.Count)
         {
-            CraftItem(bigItems[bigMenuIndex]);
+            CraftItem(cardItems[selectedItemIndex]);
             Function.Call(Hash.ANIMPOSTFX_STOP, "craftingMenu!");
             interact = false;
         }
@@ -369,7 +369,7 @@ public class WeaponCraftingSystem : Script
             float cardSpacingY = 0.2f;
             float spacingX = 0.011f;
 
-            for (int i = 0; i < bigItems.Count; i++)
+            for (int i = 0; i < cardItems.Count; i++)
             {
                 int col = i % columns;
                 int row = i / columns;
@@ -378,14 +378,14 @@ public class WeaponCraftingSystem : Script
 
                 if (mx > x - cardWidth / 2 && mx < x + cardWidth / 2 && my > y - cardHeight / 2 + 0.05f && my < y + cardHeight / 2 - 0.05f)
                 {
-                    bigMenuIndex = i;
+                    selectedItemIndex = i;
                     // Returning here stops a click on a card from also being tested against the
                     // craft button in the same frame.
                     return;
                 }
             }
 
-            if (bigMenuIndex >= 0)
+            if (selectedItemIndex >= 0)
             {
                 float boxX = 0.73f;
                 float boxY = 0.845f;
@@ -394,7 +394,7 @@ public class WeaponCraftingSystem : Script
 
                 if (mx > boxX - boxWidth / 2 && mx < boxX + boxWidth / 2 && my > boxY - boxHeight / 2 && my < boxY + boxHeight / 2)
                 {
-                    CraftItem(bigItems[bigMenuIndex]);
+                    CraftItem(cardItems[selectedItemIndex]);
                     Function.Call(Hash.ANIMPOSTFX_STOP, "craftingMenu!");
                     interact = false;
                 }

@@ -51,10 +51,10 @@ namespace VHud
 
         static void Save()
         {
-            File.WriteAllLines(DatabaseFile, VehicleDatabase.Select(r => string.Join(";", r.Model, F(r.Position.X), F(r.Position.Y), F(r.Position.Z), F(r.Heading))));
+            File.WriteAllLines(DatabaseFile, VehicleDatabase.Select(r => string.Join(";", r.Model, FormatInvariant(r.Position.X), FormatInvariant(r.Position.Y), FormatInvariant(r.Position.Z), FormatInvariant(r.Heading))));
         }
 
-        static string F(float value) => value.ToString(CultureInfo.InvariantCulture);
+        static string FormatInvariant(float value) => value.ToString(CultureInfo.InvariantCulture);
 
         static List<VehicleRecord> Load()
         {
