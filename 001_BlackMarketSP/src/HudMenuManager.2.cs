@@ -16,7 +16,7 @@ public partial class HudMenuManager
     {
         // Each menu is added to _menuPool when it is created. The pool processes and draws the
         // menus it holds.
-        var stressMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.stressBarText); bzd.Add(stressMenu);
+        var stressMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.stressBarText); menuPool.Add(stressMenu);
         SetMenuBanner(stressMenu);
         List<float> stepValues = new List<float> { 1.0f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
 
@@ -30,10 +30,10 @@ public partial class HudMenuManager
         float selectedStepStress = stepValues[stepListStress.Index];
         // Width runs from 0.001 to 0.1, which is about 100 choices at the default step. The
         // current setting picks the starting entry.
-        UIMenuListItem barWidth = CreateStepListMenuItem(sollatix.ModText.stressBarWidth, 0.001f, 0.1f, selectedStepStress, bze.stressBarWidth);
+        UIMenuListItem barWidth = CreateStepListMenuItem(sollatix.ModText.stressBarWidth, 0.001f, 0.1f, selectedStepStress, hud.stressBarWidth);
         stressMenu.AddItem(barWidth);
 
-        UIMenuListItem barLength = CreateStepListMenuItem(sollatix.ModText.stressBarHeight, 0.001f, 0.1f, selectedStepStress, bze.stressBarHeight);
+        UIMenuListItem barLength = CreateStepListMenuItem(sollatix.ModText.stressBarHeight, 0.001f, 0.1f, selectedStepStress, hud.stressBarHeight);
         stressMenu.AddItem(barLength);
 
         stepListStress.OnListChanged += (menu, item, index) =>
@@ -45,18 +45,18 @@ public partial class HudMenuManager
             float minValueWidth = 0.001f;
             float maxValueWidth = 0.1f;
 
-            int closestIndexWidth = FindClosestIndex(barWidth.Items, bze.stressBarWidth);
+            int closestIndexWidth = FindClosestIndex(barWidth.Items, hud.stressBarWidth);
             // The existing item keeps its identity and only its Collection is swapped. The
             // OnListChanged handlers below therefore stay attached, and because they read
             // barWidth.Items when they fire, they index into the new list.
-            barWidth.Collection = CreateStepListMenuItem(sollatix.ModText.stressBarWidth, minValueWidth, maxValueWidth, selectedStep, bze.stressBarWidth).Items;
+            barWidth.Collection = CreateStepListMenuItem(sollatix.ModText.stressBarWidth, minValueWidth, maxValueWidth, selectedStep, hud.stressBarWidth).Items;
             barWidth.Index = closestIndexWidth;
 
             float minValueHeight = 0.001f;
             float maxValueHeight = 0.1f;
 
-            int closestIndexHeight = FindClosestIndex(barLength.Items, bze.stressBarHeight);
-            barLength.Collection = CreateStepListMenuItem(sollatix.ModText.stressBarHeight, minValueHeight, maxValueHeight, selectedStep, bze.stressBarHeight).Items;
+            int closestIndexHeight = FindClosestIndex(barLength.Items, hud.stressBarHeight);
+            barLength.Collection = CreateStepListMenuItem(sollatix.ModText.stressBarHeight, minValueHeight, maxValueHeight, selectedStep, hud.stressBarHeight).Items;
             barLength.Index = closestIndexHeight;
         };
 
@@ -64,12 +64,12 @@ public partial class HudMenuManager
         {
             // index refers to barWidth.Items as it is when the event fires, which may be a list
             // the step handler rebuilt. The unbox needs the entries to be boxed floats.
-            bze.stressBarWidth = (float)barWidth.Items[index];
+            hud.stressBarWidth = (float)barWidth.Items[index];
         };
 
         barLength.OnListChanged += (menu, item, index) =>
         {
-            bze.stressBarHeight = (float)barLength.Items[index];
+            hud.stressBarHeight = (float)barLength.Items[index];
         };
 
         return stressMenu;
@@ -80,7 +80,7 @@ public partial class HudMenuManager
     /// </summary>
     private UIMenu CreateFuelMenu()
     {
-        var fuelMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.fuelBarText); bzd.Add(fuelMenu);
+        var fuelMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.fuelBarText); menuPool.Add(fuelMenu);
         SetMenuBanner(fuelMenu);
         List<float> stepValues = new List<float> { 1.0f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
 
@@ -88,10 +88,10 @@ public partial class HudMenuManager
         fuelMenu.AddItem(stepList);
 
         float selectedStep = stepValues[stepList.Index];
-        UIMenuListItem barWidth = CreateStepListMenuItem(sollatix.ModText.fuelBarWidth, 0.001f, 0.1f, selectedStep, bze.fuelBarWidth);
+        UIMenuListItem barWidth = CreateStepListMenuItem(sollatix.ModText.fuelBarWidth, 0.001f, 0.1f, selectedStep, hud.fuelBarWidth);
         fuelMenu.AddItem(barWidth);
 
-        UIMenuListItem barLength = CreateStepListMenuItem(sollatix.ModText.fuelBarHeight, 0.001f, 0.1f, selectedStep, bze.fuelBarHeight);
+        UIMenuListItem barLength = CreateStepListMenuItem(sollatix.ModText.fuelBarHeight, 0.001f, 0.1f, selectedStep, hud.fuelBarHeight);
         fuelMenu.AddItem(barLength);
 
         stepList.OnListChanged += (menu, item, index) =>
@@ -101,26 +101,26 @@ public partial class HudMenuManager
             float minValueWidth = 0.001f;
             float maxValueWidth = 0.1f;
 
-            int closestIndexWidth = FindClosestIndex(barWidth.Items, bze.fuelBarWidth);
-            barWidth.Collection = CreateStepListMenuItem(sollatix.ModText.fuelBarWidth, minValueWidth, maxValueWidth, selectedStepF, bze.fuelBarWidth).Items;
+            int closestIndexWidth = FindClosestIndex(barWidth.Items, hud.fuelBarWidth);
+            barWidth.Collection = CreateStepListMenuItem(sollatix.ModText.fuelBarWidth, minValueWidth, maxValueWidth, selectedStepF, hud.fuelBarWidth).Items;
             barWidth.Index = closestIndexWidth;
 
             float minValueHeight = 0.001f;
             float maxValueHeight = 0.1f;
 
-            int closestIndexHeight = FindClosestIndex(barLength.Items, bze.fuelBarHeight);
-            barLength.Collection = CreateStepListMenuItem(sollatix.ModText.fuelBarHeight, minValueHeight, maxValueHeight, selectedStepF, bze.fuelBarHeight).Items;
+            int closestIndexHeight = FindClosestIndex(barLength.Items, hud.fuelBarHeight);
+            barLength.Collection = CreateStepListMenuItem(sollatix.ModText.fuelBarHeight, minValueHeight, maxValueHeight, selectedStepF, hud.fuelBarHeight).Items;
             barLength.Index = closestIndexHeight;
         };
 
         barWidth.OnListChanged += (menu, item, index) =>
         {
-            bze.fuelBarWidth = (float)barWidth.Items[index];
+            hud.fuelBarWidth = (float)barWidth.Items[index];
         };
 
         barLength.OnListChanged += (menu, item, index) =>
         {
-            bze.fuelBarHeight = (float)barLength.Items[index];
+            hud.fuelBarHeight = (float)barLength.Items[index];
         };
 
         return fuelMenu;
@@ -130,7 +130,7 @@ public partial class HudMenuManager
     /// </summary>
     private UIMenu CreateBatteryMenu()
     {
-        var batteryMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.batteryBarText); bzd.Add(batteryMenu);
+        var batteryMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.batteryBarText); menuPool.Add(batteryMenu);
         SetMenuBanner(batteryMenu);
         List<float> stepValues = new List<float> { 1.0f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
 
@@ -138,10 +138,10 @@ public partial class HudMenuManager
         batteryMenu.AddItem(stepList);
 
         float selectedStep = stepValues[stepList.Index];
-        UIMenuListItem barWidth = CreateStepListMenuItem(sollatix.ModText.batteryBarWidth, 0.001f, 0.1f, selectedStep, bze.batteryBarWidth);
+        UIMenuListItem barWidth = CreateStepListMenuItem(sollatix.ModText.batteryBarWidth, 0.001f, 0.1f, selectedStep, hud.batteryBarWidth);
         batteryMenu.AddItem(barWidth);
 
-        UIMenuListItem barLength = CreateStepListMenuItem(sollatix.ModText.batteryBarHeight, 0.001f, 0.1f, selectedStep, bze.batteryBarHeight);
+        UIMenuListItem barLength = CreateStepListMenuItem(sollatix.ModText.batteryBarHeight, 0.001f, 0.1f, selectedStep, hud.batteryBarHeight);
         batteryMenu.AddItem(barLength);
 
         stepList.OnListChanged += (menu, item, index) =>
@@ -151,26 +151,26 @@ public partial class HudMenuManager
             float minValueWidth = 0.001f;
             float maxValueWidth = 0.1f;
 
-            int closestIndexWidth = FindClosestIndex(barWidth.Items, bze.batteryBarWidth);
-            barWidth.Collection = CreateStepListMenuItem(sollatix.ModText.batteryBarWidth, minValueWidth, maxValueWidth, selectedStepF, bze.batteryBarWidth).Items;
+            int closestIndexWidth = FindClosestIndex(barWidth.Items, hud.batteryBarWidth);
+            barWidth.Collection = CreateStepListMenuItem(sollatix.ModText.batteryBarWidth, minValueWidth, maxValueWidth, selectedStepF, hud.batteryBarWidth).Items;
             barWidth.Index = closestIndexWidth;
 
             float minValueHeight = 0.001f;
             float maxValueHeight = 0.1f;
 
-            int closestIndexHeight = FindClosestIndex(barLength.Items, bze.batteryBarHeight);
-            barLength.Collection = CreateStepListMenuItem(sollatix.ModText.batteryBarHeight, minValueHeight, maxValueHeight, selectedStepF, bze.batteryBarHeight).Items;
+            int closestIndexHeight = FindClosestIndex(barLength.Items, hud.batteryBarHeight);
+            barLength.Collection = CreateStepListMenuItem(sollatix.ModText.batteryBarHeight, minValueHeight, maxValueHeight, selectedStepF, hud.batteryBarHeight).Items;
             barLength.Index = closestIndexHeight;
         };
 
         barWidth.OnListChanged += (menu, item, index) =>
         {
-            bze.batteryBarWidth = (float)barWidth.Items[index];
+            hud.batteryBarWidth = (float)barWidth.Items[index];
         };
 
         barLength.OnListChanged += (menu, item, index) =>
         {
-            bze.batteryBarHeight = (float)barLength.Items[index];
+            hud.batteryBarHeight = (float)barLength.Items[index];
         };
 
         return batteryMenu;
@@ -181,7 +181,7 @@ public partial class HudMenuManager
     /// </summary>
     private UIMenu CreateSeatBeltMenu()
     {
-        var seatBeltMenuMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.seatBeltText); bzd.Add(seatBeltMenuMenu);
+        var seatBeltMenuMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.seatBeltText); menuPool.Add(seatBeltMenuMenu);
         SetMenuBanner(seatBeltMenuMenu);
         List<float> stepValues = new List<float> { 1.0f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
 
@@ -189,10 +189,10 @@ public partial class HudMenuManager
         seatBeltMenuMenu.AddItem(stepList);
 
         float selectedStep = stepValues[stepList.Index];
-        UIMenuListItem barWidth = CreateStepListMenuItem(sollatix.ModText.seatBeltBarWidth, 0.001f, 0.1f, selectedStep, bze.seatBeltBarWidth);
+        UIMenuListItem barWidth = CreateStepListMenuItem(sollatix.ModText.seatBeltBarWidth, 0.001f, 0.1f, selectedStep, hud.seatBeltBarWidth);
         seatBeltMenuMenu.AddItem(barWidth);
 
-        UIMenuListItem barLength = CreateStepListMenuItem(sollatix.ModText.seatBeltBarHeight, 0.001f, 0.1f, selectedStep, bze.seatBeltBarHeight);
+        UIMenuListItem barLength = CreateStepListMenuItem(sollatix.ModText.seatBeltBarHeight, 0.001f, 0.1f, selectedStep, hud.seatBeltBarHeight);
         seatBeltMenuMenu.AddItem(barLength);
 
         stepList.OnListChanged += (menu, item, index) =>
@@ -202,26 +202,26 @@ public partial class HudMenuManager
             float minValueWidth = 0.001f;
             float maxValueWidth = 0.1f;
 
-            int closestIndexWidth = FindClosestIndex(barWidth.Items, bze.seatBeltBarWidth);
-            barWidth.Collection = CreateStepListMenuItem(sollatix.ModText.seatBeltBarWidth, minValueWidth, maxValueWidth, selectedStepF, bze.seatBeltBarWidth).Items;
+            int closestIndexWidth = FindClosestIndex(barWidth.Items, hud.seatBeltBarWidth);
+            barWidth.Collection = CreateStepListMenuItem(sollatix.ModText.seatBeltBarWidth, minValueWidth, maxValueWidth, selectedStepF, hud.seatBeltBarWidth).Items;
             barWidth.Index = closestIndexWidth;
 
             float minValueHeight = 0.001f;
             float maxValueHeight = 0.1f;
 
-            int closestIndexHeight = FindClosestIndex(barLength.Items, bze.seatBeltBarHeight);
-            barLength.Collection = CreateStepListMenuItem(sollatix.ModText.seatBeltBarHeight, minValueHeight, maxValueHeight, selectedStepF, bze.seatBeltBarHeight).Items;
+            int closestIndexHeight = FindClosestIndex(barLength.Items, hud.seatBeltBarHeight);
+            barLength.Collection = CreateStepListMenuItem(sollatix.ModText.seatBeltBarHeight, minValueHeight, maxValueHeight, selectedStepF, hud.seatBeltBarHeight).Items;
             barLength.Index = closestIndexHeight;
         };
 
         barWidth.OnListChanged += (menu, item, index) =>
         {
-            bze.seatBeltBarWidth = (float)barWidth.Items[index];
+            hud.seatBeltBarWidth = (float)barWidth.Items[index];
         };
 
         barLength.OnListChanged += (menu, item, index) =>
         {
-            bze.seatBeltBarHeight = (float)barLength.Items[index];
+            hud.seatBeltBarHeight = (float)barLength.Items[index];
         };
 
         return seatBeltMenuMenu;
@@ -232,7 +232,7 @@ public partial class HudMenuManager
     /// </summary>
     private UIMenu CreateEngineHealthMenu()
     {
-        var engineMenuMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.engineBarText); bzd.Add(engineMenuMenu);
+        var engineMenuMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.engineBarText); menuPool.Add(engineMenuMenu);
         SetMenuBanner(engineMenuMenu);
         List<float> stepValues = new List<float> { 1.0f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
 
@@ -240,10 +240,10 @@ public partial class HudMenuManager
         engineMenuMenu.AddItem(stepList);
 
         float selectedStep = stepValues[stepList.Index];
-        UIMenuListItem barWidth = CreateStepListMenuItem(sollatix.ModText.engineBarWidth, 0.001f, 0.1f, selectedStep, bze.engineBarWidth);
+        UIMenuListItem barWidth = CreateStepListMenuItem(sollatix.ModText.engineBarWidth, 0.001f, 0.1f, selectedStep, hud.engineBarWidth);
         engineMenuMenu.AddItem(barWidth);
 
-        UIMenuListItem barLength = CreateStepListMenuItem(sollatix.ModText.engineBarHeight, 0.001f, 0.1f, selectedStep, bze.engineBarHeight);
+        UIMenuListItem barLength = CreateStepListMenuItem(sollatix.ModText.engineBarHeight, 0.001f, 0.1f, selectedStep, hud.engineBarHeight);
         engineMenuMenu.AddItem(barLength);
 
         stepList.OnListChanged += (menu, item, index) =>
@@ -253,26 +253,26 @@ public partial class HudMenuManager
             float minValueWidth = 0.001f;
             float maxValueWidth = 0.1f;
 
-            int closestIndexWidth = FindClosestIndex(barWidth.Items, bze.engineBarWidth);
-            barWidth.Collection = CreateStepListMenuItem(sollatix.ModText.engineBarWidth, minValueWidth, maxValueWidth, selectedStepF, bze.engineBarWidth).Items;
+            int closestIndexWidth = FindClosestIndex(barWidth.Items, hud.engineBarWidth);
+            barWidth.Collection = CreateStepListMenuItem(sollatix.ModText.engineBarWidth, minValueWidth, maxValueWidth, selectedStepF, hud.engineBarWidth).Items;
             barWidth.Index = closestIndexWidth;
 
             float minValueHeight = 0.001f;
             float maxValueHeight = 0.1f;
 
-            int closestIndexHeight = FindClosestIndex(barLength.Items, bze.engineBarHeight);
-            barLength.Collection = CreateStepListMenuItem(sollatix.ModText.engineBarHeight, minValueHeight, maxValueHeight, selectedStepF, bze.engineBarHeight).Items;
+            int closestIndexHeight = FindClosestIndex(barLength.Items, hud.engineBarHeight);
+            barLength.Collection = CreateStepListMenuItem(sollatix.ModText.engineBarHeight, minValueHeight, maxValueHeight, selectedStepF, hud.engineBarHeight).Items;
             barLength.Index = closestIndexHeight;
         };
 
         barWidth.OnListChanged += (menu, item, index) =>
         {
-            bze.engineBarWidth = (float)barWidth.Items[index];
+            hud.engineBarWidth = (float)barWidth.Items[index];
         };
 
         barLength.OnListChanged += (menu, item, index) =>
         {
-            bze.engineBarHeight = (float)barLength.Items[index];
+            hud.engineBarHeight = (float)barLength.Items[index];
         };
 
         return engineMenuMenu;
@@ -283,7 +283,7 @@ public partial class HudMenuManager
     /// </summary>
     private UIMenu CreateBodyHealthMenu()
     {
-        var bodyHealthMenuMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.bodyHealthBarText); bzd.Add(bodyHealthMenuMenu);
+        var bodyHealthMenuMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.bodyHealthBarText); menuPool.Add(bodyHealthMenuMenu);
         SetMenuBanner(bodyHealthMenuMenu);
         List<float> stepValues = new List<float> { 1.0f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
 
@@ -291,10 +291,10 @@ public partial class HudMenuManager
         bodyHealthMenuMenu.AddItem(stepList);
 
         float selectedStep = stepValues[stepList.Index];
-        UIMenuListItem barWidth = CreateStepListMenuItem(sollatix.ModText.bodyhealthBarWidth, 0.001f, 0.1f, selectedStep, bze.bodyhealthBarWidth);
+        UIMenuListItem barWidth = CreateStepListMenuItem(sollatix.ModText.bodyhealthBarWidth, 0.001f, 0.1f, selectedStep, hud.bodyhealthBarWidth);
         bodyHealthMenuMenu.AddItem(barWidth);
 
-        UIMenuListItem barLength = CreateStepListMenuItem(sollatix.ModText.bodyhealthBarHeight, 0.001f, 0.1f, selectedStep, bze.bodyhealthBarHeight);
+        UIMenuListItem barLength = CreateStepListMenuItem(sollatix.ModText.bodyhealthBarHeight, 0.001f, 0.1f, selectedStep, hud.bodyhealthBarHeight);
         bodyHealthMenuMenu.AddItem(barLength);
 
         stepList.OnListChanged += (menu, item, index) =>
@@ -302,26 +302,26 @@ public partial class HudMenuManager
             float selectedStepF = stepValues[index];
             float minValueWidth = 0.001f;
             float maxValueWidth = 0.1f;
-            int closestIndexWidth = FindClosestIndex(barWidth.Items, bze.bodyhealthBarWidth);
-            barWidth.Collection = CreateStepListMenuItem(sollatix.ModText.bodyhealthBarWidth, minValueWidth, maxValueWidth, selectedStepF, bze.bodyhealthBarWidth).Items;
+            int closestIndexWidth = FindClosestIndex(barWidth.Items, hud.bodyhealthBarWidth);
+            barWidth.Collection = CreateStepListMenuItem(sollatix.ModText.bodyhealthBarWidth, minValueWidth, maxValueWidth, selectedStepF, hud.bodyhealthBarWidth).Items;
             barWidth.Index = closestIndexWidth;
 
             float minValueHeight = 0.001f;
             float maxValueHeight = 0.1f;
 
-            int closestIndexHeight = FindClosestIndex(barLength.Items, bze.bodyhealthBarHeight);
-            barLength.Collection = CreateStepListMenuItem(sollatix.ModText.bodyhealthBarHeight, minValueHeight, maxValueHeight, selectedStepF, bze.bodyhealthBarHeight).Items;
+            int closestIndexHeight = FindClosestIndex(barLength.Items, hud.bodyhealthBarHeight);
+            barLength.Collection = CreateStepListMenuItem(sollatix.ModText.bodyhealthBarHeight, minValueHeight, maxValueHeight, selectedStepF, hud.bodyhealthBarHeight).Items;
             barLength.Index = closestIndexHeight;
         };
 
         barWidth.OnListChanged += (menu, item, index) =>
         {
-            bze.bodyhealthBarWidth = (float)barWidth.Items[index];
+            hud.bodyhealthBarWidth = (float)barWidth.Items[index];
         };
 
         barLength.OnListChanged += (menu, item, index) =>
         {
-            bze.bodyhealthBarHeight = (float)barLength.Items[index];
+            hud.bodyhealthBarHeight = (float)barLength.Items[index];
         };
 
         return bodyHealthMenuMenu;
@@ -332,7 +332,7 @@ public partial class HudMenuManager
     /// </summary>
     private UIMenu CreateLightsMenu()
     {
-        var bodyHealthMenuMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.lightsBarText); bzd.Add(bodyHealthMenuMenu);
+        var bodyHealthMenuMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.lightsBarText); menuPool.Add(bodyHealthMenuMenu);
         SetMenuBanner(bodyHealthMenuMenu);
         List<float> stepValues = new List<float> { 1.0f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
 
@@ -340,10 +340,10 @@ public partial class HudMenuManager
         bodyHealthMenuMenu.AddItem(stepList);
 
         float selectedStep = stepValues[stepList.Index];
-        UIMenuListItem barWidth = CreateStepListMenuItem(sollatix.ModText.lightsBarWidth, 0.001f, 0.1f, selectedStep, bze.lightBarWidth);
+        UIMenuListItem barWidth = CreateStepListMenuItem(sollatix.ModText.lightsBarWidth, 0.001f, 0.1f, selectedStep, hud.lightBarWidth);
         bodyHealthMenuMenu.AddItem(barWidth);
 
-        UIMenuListItem barLength = CreateStepListMenuItem(sollatix.ModText.lightsBarHeight, 0.001f, 0.1f, selectedStep, bze.lightBarHeight);
+        UIMenuListItem barLength = CreateStepListMenuItem(sollatix.ModText.lightsBarHeight, 0.001f, 0.1f, selectedStep, hud.lightBarHeight);
         bodyHealthMenuMenu.AddItem(barLength);
 
         stepList.OnListChanged += (menu, item, index) =>
@@ -351,26 +351,26 @@ public partial class HudMenuManager
             float selectedStepF = stepValues[index];
             float minValueWidth = 0.001f;
             float maxValueWidth = 0.1f;
-            int closestIndexWidth = FindClosestIndex(barWidth.Items, bze.lightBarWidth);
-            barWidth.Collection = CreateStepListMenuItem(sollatix.ModText.lightsBarWidth, minValueWidth, maxValueWidth, selectedStepF, bze.lightBarWidth).Items;
+            int closestIndexWidth = FindClosestIndex(barWidth.Items, hud.lightBarWidth);
+            barWidth.Collection = CreateStepListMenuItem(sollatix.ModText.lightsBarWidth, minValueWidth, maxValueWidth, selectedStepF, hud.lightBarWidth).Items;
             barWidth.Index = closestIndexWidth;
 
             float minValueHeight = 0.001f;
             float maxValueHeight = 0.1f;
 
-            int closestIndexHeight = FindClosestIndex(barLength.Items, bze.lightBarHeight);
-            barLength.Collection = CreateStepListMenuItem(sollatix.ModText.lightsBarHeight, minValueHeight, maxValueHeight, selectedStepF, bze.lightBarHeight).Items;
+            int closestIndexHeight = FindClosestIndex(barLength.Items, hud.lightBarHeight);
+            barLength.Collection = CreateStepListMenuItem(sollatix.ModText.lightsBarHeight, minValueHeight, maxValueHeight, selectedStepF, hud.lightBarHeight).Items;
             barLength.Index = closestIndexHeight;
         };
 
         barWidth.OnListChanged += (menu, item, index) =>
         {
-            bze.lightBarWidth = (float)barWidth.Items[index];
+            hud.lightBarWidth = (float)barWidth.Items[index];
         };
 
         barLength.OnListChanged += (menu, item, index) =>
         {
-            bze.lightBarHeight = (float)barLength.Items[index];
+            hud.lightBarHeight = (float)barLength.Items[index];
         };
 
         return bodyHealthMenuMenu;
@@ -381,7 +381,7 @@ public partial class HudMenuManager
     /// </summary>
     private UIMenu CreateMainBarMenu()
     {
-        var result = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.mainBarText); bzd.Add(result);
+        var result = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.mainBarText); menuPool.Add(result);
         SetMenuBanner(result);
         List<float> stepValues = new List<float> { 1.0f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
 
@@ -391,10 +391,10 @@ public partial class HudMenuManager
         float selectedStep = stepValues[stepList.Index];
         // r300 holds the main bar width and r310 its height, with the same 0.001 to 0.1 range as
         // the other bars.
-        UIMenuListItem r300 = CreateStepListMenuItem(sollatix.ModText.mainBarWidth, 0.001f, 0.1f, selectedStep, bze.mainBarWidth);
+        UIMenuListItem r300 = CreateStepListMenuItem(sollatix.ModText.mainBarWidth, 0.001f, 0.1f, selectedStep, hud.mainBarWidth);
         result.AddItem(r300);
 
-        UIMenuListItem r310 = CreateStepListMenuItem(sollatix.ModText.mainBarHeight, 0.001f, 0.1f, selectedStep, bze.mainBarHeight);
+        UIMenuListItem r310 = CreateStepListMenuItem(sollatix.ModText.mainBarHeight, 0.001f, 0.1f, selectedStep, hud.mainBarHeight);
         result.AddItem(r310);
 
         stepList.OnListChanged += (menu, item, index) =>
@@ -404,26 +404,26 @@ public partial class HudMenuManager
             float minValueWidth = 0.001f;
             float maxValueWidth = 0.1f;
 
-            int closestIndexWidth = FindClosestIndex(r300.Items, bze.mainBarWidth);
-            r300.Collection = CreateStepListMenuItem(sollatix.ModText.mainBarWidth, minValueWidth, maxValueWidth, selectedStepF, bze.mainBarWidth).Items;
+            int closestIndexWidth = FindClosestIndex(r300.Items, hud.mainBarWidth);
+            r300.Collection = CreateStepListMenuItem(sollatix.ModText.mainBarWidth, minValueWidth, maxValueWidth, selectedStepF, hud.mainBarWidth).Items;
             r300.Index = closestIndexWidth;
 
             float minValueHeight = 0.001f;
             float maxValueHeight = 0.1f;
 
-            int closestIndexHeight = FindClosestIndex(r310.Items, bze.mainBarHeight);
-            r310.Collection = CreateStepListMenuItem(sollatix.ModText.mainBarHeight, minValueHeight, maxValueHeight, selectedStepF, bze.mainBarHeight).Items;
+            int closestIndexHeight = FindClosestIndex(r310.Items, hud.mainBarHeight);
+            r310.Collection = CreateStepListMenuItem(sollatix.ModText.mainBarHeight, minValueHeight, maxValueHeight, selectedStepF, hud.mainBarHeight).Items;
             r310.Index = closestIndexHeight;
         };
 
         r300.OnListChanged += (menu, item, index) =>
         {
-            bze.mainBarWidth = (float)r300.Items[index];
+            hud.mainBarWidth = (float)r300.Items[index];
         };
 
         r310.OnListChanged += (menu, item, index) =>
         {
-            bze.mainBarHeight = (float)r310.Items[index];
+            hud.mainBarHeight = (float)r310.Items[index];
         };
 
         return result;
@@ -492,7 +492,7 @@ public partial class HudMenuManager
 
     private UIMenu CreateModOptionsMenu()
     {
-        var modOptions = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.modOptionsText); bzd.Add(modOptions);
+        var modOptions = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.modOptionsText); menuPool.Add(modOptions);
         SetMenuBanner(modOptions);
 
         (string, Func<UIMenu>)[] menuItems = {
@@ -534,7 +534,7 @@ public partial class HudMenuManager
     /// </summary>
     private UIMenu CreateColorOptionsMenu()
     {
-        var colorOptionsMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.colorOptionsText); bzd.Add(colorOptionsMenu);
+        var colorOptionsMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.colorOptionsText); menuPool.Add(colorOptionsMenu);
         SetMenuBanner(colorOptionsMenu);
 
         List<float> stepValues = new List<float> { 1.0f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
@@ -543,15 +543,15 @@ public partial class HudMenuManager
         float selectedStep = stepValues[stepList.Index];
 
         (string, float, float, Action<float, float>)[] menuItems = { 
-            (sollatix.ModText.healthBarText, bze.healthTextPosX, bze.healthTextPosY, (val, index) => bze.healthTextPosX = val), 
-            (sollatix.ModText.armourBarText, bze.armourTextPosX, bze.armourTextPosY, (val, index) => bze.armourTextPosX = val),
-            (sollatix.ModText.hungerBarText, bze.hungerTextPosX, bze.hungerTextPosY, (val, index) => bze.hungerTextPosY = val),
-            (sollatix.ModText.thirstBarText, bze.thirstTextPosX, bze.thirstTextPosY, (val, index) => bze.thirstTextPosX = val), 
-            (sollatix.ModText.fuelBarText, bze.fuelTextPosX, bze.fuelTextPosY, (val, index) => bze.fuelTextPosX = val),
-            (sollatix.ModText.batteryBarText, bze.batteryTextPosX, bze.batteryTextPosY, (val, index) => bze.batteryTextPosX = val),
-            (sollatix.ModText.runningBarText, bze.runningTextPosX, bze.runningTextPosY, (val, index) => bze.runningTextPosX = val),
-            (sollatix.ModText.lungBarText, bze.lungTextPosX, bze.lungTextPosY, (val, index) => bze.lungTextPosX = val),
-            (sollatix.ModText.stressBarText, bze.stressTextPosX, bze.stressTextPosY, (val, index) => bze.stressTextPosX = val),
+            (sollatix.ModText.healthBarText, hud.healthTextPosX, hud.healthTextPosY, (val, index) => hud.healthTextPosX = val), 
+            (sollatix.ModText.armourBarText, hud.armourTextPosX, hud.armourTextPosY, (val, index) => hud.armourTextPosX = val),
+            (sollatix.ModText.hungerBarText, hud.hungerTextPosX, hud.hungerTextPosY, (val, index) => hud.hungerTextPosY = val),
+            (sollatix.ModText.thirstBarText, hud.thirstTextPosX, hud.thirstTextPosY, (val, index) => hud.thirstTextPosX = val), 
+            (sollatix.ModText.fuelBarText, hud.fuelTextPosX, hud.fuelTextPosY, (val, index) => hud.fuelTextPosX = val),
+            (sollatix.ModText.batteryBarText, hud.batteryTextPosX, hud.batteryTextPosY, (val, index) => hud.batteryTextPosX = val),
+            (sollatix.ModText.runningBarText, hud.runningTextPosX, hud.runningTextPosY, (val, index) => hud.runningTextPosX = val),
+            (sollatix.ModText.lungBarText, hud.lungTextPosX, hud.lungTextPosY, (val, index) => hud.lungTextPosX = val),
+            (sollatix.ModText.stressBarText, hud.stressTextPosX, hud.stressTextPosY, (val, index) => hud.stressTextPosX = val),
         };
 
         // Kept so that a step change can rebuild every X and Y list in this menu at once.
@@ -590,7 +590,7 @@ public partial class HudMenuManager
         stepList.OnListChanged += (menu, item, index) =>
         {
             float selectedStepF = stepValues[index];
-            colorItems.ForEach(colorItem => colorItem.Collection = CreateStepListMenuItem(colorItem.Text, 0f, 1f, selectedStepF, bze.healthTextPosY).Items);
+            colorItems.ForEach(colorItem => colorItem.Collection = CreateStepListMenuItem(colorItem.Text, 0f, 1f, selectedStepF, hud.healthTextPosY).Items);
         };
         return colorOptionsMenu;
     }
@@ -601,7 +601,7 @@ public partial class HudMenuManager
     /// </summary>
     private UIMenu CreateTextOptionsMenu()
     {
-        var textOptionsMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.uiPositionText); bzd.Add(textOptionsMenu);
+        var textOptionsMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.uiPositionText); menuPool.Add(textOptionsMenu);
         SetMenuBanner(textOptionsMenu);
         List<float> stepValues = new List<float> { 1.0f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
 
@@ -609,8 +609,8 @@ public partial class HudMenuManager
         textOptionsMenu.AddItem(stepList);
 
         float selectedStep = stepValues[stepList.Index];
-        UIMenuListItem r300 = CreateStepListMenuItem(sollatix.ModText.stressBarText + sollatix.ModText.textOptionsPosX, 0.01f, 1f, selectedStep, bze.stressBarPosX);
-        UIMenuListItem r310 = CreateStepListMenuItem(sollatix.ModText.stressBarText + sollatix.ModText.textOptionsPosY, 0.01f, 1f, selectedStep, bze.stressBarPosY);
+        UIMenuListItem r300 = CreateStepListMenuItem(sollatix.ModText.stressBarText + sollatix.ModText.textOptionsPosX, 0.01f, 1f, selectedStep, hud.stressBarPosX);
+        UIMenuListItem r310 = CreateStepListMenuItem(sollatix.ModText.stressBarText + sollatix.ModText.textOptionsPosY, 0.01f, 1f, selectedStep, hud.stressBarPosY);
 
         textOptionsMenu.AddItem(r300);
         textOptionsMenu.AddItem(r310);
@@ -618,14 +618,14 @@ public partial class HudMenuManager
         stepList.OnListChanged += (menu, item, index) =>
         {
             float selectedStep = stepValues[index];
-            r300.Collection = CreateStepListMenuItem(sollatix.ModText.stressBarText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, bze.stressBarPosX).Items;
-            r310.Collection = CreateStepListMenuItem(sollatix.ModText.stressBarText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, bze.stressBarPosY).Items;
+            r300.Collection = CreateStepListMenuItem(sollatix.ModText.stressBarText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, hud.stressBarPosX).Items;
+            r310.Collection = CreateStepListMenuItem(sollatix.ModText.stressBarText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, hud.stressBarPosY).Items;
         };
 
         // The handlers read r300.Items and r310.Items when the event fires, so after a step change
         // they index into the rebuilt lists.
-        r300.OnListChanged += (menu, item, index) => { bze.stressBarPosX = (float)r300.Items[index]; };
-        r310.OnListChanged += (menu, item, index) => { bze.stressBarPosY = (float)r310.Items[index]; };
+        r300.OnListChanged += (menu, item, index) => { hud.stressBarPosX = (float)r300.Items[index]; };
+        r310.OnListChanged += (menu, item, index) => { hud.stressBarPosY = (float)r310.Items[index]; };
         return textOptionsMenu;
     }
     /// <summary>
@@ -633,7 +633,7 @@ public partial class HudMenuManager
     /// </summary>
     private UIMenu CreateRunningMenu()
     {
-        var textOptionsMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.runningBarText); bzd.Add(textOptionsMenu);
+        var textOptionsMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.runningBarText); menuPool.Add(textOptionsMenu);
         SetMenuBanner(textOptionsMenu);
         List<float> stepValues = new List<float> { 1.0f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
 
@@ -641,8 +641,8 @@ public partial class HudMenuManager
         textOptionsMenu.AddItem(stepList);
 
         float selectedStep = stepValues[stepList.Index];
-        UIMenuListItem r300 = CreateStepListMenuItem(sollatix.ModText.runningBarText + sollatix.ModText.textOptionsPosX, 0.01f, 1f, selectedStep, bze.runningBarPosX);
-        UIMenuListItem r310 = CreateStepListMenuItem(sollatix.ModText.runningBarText + sollatix.ModText.textOptionsPosY, 0.01f, 1f, selectedStep, bze.runningBarPosY);
+        UIMenuListItem r300 = CreateStepListMenuItem(sollatix.ModText.runningBarText + sollatix.ModText.textOptionsPosX, 0.01f, 1f, selectedStep, hud.runningBarPosX);
+        UIMenuListItem r310 = CreateStepListMenuItem(sollatix.ModText.runningBarText + sollatix.ModText.textOptionsPosY, 0.01f, 1f, selectedStep, hud.runningBarPosY);
 
         textOptionsMenu.AddItem(r300);
         textOptionsMenu.AddItem(r310);
@@ -650,12 +650,12 @@ public partial class HudMenuManager
         stepList.OnListChanged += (menu, item, index) =>
         {
             float selectedStep = stepValues[index];
-            r300.Collection = CreateStepListMenuItem(sollatix.ModText.runningBarText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, bze.runningBarPosX).Items;
-            r310.Collection = CreateStepListMenuItem(sollatix.ModText.runningBarText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, bze.runningBarPosY).Items;
+            r300.Collection = CreateStepListMenuItem(sollatix.ModText.runningBarText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, hud.runningBarPosX).Items;
+            r310.Collection = CreateStepListMenuItem(sollatix.ModText.runningBarText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, hud.runningBarPosY).Items;
         };
 
-        r300.OnListChanged += (menu, item, index) => { bze.runningBarPosX = (float)r300.Items[index]; };
-        r310.OnListChanged += (menu, item, index) => { bze.runningBarPosY = (float)r310.Items[index]; };
+        r300.OnListChanged += (menu, item, index) => { hud.runningBarPosX = (float)r300.Items[index]; };
+        r310.OnListChanged += (menu, item, index) => { hud.runningBarPosY = (float)r310.Items[index]; };
         return textOptionsMenu;
     }
     /// <summary>
@@ -663,7 +663,7 @@ public partial class HudMenuManager
     /// </summary>
     private UIMenu CreateLungMenu()
     {
-        var textOptionsMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.lungBarText); bzd.Add(textOptionsMenu);
+        var textOptionsMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.lungBarText); menuPool.Add(textOptionsMenu);
         SetMenuBanner(textOptionsMenu);
         List<float> stepValues = new List<float> { 1.0f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
 
@@ -671,8 +671,8 @@ public partial class HudMenuManager
         textOptionsMenu.AddItem(stepList);
 
         float selectedStep = stepValues[stepList.Index];
-        UIMenuListItem r300 = CreateStepListMenuItem(sollatix.ModText.lungBarText + sollatix.ModText.textOptionsPosX, 0.01f, 1f, selectedStep, bze.lungBarPosX);
-        UIMenuListItem r310 = CreateStepListMenuItem(sollatix.ModText.lungBarText + sollatix.ModText.textOptionsPosY, 0.01f, 1f, selectedStep, bze.lungBarPosY);
+        UIMenuListItem r300 = CreateStepListMenuItem(sollatix.ModText.lungBarText + sollatix.ModText.textOptionsPosX, 0.01f, 1f, selectedStep, hud.lungBarPosX);
+        UIMenuListItem r310 = CreateStepListMenuItem(sollatix.ModText.lungBarText + sollatix.ModText.textOptionsPosY, 0.01f, 1f, selectedStep, hud.lungBarPosY);
 
         textOptionsMenu.AddItem(r300);
         textOptionsMenu.AddItem(r310);
@@ -680,12 +680,12 @@ public partial class HudMenuManager
         stepList.OnListChanged += (menu, item, index) =>
         {
             float selectedStep = stepValues[index];
-            r300.Collection = CreateStepListMenuItem(sollatix.ModText.lungBarText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, bze.lungBarPosX).Items;
-            r310.Collection = CreateStepListMenuItem(sollatix.ModText.lungBarText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, bze.lungBarPosY).Items;
+            r300.Collection = CreateStepListMenuItem(sollatix.ModText.lungBarText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, hud.lungBarPosX).Items;
+            r310.Collection = CreateStepListMenuItem(sollatix.ModText.lungBarText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, hud.lungBarPosY).Items;
         };
 
-        r300.OnListChanged += (menu, item, index) => { bze.lungBarPosX = (float)r300.Items[index]; };
-        r310.OnListChanged += (menu, item, index) => { bze.lungBarPosY = (float)r310.Items[index]; };
+        r300.OnListChanged += (menu, item, index) => { hud.lungBarPosX = (float)r300.Items[index]; };
+        r310.OnListChanged += (menu, item, index) => { hud.lungBarPosY = (float)r310.Items[index]; };
         return textOptionsMenu;
     }
     /// <summary>
@@ -693,7 +693,7 @@ public partial class HudMenuManager
     /// </summary>
     private UIMenu CreateCashMenu()
     {
-        var textOptionsMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.cashPositionText); bzd.Add(textOptionsMenu);
+        var textOptionsMenu = new UIMenu(sollatix.ModText.consoleModName, sollatix.ModText.cashPositionText); menuPool.Add(textOptionsMenu);
         SetMenuBanner(textOptionsMenu);
         List<float> stepValues = new List<float> { 1.0f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
 
@@ -703,16 +703,16 @@ public partial class HudMenuManager
         float selectedStep = stepValues[stepList.Index];
         // Eight position items: X and Y for the cash text, the bank text, and each of their
         // backgrounds. They appear in the menu in the order they are added below.
-        UIMenuListItem r300 = CreateStepListMenuItem(sollatix.ModText.moneyImageText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, bze.cashPosX);
-        UIMenuListItem r310 = CreateStepListMenuItem(sollatix.ModText.moneyImageText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, bze.cashPosY);
-        UIMenuListItem r320 = CreateStepListMenuItem(sollatix.ModText.uiBankText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, bze.bankcashPosX);
-        UIMenuListItem r330 = CreateStepListMenuItem(sollatix.ModText.uiBankText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, bze.bankcashPosY);
+        UIMenuListItem r300 = CreateStepListMenuItem(sollatix.ModText.moneyImageText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, hud.cashPosX);
+        UIMenuListItem r310 = CreateStepListMenuItem(sollatix.ModText.moneyImageText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, hud.cashPosY);
+        UIMenuListItem r320 = CreateStepListMenuItem(sollatix.ModText.uiBankText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, hud.bankcashPosX);
+        UIMenuListItem r330 = CreateStepListMenuItem(sollatix.ModText.uiBankText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, hud.bankcashPosY);
 
 
-        UIMenuListItem r340 = CreateStepListMenuItem(sollatix.ModText.moneyImageText + " " +sollatix.ModText.backgroundText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, bze.cashBgPosX);
-        UIMenuListItem r350 = CreateStepListMenuItem(sollatix.ModText.moneyImageText + " " + sollatix.ModText.backgroundText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, bze.cashBgPosY);
-        UIMenuListItem r360 = CreateStepListMenuItem(sollatix.ModText.uiBankText + " " + sollatix.ModText.backgroundText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, bze.bankBgPosX);
-        UIMenuListItem r370 = CreateStepListMenuItem(sollatix.ModText.uiBankText + " " + sollatix.ModText.backgroundText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, bze.bankBgPosY);
+        UIMenuListItem r340 = CreateStepListMenuItem(sollatix.ModText.moneyImageText + " " +sollatix.ModText.backgroundText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, hud.cashBgPosX);
+        UIMenuListItem r350 = CreateStepListMenuItem(sollatix.ModText.moneyImageText + " " + sollatix.ModText.backgroundText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, hud.cashBgPosY);
+        UIMenuListItem r360 = CreateStepListMenuItem(sollatix.ModText.uiBankText + " " + sollatix.ModText.backgroundText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, hud.bankBgPosX);
+        UIMenuListItem r370 = CreateStepListMenuItem(sollatix.ModText.uiBankText + " " + sollatix.ModText.backgroundText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, hud.bankBgPosY);
         textOptionsMenu.AddItem(r300);
         textOptionsMenu.AddItem(r310);
         textOptionsMenu.AddItem(r320);
@@ -728,28 +728,28 @@ public partial class HudMenuManager
         stepList.OnListChanged += (menu, item, index) =>
         {
             float selectedStep = stepValues[index];
-            r300.Collection = CreateStepListMenuItem(sollatix.ModText.moneyImageText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, bze.cashPosX).Items;
-            r310.Collection = CreateStepListMenuItem(sollatix.ModText.moneyImageText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, bze.cashPosY).Items;
+            r300.Collection = CreateStepListMenuItem(sollatix.ModText.moneyImageText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, hud.cashPosX).Items;
+            r310.Collection = CreateStepListMenuItem(sollatix.ModText.moneyImageText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, hud.cashPosY).Items;
 
-            r320.Collection = CreateStepListMenuItem(sollatix.ModText.uiBankText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, bze.bankcashPosX).Items;
-            r330.Collection = CreateStepListMenuItem(sollatix.ModText.uiBankText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, bze.bankcashPosY).Items;
+            r320.Collection = CreateStepListMenuItem(sollatix.ModText.uiBankText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, hud.bankcashPosX).Items;
+            r330.Collection = CreateStepListMenuItem(sollatix.ModText.uiBankText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, hud.bankcashPosY).Items;
 
-            r340.Collection = CreateStepListMenuItem(sollatix.ModText.moneyImageText + " " + sollatix.ModText.backgroundText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, bze.cashBgPosX).Items;
-            r350.Collection = CreateStepListMenuItem(sollatix.ModText.moneyImageText + " " + sollatix.ModText.backgroundText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, bze.cashBgPosY).Items;
+            r340.Collection = CreateStepListMenuItem(sollatix.ModText.moneyImageText + " " + sollatix.ModText.backgroundText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, hud.cashBgPosX).Items;
+            r350.Collection = CreateStepListMenuItem(sollatix.ModText.moneyImageText + " " + sollatix.ModText.backgroundText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, hud.cashBgPosY).Items;
 
-            r360.Collection = CreateStepListMenuItem(sollatix.ModText.uiBankText + " " + sollatix.ModText.backgroundText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, bze.bankBgPosX).Items;
-            r370.Collection = CreateStepListMenuItem(sollatix.ModText.uiBankText + " " + sollatix.ModText.backgroundText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, bze.bankBgPosY).Items;
+            r360.Collection = CreateStepListMenuItem(sollatix.ModText.uiBankText + " " + sollatix.ModText.backgroundText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, hud.bankBgPosX).Items;
+            r370.Collection = CreateStepListMenuItem(sollatix.ModText.uiBankText + " " + sollatix.ModText.backgroundText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, hud.bankBgPosY).Items;
         };
 
-        r300.OnListChanged += (menu, item, index) => { bze.cashPosX = (float)r300.Items[index]; };
-        r310.OnListChanged += (menu, item, index) => { bze.cashPosY = (float)r310.Items[index]; };
-        r320.OnListChanged += (menu, item, index) => { bze.bankcashPosX = (float)r320.Items[index]; };
-        r330.OnListChanged += (menu, item, index) => { bze.bankcashPosY = (float)r330.Items[index]; };
+        r300.OnListChanged += (menu, item, index) => { hud.cashPosX = (float)r300.Items[index]; };
+        r310.OnListChanged += (menu, item, index) => { hud.cashPosY = (float)r310.Items[index]; };
+        r320.OnListChanged += (menu, item, index) => { hud.bankcashPosX = (float)r320.Items[index]; };
+        r330.OnListChanged += (menu, item, index) => { hud.bankcashPosY = (float)r330.Items[index]; };
 
-        r340.OnListChanged += (menu, item, index) => { bze.cashBgPosX = (float)r340.Items[index]; };
-        r350.OnListChanged += (menu, item, index) => { bze.cashBgPosY = (float)r350.Items[index]; };
-        r360.OnListChanged += (menu, item, index) => { bze.bankBgPosX = (float)r360.Items[index]; };
-        r370.OnListChanged += (menu, item, index) => { bze.bankBgPosY = (float)r370.Items[index]; };
+        r340.OnListChanged += (menu, item, index) => { hud.cashBgPosX = (float)r340.Items[index]; };
+        r350.OnListChanged += (menu, item, index) => { hud.cashBgPosY = (float)r350.Items[index]; };
+        r360.OnListChanged += (menu, item, index) => { hud.bankBgPosX = (float)r360.Items[index]; };
+        r370.OnListChanged += (menu, item, index) => { hud.bankBgPosY = (float)r370.Items[index]; };
         return textOptionsMenu;
     }
 }

@@ -15,7 +15,7 @@ public partial class HudMenuManager
     private UIMenu PageMenuBarSize()
     {
         var menu = new UIMenu(Lang.COMPONENT_SIZE, Lang.CONFIG_COMPONENT_SIZE_SPR);
-        bzd.Add(menu);
+        menuPool.Add(menu);
         SetMenuBanner(menu);
         
         // 设置精度
@@ -30,10 +30,10 @@ public partial class HudMenuManager
         var minStep = percent[percentMenu.Index];
         
         // 构建UI
-        var widthD = BuildListMenuItem(Lang.COMPONENT_WIDTH, 0.01f, 1f, minStep, bze.healthBarPosX);
+        var widthD = BuildListMenuItem(Lang.COMPONENT_WIDTH, 0.01f, 1f, minStep, hud.healthBarPosX);
         // The height list starts from its own stored Y value, so the two lists can open on
         // different entries under the same step.
-        var heightD = BuildListMenuItem(Lang.COMPONENT_HEIGHT, 0.01f, 1f, minStep, bze.healthBarPosY);
+        var heightD = BuildListMenuItem(Lang.COMPONENT_HEIGHT, 0.01f, 1f, minStep, hud.healthBarPosY);
         menu.AddItem(widthD);
         menu.AddItem(heightD);
         
@@ -49,17 +49,17 @@ public partial class HudMenuManager
             // the wrong one.
             widthD.Items.Clear();
             widthD.Items.AddRange(BuildListMenuItem(0.01f, 1f, size));
-            widthD.Index = FindClosestIndex(widthD.Items, bze.healthBarPosX);
+            widthD.Index = FindClosestIndex(widthD.Items, hud.healthBarPosX);
 
             heightD.Items.Clear();
             heightD.Items.AddRange(BuildListMenuItem(0.01f, 1f, size));
-            heightD.Index = FindClosestIndex(heightD.Items, bze.healthBarPosY);
+            heightD.Index = FindClosestIndex(heightD.Items, hud.healthBarPosY);
         };
 
         // Only a pick made in these two lists writes back. The item titled with the width text
         // feeds the X position field, and the one titled with the height text feeds the Y field.
-        widthD.OnListChanged += (sender, index) => { bze.healthBarPosX = (float)sender.Items[index]; };
-        heightD.OnListChanged += (sender, index) => { bze.healthBarPosY = (float)sender.Items[index]; };
+        widthD.OnListChanged += (sender, index) => { hud.healthBarPosX = (float)sender.Items[index]; };
+        heightD.OnListChanged += (sender, index) => { hud.healthBarPosY = (float)sender.Items[index]; };
         return menu;
     }
     
@@ -70,7 +70,7 @@ public partial class HudMenuManager
     private UIMenu PageMenuIconSize()
     {
         var menu = new UIMenu(Lang.ICON_SIZE, Lang.CONFIG_ICON_SIZE_SPR);
-        bzd.Add(menu);
+        menuPool.Add(menu);
         SetMenuBanner(menu);
         
         // 设置精度
@@ -81,83 +81,83 @@ public partial class HudMenuManager
         
         // 构建UI
         var uiStrings = new List<UIMenuListItem>();
-        var cashWidth = BuildListMenuItem(Lang.CASH_WIDTH, 0, 1f, minStep, bze.cashIconPosX);
-        var cashHeight = BuildListMenuItem(Lang.CASH_HEIGHT, 0, 1f, minStep, bze.cashIconPosY);
+        var cashWidth = BuildListMenuItem(Lang.CASH_WIDTH, 0, 1f, minStep, hud.cashIconPosX);
+        var cashHeight = BuildListMenuItem(Lang.CASH_HEIGHT, 0, 1f, minStep, hud.cashIconPosY);
         uiStrings.Add(cashWidth);
         uiStrings.Add(cashHeight);
         
-        var bankWidth = BuildListMenuItem(Lang.BANK_WIDTH, 0, 1f, minStep, bze.bankIconPosX);
-        var bankHeight = BuildListMenuItem(Lang.BANK_HEIGHT, 0, 1f, minStep, bze.bankIconPosY);
+        var bankWidth = BuildListMenuItem(Lang.BANK_WIDTH, 0, 1f, minStep, hud.bankIconPosX);
+        var bankHeight = BuildListMenuItem(Lang.BANK_HEIGHT, 0, 1f, minStep, hud.bankIconPosY);
         uiStrings.Add(bankWidth);
         uiStrings.Add(bankHeight);
         
-        var healthWidth = BuildListMenuItem(Lang.HEALTH_WIDTH, 0, 1f, minStep, bze.healthIconPosX);
-        var healthHeight = BuildListMenuItem(Lang.HEALTH_HEIGHT, 0, 1f, minStep, bze.healthIconPosY);
+        var healthWidth = BuildListMenuItem(Lang.HEALTH_WIDTH, 0, 1f, minStep, hud.healthIconPosX);
+        var healthHeight = BuildListMenuItem(Lang.HEALTH_HEIGHT, 0, 1f, minStep, hud.healthIconPosY);
         uiStrings.Add(healthWidth);
         uiStrings.Add(healthHeight);
         
-        var armourWidth = BuildListMenuItem(Lang.ARMOUR_WIDTH, 0, 1f, minStep, bze.armourIconPosX);
-        var armourHeight = BuildListMenuItem(Lang.ARMOUR_HEIGHT, 0, 1f, minStep, bze.armourIconPosY);
+        var armourWidth = BuildListMenuItem(Lang.ARMOUR_WIDTH, 0, 1f, minStep, hud.armourIconPosX);
+        var armourHeight = BuildListMenuItem(Lang.ARMOUR_HEIGHT, 0, 1f, minStep, hud.armourIconPosY);
         uiStrings.Add(armourWidth);
         uiStrings.Add(armourHeight);
         
-        var hungerWidth = BuildListMenuItem(Lang.HUNGER_WIDTH, 0, 1f, minStep, bze.hungerIconPosX);
-        var hungerHeight = BuildListMenuItem(Lang.HUNGER_HEIGHT, 0, 1f, minStep, bze.hungerIconPosY);
+        var hungerWidth = BuildListMenuItem(Lang.HUNGER_WIDTH, 0, 1f, minStep, hud.hungerIconPosX);
+        var hungerHeight = BuildListMenuItem(Lang.HUNGER_HEIGHT, 0, 1f, minStep, hud.hungerIconPosY);
         uiStrings.Add(hungerWidth);
         uiStrings.Add(hungerHeight);
         
-        var thirstWidth = BuildListMenuItem(Lang.THIRST_WIDTH, 0, 1f, minStep, bze.thirstIconPosX);
-        var thirstHeight = BuildListMenuItem(Lang.THIRST_HEIGHT, 0, 1f, minStep, bze.thirstIconPosY);
+        var thirstWidth = BuildListMenuItem(Lang.THIRST_WIDTH, 0, 1f, minStep, hud.thirstIconPosX);
+        var thirstHeight = BuildListMenuItem(Lang.THIRST_HEIGHT, 0, 1f, minStep, hud.thirstIconPosY);
         uiStrings.Add(thirstWidth);
         uiStrings.Add(thirstHeight);
         
-        var runningWidth = BuildListMenuItem(Lang.RUNNING_WIDTH, 0, 1f, minStep, bze.runningIconPosX);
-        var runningHeight = BuildListMenuItem(Lang.RUNNING_HEIGHT, 0, 1f, minStep, bze.runningIconPosY);
+        var runningWidth = BuildListMenuItem(Lang.RUNNING_WIDTH, 0, 1f, minStep, hud.runningIconPosX);
+        var runningHeight = BuildListMenuItem(Lang.RUNNING_HEIGHT, 0, 1f, minStep, hud.runningIconPosY);
         uiStrings.Add(runningWidth);
         uiStrings.Add(runningHeight);
         
-        var lungWidth = BuildListMenuItem(Lang.LUNG_WIDTH, 0, 1f, minStep, bze.lungIconPosX);
-        var lungHeight = BuildListMenuItem(Lang.LUNG_HEIGHT, 0, 1f, minStep, bze.lungIconPosY);
+        var lungWidth = BuildListMenuItem(Lang.LUNG_WIDTH, 0, 1f, minStep, hud.lungIconPosX);
+        var lungHeight = BuildListMenuItem(Lang.LUNG_HEIGHT, 0, 1f, minStep, hud.lungIconPosY);
         uiStrings.Add(lungWidth);
         uiStrings.Add(lungHeight);
         
-        var stressWidth = BuildListMenuItem(Lang.STRESS_WIDTH, 0, 1f, minStep, bze.stressIconPosX);
-        var stressHeight = BuildListMenuItem(Lang.STRESS_HEIGHT, 0, 1f, minStep, bze.stressIconPosY);
+        var stressWidth = BuildListMenuItem(Lang.STRESS_WIDTH, 0, 1f, minStep, hud.stressIconPosX);
+        var stressHeight = BuildListMenuItem(Lang.STRESS_HEIGHT, 0, 1f, minStep, hud.stressIconPosY);
         uiStrings.Add(stressWidth);
         uiStrings.Add(stressHeight);
         
-        var fuelWidth = BuildListMenuItem(Lang.FUEL_WIDTH, 0, 1f, minStep, bze.fuelIconPosX);
-        var fuelHeight = BuildListMenuItem(Lang.FUEL_HEIGHT, 0, 1f, minStep, bze.fuelIconPosY);
+        var fuelWidth = BuildListMenuItem(Lang.FUEL_WIDTH, 0, 1f, minStep, hud.fuelIconPosX);
+        var fuelHeight = BuildListMenuItem(Lang.FUEL_HEIGHT, 0, 1f, minStep, hud.fuelIconPosY);
         uiStrings.Add(fuelWidth);
         uiStrings.Add(fuelHeight);
         
-        var batteryWidth = BuildListMenuItem(Lang.BATTERY_WIDTH, 0, 1f, minStep, bze.batteryIconPosX);
-        var batteryHeight = BuildListMenuItem(Lang.BATTERY_HEIGHT, 0, 1f, minStep, bze.batteryIconPosY);
+        var batteryWidth = BuildListMenuItem(Lang.BATTERY_WIDTH, 0, 1f, minStep, hud.batteryIconPosX);
+        var batteryHeight = BuildListMenuItem(Lang.BATTERY_HEIGHT, 0, 1f, minStep, hud.batteryIconPosY);
         uiStrings.Add(batteryWidth);
         uiStrings.Add(batteryHeight);
         
-        var seatBeltWidth = BuildListMenuItem(Lang.SEAT_BELT_WIDTH, 0, 1f, minStep, bze.seatBeltIconPosX);
-        var seatBeltHeight = BuildListMenuItem(Lang.SEAT_BELT_HEIGHT, 0, 1f, minStep, bze.seatBeltIconPosY);
+        var seatBeltWidth = BuildListMenuItem(Lang.SEAT_BELT_WIDTH, 0, 1f, minStep, hud.seatBeltIconPosX);
+        var seatBeltHeight = BuildListMenuItem(Lang.SEAT_BELT_HEIGHT, 0, 1f, minStep, hud.seatBeltIconPosY);
         uiStrings.Add(seatBeltWidth);
         uiStrings.Add(seatBeltHeight);
         
-        var engineWidth = BuildListMenuItem(Lang.ENGINE_WIDTH, 0, 1f, minStep, bze.engineIconPosX);
-        var engineHeight = BuildListMenuItem(Lang.ENGINE_HEIGHT, 0, 1f, minStep, bze.engineIconPosY);
+        var engineWidth = BuildListMenuItem(Lang.ENGINE_WIDTH, 0, 1f, minStep, hud.engineIconPosX);
+        var engineHeight = BuildListMenuItem(Lang.ENGINE_HEIGHT, 0, 1f, minStep, hud.engineIconPosY);
         uiStrings.Add(engineWidth);
         uiStrings.Add(engineHeight);
         
-        var bodyhealthWidth = BuildListMenuItem(Lang.BODY_HEALTH_WIDTH, 0, 1f, minStep, bze.bodyhealthIconPosX);
-        var bodyhealthHeight = BuildListMenuItem(Lang.BODY_HEALTH_HEIGHT, 0, 1f, minStep, bze.bodyhealthIconPosY);
+        var bodyhealthWidth = BuildListMenuItem(Lang.BODY_HEALTH_WIDTH, 0, 1f, minStep, hud.bodyhealthIconPosX);
+        var bodyhealthHeight = BuildListMenuItem(Lang.BODY_HEALTH_HEIGHT, 0, 1f, minStep, hud.bodyhealthIconPosY);
         uiStrings.Add(bodyhealthWidth);
         uiStrings.Add(bodyhealthHeight);
         
-        var lightWidth = BuildListMenuItem(Lang.LIGHT_WIDTH, 0, 1f, minStep, bze.lightIconPosX);
-        var lightHeight = BuildListMenuItem(Lang.LIGHT_HEIGHT, 0, 1f, minStep, bze.lightIconPosY);
+        var lightWidth = BuildListMenuItem(Lang.LIGHT_WIDTH, 0, 1f, minStep, hud.lightIconPosX);
+        var lightHeight = BuildListMenuItem(Lang.LIGHT_HEIGHT, 0, 1f, minStep, hud.lightIconPosY);
         uiStrings.Add(lightWidth);
         uiStrings.Add(lightHeight);
         
-        var mainWidth = BuildListMenuItem(Lang.MAIN_WIDTH, 0, 1f, minStep, bze.mainIconPosX);
-        var mainHeight = BuildListMenuItem(Lang.MAIN_HEIGHT, 0, 1f, minStep, bze.mainIconPosY);
+        var mainWidth = BuildListMenuItem(Lang.MAIN_WIDTH, 0, 1f, minStep, hud.mainIconPosX);
+        var mainHeight = BuildListMenuItem(Lang.MAIN_HEIGHT, 0, 1f, minStep, hud.mainIconPosY);
         uiStrings.Add(mainWidth);
         uiStrings.Add(mainHeight);
         
@@ -214,73 +214,73 @@ public partial class HudMenuManager
             
             // These resets must come after the refill loop. An index found before the refill would
             // point into a list that has just been cleared.
-            cashWidth.Index = FindClosestIndex(cashWidth.Items, bze.cashIconPosX);
-            cashHeight.Index = FindClosestIndex(cashHeight.Items, bze.cashIconPosY);
-            bankWidth.Index = FindClosestIndex(bankWidth.Items, bze.bankIconPosX);
-            bankHeight.Index = FindClosestIndex(bankHeight.Items, bze.bankIconPosY);
-            healthWidth.Index = FindClosestIndex(healthWidth.Items, bze.healthIconPosX);
-            healthHeight.Index = FindClosestIndex(healthHeight.Items, bze.healthIconPosY);
-            armourWidth.Index = FindClosestIndex(armourWidth.Items, bze.armourIconPosX);
-            armourHeight.Index = FindClosestIndex(armourHeight.Items, bze.armourIconPosY);
-            hungerWidth.Index = FindClosestIndex(hungerWidth.Items, bze.hungerIconPosX);
-            hungerHeight.Index = FindClosestIndex(hungerHeight.Items, bze.hungerIconPosY);
-            thirstWidth.Index = FindClosestIndex(thirstWidth.Items, bze.thirstIconPosX);
-            thirstHeight.Index = FindClosestIndex(thirstHeight.Items, bze.thirstIconPosY);
-            runningWidth.Index = FindClosestIndex(runningWidth.Items, bze.runningIconPosX);
-            runningHeight.Index = FindClosestIndex(runningHeight.Items, bze.runningIconPosY);
-            lungWidth.Index = FindClosestIndex(lungWidth.Items, bze.lungIconPosX);
-            lungHeight.Index = FindClosestIndex(lungHeight.Items, bze.lungIconPosY);
-            stressWidth.Index = FindClosestIndex(stressWidth.Items, bze.stressIconPosX);
-            stressHeight.Index = FindClosestIndex(stressHeight.Items, bze.stressIconPosY);
-            fuelWidth.Index = FindClosestIndex(fuelWidth.Items, bze.fuelIconPosX);
-            fuelHeight.Index = FindClosestIndex(fuelHeight.Items, bze.fuelIconPosY);
-            batteryWidth.Index = FindClosestIndex(batteryWidth.Items, bze.batteryIconPosX);
-            batteryHeight.Index = FindClosestIndex(batteryHeight.Items, bze.batteryIconPosY);
-            seatBeltWidth.Index = FindClosestIndex(seatBeltWidth.Items, bze.seatBeltIconPosX);
-            seatBeltHeight.Index = FindClosestIndex(seatBeltHeight.Items, bze.seatBeltIconPosY);
-            engineWidth.Index = FindClosestIndex(engineWidth.Items, bze.engineIconPosX);
-            engineHeight.Index = FindClosestIndex(engineHeight.Items, bze.engineIconPosY);
-            bodyhealthWidth.Index = FindClosestIndex(bodyhealthWidth.Items, bze.bodyhealthIconPosX);
-            bodyhealthHeight.Index = FindClosestIndex(bodyhealthHeight.Items, bze.bodyhealthIconPosY);
-            lightWidth.Index = FindClosestIndex(lightWidth.Items, bze.lightIconPosX);
-            lightHeight.Index = FindClosestIndex(lightHeight.Items, bze.lightIconPosY);
-            mainWidth.Index = FindClosestIndex(mainWidth.Items, bze.mainIconPosX);
-            mainHeight.Index = FindClosestIndex(mainHeight.Items, bze.mainIconPosY);
+            cashWidth.Index = FindClosestIndex(cashWidth.Items, hud.cashIconPosX);
+            cashHeight.Index = FindClosestIndex(cashHeight.Items, hud.cashIconPosY);
+            bankWidth.Index = FindClosestIndex(bankWidth.Items, hud.bankIconPosX);
+            bankHeight.Index = FindClosestIndex(bankHeight.Items, hud.bankIconPosY);
+            healthWidth.Index = FindClosestIndex(healthWidth.Items, hud.healthIconPosX);
+            healthHeight.Index = FindClosestIndex(healthHeight.Items, hud.healthIconPosY);
+            armourWidth.Index = FindClosestIndex(armourWidth.Items, hud.armourIconPosX);
+            armourHeight.Index = FindClosestIndex(armourHeight.Items, hud.armourIconPosY);
+            hungerWidth.Index = FindClosestIndex(hungerWidth.Items, hud.hungerIconPosX);
+            hungerHeight.Index = FindClosestIndex(hungerHeight.Items, hud.hungerIconPosY);
+            thirstWidth.Index = FindClosestIndex(thirstWidth.Items, hud.thirstIconPosX);
+            thirstHeight.Index = FindClosestIndex(thirstHeight.Items, hud.thirstIconPosY);
+            runningWidth.Index = FindClosestIndex(runningWidth.Items, hud.runningIconPosX);
+            runningHeight.Index = FindClosestIndex(runningHeight.Items, hud.runningIconPosY);
+            lungWidth.Index = FindClosestIndex(lungWidth.Items, hud.lungIconPosX);
+            lungHeight.Index = FindClosestIndex(lungHeight.Items, hud.lungIconPosY);
+            stressWidth.Index = FindClosestIndex(stressWidth.Items, hud.stressIconPosX);
+            stressHeight.Index = FindClosestIndex(stressHeight.Items, hud.stressIconPosY);
+            fuelWidth.Index = FindClosestIndex(fuelWidth.Items, hud.fuelIconPosX);
+            fuelHeight.Index = FindClosestIndex(fuelHeight.Items, hud.fuelIconPosY);
+            batteryWidth.Index = FindClosestIndex(batteryWidth.Items, hud.batteryIconPosX);
+            batteryHeight.Index = FindClosestIndex(batteryHeight.Items, hud.batteryIconPosY);
+            seatBeltWidth.Index = FindClosestIndex(seatBeltWidth.Items, hud.seatBeltIconPosX);
+            seatBeltHeight.Index = FindClosestIndex(seatBeltHeight.Items, hud.seatBeltIconPosY);
+            engineWidth.Index = FindClosestIndex(engineWidth.Items, hud.engineIconPosX);
+            engineHeight.Index = FindClosestIndex(engineHeight.Items, hud.engineIconPosY);
+            bodyhealthWidth.Index = FindClosestIndex(bodyhealthWidth.Items, hud.bodyhealthIconPosX);
+            bodyhealthHeight.Index = FindClosestIndex(bodyhealthHeight.Items, hud.bodyhealthIconPosY);
+            lightWidth.Index = FindClosestIndex(lightWidth.Items, hud.lightIconPosX);
+            lightHeight.Index = FindClosestIndex(lightHeight.Items, hud.lightIconPosY);
+            mainWidth.Index = FindClosestIndex(mainWidth.Items, hud.mainIconPosX);
+            mainHeight.Index = FindClosestIndex(mainHeight.Items, hud.mainIconPosY);
         };
         
         // 监听事件
-        cashWidth.OnListChanged += (sender, index) => { bze.cashIconPosX = (float)sender.Items[index]; };
-        cashHeight.OnListChanged += (sender, index) => { bze.cashIconPosY = (float)sender.Items[index]; };
-        bankWidth.OnListChanged += (sender, index) => { bze.bankIconPosX = (float)sender.Items[index]; };
-        bankHeight.OnListChanged += (sender, index) => { bze.bankIconPosY = (float)sender.Items[index]; };
-        healthWidth.OnListChanged += (sender, index) => { bze.healthIconPosX = (float)sender.Items[index]; };
-        healthHeight.OnListChanged += (sender, index) => { bze.healthIconPosY = (float)sender.Items[index]; };
-        armourWidth.OnListChanged += (sender, index) => { bze.armourIconPosX = (float)sender.Items[index]; };
-        armourHeight.OnListChanged += (sender, index) => { bze.armourIconPosY = (float)sender.Items[index]; };
-        hungerWidth.OnListChanged += (sender, index) => { bze.hungerIconPosX = (float)sender.Items[index]; };
-        hungerHeight.OnListChanged += (sender, index) => { bze.hungerIconPosY = (float)sender.Items[index]; };
-        thirstWidth.OnListChanged += (sender, index) => { bze.thirstIconPosX = (float)sender.Items[index]; };
-        thirstHeight.OnListChanged += (sender, index) => { bze.thirstIconPosY = (float)sender.Items[index]; };
-        runningWidth.OnListChanged += (sender, index) => { bze.runningIconPosX = (float)sender.Items[index]; };
-        runningHeight.OnListChanged += (sender, index) => { bze.runningIconPosY = (float)sender.Items[index]; };
-        lungWidth.OnListChanged += (sender, index) => { bze.lungIconPosX = (float)sender.Items[index]; };
-        lungHeight.OnListChanged += (sender, index) => { bze.lungIconPosY = (float)sender.Items[index]; };
-        stressWidth.OnListChanged += (sender, index) => { bze.stressIconPosX = (float)sender.Items[index]; };
-        stressHeight.OnListChanged += (sender, index) => { bze.stressIconPosY = (float)sender.Items[index]; };
-        fuelWidth.OnListChanged += (sender, index) => { bze.fuelIconPosX = (float)sender.Items[index]; };
-        fuelHeight.OnListChanged += (sender, index) => { bze.fuelIconPosY = (float)sender.Items[index]; };
-        batteryWidth.OnListChanged += (sender, index) => { bze.batteryIconPosX = (float)sender.Items[index]; };
-        batteryHeight.OnListChanged += (sender, index) => { bze.batteryIconPosY = (float)sender.Items[index]; };
-        seatBeltWidth.OnListChanged += (sender, index) => { bze.seatBeltIconPosX = (float)sender.Items[index]; };
-        seatBeltHeight.OnListChanged += (sender, index) => { bze.seatBeltIconPosY = (float)sender.Items[index]; };
-        engineWidth.OnListChanged += (sender, index) => { bze.engineIconPosX = (float)sender.Items[index]; };
-        engineHeight.OnListChanged += (sender, index) => { bze.engineIconPosY = (float)sender.Items[index]; };
-        bodyhealthWidth.OnListChanged += (sender, index) => { bze.bodyhealthIconPosX = (float)sender.Items[index]; };
-        bodyhealthHeight.OnListChanged += (sender, index) => { bze.bodyhealthIconPosY = (float)sender.Items[index]; };
-        lightWidth.OnListChanged += (sender, index) => { bze.lightIconPosX = (float)sender.Items[index]; };
-        lightHeight.OnListChanged += (sender, index) => { bze.lightIconPosY = (float)sender.Items[index]; };
-        mainWidth.OnListChanged += (sender, index) => { bze.mainIconPosX = (float)sender.Items[index]; };
-        mainHeight.OnListChanged += (sender, index) => { bze.mainIconPosY = (float)sender.Items[index]; };
+        cashWidth.OnListChanged += (sender, index) => { hud.cashIconPosX = (float)sender.Items[index]; };
+        cashHeight.OnListChanged += (sender, index) => { hud.cashIconPosY = (float)sender.Items[index]; };
+        bankWidth.OnListChanged += (sender, index) => { hud.bankIconPosX = (float)sender.Items[index]; };
+        bankHeight.OnListChanged += (sender, index) => { hud.bankIconPosY = (float)sender.Items[index]; };
+        healthWidth.OnListChanged += (sender, index) => { hud.healthIconPosX = (float)sender.Items[index]; };
+        healthHeight.OnListChanged += (sender, index) => { hud.healthIconPosY = (float)sender.Items[index]; };
+        armourWidth.OnListChanged += (sender, index) => { hud.armourIconPosX = (float)sender.Items[index]; };
+        armourHeight.OnListChanged += (sender, index) => { hud.armourIconPosY = (float)sender.Items[index]; };
+        hungerWidth.OnListChanged += (sender, index) => { hud.hungerIconPosX = (float)sender.Items[index]; };
+        hungerHeight.OnListChanged += (sender, index) => { hud.hungerIconPosY = (float)sender.Items[index]; };
+        thirstWidth.OnListChanged += (sender, index) => { hud.thirstIconPosX = (float)sender.Items[index]; };
+        thirstHeight.OnListChanged += (sender, index) => { hud.thirstIconPosY = (float)sender.Items[index]; };
+        runningWidth.OnListChanged += (sender, index) => { hud.runningIconPosX = (float)sender.Items[index]; };
+        runningHeight.OnListChanged += (sender, index) => { hud.runningIconPosY = (float)sender.Items[index]; };
+        lungWidth.OnListChanged += (sender, index) => { hud.lungIconPosX = (float)sender.Items[index]; };
+        lungHeight.OnListChanged += (sender, index) => { hud.lungIconPosY = (float)sender.Items[index]; };
+        stressWidth.OnListChanged += (sender, index) => { hud.stressIconPosX = (float)sender.Items[index]; };
+        stressHeight.OnListChanged += (sender, index) => { hud.stressIconPosY = (float)sender.Items[index]; };
+        fuelWidth.OnListChanged += (sender, index) => { hud.fuelIconPosX = (float)sender.Items[index]; };
+        fuelHeight.OnListChanged += (sender, index) => { hud.fuelIconPosY = (float)sender.Items[index]; };
+        batteryWidth.OnListChanged += (sender, index) => { hud.batteryIconPosX = (float)sender.Items[index]; };
+        batteryHeight.OnListChanged += (sender, index) => { hud.batteryIconPosY = (float)sender.Items[index]; };
+        seatBeltWidth.OnListChanged += (sender, index) => { hud.seatBeltIconPosX = (float)sender.Items[index]; };
+        seatBeltHeight.OnListChanged += (sender, index) => { hud.seatBeltIconPosY = (float)sender.Items[index]; };
+        engineWidth.OnListChanged += (sender, index) => { hud.engineIconPosX = (float)sender.Items[index]; };
+        engineHeight.OnListChanged += (sender, index) => { hud.engineIconPosY = (float)sender.Items[index]; };
+        bodyhealthWidth.OnListChanged += (sender, index) => { hud.bodyhealthIconPosX = (float)sender.Items[index]; };
+        bodyhealthHeight.OnListChanged += (sender, index) => { hud.bodyhealthIconPosY = (float)sender.Items[index]; };
+        lightWidth.OnListChanged += (sender, index) => { hud.lightIconPosX = (float)sender.Items[index]; };
+        lightHeight.OnListChanged += (sender, index) => { hud.lightIconPosY = (float)sender.Items[index]; };
+        mainWidth.OnListChanged += (sender, index) => { hud.mainIconPosX = (float)sender.Items[index]; };
+        mainHeight.OnListChanged += (sender, index) => { hud.mainIconPosY = (float)sender.Items[index]; };
         
         return menu;
     }
@@ -292,7 +292,7 @@ public partial class HudMenuManager
     private UIMenu PageMenuArmourBarSize()
     {
         var menu = new UIMenu(Lang.ARMOUR_SERVICE, Lang.CONFIG_ARMOUR_SIZE_SPR);
-        bzd.Add(menu);
+        menuPool.Add(menu);
         SetMenuBanner(menu);
         
         // 设置精度
@@ -302,8 +302,8 @@ public partial class HudMenuManager
         var minStep = percent[percentMenu.Index];
         
         // 构建UI
-        var widthD = BuildListMenuItem(Lang.COMPONENT_WIDTH, 0.01f, 1f, minStep, bze.armourBarPosX);
-        var heightD = BuildListMenuItem(Lang.COMPONENT_HEIGHT, 0.01f, 1f, minStep, bze.armourBarPosY);
+        var widthD = BuildListMenuItem(Lang.COMPONENT_WIDTH, 0.01f, 1f, minStep, hud.armourBarPosX);
+        var heightD = BuildListMenuItem(Lang.COMPONENT_HEIGHT, 0.01f, 1f, minStep, hud.armourBarPosY);
         menu.AddItem(widthD);
         menu.AddItem(heightD);
         
@@ -313,15 +313,15 @@ public partial class HudMenuManager
 
             widthD.Items.Clear();
             widthD.Items.AddRange(BuildListMenuItem(0.01f, 1f, size));
-            widthD.Index = FindClosestIndex(widthD.Items, bze.armourBarPosX);
+            widthD.Index = FindClosestIndex(widthD.Items, hud.armourBarPosX);
 
             heightD.Items.Clear();
             heightD.Items.AddRange(BuildListMenuItem(0.01f, 1f, size));
-            heightD.Index = FindClosestIndex(heightD.Items, bze.armourBarPosY);
+            heightD.Index = FindClosestIndex(heightD.Items, hud.armourBarPosY);
         };
 
-        widthD.OnListChanged += (sender, index) => { bze.armourBarPosX = (float)sender.Items[index]; };
-        heightD.OnListChanged += (sender, index) => { bze.armourBarPosY = (float)sender.Items[index]; };
+        widthD.OnListChanged += (sender, index) => { hud.armourBarPosX = (float)sender.Items[index]; };
+        heightD.OnListChanged += (sender, index) => { hud.armourBarPosY = (float)sender.Items[index]; };
         return menu;
     }
     
@@ -332,7 +332,7 @@ public partial class HudMenuManager
     private UIMenu PageMenuHungerBarSize()
     {
         var menu = new UIMenu(Lang.HUNGER_SERVICE, Lang.CONFIG_HUNGER_SIZE_SPR);
-        bzd.Add(menu);
+        menuPool.Add(menu);
         SetMenuBanner(menu);
         
         // 设置精度
@@ -342,8 +342,8 @@ public partial class HudMenuManager
         var minStep = percent[percentMenu.Index];
         
         // 构建UI
-        var widthD = BuildListMenuItem(Lang.COMPONENT_WIDTH, 0.01f, 1f, minStep, bze.hungerBarPosX);
-        var heightD = BuildListMenuItem(Lang.COMPONENT_HEIGHT, 0.01f, 1f, minStep, bze.hungerBarPosY);
+        var widthD = BuildListMenuItem(Lang.COMPONENT_WIDTH, 0.01f, 1f, minStep, hud.hungerBarPosX);
+        var heightD = BuildListMenuItem(Lang.COMPONENT_HEIGHT, 0.01f, 1f, minStep, hud.hungerBarPosY);
         menu.AddItem(widthD);
         menu.AddItem(heightD);
         
@@ -353,15 +353,15 @@ public partial class HudMenuManager
 
             widthD.Items.Clear();
             widthD.Items.AddRange(BuildListMenuItem(0.01f, 1f, size));
-            widthD.Index = FindClosestIndex(widthD.Items, bze.hungerBarPosX);
+            widthD.Index = FindClosestIndex(widthD.Items, hud.hungerBarPosX);
 
             heightD.Items.Clear();
             heightD.Items.AddRange(BuildListMenuItem(0.01f, 1f, size));
-            heightD.Index = FindClosestIndex(heightD.Items, bze.hungerBarPosY);
+            heightD.Index = FindClosestIndex(heightD.Items, hud.hungerBarPosY);
         };
 
-        widthD.OnListChanged += (sender, index) => { bze.hungerBarPosX = (float)sender.Items[index]; };
-        heightD.OnListChanged += (sender, index) => { bze.hungerBarPosY = (float)sender.Items[index]; };
+        widthD.OnListChanged += (sender, index) => { hud.hungerBarPosX = (float)sender.Items[index]; };
+        heightD.OnListChanged += (sender, index) => { hud.hungerBarPosY = (float)sender.Items[index]; };
         return menu;
     }
     
@@ -372,7 +372,7 @@ public partial class HudMenuManager
     private UIMenu PageMenuThirstBarSize()
     {
         var menu = new UIMenu(Lang.THIRST_SERVICE, Lang.CONFIG_THIRST_SIZE_SPR);
-        bzd.Add(menu);
+        menuPool.Add(menu);
         SetMenuBanner(menu);
         
         // 设置精度
@@ -382,8 +382,8 @@ public partial class HudMenuManager
         var minStep = percent[percentMenu.Index];
         
         // 构建UI
-        var widthD = BuildListMenuItem(Lang.COMPONENT_WIDTH, 0.01f, 1f, minStep, bze.thirstBarPosX);
-        var heightD = BuildListMenuItem(Lang.COMPONENT_HEIGHT, 0.01f, 1f, minStep, bze.thirstBarPosY);
+        var widthD = BuildListMenuItem(Lang.COMPONENT_WIDTH, 0.01f, 1f, minStep, hud.thirstBarPosX);
+        var heightD = BuildListMenuItem(Lang.COMPONENT_HEIGHT, 0.01f, 1f, minStep, hud.thirstBarPosY);
         menu.AddItem(widthD);
         menu.AddItem(heightD);
         
@@ -393,15 +393,15 @@ public partial class HudMenuManager
 
             widthD.Items.Clear();
             widthD.Items.AddRange(BuildListMenuItem(0.01f, 1f, size));
-            widthD.Index = FindClosestIndex(widthD.Items, bze.thirstBarPosX);
+            widthD.Index = FindClosestIndex(widthD.Items, hud.thirstBarPosX);
 
             heightD.Items.Clear();
             heightD.Items.AddRange(BuildListMenuItem(0.01f, 1f, size));
-            heightD.Index = FindClosestIndex(heightD.Items, bze.thirstBarPosY);
+            heightD.Index = FindClosestIndex(heightD.Items, hud.thirstBarPosY);
         };
 
-        widthD.OnListChanged += (sender, index) => { bze.thirstBarPosX = (float)sender.Items[index]; };
-        heightD.OnListChanged += (sender, index) => { bze.thirstBarPosY = (float)sender.Items[index]; };
+        widthD.OnListChanged += (sender, index) => { hud.thirstBarPosX = (float)sender.Items[index]; };
+        heightD.OnListChanged += (sender, index) => { hud.thirstBarPosY = (float)sender.Items[index]; };
         return menu;
     }
     
@@ -412,7 +412,7 @@ public partial class HudMenuManager
     private UIMenu PageMenuFuelBarSize()
     {
         var menu = new UIMenu(Lang.FUEL_SERVICE, Lang.CONFIG_FUEL_SIZE_SPR);
-        bzd.Add(menu);
+        menuPool.Add(menu);
         SetMenuBanner(menu);
         
         // 设置精度
@@ -422,8 +422,8 @@ public partial class HudMenuManager
         var minStep = percent[percentMenu.Index];
         
         // 构建UI
-        var widthD = BuildListMenuItem(Lang.COMPONENT_WIDTH, 0.01f, 1f, minStep, bze.fuelBarPosX);
-        var heightD = BuildListMenuItem(Lang.COMPONENT_HEIGHT, 0.01f, 1f, minStep, bze.fuelBarPosY);
+        var widthD = BuildListMenuItem(Lang.COMPONENT_WIDTH, 0.01f, 1f, minStep, hud.fuelBarPosX);
+        var heightD = BuildListMenuItem(Lang.COMPONENT_HEIGHT, 0.01f, 1f, minStep, hud.fuelBarPosY);
         menu.AddItem(widthD);
         menu.AddItem(heightD);
         
@@ -433,16 +433,16 @@ public partial class HudMenuManager
 
             widthD.Items.Clear();
             widthD.Items.AddRange(BuildListMenuItem(0.01f, 1f, size));
-            widthD.Index = FindClosestIndex(widthD.Items, bze.fuelBarPosX);
+            widthD.Index = FindClosestIndex(widthD.Items, hud.fuelBarPosX);
 
             heightD.Items.Clear();
             heightD.Items.AddRange(BuildListMenuItem(0.01f, 1f, size));
-            heightD.Index = FindClosestIndex(heightD.Items, bze.fuelBarPosY);
+            heightD.Index = FindClosestIndex(heightD.Items, hud.fuelBarPosY);
         };
         
         // 监听事件
-        widthD.OnListChanged += (sender, index) => { bze.fuelBarPosX = (float)sender.Items[index]; };
-        heightD.OnListChanged += (sender, index) => { bze.fuelBarPosY = (float)sender.Items[index]; };
+        widthD.OnListChanged += (sender, index) => { hud.fuelBarPosX = (float)sender.Items[index]; };
+        heightD.OnListChanged += (sender, index) => { hud.fuelBarPosY = (float)sender.Items[index]; };
         return menu;
     }
     
@@ -453,7 +453,7 @@ public partial class HudMenuManager
     private UIMenu PageMenuBatteryBarSize()
     {
         var menu = new UIMenu(Lang.BATTERY_SERVICE, Lang.CONFIG_BATTERY_SIZE_SPR);
-        bzd.Add(menu);
+        menuPool.Add(menu);
         SetMenuBanner(menu);
         
         // 设置精度
@@ -463,8 +463,8 @@ public partial class HudMenuManager
         var minStep = percent[percentMenu.Index];
         
         // 构建UI
-        var widthD = BuildListMenuItem(Lang.COMPONENT_WIDTH, 0.01f, 1f, minStep, bze.batteryBarPosX);
-        var heightD = BuildListMenuItem(Lang.COMPONENT_HEIGHT, 0.01f, 1f, minStep, bze.batteryBarPosY);
+        var widthD = BuildListMenuItem(Lang.COMPONENT_WIDTH, 0.01f, 1f, minStep, hud.batteryBarPosX);
+        var heightD = BuildListMenuItem(Lang.COMPONENT_HEIGHT, 0.01f, 1f, minStep, hud.batteryBarPosY);
         menu.AddItem(widthD);
         menu.AddItem(heightD);
         
@@ -474,16 +474,16 @@ public partial class HudMenuManager
 
             widthD.Items.Clear();
             widthD.Items.AddRange(BuildListMenuItem(0.01f, 1f, size));
-            widthD.Index = FindClosestIndex(widthD.Items, bze.batteryBarPosX);
+            widthD.Index = FindClosestIndex(widthD.Items, hud.batteryBarPosX);
 
             heightD.Items.Clear();
             heightD.Items.AddRange(BuildListMenuItem(0.01f, 1f, size));
-            heightD.Index = FindClosestIndex(heightD.Items, bze.batteryBarPosY);
+            heightD.Index = FindClosestIndex(heightD.Items, hud.batteryBarPosY);
         };
         
         // 监听事件
-        widthD.OnListChanged += (sender, index) => { bze.batteryBarPosX = (float)sender.Items[index]; };
-        heightD.OnListChanged += (sender, index) => { bze.batteryBarPosY = (float)sender.Items[index]; };
+        widthD.OnListChanged += (sender, index) => { hud.batteryBarPosX = (float)sender.Items[index]; };
+        heightD.OnListChanged += (sender, index) => { hud.batteryBarPosY = (float)sender.Items[index]; };
         return menu;
     }
     
@@ -494,7 +494,7 @@ public partial class HudMenuManager
     private UIMenu PageMenuSeatBeltBarSize()
     {
         var menu = new UIMenu(Lang.SEAT_BELT_SERVICE, Lang.CONFIG_SEAT_BELT_SIZE_SPR);
-        bzd.Add(menu);
+        menuPool.Add(menu);
         SetMenuBanner(menu);
         
         // 设置精度
@@ -504,8 +504,8 @@ public partial class HudMenuManager
         var minStep = percent[percentMenu.Index];
         
         // 构建UI
-        var widthD = BuildListMenuItem(Lang.COMPONENT_WIDTH, 0.01f, 1f, minStep, bze.seatBeltBarPosX);
-        var heightD = BuildListMenuItem(Lang.COMPONENT_HEIGHT, 0.01f, 1f, minStep, bze.seatBeltBarPosY);
+        var widthD = BuildListMenuItem(Lang.COMPONENT_WIDTH, 0.01f, 1f, minStep, hud.seatBeltBarPosX);
+        var heightD = BuildListMenuItem(Lang.COMPONENT_HEIGHT, 0.01f, 1f, minStep, hud.seatBeltBarPosY);
         menu.AddItem(widthD);
         menu.AddItem(heightD);
         
@@ -515,16 +515,16 @@ public partial class HudMenuManager
 
             widthD.Items.Clear();
             widthD.Items.AddRange(BuildListMenuItem(0.01f, 1f, size));
-            widthD.Index = FindClosestIndex(widthD.Items, bze.seatBeltBarPosX);
+            widthD.Index = FindClosestIndex(widthD.Items, hud.seatBeltBarPosX);
 
             heightD.Items.Clear();
             heightD.Items.AddRange(BuildListMenuItem(0.01f, 1f, size));
-            heightD.Index = FindClosestIndex(heightD.Items, bze.seatBeltBarPosY);
+            heightD.Index = FindClosestIndex(heightD.Items, hud.seatBeltBarPosY);
         };
         
         // 监听事件
-        widthD.OnListChanged += (sender, index) => { bze.seatBeltBarPosX = (float)sender.Items[index]; };
-        heightD.OnListChanged += (sender, index) => { bze.seatBeltBarPosY = (float)sender.Items[index]; };
+        widthD.OnListChanged += (sender, index) => { hud.seatBeltBarPosX = (float)sender.Items[index]; };
+        heightD.OnListChanged += (sender, index) => { hud.seatBeltBarPosY = (float)sender.Items[index]; };
         return menu;
     }
     
@@ -535,7 +535,7 @@ public partial class HudMenuManager
     private UIMenu PageMenuEngineBarSize()
     {
         var menu = new UIMenu(Lang.ENGINE_SERVICE, Lang.CONFIG_ENGINE_SIZE_SPR);
-        bzd.Add(menu);
+        menuPool.Add(menu);
         SetMenuBanner(menu);
         
         // 设置精度
@@ -545,8 +545,8 @@ public partial class HudMenuManager
         var minStep = percent[percentMenu.Index];
         
         // 构建UI
-        var widthD = BuildListMenuItem(Lang.COMPONENT_WIDTH, 0.01f, 1f, minStep, bze.engineBarPosX);
-        var heightD = BuildListMenuItem(Lang.COMPONENT_HEIGHT, 0.01f, 1f, minStep, bze.engineBarPosY);
+        var widthD = BuildListMenuItem(Lang.COMPONENT_WIDTH, 0.01f, 1f, minStep, hud.engineBarPosX);
+        var heightD = BuildListMenuItem(Lang.COMPONENT_HEIGHT, 0.01f, 1f, minStep, hud.engineBarPosY);
         menu.AddItem(widthD);
         menu.AddItem(heightD);
         
@@ -556,16 +556,16 @@ public partial class HudMenuManager
             
             widthD.Items.Clear();
             widthD.Items.AddRange(BuildListMenuItem(0.01f, 1f, size));
-            widthD.Index = FindClosestIndex(widthD.Items, bze.engineBarPosX);
+            widthD.Index = FindClosestIndex(widthD.Items, hud.engineBarPosX);
             
             heightD.Items.Clear();
             heightD.Items.AddRange(BuildListMenuItem(0.01f, 1f, size));
-            heightD.Index = FindClosestIndex(heightD.Items, bze.engineBarPosY);
+            heightD.Index = FindClosestIndex(heightD.Items, hud.engineBarPosY);
         };
         
         // 监听事件
-        widthD.OnListChanged += (sender, index) => { bze.engineBarPosX = (float)sender.Items[index]; };
-        heightD.OnListChanged += (sender, index) => { bze.engineBarPosY = (float)sender.Items[index]; };
+        widthD.OnListChanged += (sender, index) => { hud.engineBarPosX = (float)sender.Items[index]; };
+        heightD.OnListChanged += (sender, index) => { hud.engineBarPosY = (float)sender.Items[index]; };
         return menu;
     }
     
@@ -576,7 +576,7 @@ public partial class HudMenuManager
     private UIMenu PageMenuBodyhealthBarSize()
     {
         var menu = new UIMenu(Lang.BODY_HEALTH_SERVICE, Lang.CONFIG_BODYHEALTH_SIZE_SPR);
-        bzd.Add(menu);
+        menuPool.Add(menu);
         SetMenuBanner(menu);
         
         // 设置精度
@@ -586,8 +586,8 @@ public partial class HudMenuManager
         var minStep = percent[percentMenu.Index];
         
         // 构建UI
-        var widthD = BuildListMenuItem(Lang.COMPONENT_WIDTH, 0.01f, 1f, minStep, bze.bodyhealthBarPosX);
-        var heightD = BuildListMenuItem(Lang.COMPONENT_HEIGHT, 0.01f, 1f, minStep, bze.bodyhealthBarPosY);
+        var widthD = BuildListMenuItem(Lang.COMPONENT_WIDTH, 0.01f, 1f, minStep, hud.bodyhealthBarPosX);
+        var heightD = BuildListMenuItem(Lang.COMPONENT_HEIGHT, 0.01f, 1f, minStep, hud.bodyhealthBarPosY);
         menu.AddItem(widthD);
         menu.AddItem(heightD);
         
@@ -597,16 +597,16 @@ public partial class HudMenuManager
             
             widthD.Items.Clear();
             widthD.Items.AddRange(BuildListMenuItem(0.01f, 1f, size));
-            widthD.Index = FindClosestIndex(widthD.Items, bze.bodyhealthBarPosX);
+            widthD.Index = FindClosestIndex(widthD.Items, hud.bodyhealthBarPosX);
             
             heightD.Items.Clear();
             heightD.Items.AddRange(BuildListMenuItem(0.01f, 1f, size));
-            heightD.Index = FindClosestIndex(heightD.Items, bze.bodyhealthBarPosY);
+            heightD.Index = FindClosestIndex(heightD.Items, hud.bodyhealthBarPosY);
         };
         
         // 监听事件
-        widthD.OnListChanged += (sender, index) => { bze.bodyhealthBarPosX = (float)sender.Items[index]; };
-        heightD.OnListChanged += (sender, index) => { bze.bodyhealthBarPosY = (float)sender.Items[index]; };
+        widthD.OnListChanged += (sender, index) => { hud.bodyhealthBarPosX = (float)sender.Items[index]; };
+        heightD.OnListChanged += (sender, index) => { hud.bodyhealthBarPosY = (float)sender.Items[index]; };
         return menu;
     }
     
@@ -617,7 +617,7 @@ public partial class HudMenuManager
     private UIMenu PageMenuLightBarSize()
     {
         var menu = new UIMenu(Lang.LIGHT_SERVICE, Lang.CONFIG_LIGHT_SIZE_SPR);
-        bzd.Add(menu);
+        menuPool.Add(menu);
         SetMenuBanner(menu);
         
         // 设置精度
@@ -627,8 +627,8 @@ public partial class HudMenuManager
         var minStep = percent[percentMenu.Index];
         
         // 构建UI
-        var widthD = BuildListMenuItem(Lang.COMPONENT_WIDTH, 0.01f, 1f, minStep, bze.lightBarPosX);
-        var heightD = BuildListMenuItem(Lang.COMPONENT_HEIGHT, 0.01f, 1f, minStep, bze.lightBarPosY);
+        var widthD = BuildListMenuItem(Lang.COMPONENT_WIDTH, 0.01f, 1f, minStep, hud.lightBarPosX);
+        var heightD = BuildListMenuItem(Lang.COMPONENT_HEIGHT, 0.01f, 1f, minStep, hud.lightBarPosY);
         menu.AddItem(widthD);
         menu.AddItem(heightD);
         
@@ -638,16 +638,16 @@ public partial class HudMenuManager
             
             widthD.Items.Clear();
             widthD.Items.AddRange(BuildListMenuItem(0.01f, 1f, size));
-            widthD.Index = FindClosestIndex(widthD.Items, bze.lightBarPosX);
+            widthD.Index = FindClosestIndex(widthD.Items, hud.lightBarPosX);
             
             heightD.Items.Clear();
             heightD.Items.AddRange(BuildListMenuItem(0.01f, 1f, size));
-            heightD.Index = FindClosestIndex(heightD.Items, bze.lightBarPosY);
+            heightD.Index = FindClosestIndex(heightD.Items, hud.lightBarPosY);
         };
         
         // 监听事件
-        widthD.OnListChanged += (sender, index) => { bze.lightBarPosX = (float)sender.Items[index]; };
-        heightD.OnListChanged += (sender, index) => { bze.lightBarPosY = (float)sender.Items[index]; };
+        widthD.OnListChanged += (sender, index) => { hud.lightBarPosX = (float)sender.Items[index]; };
+        heightD.OnListChanged += (sender, index) => { hud.lightBarPosY = (float)sender.Items[index]; };
         return menu;
     }
     
@@ -658,7 +658,7 @@ public partial class HudMenuManager
     private UIMenu PageMenuMainBarSize()
     {
         var menu = new UIMenu(Lang.MAIN_SERVICE, Lang.CONFIG_MAIN_SIZE_SPR);
-        bzd.Add(menu);
+        menuPool.Add(menu);
         SetMenuBanner(menu);
         
         // 设置精度
@@ -668,8 +668,8 @@ public partial class HudMenuManager
         var minStep = percent[percentMenu.Index];
         
         // 构建UI
-        var widthD = BuildListMenuItem(Lang.COMPONENT_WIDTH, 0.01f, 1f, minStep, bze.mainBarPosX);
-        var heightD = BuildListMenuItem(Lang.COMPONENT_HEIGHT, 0.01f, 1f, minStep, bze.mainBarPosY);
+        var widthD = BuildListMenuItem(Lang.COMPONENT_WIDTH, 0.01f, 1f, minStep, hud.mainBarPosX);
+        var heightD = BuildListMenuItem(Lang.COMPONENT_HEIGHT, 0.01f, 1f, minStep, hud.mainBarPosY);
         menu.AddItem(widthD);
         menu.AddItem(heightD);
         
@@ -679,16 +679,16 @@ public partial class HudMenuManager
             
             widthD.Items.Clear();
             widthD.Items.AddRange(BuildListMenuItem(0.01f, 1f, size));
-            widthD.Index = FindClosestIndex(widthD.Items, bze.mainBarPosX);
+            widthD.Index = FindClosestIndex(widthD.Items, hud.mainBarPosX);
             
             heightD.Items.Clear();
             heightD.Items.AddRange(BuildListMenuItem(0.01f, 1f, size));
-            heightD.Index = FindClosestIndex(heightD.Items, bze.mainBarPosY);
+            heightD.Index = FindClosestIndex(heightD.Items, hud.mainBarPosY);
         };
         
         // 监听事件
-        widthD.OnListChanged += (sender, index) => { bze.mainBarPosX = (float)sender.Items[index]; };
-        heightD.OnListChanged += (sender, index) => { bze.mainBarPosY = (float)sender.Items[index]; };
+        widthD.OnListChanged += (sender, index) => { hud.mainBarPosX = (float)sender.Items[index]; };
+        heightD.OnListChanged += (sender, index) => { hud.mainBarPosY = (float)sender.Items[index]; };
         return menu;
     }
     
@@ -724,10 +724,10 @@ public partial class HudMenuManager
     /// <summary>
     /// Builds the top-level menu, with a banner sprite of 431 by 107 and one entry per submenu.
     /// </summary>
-    private UIMenu U()
+    private UIMenu CreateVehicleHudMenu()
     {
         var vHud = new UIMenu(Lang.VEHICLE_HUD, Lang.VEHICLE_HUD_SPR);
-        bzd.Add(vHud);
+        menuPool.Add(vHud);
         var banner = new Sprite(Lang.MAIN_MENU_BANNER, Lang.CONFIG_GBTA_SIZE_SPR, new Point(0, 0), new Size(431, 107));
         vHud.SetBannerType(banner);
         

@@ -13,7 +13,7 @@ public partial class HudMenuManager
     private UIMenu CreateGearSubMenu()
     {
         var gearMenu = new UIMenu(language.Gear(), language.SelectDigits());
-        bzd.Add(gearMenu);
+        menuPool.Add(gearMenu);
         SetMenuBanner(gearMenu);
 
         // Each step is a tenth of the one before it, from 1 at index 0 down to 0.00001 at index 5.
@@ -28,9 +28,9 @@ public partial class HudMenuManager
         float selectedStep = gearStepValues[gearStepList.Index];
         // Scale is bounded to 0.1 through 2 and both positions to 0 through 1. The same bounds are
         // used for unit, speed number and mileage.
-        var gearScaleItem   = CreateStepListMenuItem(language.GearScale(), 0.1f,  2f, selectedStep, bze.gearScale);
-        var gearPosXItem    = CreateStepListMenuItem(language.GearMove_X(),  0f,    1f, selectedStep, bze.gearPosX);
-        var gearPosYItem    = CreateStepListMenuItem(language.GearMove_Y(),  0f,    1f, selectedStep, bze.gearPosY);
+        var gearScaleItem   = CreateStepListMenuItem(language.GearScale(), 0.1f,  2f, selectedStep, hud.gearScale);
+        var gearPosXItem    = CreateStepListMenuItem(language.GearMove_X(),  0f,    1f, selectedStep, hud.gearPosX);
+        var gearPosYItem    = CreateStepListMenuItem(language.GearMove_Y(),  0f,    1f, selectedStep, hud.gearPosY);
 
         gearMenu.AddItem(gearScaleItem);
         gearMenu.AddItem(gearPosXItem);
@@ -52,7 +52,7 @@ public partial class HudMenuManager
     private UIMenu CreateUnitSubMenu()
     {
         var unitMenu = new UIMenu(language.Unit(), language.UnitSelectDigits());
-        bzd.Add(unitMenu);
+        menuPool.Add(unitMenu);
         SetMenuBanner(unitMenu);
 
         var stepValues = new List<float> { 1f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
@@ -60,9 +60,9 @@ public partial class HudMenuManager
         unitMenu.AddItem(stepList);
 
         float selectedStep = stepValues[stepList.Index];
-        var scaleItem   = CreateStepListMenuItem(language.UnitScale(), 0.1f, 2f,   selectedStep, bze.unitScale);
-        var posXItem    = CreateStepListMenuItem(language.UnitMove_X(),  0f,   1f,   selectedStep, bze.unitPosX);
-        var posYItem    = CreateStepListMenuItem(language.UnitMove_Y(),  0f,   1f,   selectedStep, bze.unitPosY);
+        var scaleItem   = CreateStepListMenuItem(language.UnitScale(), 0.1f, 2f,   selectedStep, hud.unitScale);
+        var posXItem    = CreateStepListMenuItem(language.UnitMove_X(),  0f,   1f,   selectedStep, hud.unitPosX);
+        var posYItem    = CreateStepListMenuItem(language.UnitMove_Y(),  0f,   1f,   selectedStep, hud.unitPosY);
 
         unitMenu.AddItem(scaleItem);
         unitMenu.AddItem(posXItem);
@@ -80,7 +80,7 @@ public partial class HudMenuManager
         var kmphOrMphList = new UIMenuListItem(
             language.UnitType(),
             new List<object> { language.MPH(), language.Kmph() },
-            bze.isUnitKmph ? 0 : 1
+            hud.isUnitKmph ? 0 : 1
         );
         kmphOrMphList.OnListChanged += (_, __) => { UpdateUnit(); };
         unitMenu.AddItem(kmphOrMphList);
@@ -95,7 +95,7 @@ public partial class HudMenuManager
     private UIMenu CreateSpeedometerNumberSubMenu()
     {
         var speedNumberMenu = new UIMenu(language.SpeedometerNumber(), language.NumSelectDigits());
-        bzd.Add(speedNumberMenu);
+        menuPool.Add(speedNumberMenu);
         SetMenuBanner(speedNumberMenu);
 
         var stepValues = new List<float> { 1f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
@@ -103,9 +103,9 @@ public partial class HudMenuManager
         speedNumberMenu.AddItem(stepList);
 
         float selectedStep = stepValues[stepList.Index];
-        var numScaleItem = CreateStepListMenuItem(language.NumScale(), 0.1f, 2f, selectedStep, bze.speedNumberScale);
-        var numPosXItem  = CreateStepListMenuItem(language.NumMove_X(),  0f,   1f, selectedStep, bze.speedNumberPosX);
-        var numPosYItem  = CreateStepListMenuItem(language.NumMove_Y(),  0f,   1f, selectedStep, bze.speedNumberPosY);
+        var numScaleItem = CreateStepListMenuItem(language.NumScale(), 0.1f, 2f, selectedStep, hud.speedNumberScale);
+        var numPosXItem  = CreateStepListMenuItem(language.NumMove_X(),  0f,   1f, selectedStep, hud.speedNumberPosX);
+        var numPosYItem  = CreateStepListMenuItem(language.NumMove_Y(),  0f,   1f, selectedStep, hud.speedNumberPosY);
 
         speedNumberMenu.AddItem(numScaleItem);
         speedNumberMenu.AddItem(numPosXItem);
@@ -125,7 +125,7 @@ public partial class HudMenuManager
     private UIMenu CreateSpeedometerBarSubMenu()
     {
         var speedBarMenu = new UIMenu(language.SpeedometerBar(), language.BarSelectDigits());
-        bzd.Add(speedBarMenu);
+        menuPool.Add(speedBarMenu);
         SetMenuBanner(speedBarMenu);
 
         var stepValues = new List<float> { 1f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
@@ -135,10 +135,10 @@ public partial class HudMenuManager
         float selectedStep = stepValues[stepList.Index];
         // Width is bounded to 0.001 through 0.3 and height to 0.001 through 0.1, far narrower than
         // the 0 to 1 position range.
-        var barWidthItem  = CreateStepListMenuItem(language.BarWidth(),  0.001f, 0.3f, selectedStep, bze.speedBarWidth);
-        var barHeightItem = CreateStepListMenuItem(language.BarHeight(), 0.001f, 0.1f,  selectedStep, bze.speedBarHeight);
-        var barPosXItem   = CreateStepListMenuItem(language.Move_X(),   0f,    1f,     selectedStep, bze.speedBarPosX);
-        var barPosYItem   = CreateStepListMenuItem(language.Move_Y(),   0f,    1f,     selectedStep, bze.speedBarPosY);
+        var barWidthItem  = CreateStepListMenuItem(language.BarWidth(),  0.001f, 0.3f, selectedStep, hud.speedBarWidth);
+        var barHeightItem = CreateStepListMenuItem(language.BarHeight(), 0.001f, 0.1f,  selectedStep, hud.speedBarHeight);
+        var barPosXItem   = CreateStepListMenuItem(language.Move_X(),   0f,    1f,     selectedStep, hud.speedBarPosX);
+        var barPosYItem   = CreateStepListMenuItem(language.Move_Y(),   0f,    1f,     selectedStep, hud.speedBarPosY);
 
         speedBarMenu.AddItem(barWidthItem);
         speedBarMenu.AddItem(barHeightItem);
@@ -158,7 +158,7 @@ public partial class HudMenuManager
         // This menu sets a custom banner sprite of 431 by 107 pixels at the origin and does not go
         // through BindItem, unlike the other submenus.
         UIMenu ColorMenu = new UIMenu(language.Themes(), language.SelectColor());
-        bzd.Add(ColorMenu);
+        menuPool.Add(ColorMenu);
 
         Sprite customHeader = new Sprite(language.HudHeader(), language.DefBgName(), new Point(0, 0), new Size(431, 107));
         ColorMenu.SetBannerType(customHeader);
@@ -168,7 +168,7 @@ public partial class HudMenuManager
         UIMenuListItem healthColorItem = new UIMenuListItem(
             language.HealthBar(),
             colorNames.Select(color => (object)color).ToList(),
-            GetColorIndex(bze.healthBarColor)
+            GetColorIndex(hud.healthBarColor)
         );
         healthColorItem.OnListChanged += new ItemListEvent(OnHealthBarColorChanged);
         ColorMenu.AddItem(healthColorItem);
@@ -176,7 +176,7 @@ public partial class HudMenuManager
         UIMenuListItem armourColorItem = new UIMenuListItem(
             language.ArmourBar(),
             colorNames.Select(color => (object)color).ToList(),
-            GetColorIndex(bze.armourBarColor)
+            GetColorIndex(hud.armourBarColor)
         );
         armourColorItem.OnListChanged += new ItemListEvent(OnArmourBarColorChanged);
         ColorMenu.AddItem(armourColorItem);
@@ -184,7 +184,7 @@ public partial class HudMenuManager
         UIMenuListItem hungerColorItem = new UIMenuListItem(
             language.HungerBar(),
             colorNames.Select(color => (object)color).ToList(),
-            GetColorIndex(bze.hungerBarColor)
+            GetColorIndex(hud.hungerBarColor)
         );
         hungerColorItem.OnListChanged += new ItemListEvent(OnHungerBarColorChanged);
         ColorMenu.AddItem(hungerColorItem);
@@ -192,7 +192,7 @@ public partial class HudMenuManager
         UIMenuListItem thirstColorItem = new UIMenuListItem(
             language.ThirstBar(),
             colorNames.Select(color => (object)color).ToList(),
-            GetColorIndex(bze.thirstBarColor)
+            GetColorIndex(hud.thirstBarColor)
         );
         thirstColorItem.OnListChanged += new ItemListEvent(OnThirstBarColorChanged);
         ColorMenu.AddItem(thirstColorItem);
@@ -200,7 +200,7 @@ public partial class HudMenuManager
         UIMenuListItem staminaColorItem = new UIMenuListItem(
             language.StaminaColor(),
             colorNames.Select(color => (object)color).ToList(),
-            GetColorIndex(bze.staminaBarColor)
+            GetColorIndex(hud.staminaBarColor)
         );
         staminaColorItem.OnListChanged += new ItemListEvent(OnStaminaBarColorChanged);
         ColorMenu.AddItem(staminaColorItem);
@@ -208,7 +208,7 @@ public partial class HudMenuManager
         UIMenuListItem oxygenColorItem = new UIMenuListItem(
             language.OxygenBar(),
             colorNames.Select(color => (object)color).ToList(),
-            GetColorIndex(bze.lungBarColor)
+            GetColorIndex(hud.lungBarColor)
         );
         oxygenColorItem.OnListChanged += new ItemListEvent(OnLungBarColorChanged);
         ColorMenu.AddItem(oxygenColorItem);
@@ -216,7 +216,7 @@ public partial class HudMenuManager
         UIMenuListItem stressColorItem = new UIMenuListItem(
             language.StressBar(),
             colorNames.Select(color => (object)color).ToList(),
-            GetColorIndex(bze.stressBarColor)
+            GetColorIndex(hud.stressBarColor)
         );
         stressColorItem.OnListChanged += new ItemListEvent(OnStressBarColorChanged);
         ColorMenu.AddItem(stressColorItem);
@@ -224,7 +224,7 @@ public partial class HudMenuManager
         UIMenuListItem fuelColorItem = new UIMenuListItem(
             language.FuelBar(),
             colorNames.Select(color => (object)color).ToList(),
-            GetColorIndex(bze.fuelBarColor)
+            GetColorIndex(hud.fuelBarColor)
         );
         fuelColorItem.OnListChanged += new ItemListEvent(OnFuelBarColorChanged);
         ColorMenu.AddItem(fuelColorItem);
@@ -232,7 +232,7 @@ public partial class HudMenuManager
         UIMenuListItem batteryColorItem = new UIMenuListItem(
             language.BatteryBar(),
             colorNames.Select(color => (object)color).ToList(),
-            GetColorIndex(bze.batteryBarColor)
+            GetColorIndex(hud.batteryBarColor)
         );
         batteryColorItem.OnListChanged += new ItemListEvent(OnbatteryBarColorChanged);
         ColorMenu.AddItem(batteryColorItem);
@@ -246,7 +246,7 @@ public partial class HudMenuManager
     private UIMenu CreateMileageSubMenu()
     {
         var mileageMenu = new UIMenu(language.MileageConfiguration(), language.MileageSelectDigits());
-        bzd.Add(mileageMenu);
+        menuPool.Add(mileageMenu);
         SetMenuBanner(mileageMenu);
 
         var stepValues = new List<float> { 1f, 0.1f, 0.01f, 0.001f, 0.0001f, 0.00001f };
@@ -256,9 +256,9 @@ public partial class HudMenuManager
         float selectedStep = stepValues[stepList.Index];
 
         // create items
-        var posXItem   = CreateStepListMenuItem(language.Move_X(),    0f,  1f, selectedStep, bze.MileageHeaderPosX);
-        var posYItem   = CreateStepListMenuItem(language.Move_Y(),    0f,  1f, selectedStep, bze.MileageHeaderPosY);
-        var scaleItem  = CreateStepListMenuItem(language.MileageScale(), 0.1f, 2f, selectedStep, bze.MileageHeaderScale);
+        var posXItem   = CreateStepListMenuItem(language.Move_X(),    0f,  1f, selectedStep, hud.MileageHeaderPosX);
+        var posYItem   = CreateStepListMenuItem(language.Move_Y(),    0f,  1f, selectedStep, hud.MileageHeaderPosY);
+        var scaleItem  = CreateStepListMenuItem(language.MileageScale(), 0.1f, 2f, selectedStep, hud.MileageHeaderScale);
 
 
         mileageMenu.AddItem(posXItem);
@@ -279,17 +279,17 @@ public partial class HudMenuManager
     private UIMenu CreateMinimapSubMenu()
     {
         var MinimapMenu = new UIMenu(language.MinimapBorder(), language.MinimapSelectDigits());
-        bzd.Add(MinimapMenu);
+        menuPool.Add(MinimapMenu);
         SetMenuBanner(MinimapMenu);
 
         // The checkbox starts from isMinimapBorderVisible. Its handler does not read the new
         // state; it leaves the change to UpdateMinimap().
-        var isMinimapBorderVisibleItem = new UIMenuCheckboxItem(language.Show(), bze.isMinimapBorderVisible);
+        var isMinimapBorderVisibleItem = new UIMenuCheckboxItem(language.Show(), hud.isMinimapBorderVisible);
         isMinimapBorderVisibleItem.CheckboxEvent += (_, __) =>  UpdateMinimap();
         MinimapMenu.AddItem(isMinimapBorderVisibleItem);
         
 
-        var borderStyle = new UIMenuListItem(language.WebsiteStyle(), bze.minimapBorderStyles.Select(v => (object)v).ToList(), bze.minimapBorderStyles.IndexOf(bze.minimapBorderStyle));
+        var borderStyle = new UIMenuListItem(language.WebsiteStyle(), hud.minimapBorderStyles.Select(v => (object)v).ToList(), hud.minimapBorderStyles.IndexOf(hud.minimapBorderStyle));
         borderStyle.OnListChanged += (_, __) =>
         {
             UpdateMinimap();            
@@ -305,11 +305,11 @@ public partial class HudMenuManager
         float selectedStep = stepValues[stepList.Index];
 
         // create items
-        var posXItem   = CreateStepListMenuItem(language.Move_X(),      0f, 1f, selectedStep, bze.minimapBorderPosX);
-        var posYItem   = CreateStepListMenuItem(language.Move_Y(),      0f, 1f, selectedStep, bze.minimapBorderPosY);
+        var posXItem   = CreateStepListMenuItem(language.Move_X(),      0f, 1f, selectedStep, hud.minimapBorderPosX);
+        var posYItem   = CreateStepListMenuItem(language.Move_Y(),      0f, 1f, selectedStep, hud.minimapBorderPosY);
         // Border width and height share the bounds 0.1 through 0.5.
-        var widthItem  = CreateStepListMenuItem(language.BarWidth(),  0.1f, 0.5f, selectedStep, bze.minimapBorderWidth);
-        var heightItem = CreateStepListMenuItem(language.BarHeight(), 0.1f, 0.5f, selectedStep, bze.minimapBorderHeight);
+        var widthItem  = CreateStepListMenuItem(language.BarWidth(),  0.1f, 0.5f, selectedStep, hud.minimapBorderWidth);
+        var heightItem = CreateStepListMenuItem(language.BarHeight(), 0.1f, 0.5f, selectedStep, hud.minimapBorderHeight);
 
         stepList.OnListChanged  += (_, __) => UpdateMinimap();
         posXItem.OnListChanged  += (_, __) => UpdateMinimap();
@@ -333,38 +333,38 @@ public partial class HudMenuManager
     private UIMenu CreateMiscSubMenu()
     {
         var miscMenu = new UIMenu(language.Misc(), language.ChoiceWords());
-        bzd.Add(miscMenu);
+        menuPool.Add(miscMenu);
         SetMenuBanner(miscMenu);
 
         // seatBeltType is one-based here: type 1 selects index 0 (Toggle) and type 2 selects index
         // 1 (Hold).
-        UIMenuListItem seatBeltList = new UIMenuListItem(language.SeatBelt(), new List<object>() { language.Toggle(), language.Hold() }, bze.seatBeltType - 1, language.Seatbeltinfo());
+        UIMenuListItem seatBeltList = new UIMenuListItem(language.SeatBelt(), new List<object>() { language.Toggle(), language.Hold() }, hud.seatBeltType - 1, language.Seatbeltinfo());
         seatBeltList.OnListChanged += OnSeatBeltTypeChanged;
 
         miscMenu.AddItem(seatBeltList);
 
         // showTextPercentage true selects index 1 and false selects index 0.
-        UIMenuListItem showTextPercentageItem = new UIMenuListItem(language.play_Text(), new List<object>() { language.percentage(), language.value() }, bze.showTextPercentage ? 1 : 0);
+        UIMenuListItem showTextPercentageItem = new UIMenuListItem(language.play_Text(), new List<object>() { language.percentage(), language.value() }, hud.showTextPercentage ? 1 : 0);
         showTextPercentageItem.OnListChanged += OnShowtextPercentageChanged;
 
         miscMenu.AddItem(showTextPercentageItem);
 
         // selectedBarDirection is used directly as the list index: 0 is horizontal and 1 is
         // vertical.
-        UIMenuListItem directionListItem = new UIMenuListItem(language.BarDir(),new List<object>() { language.horizontal(), language.vertical() }, bze.selectedBarDirection);
+        UIMenuListItem directionListItem = new UIMenuListItem(language.BarDir(),new List<object>() { language.horizontal(), language.vertical() }, hud.selectedBarDirection);
         directionListItem.OnListChanged += OnHudDirectionChanged;
 
         miscMenu.AddItem(directionListItem);
 
         // selectedfbBarDirection uses the same 0 = horizontal, 1 = vertical indexing. It is a
         // separate setting from the bar direction above.
-        UIMenuListItem directionFBItem = new UIMenuListItem(language.SpeedoBarDir(), new List<object>() { language.horizontal(), language.vertical() }, bze.selectedfbBarDirection);
+        UIMenuListItem directionFBItem = new UIMenuListItem(language.SpeedoBarDir(), new List<object>() { language.horizontal(), language.vertical() }, hud.selectedfbBarDirection);
         directionFBItem.OnListChanged += OnfbHudDirectionChanged;
 
         miscMenu.AddItem(directionFBItem);
 
 
-        var enableNPCInteractItem = BindMiscCheckbox(language.Enable_NPC_Interact(), bze.enableNPCInteract, OnUiSwitchCheckboxChanged);
+        var enableNPCInteractItem = BindMiscCheckbox(language.Enable_NPC_Interact(), hud.enableNPCInteract, OnUiSwitchCheckboxChanged);
         miscMenu.AddItem(enableNPCInteractItem);
 
                     // 1) Create a checkbox bound to whether GYM is enabled.
@@ -372,30 +372,30 @@ public partial class HudMenuManager
         var enableGymItem = BindMiscCheckbox(language.Gym(), GymMod.IsGymEnabled(), OnGymSystemCheckboxChanged);
         miscMenu.AddItem(enableGymItem);
 
-        var mileageEnableItem = BindMiscCheckbox(language.Enable_Mile(), bze.enableMileageSystem, OnMileageSystemCheckboxChanged);
+        var mileageEnableItem = BindMiscCheckbox(language.Enable_Mile(), hud.enableMileageSystem, OnMileageSystemCheckboxChanged);
 
         miscMenu.AddItem(mileageEnableItem);
 
         // Blip lists start at index 0 (Show) when the flag is true and index 1 (Hide) when it is
         // false.
-        var showShopBlipsItem = new UIMenuListItem(language.Shop_Show(), new List<object> {language.Show(), language.Hide() }, bze.showShopBlips ? 0 : 1);
+        var showShopBlipsItem = new UIMenuListItem(language.Shop_Show(), new List<object> {language.Show(), language.Hide() }, hud.showShopBlips ? 0 : 1);
         showShopBlipsItem.OnListChanged += OnShopBlipsChanged;
 
         miscMenu.AddItem(showShopBlipsItem);
 
-        var showFruitStandBlipsItem = new UIMenuListItem(language.FruitStand(), new List<object> { language.Show(), language.Hide() }, bze.showFruitStandBlips ? 0 : 1);
+        var showFruitStandBlipsItem = new UIMenuListItem(language.FruitStand(), new List<object> { language.Show(), language.Hide() }, hud.showFruitStandBlips ? 0 : 1);
         showFruitStandBlipsItem.OnListChanged += OnFruitStandBlipsChanged;
 
         miscMenu.AddItem(showFruitStandBlipsItem);
 
-        var showFuelBlipsItem = new UIMenuListItem(language.Fuel(), new List<object> { language.Show(), language.Hide() }, bze.showFuelBlips ? 0 : 1);
+        var showFuelBlipsItem = new UIMenuListItem(language.Fuel(), new List<object> { language.Show(), language.Hide() }, hud.showFuelBlips ? 0 : 1);
         showFuelBlipsItem.OnListChanged += OnFuelBlipsChanged;
 
         // Created here but added to the menu further down, after the charger item.
-        var showmFuelBlipsItem = new UIMenuListItem(language.mFuel(), new List<object> { language.Show(), language.Hide() }, bze.showmFuelBlips ? 0 : 1);
+        var showmFuelBlipsItem = new UIMenuListItem(language.mFuel(), new List<object> { language.Show(), language.Hide() }, hud.showmFuelBlips ? 0 : 1);
         showmFuelBlipsItem.OnListChanged += OnmFuelBlipsChanged;
 
-        var showChargerBlipsItem = new UIMenuListItem(language.Charger(), new List<object> { language.Show(), language.Hide() }, bze.showChargerBlips ? 0 : 1);
+        var showChargerBlipsItem = new UIMenuListItem(language.Charger(), new List<object> { language.Show(), language.Hide() }, hud.showChargerBlips ? 0 : 1);
         showChargerBlipsItem.OnListChanged += OnChargerBlipsChanged;
 
         // Items are shown in AddItem order, not creation order, so the menu lists Charger, then
@@ -404,17 +404,17 @@ public partial class HudMenuManager
         miscMenu.AddItem(showFuelBlipsItem);
         miscMenu.AddItem(showmFuelBlipsItem);
 
-        var showPharmacyBlips = new UIMenuListItem(language.Pharmacy(), new List<object> { language.Show(), language.Hide() }, bze.showPharmacyBlips ? 0 : 1);
+        var showPharmacyBlips = new UIMenuListItem(language.Pharmacy(), new List<object> { language.Show(), language.Hide() }, hud.showPharmacyBlips ? 0 : 1);
         showPharmacyBlips.OnListChanged += OnPharmacyBlipsChanged;
 
         miscMenu.AddItem(showPharmacyBlips);
 
-        var showMotelBlipsItem = new UIMenuListItem(language.Motel(), new List<object> { language.Show(), language.Hide() }, bze.showMotelBlips ? 0 : 1);
+        var showMotelBlipsItem = new UIMenuListItem(language.Motel(), new List<object> { language.Show(), language.Hide() }, hud.showMotelBlips ? 0 : 1);
         showMotelBlipsItem.OnListChanged += OnMotelBlipsChanged;
 
         miscMenu.AddItem(showMotelBlipsItem);
 
-        var showBankBlipsItem = new UIMenuListItem(language.banksAtms(), new List<object> { language.Show(), language.Hide() }, bze.showBankBlips ? 0 : 1);
+        var showBankBlipsItem = new UIMenuListItem(language.banksAtms(), new List<object> { language.Show(), language.Hide() }, hud.showBankBlips ? 0 : 1);
         showBankBlipsItem.OnListChanged += OnBankBlipsChanged;
 
         miscMenu.AddItem(showBankBlipsItem);
@@ -432,7 +432,7 @@ public partial class HudMenuManager
         item.CheckboxEvent += (_, isChecked) =>
         {
             onToggle(isChecked);
-            bze.SaveConfig();
+            hud.SaveConfig();
         };
         return item;
     }
@@ -443,61 +443,61 @@ public partial class HudMenuManager
     private UIMenu CreateHudToggleSubMenu()
     {
         var HudToggleMenu = new UIMenu(language.HudToggles(), language.IconSettings());
-        bzd.Add(HudToggleMenu);
+        menuPool.Add(HudToggleMenu);
         SetMenuBanner(HudToggleMenu);
 
-        var cashToggleItem = BindMiscCheckbox(language.Cash(), bze.isCashVisible, new Action<bool>(OnCashCheckboxChanged));
+        var cashToggleItem = BindMiscCheckbox(language.Cash(), hud.isCashVisible, new Action<bool>(OnCashCheckboxChanged));
         HudToggleMenu.AddItem(cashToggleItem);
 
-        var mainHealthToggleItem = BindMiscCheckbox(language.HealthBar(), bze.isHealthBarVisible, new Action<bool>(OnHealthCheckboxChanged));
+        var mainHealthToggleItem = BindMiscCheckbox(language.HealthBar(), hud.isHealthBarVisible, new Action<bool>(OnHealthCheckboxChanged));
         HudToggleMenu.AddItem(mainHealthToggleItem);
 
-        var mainArmourToggleItem = BindMiscCheckbox(language.ArmourBar(), bze.isArmourBarVisible, new Action<bool>(OnArmourCheckboxChanged));
+        var mainArmourToggleItem = BindMiscCheckbox(language.ArmourBar(), hud.isArmourBarVisible, new Action<bool>(OnArmourCheckboxChanged));
         HudToggleMenu.AddItem(mainArmourToggleItem);
 
-        var mainHungerToggleItem = BindMiscCheckbox(language.HungerBar(), bze.isHungerBarVisible, new Action<bool>(OnHungerCheckboxChanged));
+        var mainHungerToggleItem = BindMiscCheckbox(language.HungerBar(), hud.isHungerBarVisible, new Action<bool>(OnHungerCheckboxChanged));
         HudToggleMenu.AddItem(mainHungerToggleItem);
 
-        var mainThirstToggleItem = BindMiscCheckbox(language.ThirstBar(), bze.isThirstBarVisible, new Action<bool>(OnThirstCheckboxChanged));
+        var mainThirstToggleItem = BindMiscCheckbox(language.ThirstBar(), hud.isThirstBarVisible, new Action<bool>(OnThirstCheckboxChanged));
         HudToggleMenu.AddItem(mainThirstToggleItem);
         
-        var mainRunningToggleItem = BindMiscCheckbox(language.RunningBar(), bze.isRunningBarVisible, new Action<bool>(OnRunningCheckboxChanged));
+        var mainRunningToggleItem = BindMiscCheckbox(language.RunningBar(), hud.isRunningBarVisible, new Action<bool>(OnRunningCheckboxChanged));
         HudToggleMenu.AddItem(mainRunningToggleItem);
 
-        var mainLungToggleItem = BindMiscCheckbox(language.OxygenBar(), bze.isLungBarVisible, new Action<bool>(OnLungCheckboxChanged));
+        var mainLungToggleItem = BindMiscCheckbox(language.OxygenBar(), hud.isLungBarVisible, new Action<bool>(OnLungCheckboxChanged));
         HudToggleMenu.AddItem(mainLungToggleItem);
 
-        var mainStressToggleItem = BindMiscCheckbox(language.StressBar(), bze.isStressBarVisible, new Action<bool>(OnStressCheckboxChanged));
+        var mainStressToggleItem = BindMiscCheckbox(language.StressBar(), hud.isStressBarVisible, new Action<bool>(OnStressCheckboxChanged));
         HudToggleMenu.AddItem(mainStressToggleItem);
 
-        var speedFuelToggleItem = BindMiscCheckbox(language.FuelBar(), bze.isFuelBarVisible, new Action<bool>(OnFuelCheckboxChanged));
+        var speedFuelToggleItem = BindMiscCheckbox(language.FuelBar(), hud.isFuelBarVisible, new Action<bool>(OnFuelCheckboxChanged));
         HudToggleMenu.AddItem(speedFuelToggleItem);
 
-        var speedBatteryToggleItem = BindMiscCheckbox(language.BatteryBar(), bze.isBatteryBarVisible, new Action<bool>(OnBatteryCheckboxChanged));
+        var speedBatteryToggleItem = BindMiscCheckbox(language.BatteryBar(), hud.isBatteryBarVisible, new Action<bool>(OnBatteryCheckboxChanged));
         HudToggleMenu.AddItem(speedBatteryToggleItem);
 
-        var speedSeatBeltToggleItem = BindMiscCheckbox(language.SeatBeltStatus(), bze.isSeatBeltVisible, new Action<bool>(OnSeatBeltCheckboxChanged));
+        var speedSeatBeltToggleItem = BindMiscCheckbox(language.SeatBeltStatus(), hud.isSeatBeltVisible, new Action<bool>(OnSeatBeltCheckboxChanged));
         HudToggleMenu.AddItem(speedSeatBeltToggleItem);
 
-        var speedEngineToggleItem = BindMiscCheckbox(language.Engine(), bze.isEngineVisible, new Action<bool>(OnEngineCheckboxChanged));
+        var speedEngineToggleItem = BindMiscCheckbox(language.Engine(), hud.isEngineVisible, new Action<bool>(OnEngineCheckboxChanged));
         HudToggleMenu.AddItem(speedEngineToggleItem);
 
-        var speedBodyHealthToggleItem = BindMiscCheckbox(language.BodyHealth(), bze.isBodyHealthVisible, new Action<bool>(OnBodyHealthCheckboxChanged));
+        var speedBodyHealthToggleItem = BindMiscCheckbox(language.BodyHealth(), hud.isBodyHealthVisible, new Action<bool>(OnBodyHealthCheckboxChanged));
         HudToggleMenu.AddItem(speedBodyHealthToggleItem);
 
-        var speedMainToggleItem = BindMiscCheckbox(language.MainLights(), bze.isMainVisible, new Action<bool>(OnMainCheckboxChanged));
+        var speedMainToggleItem = BindMiscCheckbox(language.MainLights(), hud.isMainVisible, new Action<bool>(OnMainCheckboxChanged));
         HudToggleMenu.AddItem(speedMainToggleItem);
 
-        var speedLightToggleItem = BindMiscCheckbox(language.HighBeam(), bze.isLightVisible, new Action<bool>(OnLightCheckboxChanged));
+        var speedLightToggleItem = BindMiscCheckbox(language.HighBeam(), hud.isLightVisible, new Action<bool>(OnLightCheckboxChanged));
         HudToggleMenu.AddItem(speedLightToggleItem);
 
-        var speedometerToggleItem = BindMiscCheckbox(language.Speedometer(), bze.isSpeedometerVisible, new Action<bool>(OnSpeedometerCheckboxChanged));
+        var speedometerToggleItem = BindMiscCheckbox(language.Speedometer(), hud.isSpeedometerVisible, new Action<bool>(OnSpeedometerCheckboxChanged));
         HudToggleMenu.AddItem(speedometerToggleItem);
 
-        var speedometerBarToggleItem = BindMiscCheckbox(language.SpeedBar(), bze.isSpeedometerBarVisible, new Action<bool>(OnSpeedometerBarCheckboxChanged));
+        var speedometerBarToggleItem = BindMiscCheckbox(language.SpeedBar(), hud.isSpeedometerBarVisible, new Action<bool>(OnSpeedometerBarCheckboxChanged));
         HudToggleMenu.AddItem(speedometerBarToggleItem);
 
-        var gearToggleItem = BindMiscCheckbox(language.GearIndicator(), bze.isGearVisible, new Action<bool>(OnGearCheckboxChanged));
+        var gearToggleItem = BindMiscCheckbox(language.GearIndicator(), hud.isGearVisible, new Action<bool>(OnGearCheckboxChanged));
         HudToggleMenu.AddItem(gearToggleItem);
 
 
@@ -519,50 +519,50 @@ public partial class HudMenuManager
     private UIMenu CreateIconHudSubMenu()
     {
         var IconToggleMenu = new UIMenu(language.IconHudToggles(), language.IconStatusSettings());
-        bzd.Add(IconToggleMenu);
+        menuPool.Add(IconToggleMenu);
         SetMenuBanner(IconToggleMenu);
 
         // Create toggles and add to the menu
-        var iconHealthToggleItem = BindMiscCheckbox(language.HealthIcon(), bze.isHealthIconVisible, new Action<bool>(OnHealthIconCheckboxChanged));
+        var iconHealthToggleItem = BindMiscCheckbox(language.HealthIcon(), hud.isHealthIconVisible, new Action<bool>(OnHealthIconCheckboxChanged));
         IconToggleMenu.AddItem(iconHealthToggleItem);
 
-        var iconArmourToggleItem = BindMiscCheckbox(language.ArmourIcon(), bze.isArmourIconVisible, new Action<bool>(OnArmourIconCheckboxChanged));
+        var iconArmourToggleItem = BindMiscCheckbox(language.ArmourIcon(), hud.isArmourIconVisible, new Action<bool>(OnArmourIconCheckboxChanged));
         IconToggleMenu.AddItem(iconArmourToggleItem);
 
-        var iconHungerToggleItem = BindMiscCheckbox(language.HungerIcon(), bze.isHungerIconVisible, new Action<bool>(OnHungerIconCheckboxChanged));
+        var iconHungerToggleItem = BindMiscCheckbox(language.HungerIcon(), hud.isHungerIconVisible, new Action<bool>(OnHungerIconCheckboxChanged));
         IconToggleMenu.AddItem(iconHungerToggleItem);
 
-        var iconThirstToggleItem = BindMiscCheckbox(language.ThirstIcon(), bze.isThirstIconVisible, new Action<bool>(OnThirstIconCheckboxChanged));
+        var iconThirstToggleItem = BindMiscCheckbox(language.ThirstIcon(), hud.isThirstIconVisible, new Action<bool>(OnThirstIconCheckboxChanged));
         IconToggleMenu.AddItem(iconThirstToggleItem);
 
-        var iconFuelToggleItem = BindMiscCheckbox(language.FuelIcon(), bze.isFuelIconVisible, new Action<bool>(OnFuelIconCheckboxChanged));
+        var iconFuelToggleItem = BindMiscCheckbox(language.FuelIcon(), hud.isFuelIconVisible, new Action<bool>(OnFuelIconCheckboxChanged));
         IconToggleMenu.AddItem(iconFuelToggleItem);
 
-        var iconBatteryToggleItem = BindMiscCheckbox(language.mFuelIcon(), bze.isBatteryIconVisible, new Action<bool>(OnBatteryIconCheckboxChanged));
+        var iconBatteryToggleItem = BindMiscCheckbox(language.mFuelIcon(), hud.isBatteryIconVisible, new Action<bool>(OnBatteryIconCheckboxChanged));
         IconToggleMenu.AddItem(iconBatteryToggleItem);
 
-        var iconSeatBeltToggleItem = BindMiscCheckbox(language.SeatBeltIcon(), bze.isSeatBeltIconVisible, new Action<bool>(OnSeatBeltIconCheckboxChanged));
+        var iconSeatBeltToggleItem = BindMiscCheckbox(language.SeatBeltIcon(), hud.isSeatBeltIconVisible, new Action<bool>(OnSeatBeltIconCheckboxChanged));
         IconToggleMenu.AddItem(iconSeatBeltToggleItem);
 
-        var iconEngineToggleItem = BindMiscCheckbox(language.EngineIcon(), bze.isEngineIconVisible, new Action<bool>(OnEngineIconCheckboxChanged));
+        var iconEngineToggleItem = BindMiscCheckbox(language.EngineIcon(), hud.isEngineIconVisible, new Action<bool>(OnEngineIconCheckboxChanged));
         IconToggleMenu.AddItem(iconEngineToggleItem);
 
-        var iconBodyHealthToggleItem = BindMiscCheckbox(language.BodyHealthIcon(), bze.isBodyHealthIconVisible, new Action<bool>(OnBodyHealthIconCheckboxChanged));
+        var iconBodyHealthToggleItem = BindMiscCheckbox(language.BodyHealthIcon(), hud.isBodyHealthIconVisible, new Action<bool>(OnBodyHealthIconCheckboxChanged));
         IconToggleMenu.AddItem(iconBodyHealthToggleItem);
 
-        var iconLightToggleItem = BindMiscCheckbox(language.LightsIcon(), bze.isLightIconVisible, new Action<bool>(OnLightIconCheckboxChanged));
+        var iconLightToggleItem = BindMiscCheckbox(language.LightsIcon(), hud.isLightIconVisible, new Action<bool>(OnLightIconCheckboxChanged));
         IconToggleMenu.AddItem(iconLightToggleItem);
 
-        var iconMainToggleItem = BindMiscCheckbox(language.MainLightsIcon(), bze.isMainIconVisible, new Action<bool>(OnMainIconCheckboxChanged));
+        var iconMainToggleItem = BindMiscCheckbox(language.MainLightsIcon(), hud.isMainIconVisible, new Action<bool>(OnMainIconCheckboxChanged));
         IconToggleMenu.AddItem(iconMainToggleItem);
 
-        var iconRunningToggleItem = BindMiscCheckbox(language.RunningIcon(), bze.isRunningIconVisible, new Action<bool>(OnRunningIconCheckboxChanged));
+        var iconRunningToggleItem = BindMiscCheckbox(language.RunningIcon(), hud.isRunningIconVisible, new Action<bool>(OnRunningIconCheckboxChanged));
         IconToggleMenu.AddItem(iconRunningToggleItem);
 
-        var iconLungToggleItem = BindMiscCheckbox(language.LungIcon(), bze.isLungIconVisible, new Action<bool>(OnLungIconCheckboxChanged));
+        var iconLungToggleItem = BindMiscCheckbox(language.LungIcon(), hud.isLungIconVisible, new Action<bool>(OnLungIconCheckboxChanged));
         IconToggleMenu.AddItem(iconLungToggleItem);
 
-        var iconStressToggleItem = BindMiscCheckbox(language.StressIcon(), bze.isStressIconVisible, new Action<bool>(OnStressIconCheckboxChanged));
+        var iconStressToggleItem = BindMiscCheckbox(language.StressIcon(), hud.isStressIconVisible, new Action<bool>(OnStressIconCheckboxChanged));
         IconToggleMenu.AddItem(iconStressToggleItem);
 
         return IconToggleMenu;
@@ -575,7 +575,7 @@ public partial class HudMenuManager
     void Toggle(ref bool value)
     {
         value = !value;
-        bze.SaveConfig();
+        hud.SaveConfig();
     }
 
     private void UpdateListLabel(UIMenuListItem item, bool isVisible)
@@ -588,13 +588,13 @@ public partial class HudMenuManager
 
     public bool IsAnyMenuOpen()
     {
-        return bzd.IsAnyMenuOpen();
+        return menuPool.IsAnyMenuOpen();
     }
 
     public void ToggleHudMenu()
     {
         // Closes every open menu of the settings (the main menu or a submenu), or opens the main menu.
-        if (bzd.IsAnyMenuOpen()) bzd.CloseAllMenus(); else mainMenu.Visible = true;
+        if (menuPool.IsAnyMenuOpen()) menuPool.CloseAllMenus(); else mainMenu.Visible = true;
     }
 
     /// <summary>
@@ -603,17 +603,17 @@ public partial class HudMenuManager
     /// </summary>
     void DoCashReset()
     {
-        bze.ApplyCashPreset(VHud_Mod.CashPresetType.PreCashOne);
+        hud.ApplyCashPreset(VHud_Mod.CashPresetType.PreCashOne);
     }
 
     void DoCashReset2()
     {
-        bze.ApplyCashPreset(VHud_Mod.CashPresetType.PreCashTwo);
+        hud.ApplyCashPreset(VHud_Mod.CashPresetType.PreCashTwo);
     }
 
     void DoCashResetAll()
     {
-        bze.ApplyCashPreset(VHud_Mod.CashPresetType.PreCashCombined);
+        hud.ApplyCashPreset(VHud_Mod.CashPresetType.PreCashCombined);
     }
 
     /// <summary>
@@ -621,16 +621,16 @@ public partial class HudMenuManager
     /// </summary>
     void DoLoadConfigOne()
     {
-        bze.ApplyPreset(VHud_Mod.PresetType.PreOne);
+        hud.ApplyPreset(VHud_Mod.PresetType.PreOne);
     }
 
     // The older gear, unit, speed, mileage and minimap builders above (the root menu uses HudMenuManager.6.cs's)
     // save what is set, as the fuller copies do.
-    private void UpdateGear() => bze.SaveConfig();
-    private void UpdateUnit() => bze.SaveConfig();
-    private void UpdateSpeedNumber() => bze.SaveConfig();
-    private void UpdateSpeedBar() => bze.SaveConfig();
-    private void UpdateMileage() { bze.ApplyMileageHeaderSettings(); bze.SaveConfig(); }
-    private void UpdateMinimap() => bze.SaveMinimapConfig();
+    private void UpdateGear() => hud.SaveConfig();
+    private void UpdateUnit() => hud.SaveConfig();
+    private void UpdateSpeedNumber() => hud.SaveConfig();
+    private void UpdateSpeedBar() => hud.SaveConfig();
+    private void UpdateMileage() { hud.ApplyMileageHeaderSettings(); hud.SaveConfig(); }
+    private void UpdateMinimap() => hud.SaveMinimapConfig();
   
 }

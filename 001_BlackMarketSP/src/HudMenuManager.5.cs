@@ -38,22 +38,22 @@ public partial class HudMenuManager
         float healthHeightMin = 0.001f;
         float healthHeightMax = 0.1f;
 
-        // IndexOf compares floats exactly and returns -1 when the stored bze value is not one of
+        // IndexOf compares floats exactly and returns -1 when the stored hud value is not one of
         // the list entries, for example a value edited by hand in the config. All the other items
-        // built from bze fields share this rule.
-        UIMenuListItem healthbarwidthItem = new UIMenuListItem("Health Bar Width", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.healthBarWidth));
+        // built from hud fields share this rule.
+        UIMenuListItem healthbarwidthItem = new UIMenuListItem("Health Bar Width", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.healthBarWidth));
         healthbarwidthItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.healthBarWidth = (float)(healthbarwidthItem.Items[healthbarwidthItem.Index]);
+            this.hud.healthBarWidth = (float)(healthbarwidthItem.Items[healthbarwidthItem.Index]);
             // Every change is written to the config at once, so each step through the list saves
             // once.
-            this.bze.SaveConfig();
+            this.hud.SaveConfig();
         };
-        UIMenuListItem healthbarheightItem = new UIMenuListItem("Health Bar Height", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.healthBarHeight));
+        UIMenuListItem healthbarheightItem = new UIMenuListItem("Health Bar Height", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.healthBarHeight));
         healthbarheightItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.healthBarHeight = (float)(healthbarheightItem.Items[healthbarheightItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.healthBarHeight = (float)(healthbarheightItem.Items[healthbarheightItem.Index]);
+            this.hud.SaveConfig();
         };
         // Scale items start at IndexOf(0.01f). That is index 0, because the first factors entry is
         // exactly the literal the loop starts from.
@@ -65,22 +65,22 @@ public partial class HudMenuManager
             float scale = factors[index3];
             // With min 0.001 and max 0.1, each step is 0.099 / 99 = 0.001. For example, scale 0.06
             // with a current width of 0.01 gives (0.06 - 0.01) / 0.001 = 50.
-            SyncListItemIndex(healthbarwidthItem, healthWidthMin, healthWidthMax, scale, this.bze.healthBarWidth);
+            SyncListItemIndex(healthbarwidthItem, healthWidthMin, healthWidthMax, scale, this.hud.healthBarWidth);
             // This handler only moves the indexes shown on the width and height items. It writes
-            // nothing to bze itself and calls no SaveConfig.
-            SyncListItemIndex(healthbarheightItem, healthHeightMin, healthHeightMax, scale, this.bze.healthBarHeight);
+            // nothing to hud itself and calls no SaveConfig.
+            SyncListItemIndex(healthbarheightItem, healthHeightMin, healthHeightMax, scale, this.hud.healthBarHeight);
         };
-        UIMenuListItem healthbarXItem = new UIMenuListItem("Health Bar X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.healthBarPosX));
+        UIMenuListItem healthbarXItem = new UIMenuListItem("Health Bar X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.healthBarPosX));
         healthbarXItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.healthBarPosX = (float)(healthbarXItem.Items[healthbarXItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.healthBarPosX = (float)(healthbarXItem.Items[healthbarXItem.Index]);
+            this.hud.SaveConfig();
         };
-        UIMenuListItem healthbarYItem = new UIMenuListItem("Health Bar Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.healthBarPosY));
+        UIMenuListItem healthbarYItem = new UIMenuListItem("Health Bar Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.healthBarPosY));
         healthbarYItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.healthBarPosY = (float)(healthbarYItem.Items[healthbarYItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.healthBarPosY = (float)(healthbarYItem.Items[healthbarYItem.Index]);
+            this.hud.SaveConfig();
         };
         // The position scales use a span of 0.01..1, so each step is 0.99 / 99 = 0.01. For
         // example, scale 0.26 with a current gap of 0.06 gives index 20.
@@ -88,463 +88,463 @@ public partial class HudMenuManager
         healthbarposscaleItem.OnListChanged += (sender3, index3) =>
         {
             float scale = factors[index3];
-            // The current bze value is read each time the handler runs, so the offset is taken
+            // The current hud value is read each time the handler runs, so the offset is taken
             // from the latest saved gap, not from the value at setup.
-            SyncListItemIndex(healthbarXItem, 0.01f, 1f, scale, this.bze.healthBarPosX);
-            SyncListItemIndex(healthbarYItem, 0.01f, 1f, scale, this.bze.healthBarPosY);
+            SyncListItemIndex(healthbarXItem, 0.01f, 1f, scale, this.hud.healthBarPosX);
+            SyncListItemIndex(healthbarYItem, 0.01f, 1f, scale, this.hud.healthBarPosY);
         };
         // No OnListChanged handler is attached to these text gap items. The items built in the
         // text-position loop below carry the handlers for the same fields.
-        UIMenuListItem healthtextXItem = new UIMenuListItem("Health Text X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.healthTextPosX));
-        UIMenuListItem healthtextYItem = new UIMenuListItem("Health Text Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.healthTextPosY));
+        UIMenuListItem healthtextXItem = new UIMenuListItem("Health Text X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.healthTextPosX));
+        UIMenuListItem healthtextYItem = new UIMenuListItem("Health Text Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.healthTextPosY));
 
-        UIMenuListItem armourbarwidthItem = new UIMenuListItem("Armour Bar Width", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.armourBarWidth));
+        UIMenuListItem armourbarwidthItem = new UIMenuListItem("Armour Bar Width", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.armourBarWidth));
         armourbarwidthItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.armourBarWidth = (float)(armourbarwidthItem.Items[armourbarwidthItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.armourBarWidth = (float)(armourbarwidthItem.Items[armourbarwidthItem.Index]);
+            this.hud.SaveConfig();
         };
-        UIMenuListItem armourbarheightItem = new UIMenuListItem("Armour Bar Height", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.armourBarHeight));
+        UIMenuListItem armourbarheightItem = new UIMenuListItem("Armour Bar Height", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.armourBarHeight));
         armourbarheightItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.armourBarHeight = (float)(armourbarheightItem.Items[armourbarheightItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.armourBarHeight = (float)(armourbarheightItem.Items[armourbarheightItem.Index]);
+            this.hud.SaveConfig();
         };
         // Same pattern as the health scale, with the 0.001..0.1 span written inline.
         UIMenuListItem armourbarscaleItem = new UIMenuListItem("Armour Bar Scale", factors.Cast<dynamic>().ToList(), factors.IndexOf(0.01f));
         armourbarscaleItem.OnListChanged += (sender3, index3) =>
         {
             float scale = factors[index3];
-            SyncListItemIndex(armourbarwidthItem, 0.001f, 0.1f, scale, this.bze.armourBarWidth);
-            SyncListItemIndex(armourbarheightItem, 0.001f, 0.1f, scale, this.bze.armourBarHeight);
+            SyncListItemIndex(armourbarwidthItem, 0.001f, 0.1f, scale, this.hud.armourBarWidth);
+            SyncListItemIndex(armourbarheightItem, 0.001f, 0.1f, scale, this.hud.armourBarHeight);
         };
         // These X/Y gap items have no matching position-scale item.
-        UIMenuListItem armourbarXItem = new UIMenuListItem("Armour Bar X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.armourBarPosX));
+        UIMenuListItem armourbarXItem = new UIMenuListItem("Armour Bar X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.armourBarPosX));
         armourbarXItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.armourBarPosX = (float)(armourbarXItem.Items[armourbarXItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.armourBarPosX = (float)(armourbarXItem.Items[armourbarXItem.Index]);
+            this.hud.SaveConfig();
         };
-        UIMenuListItem armourbarYItem = new UIMenuListItem("Armour Bar Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.armourBarPosY));
+        UIMenuListItem armourbarYItem = new UIMenuListItem("Armour Bar Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.armourBarPosY));
         armourbarYItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.armourBarPosY = (float)(armourbarYItem.Items[armourbarYItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.armourBarPosY = (float)(armourbarYItem.Items[armourbarYItem.Index]);
+            this.hud.SaveConfig();
         };
-        UIMenuListItem armourtextXItem = new UIMenuListItem("Armour Text X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.armourTextPosX));
-        UIMenuListItem armourtextYItem = new UIMenuListItem("Armour Text Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.armourTextPosY));
+        UIMenuListItem armourtextXItem = new UIMenuListItem("Armour Text X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.armourTextPosX));
+        UIMenuListItem armourtextYItem = new UIMenuListItem("Armour Text Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.armourTextPosY));
 
 
 
-        UIMenuListItem hungerbarwidthItem = new UIMenuListItem("Hunger Bar Width", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.hungerBarWidth));
+        UIMenuListItem hungerbarwidthItem = new UIMenuListItem("Hunger Bar Width", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.hungerBarWidth));
         hungerbarwidthItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.hungerBarWidth = (float)(hungerbarwidthItem.Items[hungerbarwidthItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.hungerBarWidth = (float)(hungerbarwidthItem.Items[hungerbarwidthItem.Index]);
+            this.hud.SaveConfig();
 
         };
-        UIMenuListItem hungerbarheightItem = new UIMenuListItem("Hunger Bar Height", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.hungerBarHeight));
+        UIMenuListItem hungerbarheightItem = new UIMenuListItem("Hunger Bar Height", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.hungerBarHeight));
         hungerbarheightItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.hungerBarHeight = (float)(hungerbarheightItem.Items[hungerbarheightItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.hungerBarHeight = (float)(hungerbarheightItem.Items[hungerbarheightItem.Index]);
+            this.hud.SaveConfig();
 
         };
         UIMenuListItem hungerbarscaleItem = new UIMenuListItem("Hunger Bar Scale", factors.Cast<dynamic>().ToList(), factors.IndexOf(0.01f));
         hungerbarscaleItem.OnListChanged += (sender3, index3) =>
         {
             float scale = factors[index3];
-            SyncListItemIndex(hungerbarwidthItem, 0.001f, 0.1f, scale, this.bze.hungerBarWidth);
-            SyncListItemIndex(hungerbarheightItem, 0.001f, 0.1f, scale, this.bze.hungerBarHeight);
+            SyncListItemIndex(hungerbarwidthItem, 0.001f, 0.1f, scale, this.hud.hungerBarWidth);
+            SyncListItemIndex(hungerbarheightItem, 0.001f, 0.1f, scale, this.hud.hungerBarHeight);
         };
-        UIMenuListItem hungerbarXItem = new UIMenuListItem("Hunger Bar X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.hungerBarPosX));
+        UIMenuListItem hungerbarXItem = new UIMenuListItem("Hunger Bar X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.hungerBarPosX));
         hungerbarXItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.hungerBarPosX = (float)(hungerbarXItem.Items[hungerbarXItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.hungerBarPosX = (float)(hungerbarXItem.Items[hungerbarXItem.Index]);
+            this.hud.SaveConfig();
         };
-        UIMenuListItem hungerbarYItem = new UIMenuListItem("Hunger Bar Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.hungerBarPosY));
+        UIMenuListItem hungerbarYItem = new UIMenuListItem("Hunger Bar Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.hungerBarPosY));
         hungerbarYItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.hungerBarPosY = (float)(hungerbarYItem.Items[hungerbarYItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.hungerBarPosY = (float)(hungerbarYItem.Items[hungerbarYItem.Index]);
+            this.hud.SaveConfig();
         };
-        UIMenuListItem hungertextXItem = new UIMenuListItem("Hunger Text X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.hungerTextPosX));
-        UIMenuListItem hungertextYItem = new UIMenuListItem("Hunger Text Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.hungerTextPosY));
+        UIMenuListItem hungertextXItem = new UIMenuListItem("Hunger Text X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.hungerTextPosX));
+        UIMenuListItem hungertextYItem = new UIMenuListItem("Hunger Text Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.hungerTextPosY));
 
 
-        UIMenuListItem thirstbarwidthItem = new UIMenuListItem("Hydration Bar Width", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.thirstBarWidth));
+        UIMenuListItem thirstbarwidthItem = new UIMenuListItem("Hydration Bar Width", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.thirstBarWidth));
         thirstbarwidthItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.thirstBarWidth = (float)(thirstbarwidthItem.Items[thirstbarwidthItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.thirstBarWidth = (float)(thirstbarwidthItem.Items[thirstbarwidthItem.Index]);
+            this.hud.SaveConfig();
 
         };
-        UIMenuListItem thirstbarheightItem = new UIMenuListItem("Hydration Bar Height", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.thirstBarHeight));
+        UIMenuListItem thirstbarheightItem = new UIMenuListItem("Hydration Bar Height", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.thirstBarHeight));
         thirstbarheightItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.thirstBarHeight = (float)(thirstbarheightItem.Items[thirstbarheightItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.thirstBarHeight = (float)(thirstbarheightItem.Items[thirstbarheightItem.Index]);
+            this.hud.SaveConfig();
 
         };
         UIMenuListItem thirstbarscaleItem = new UIMenuListItem("Hydration Bar Scale", factors.Cast<dynamic>().ToList(), factors.IndexOf(0.01f));
         thirstbarscaleItem.OnListChanged += (sender3, index3) =>
         {
             float scale = factors[index3];
-            SyncListItemIndex(thirstbarwidthItem, 0.001f, 0.1f, scale, this.bze.thirstBarWidth);
-            SyncListItemIndex(thirstbarheightItem, 0.001f, 0.1f, scale, this.bze.thirstBarHeight);
+            SyncListItemIndex(thirstbarwidthItem, 0.001f, 0.1f, scale, this.hud.thirstBarWidth);
+            SyncListItemIndex(thirstbarheightItem, 0.001f, 0.1f, scale, this.hud.thirstBarHeight);
         };
-        UIMenuListItem thirstbarXItem = new UIMenuListItem("Hydration Bar X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.thirstBarPosX));
+        UIMenuListItem thirstbarXItem = new UIMenuListItem("Hydration Bar X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.thirstBarPosX));
         thirstbarXItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.thirstBarPosX = (float)(thirstbarXItem.Items[thirstbarXItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.thirstBarPosX = (float)(thirstbarXItem.Items[thirstbarXItem.Index]);
+            this.hud.SaveConfig();
         };
-        UIMenuListItem thirstbarYItem = new UIMenuListItem("Hydration Bar Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.thirstBarPosY));
+        UIMenuListItem thirstbarYItem = new UIMenuListItem("Hydration Bar Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.thirstBarPosY));
         thirstbarYItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.thirstBarPosY = (float)(thirstbarYItem.Items[thirstbarYItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.thirstBarPosY = (float)(thirstbarYItem.Items[thirstbarYItem.Index]);
+            this.hud.SaveConfig();
         };
-        UIMenuListItem thirsttextXItem = new UIMenuListItem("Hydration Text X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.thirstTextPosX));
-        UIMenuListItem thirsttextYItem = new UIMenuListItem("Hydration Text Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.thirstTextPosY));
+        UIMenuListItem thirsttextXItem = new UIMenuListItem("Hydration Text X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.thirstTextPosX));
+        UIMenuListItem thirsttextYItem = new UIMenuListItem("Hydration Text Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.thirstTextPosY));
 
 
 
-        UIMenuListItem fuelbarwidthItem = new UIMenuListItem("Fuel Bar Width", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.fuelBarWidth));
+        UIMenuListItem fuelbarwidthItem = new UIMenuListItem("Fuel Bar Width", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.fuelBarWidth));
         fuelbarwidthItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.fuelBarWidth = (float)(fuelbarwidthItem.Items[fuelbarwidthItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.fuelBarWidth = (float)(fuelbarwidthItem.Items[fuelbarwidthItem.Index]);
+            this.hud.SaveConfig();
 
         };
-        UIMenuListItem fuelbarheightItem = new UIMenuListItem("Fuel Bar Height", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.fuelBarHeight));
+        UIMenuListItem fuelbarheightItem = new UIMenuListItem("Fuel Bar Height", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.fuelBarHeight));
         fuelbarheightItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.fuelBarHeight = (float)(fuelbarheightItem.Items[fuelbarheightItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.fuelBarHeight = (float)(fuelbarheightItem.Items[fuelbarheightItem.Index]);
+            this.hud.SaveConfig();
 
         };
         UIMenuListItem fuelbarscaleItem = new UIMenuListItem("Fuel Bar Scale", factors.Cast<dynamic>().ToList(), factors.IndexOf(0.01f));
         fuelbarscaleItem.OnListChanged += (sender3, index3) =>
         {
             float scale = factors[index3];
-            SyncListItemIndex(fuelbarwidthItem, 0.001f, 0.1f, scale, this.bze.fuelBarWidth);
-            SyncListItemIndex(fuelbarheightItem, 0.001f, 0.1f, scale, this.bze.fuelBarHeight);
+            SyncListItemIndex(fuelbarwidthItem, 0.001f, 0.1f, scale, this.hud.fuelBarWidth);
+            SyncListItemIndex(fuelbarheightItem, 0.001f, 0.1f, scale, this.hud.fuelBarHeight);
         };
-        UIMenuListItem fuelbarXItem = new UIMenuListItem("Fuel Bar X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.fuelBarPosX));
+        UIMenuListItem fuelbarXItem = new UIMenuListItem("Fuel Bar X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.fuelBarPosX));
         fuelbarXItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.fuelBarPosX = (float)(fuelbarXItem.Items[fuelbarXItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.fuelBarPosX = (float)(fuelbarXItem.Items[fuelbarXItem.Index]);
+            this.hud.SaveConfig();
         };
-        UIMenuListItem fuelbarYItem = new UIMenuListItem("Fuel Bar Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.fuelBarPosY));
+        UIMenuListItem fuelbarYItem = new UIMenuListItem("Fuel Bar Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.fuelBarPosY));
         fuelbarYItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.fuelBarPosY = (float)(fuelbarYItem.Items[fuelbarYItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.fuelBarPosY = (float)(fuelbarYItem.Items[fuelbarYItem.Index]);
+            this.hud.SaveConfig();
         };
-        UIMenuListItem fueltextXItem = new UIMenuListItem("Fuel Text X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.fuelTextPosX));
-        UIMenuListItem fueltextYItem = new UIMenuListItem("Fuel Text Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.fuelTextPosY));
+        UIMenuListItem fueltextXItem = new UIMenuListItem("Fuel Text X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.fuelTextPosX));
+        UIMenuListItem fueltextYItem = new UIMenuListItem("Fuel Text Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.fuelTextPosY));
 
 
-        UIMenuListItem batterybarwidthItem = new UIMenuListItem("Battery Bar Width", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.batteryBarWidth));
+        UIMenuListItem batterybarwidthItem = new UIMenuListItem("Battery Bar Width", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.batteryBarWidth));
         batterybarwidthItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.batteryBarWidth = (float)(batterybarwidthItem.Items[batterybarwidthItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.batteryBarWidth = (float)(batterybarwidthItem.Items[batterybarwidthItem.Index]);
+            this.hud.SaveConfig();
 
         };
-        UIMenuListItem batterybarheightItem = new UIMenuListItem("Battery Bar Height", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.batteryBarHeight));
+        UIMenuListItem batterybarheightItem = new UIMenuListItem("Battery Bar Height", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.batteryBarHeight));
         batterybarheightItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.batteryBarHeight = (float)(batterybarheightItem.Items[batterybarheightItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.batteryBarHeight = (float)(batterybarheightItem.Items[batterybarheightItem.Index]);
+            this.hud.SaveConfig();
 
         };
         UIMenuListItem batterybarscaleItem = new UIMenuListItem("Battery Bar Scale", factors.Cast<dynamic>().ToList(), factors.IndexOf(0.01f));
         batterybarscaleItem.OnListChanged += (sender3, index3) =>
         {
             float scale = factors[index3];
-            SyncListItemIndex(batterybarwidthItem, 0.001f, 0.1f, scale, this.bze.batteryBarWidth);
-            SyncListItemIndex(batterybarheightItem, 0.001f, 0.1f, scale, this.bze.batteryBarHeight);
+            SyncListItemIndex(batterybarwidthItem, 0.001f, 0.1f, scale, this.hud.batteryBarWidth);
+            SyncListItemIndex(batterybarheightItem, 0.001f, 0.1f, scale, this.hud.batteryBarHeight);
         };
-        UIMenuListItem batterybarXItem = new UIMenuListItem("Battery Bar X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.batteryBarPosX));
+        UIMenuListItem batterybarXItem = new UIMenuListItem("Battery Bar X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.batteryBarPosX));
         batterybarXItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.batteryBarPosX = (float)(batterybarXItem.Items[batterybarXItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.batteryBarPosX = (float)(batterybarXItem.Items[batterybarXItem.Index]);
+            this.hud.SaveConfig();
         };
-        UIMenuListItem batterybarYItem = new UIMenuListItem("Battery Bar Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.batteryBarPosY));
+        UIMenuListItem batterybarYItem = new UIMenuListItem("Battery Bar Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.batteryBarPosY));
         batterybarYItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.batteryBarPosY = (float)(batterybarYItem.Items[batterybarYItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.batteryBarPosY = (float)(batterybarYItem.Items[batterybarYItem.Index]);
+            this.hud.SaveConfig();
         };
-        UIMenuListItem batterytextXItem = new UIMenuListItem("Battery Text X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.batteryTextPosX));
-        UIMenuListItem batterytextYItem = new UIMenuListItem("Battery Text Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.batteryTextPosY));
+        UIMenuListItem batterytextXItem = new UIMenuListItem("Battery Text X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.batteryTextPosX));
+        UIMenuListItem batterytextYItem = new UIMenuListItem("Battery Text Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.batteryTextPosY));
 
 
 
-        UIMenuListItem runningbarwidthItem = new UIMenuListItem("Stamina Bar Width", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.runningBarWidth));
+        UIMenuListItem runningbarwidthItem = new UIMenuListItem("Stamina Bar Width", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.runningBarWidth));
         runningbarwidthItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.runningBarWidth = (float)(runningbarwidthItem.Items[runningbarwidthItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.runningBarWidth = (float)(runningbarwidthItem.Items[runningbarwidthItem.Index]);
+            this.hud.SaveConfig();
 
         };
-        UIMenuListItem runningbarheightItem = new UIMenuListItem("Stamina Bar Height", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.runningBarHeight));
+        UIMenuListItem runningbarheightItem = new UIMenuListItem("Stamina Bar Height", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.runningBarHeight));
         runningbarheightItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.runningBarHeight = (float)(runningbarheightItem.Items[runningbarheightItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.runningBarHeight = (float)(runningbarheightItem.Items[runningbarheightItem.Index]);
+            this.hud.SaveConfig();
 
         };
         UIMenuListItem runningbarscaleItem = new UIMenuListItem("Stamina Bar Scale", factors.Cast<dynamic>().ToList(), factors.IndexOf(0.01f));
         runningbarscaleItem.OnListChanged += (sender3, index3) =>
         {
             float scale = factors[index3];
-            SyncListItemIndex(runningbarwidthItem, 0.001f, 0.1f, scale, this.bze.runningBarWidth);
-            SyncListItemIndex(runningbarheightItem, 0.001f, 0.1f, scale, this.bze.runningBarHeight);
+            SyncListItemIndex(runningbarwidthItem, 0.001f, 0.1f, scale, this.hud.runningBarWidth);
+            SyncListItemIndex(runningbarheightItem, 0.001f, 0.1f, scale, this.hud.runningBarHeight);
         };
         // Stamina, oxygen and horror bars get both X/Y handlers and a position-scale item, using
         // the same 0.01..1 span as the health bar.
-        UIMenuListItem runningbarXItem = new UIMenuListItem("Stamina Bar X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.runningBarPosX));
+        UIMenuListItem runningbarXItem = new UIMenuListItem("Stamina Bar X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.runningBarPosX));
         runningbarXItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.runningBarPosX = (float)(runningbarXItem.Items[runningbarXItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.runningBarPosX = (float)(runningbarXItem.Items[runningbarXItem.Index]);
+            this.hud.SaveConfig();
         };
-        UIMenuListItem runningbarYItem = new UIMenuListItem("Stamina Bar Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.runningBarPosY));
+        UIMenuListItem runningbarYItem = new UIMenuListItem("Stamina Bar Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.runningBarPosY));
         runningbarYItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.runningBarPosY = (float)(runningbarYItem.Items[runningbarYItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.runningBarPosY = (float)(runningbarYItem.Items[runningbarYItem.Index]);
+            this.hud.SaveConfig();
         };
         UIMenuListItem runningbarposscaleItem = new UIMenuListItem("Stamina Bar Position Scale", factors.Cast<dynamic>().ToList(), factors.IndexOf(0.01f));
         runningbarposscaleItem.OnListChanged += (sender3, index3) =>
         {
             float scale = factors[index3];
-            SyncListItemIndex(runningbarXItem, 0.01f, 1f, scale, this.bze.runningBarPosX);
-            SyncListItemIndex(runningbarYItem, 0.01f, 1f, scale, this.bze.runningBarPosY);
+            SyncListItemIndex(runningbarXItem, 0.01f, 1f, scale, this.hud.runningBarPosX);
+            SyncListItemIndex(runningbarYItem, 0.01f, 1f, scale, this.hud.runningBarPosY);
         };
-        UIMenuListItem runningtextXItem = new UIMenuListItem("Stamina Text X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.runningTextPosX));
-        UIMenuListItem runningtextYItem = new UIMenuListItem("Stamina Text Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.runningTextPosY));
+        UIMenuListItem runningtextXItem = new UIMenuListItem("Stamina Text X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.runningTextPosX));
+        UIMenuListItem runningtextYItem = new UIMenuListItem("Stamina Text Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.runningTextPosY));
 
 
-        UIMenuListItem lungbarwidthItem = new UIMenuListItem("Oxygen Bar Width", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.lungBarWidth));
+        UIMenuListItem lungbarwidthItem = new UIMenuListItem("Oxygen Bar Width", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.lungBarWidth));
         lungbarwidthItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.lungBarWidth = (float)(lungbarwidthItem.Items[lungbarwidthItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.lungBarWidth = (float)(lungbarwidthItem.Items[lungbarwidthItem.Index]);
+            this.hud.SaveConfig();
 
         };
-        UIMenuListItem lungbarheightItem = new UIMenuListItem("Oxygen Bar Height", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.lungBarHeight));
+        UIMenuListItem lungbarheightItem = new UIMenuListItem("Oxygen Bar Height", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.lungBarHeight));
         lungbarheightItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.lungBarHeight = (float)(lungbarheightItem.Items[lungbarheightItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.lungBarHeight = (float)(lungbarheightItem.Items[lungbarheightItem.Index]);
+            this.hud.SaveConfig();
 
         };
         UIMenuListItem lungbarscaleItem = new UIMenuListItem("Oxygen Bar Scale", factors.Cast<dynamic>().ToList(), factors.IndexOf(0.01f));
         lungbarscaleItem.OnListChanged += (sender3, index3) =>
         {
             float scale = factors[index3];
-            SyncListItemIndex(lungbarwidthItem, 0.001f, 0.1f, scale, this.bze.lungBarWidth);
-            SyncListItemIndex(lungbarheightItem, 0.001f, 0.1f, scale, this.bze.lungBarHeight);
+            SyncListItemIndex(lungbarwidthItem, 0.001f, 0.1f, scale, this.hud.lungBarWidth);
+            SyncListItemIndex(lungbarheightItem, 0.001f, 0.1f, scale, this.hud.lungBarHeight);
         };
-        UIMenuListItem lungbarXItem = new UIMenuListItem("Oxygen Bar X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.lungBarPosX));
+        UIMenuListItem lungbarXItem = new UIMenuListItem("Oxygen Bar X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.lungBarPosX));
         lungbarXItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.lungBarPosX = (float)(lungbarXItem.Items[lungbarXItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.lungBarPosX = (float)(lungbarXItem.Items[lungbarXItem.Index]);
+            this.hud.SaveConfig();
         };
-        UIMenuListItem lungbarYItem = new UIMenuListItem("Oxygen Bar Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.lungBarPosY));
+        UIMenuListItem lungbarYItem = new UIMenuListItem("Oxygen Bar Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.lungBarPosY));
         lungbarYItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.lungBarPosY = (float)(lungbarYItem.Items[lungbarYItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.lungBarPosY = (float)(lungbarYItem.Items[lungbarYItem.Index]);
+            this.hud.SaveConfig();
         };
         UIMenuListItem lungbarposscaleItem = new UIMenuListItem("Oxygen Bar Position Scale", factors.Cast<dynamic>().ToList(), factors.IndexOf(0.01f));
         lungbarposscaleItem.OnListChanged += (sender3, index3) =>
         {
             float scale = factors[index3];
-            SyncListItemIndex(lungbarXItem, 0.01f, 1f, scale, this.bze.lungBarPosX);
-            SyncListItemIndex(lungbarYItem, 0.01f, 1f, scale, this.bze.lungBarPosY);
+            SyncListItemIndex(lungbarXItem, 0.01f, 1f, scale, this.hud.lungBarPosX);
+            SyncListItemIndex(lungbarYItem, 0.01f, 1f, scale, this.hud.lungBarPosY);
         };
-        UIMenuListItem lungtextXItem = new UIMenuListItem("Oxygen Text X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.lungTextPosX));
-        UIMenuListItem lungtextYItem = new UIMenuListItem("Oxygen Text Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.lungTextPosY));
+        UIMenuListItem lungtextXItem = new UIMenuListItem("Oxygen Text X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.lungTextPosX));
+        UIMenuListItem lungtextYItem = new UIMenuListItem("Oxygen Text Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.lungTextPosY));
 
 
-        UIMenuListItem stressbarwidthItem = new UIMenuListItem("Horror Bar Width", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.stressBarWidth));
+        UIMenuListItem stressbarwidthItem = new UIMenuListItem("Horror Bar Width", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.stressBarWidth));
         stressbarwidthItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.stressBarWidth = (float)(stressbarwidthItem.Items[stressbarwidthItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.stressBarWidth = (float)(stressbarwidthItem.Items[stressbarwidthItem.Index]);
+            this.hud.SaveConfig();
 
         };
-        UIMenuListItem stressbarheightItem = new UIMenuListItem("Horror Bar Height", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.stressBarHeight));
+        UIMenuListItem stressbarheightItem = new UIMenuListItem("Horror Bar Height", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.stressBarHeight));
         stressbarheightItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.stressBarHeight = (float)(stressbarheightItem.Items[stressbarheightItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.stressBarHeight = (float)(stressbarheightItem.Items[stressbarheightItem.Index]);
+            this.hud.SaveConfig();
 
         };
         UIMenuListItem stressbarscaleItem = new UIMenuListItem("Horror Bar Scale", factors.Cast<dynamic>().ToList(), factors.IndexOf(0.01f));
         stressbarscaleItem.OnListChanged += (sender3, index3) =>
         {
             float scale = factors[index3];
-            SyncListItemIndex(stressbarwidthItem, 0.001f, 0.1f, scale, this.bze.stressBarWidth);
-            SyncListItemIndex(stressbarheightItem, 0.001f, 0.1f, scale, this.bze.stressBarHeight);
+            SyncListItemIndex(stressbarwidthItem, 0.001f, 0.1f, scale, this.hud.stressBarWidth);
+            SyncListItemIndex(stressbarheightItem, 0.001f, 0.1f, scale, this.hud.stressBarHeight);
         };
         // Same write-and-save pattern as the other gap items.
-        UIMenuListItem stressbarXItem = new UIMenuListItem("Horror Bar X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.stressBarPosX));
+        UIMenuListItem stressbarXItem = new UIMenuListItem("Horror Bar X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.stressBarPosX));
         stressbarXItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.stressBarPosX = (float)(stressbarXItem.Items[stressbarXItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.stressBarPosX = (float)(stressbarXItem.Items[stressbarXItem.Index]);
+            this.hud.SaveConfig();
 
         };
-        UIMenuListItem stressbarYItem = new UIMenuListItem("Horror Bar Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.stressBarPosY));
+        UIMenuListItem stressbarYItem = new UIMenuListItem("Horror Bar Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.stressBarPosY));
         stressbarYItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.stressBarPosY = (float)(stressbarYItem.Items[stressbarYItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.stressBarPosY = (float)(stressbarYItem.Items[stressbarYItem.Index]);
+            this.hud.SaveConfig();
 
         };
         UIMenuListItem stressbarposscaleItem = new UIMenuListItem("Horror Bar Position Scale", factors.Cast<dynamic>().ToList(), factors.IndexOf(0.01f));
         stressbarposscaleItem.OnListChanged += (sender3, index3) =>
         {
             float scale = factors[index3];
-            SyncListItemIndex(stressbarXItem, 0.01f, 1f, scale, this.bze.stressBarPosX);
-            SyncListItemIndex(stressbarYItem, 0.01f, 1f, scale, this.bze.stressBarPosY);
+            SyncListItemIndex(stressbarXItem, 0.01f, 1f, scale, this.hud.stressBarPosX);
+            SyncListItemIndex(stressbarYItem, 0.01f, 1f, scale, this.hud.stressBarPosY);
         };
-        UIMenuListItem stresstextXItem = new UIMenuListItem("Horror Text X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.stressTextPosX));
-        UIMenuListItem stresstextYItem = new UIMenuListItem("Horror Text Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.stressTextPosY));
+        UIMenuListItem stresstextXItem = new UIMenuListItem("Horror Text X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.stressTextPosX));
+        UIMenuListItem stresstextYItem = new UIMenuListItem("Horror Text Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.stressTextPosY));
 
 
-        UIMenuListItem seatbeltbarwidthItem = new UIMenuListItem("Seatbelt Bar Width", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.seatBeltBarWidth));
+        UIMenuListItem seatbeltbarwidthItem = new UIMenuListItem("Seatbelt Bar Width", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.seatBeltBarWidth));
         seatbeltbarwidthItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.seatBeltBarWidth = (float)(seatbeltbarwidthItem.Items[seatbeltbarwidthItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.seatBeltBarWidth = (float)(seatbeltbarwidthItem.Items[seatbeltbarwidthItem.Index]);
+            this.hud.SaveConfig();
         };
-        UIMenuListItem seatbeltbarheightItem = new UIMenuListItem("Seatbelt Bar Height", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.seatBeltBarHeight));
+        UIMenuListItem seatbeltbarheightItem = new UIMenuListItem("Seatbelt Bar Height", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.seatBeltBarHeight));
         seatbeltbarheightItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.seatBeltBarHeight = (float)(seatbeltbarheightItem.Items[seatbeltbarheightItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.seatBeltBarHeight = (float)(seatbeltbarheightItem.Items[seatbeltbarheightItem.Index]);
+            this.hud.SaveConfig();
         };
         UIMenuListItem seatbeltbarscaleItem = new UIMenuListItem("Seatbelt Bar Scale", factors.Cast<dynamic>().ToList(), factors.IndexOf(0.01f));
         seatbeltbarscaleItem.OnListChanged += (sender3, index3) =>
         {
             float scale = factors[index3];
-            SyncListItemIndex(seatbeltbarwidthItem, 0.001f, 0.1f, scale, this.bze.seatBeltBarWidth);
-            SyncListItemIndex(seatbeltbarheightItem, 0.001f, 0.1f, scale, this.bze.seatBeltBarHeight);
+            SyncListItemIndex(seatbeltbarwidthItem, 0.001f, 0.1f, scale, this.hud.seatBeltBarWidth);
+            SyncListItemIndex(seatbeltbarheightItem, 0.001f, 0.1f, scale, this.hud.seatBeltBarHeight);
         };
 
 
-        UIMenuListItem enginebarwidthItem = new UIMenuListItem("Engine Bar Width", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.engineBarWidth));
+        UIMenuListItem enginebarwidthItem = new UIMenuListItem("Engine Bar Width", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.engineBarWidth));
         enginebarwidthItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.engineBarWidth = (float)(enginebarwidthItem.Items[enginebarwidthItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.engineBarWidth = (float)(enginebarwidthItem.Items[enginebarwidthItem.Index]);
+            this.hud.SaveConfig();
         };
-        UIMenuListItem enginebarheightItem = new UIMenuListItem("Engine Bar Height", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.engineBarHeight));
+        UIMenuListItem enginebarheightItem = new UIMenuListItem("Engine Bar Height", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.engineBarHeight));
         enginebarheightItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.engineBarHeight = (float)(enginebarheightItem.Items[enginebarheightItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.engineBarHeight = (float)(enginebarheightItem.Items[enginebarheightItem.Index]);
+            this.hud.SaveConfig();
         };
         UIMenuListItem enginebarscaleItem = new UIMenuListItem("Engine Bar Scale", factors.Cast<dynamic>().ToList(), factors.IndexOf(0.01f));
         enginebarscaleItem.OnListChanged += (sender3, index3) =>
         {
             float scale = factors[index3];
-            SyncListItemIndex(enginebarwidthItem, 0.001f, 0.1f, scale, this.bze.engineBarWidth);
-            SyncListItemIndex(enginebarheightItem, 0.001f, 0.1f, scale, this.bze.engineBarHeight);
+            SyncListItemIndex(enginebarwidthItem, 0.001f, 0.1f, scale, this.hud.engineBarWidth);
+            SyncListItemIndex(enginebarheightItem, 0.001f, 0.1f, scale, this.hud.engineBarHeight);
         };
 
 
-        UIMenuListItem bodyhealthbarwidthItem = new UIMenuListItem("Body Bar Width", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.bodyhealthBarWidth));
+        UIMenuListItem bodyhealthbarwidthItem = new UIMenuListItem("Body Bar Width", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.bodyhealthBarWidth));
         bodyhealthbarwidthItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.bodyhealthBarWidth = (float)(bodyhealthbarwidthItem.Items[bodyhealthbarwidthItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.bodyhealthBarWidth = (float)(bodyhealthbarwidthItem.Items[bodyhealthbarwidthItem.Index]);
+            this.hud.SaveConfig();
         };
-        UIMenuListItem bodyhealthbarheightItem = new UIMenuListItem("Body Bar Height", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.bodyhealthBarHeight));
+        UIMenuListItem bodyhealthbarheightItem = new UIMenuListItem("Body Bar Height", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.bodyhealthBarHeight));
         bodyhealthbarheightItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.bodyhealthBarHeight = (float)(bodyhealthbarheightItem.Items[bodyhealthbarheightItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.bodyhealthBarHeight = (float)(bodyhealthbarheightItem.Items[bodyhealthbarheightItem.Index]);
+            this.hud.SaveConfig();
         };
         UIMenuListItem bodyhealthbarscaleItem = new UIMenuListItem("Body Bar Scale", factors.Cast<dynamic>().ToList(), factors.IndexOf(0.01f));
         bodyhealthbarscaleItem.OnListChanged += (sender3, index3) =>
         {
             float scale = factors[index3];
-            SyncListItemIndex(bodyhealthbarwidthItem, 0.001f, 0.1f, scale, this.bze.bodyhealthBarWidth);
-            SyncListItemIndex(bodyhealthbarheightItem, 0.001f, 0.1f, scale, this.bze.bodyhealthBarHeight);
+            SyncListItemIndex(bodyhealthbarwidthItem, 0.001f, 0.1f, scale, this.hud.bodyhealthBarWidth);
+            SyncListItemIndex(bodyhealthbarheightItem, 0.001f, 0.1f, scale, this.hud.bodyhealthBarHeight);
         };
 
 
-        UIMenuListItem lightbarwidthItem = new UIMenuListItem("Light Bar Width", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.lightBarWidth));
+        UIMenuListItem lightbarwidthItem = new UIMenuListItem("Light Bar Width", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.lightBarWidth));
         lightbarwidthItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.lightBarWidth = (float)(lightbarwidthItem.Items[lightbarwidthItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.lightBarWidth = (float)(lightbarwidthItem.Items[lightbarwidthItem.Index]);
+            this.hud.SaveConfig();
         };
-        UIMenuListItem lightbarheightItem = new UIMenuListItem("Light Bar Height", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.lightBarHeight));
+        UIMenuListItem lightbarheightItem = new UIMenuListItem("Light Bar Height", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.lightBarHeight));
         lightbarheightItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.lightBarHeight = (float)(lightbarheightItem.Items[lightbarheightItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.lightBarHeight = (float)(lightbarheightItem.Items[lightbarheightItem.Index]);
+            this.hud.SaveConfig();
         };
         UIMenuListItem lightbarscaleItem = new UIMenuListItem("Light Bar Scale", factors.Cast<dynamic>().ToList(), factors.IndexOf(0.01f));
         lightbarscaleItem.OnListChanged += (sender3, index3) =>
         {
             float scale = factors[index3];
-            SyncListItemIndex(lightbarwidthItem, 0.001f, 0.1f, scale, this.bze.lightBarWidth);
-            SyncListItemIndex(lightbarheightItem, 0.001f, 0.1f, scale, this.bze.lightBarHeight);
+            SyncListItemIndex(lightbarwidthItem, 0.001f, 0.1f, scale, this.hud.lightBarWidth);
+            SyncListItemIndex(lightbarheightItem, 0.001f, 0.1f, scale, this.hud.lightBarHeight);
         };
 
 
-        UIMenuListItem mainbarwidthItem = new UIMenuListItem("Main Bar Width", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.mainBarWidth));
+        UIMenuListItem mainbarwidthItem = new UIMenuListItem("Main Bar Width", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.mainBarWidth));
         mainbarwidthItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.mainBarWidth = (float)(mainbarwidthItem.Items[mainbarwidthItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.mainBarWidth = (float)(mainbarwidthItem.Items[mainbarwidthItem.Index]);
+            this.hud.SaveConfig();
         };
-        UIMenuListItem mainbarheightItem = new UIMenuListItem("Main Bar Height", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.mainBarHeight));
+        UIMenuListItem mainbarheightItem = new UIMenuListItem("Main Bar Height", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.mainBarHeight));
         mainbarheightItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.mainBarHeight = (float)(mainbarheightItem.Items[mainbarheightItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.mainBarHeight = (float)(mainbarheightItem.Items[mainbarheightItem.Index]);
+            this.hud.SaveConfig();
         };
         UIMenuListItem mainbarscaleItem = new UIMenuListItem("Main Bar Scale", factors.Cast<dynamic>().ToList(), factors.IndexOf(0.01f));
         mainbarscaleItem.OnListChanged += (sender3, index3) =>
         {
             float scale = factors[index3];
-            SyncListItemIndex(mainbarwidthItem, 0.001f, 0.1f, scale, this.bze.mainBarWidth);
-            SyncListItemIndex(mainbarheightItem, 0.001f, 0.1f, scale, this.bze.mainBarHeight);
+            SyncListItemIndex(mainbarwidthItem, 0.001f, 0.1f, scale, this.hud.mainBarWidth);
+            SyncListItemIndex(mainbarheightItem, 0.001f, 0.1f, scale, this.hud.mainBarHeight);
         };
 
 
         // statusNames supplies only the loop count below. It must keep the same length and order
         // as statusData, because the loop indexes statusData with the same i. The
-        // textPosX/textPosY fields in statusData are copies of the bze values taken when the array
+        // textPosX/textPosY fields in statusData are copies of the hud values taken when the array
         // is built.
         string[] statusNames = { "Health", "Armour", "Hunger", "Hydration", "Fuel", "Battery", "Stamina", "Oxygen", "Horror" };
 
         (string name, float textPosX, float textPosY, Action<float, float> updateTextPos)[] statusData =
             {
-            ("Health", bze.healthTextPosX, bze.healthTextPosY, (x, y) => { bze.healthTextPosX = x; bze.healthTextPosY = y; }),
-            ("Armour", bze.armourTextPosX, bze.armourTextPosY, (x, y) => { bze.armourTextPosX = x; bze.armourTextPosY = y; }),
-            ("Hunger", bze.hungerTextPosX, bze.hungerTextPosY, (x, y) => { bze.hungerTextPosX = x; bze.hungerTextPosY = y; }),
-            ("Hydration", bze.thirstTextPosX, bze.thirstTextPosY, (x, y) => { bze.thirstTextPosX = x; bze.thirstTextPosY = y; }),
-            ("Fuel", bze.fuelTextPosX, bze.fuelTextPosY, (x, y) => { bze.fuelTextPosX = x; bze.fuelTextPosY = y; }),
-            ("Battery", bze.batteryTextPosX, bze.batteryTextPosY, (x, y) => { bze.batteryTextPosX = x; bze.batteryTextPosY = y; }),
-            ("Stamina", bze.runningTextPosX, bze.runningTextPosY, (x, y) => { bze.runningTextPosX = x; bze.runningTextPosY = y; }),
-            ("Oxygen", bze.lungTextPosX, bze.lungTextPosY, (x, y) => { bze.lungTextPosX = x; bze.lungTextPosY = y; }),
-            ("Horror", bze.stressTextPosX, bze.stressTextPosY, (x, y) => { bze.stressTextPosX = x; bze.stressTextPosY = y; })
+            ("Health", hud.healthTextPosX, hud.healthTextPosY, (x, y) => { hud.healthTextPosX = x; hud.healthTextPosY = y; }),
+            ("Armour", hud.armourTextPosX, hud.armourTextPosY, (x, y) => { hud.armourTextPosX = x; hud.armourTextPosY = y; }),
+            ("Hunger", hud.hungerTextPosX, hud.hungerTextPosY, (x, y) => { hud.hungerTextPosX = x; hud.hungerTextPosY = y; }),
+            ("Hydration", hud.thirstTextPosX, hud.thirstTextPosY, (x, y) => { hud.thirstTextPosX = x; hud.thirstTextPosY = y; }),
+            ("Fuel", hud.fuelTextPosX, hud.fuelTextPosY, (x, y) => { hud.fuelTextPosX = x; hud.fuelTextPosY = y; }),
+            ("Battery", hud.batteryTextPosX, hud.batteryTextPosY, (x, y) => { hud.batteryTextPosX = x; hud.batteryTextPosY = y; }),
+            ("Stamina", hud.runningTextPosX, hud.runningTextPosY, (x, y) => { hud.runningTextPosX = x; hud.runningTextPosY = y; }),
+            ("Oxygen", hud.lungTextPosX, hud.lungTextPosY, (x, y) => { hud.lungTextPosX = x; hud.lungTextPosY = y; }),
+            ("Horror", hud.stressTextPosX, hud.stressTextPosY, (x, y) => { hud.stressTextPosX = x; hud.stressTextPosY = y; })
         };
 
         // This list holds the X item at index 2i and the Y item at index 2i+1, in statusData
@@ -557,7 +557,7 @@ public partial class HudMenuManager
         for (int i = 0; i < statusNames.Length; i++)
         {
             // data is a copy of the tuple. Its textPosX and textPosY keep their setup-time values
-            // even after updateTextPos changes bze.
+            // even after updateTextPos changes hud.
             var data = statusData[i];
             var textPosbarXItem = new UIMenuListItem($"{data.name} Text X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(data.textPosX));
             var textPosbarYItem = new UIMenuListItem($"{data.name} Text Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(data.textPosY));
@@ -569,7 +569,7 @@ public partial class HudMenuManager
             textPosbarXItem.OnListChanged += (sender3, index3) =>
             {
                 textX = (float)(textPosbarXItem.Items[textPosbarXItem.Index]);
-                // updateTextPos writes both bze fields for this status, so X and Y are always set
+                // updateTextPos writes both hud fields for this status, so X and Y are always set
                 // together.
                 data.updateTextPos(textX, textY);
             };
@@ -600,7 +600,7 @@ public partial class HudMenuManager
                     var textPosbarXItem = DynamicTextPosMenulist[i * 2];
                     var textPosbarYItem = DynamicTextPosMenulist[i * 2 + 1];
 
-                    // Passes the values copied into data at setup, not the current bze fields.
+                    // Passes the values copied into data at setup, not the current hud fields.
                     // With a span of 0..1, each step is 1 / 99, about 0.0101. For example, slider
                     // 0.51 with a stored 0.01 gives 0.5 / 0.0101, about 49.5, truncated to 49.
                     SyncListItemIndex(textPosbarXItem, 0f, 1f, sliderval, data.textPosX);
@@ -616,101 +616,101 @@ public partial class HudMenuManager
 
 
 
-        UIMenuListItem cashposXItem = new UIMenuListItem("Cash Text X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.cashPosX));
+        UIMenuListItem cashposXItem = new UIMenuListItem("Cash Text X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.cashPosX));
         // Each money text and background gap is saved on every change, like the bar gaps.
         cashposXItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.cashPosX = (float)(cashposXItem.Items[cashposXItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.cashPosX = (float)(cashposXItem.Items[cashposXItem.Index]);
+            this.hud.SaveConfig();
         };
-        UIMenuListItem cashposYItem = new UIMenuListItem("Cash Text Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.cashPosY));
+        UIMenuListItem cashposYItem = new UIMenuListItem("Cash Text Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.cashPosY));
         cashposYItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.cashPosY = (float)(cashposYItem.Items[cashposYItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.cashPosY = (float)(cashposYItem.Items[cashposYItem.Index]);
+            this.hud.SaveConfig();
         };
-        UIMenuListItem bankcashposXItem = new UIMenuListItem("Bank Text X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.bankcashPosX));
+        UIMenuListItem bankcashposXItem = new UIMenuListItem("Bank Text X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.bankcashPosX));
         bankcashposXItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.bankcashPosX = (float)(bankcashposXItem.Items[bankcashposXItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.bankcashPosX = (float)(bankcashposXItem.Items[bankcashposXItem.Index]);
+            this.hud.SaveConfig();
         };
-        UIMenuListItem bankcashposYItem = new UIMenuListItem("Bank Text Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.bankcashPosY));
+        UIMenuListItem bankcashposYItem = new UIMenuListItem("Bank Text Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.bankcashPosY));
         bankcashposYItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.bankcashPosY = (float)(bankcashposYItem.Items[bankcashposYItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.bankcashPosY = (float)(bankcashposYItem.Items[bankcashposYItem.Index]);
+            this.hud.SaveConfig();
         };
-        UIMenuListItem cashbgposXItem = new UIMenuListItem("Cash Bar X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.cashBgPosX));
+        UIMenuListItem cashbgposXItem = new UIMenuListItem("Cash Bar X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.cashBgPosX));
         cashbgposXItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.cashBgPosX = (float)(cashbgposXItem.Items[cashbgposXItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.cashBgPosX = (float)(cashbgposXItem.Items[cashbgposXItem.Index]);
+            this.hud.SaveConfig();
         };
-        UIMenuListItem cashbgposYItem = new UIMenuListItem("Cash Bar Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.cashBgPosY));
+        UIMenuListItem cashbgposYItem = new UIMenuListItem("Cash Bar Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.cashBgPosY));
         cashbgposYItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.cashBgPosY = (float)(cashbgposYItem.Items[cashbgposYItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.cashBgPosY = (float)(cashbgposYItem.Items[cashbgposYItem.Index]);
+            this.hud.SaveConfig();
         };
-        UIMenuListItem bankbgposXItem = new UIMenuListItem("Bank Bar X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.bankBgPosX));
+        UIMenuListItem bankbgposXItem = new UIMenuListItem("Bank Bar X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.bankBgPosX));
         bankbgposXItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.bankBgPosX = (float)(bankbgposXItem.Items[bankbgposXItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.bankBgPosX = (float)(bankbgposXItem.Items[bankbgposXItem.Index]);
+            this.hud.SaveConfig();
         };
-        UIMenuListItem bankbgposYItem = new UIMenuListItem("Bank Bar Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.bankBgPosY));
+        UIMenuListItem bankbgposYItem = new UIMenuListItem("Bank Bar Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.bankBgPosY));
         bankbgposYItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.bankBgPosY = (float)(bankbgposYItem.Items[bankbgposYItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.bankBgPosY = (float)(bankbgposYItem.Items[bankbgposYItem.Index]);
+            this.hud.SaveConfig();
         };
         // One scale moves all eight cash and bank text and background gaps together, each measured
-        // from its own current bze value.
+        // from its own current hud value.
         UIMenuListItem cashposscaleItem = new UIMenuListItem("Cash Position Scale", factors.Cast<dynamic>().ToList(), factors.IndexOf(0.01f));
         cashposscaleItem.OnListChanged += (sender3, index3) =>
         {
             float scale = factors[index3];
             // Span 0..1, step 1 / 99. For a given scale, a gap larger than the scale gives a
             // negative index, because the cast truncates toward zero but keeps the sign.
-            SyncListItemIndex(cashposXItem, 0f, 1f, scale, this.bze.cashPosX);
-            SyncListItemIndex(cashposYItem, 0f, 1f, scale, this.bze.cashPosY);
-            SyncListItemIndex(bankcashposXItem, 0f, 1f, scale, this.bze.bankcashPosX);
-            SyncListItemIndex(bankcashposYItem, 0f, 1f, scale, this.bze.bankcashPosY);
-            SyncListItemIndex(cashbgposXItem, 0f, 1f, scale, this.bze.cashBgPosX);
-            SyncListItemIndex(cashbgposYItem, 0f, 1f, scale, this.bze.cashBgPosY);
-            SyncListItemIndex(bankbgposXItem, 0f, 1f, scale, this.bze.bankBgPosX);
-            SyncListItemIndex(bankbgposYItem, 0f, 1f, scale, this.bze.bankBgPosY);
+            SyncListItemIndex(cashposXItem, 0f, 1f, scale, this.hud.cashPosX);
+            SyncListItemIndex(cashposYItem, 0f, 1f, scale, this.hud.cashPosY);
+            SyncListItemIndex(bankcashposXItem, 0f, 1f, scale, this.hud.bankcashPosX);
+            SyncListItemIndex(bankcashposYItem, 0f, 1f, scale, this.hud.bankcashPosY);
+            SyncListItemIndex(cashbgposXItem, 0f, 1f, scale, this.hud.cashBgPosX);
+            SyncListItemIndex(cashbgposYItem, 0f, 1f, scale, this.hud.cashBgPosY);
+            SyncListItemIndex(bankbgposXItem, 0f, 1f, scale, this.hud.bankBgPosX);
+            SyncListItemIndex(bankbgposYItem, 0f, 1f, scale, this.hud.bankBgPosY);
         };
         // These board gap items have no change handler and are not moved by the cash scale.
-        UIMenuListItem boardposXItem = new UIMenuListItem("Board X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.boardPosX));
-        UIMenuListItem boardposYItem = new UIMenuListItem("Board Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.boardPosY));
+        UIMenuListItem boardposXItem = new UIMenuListItem("Board X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.boardPosX));
+        UIMenuListItem boardposYItem = new UIMenuListItem("Board Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.boardPosY));
 
         // Only the bank background gets a width entry here; the cash background has height only.
-        UIMenuListItem cashbgheightItem = new UIMenuListItem("Cash Bar Height", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.cashBgHeight));
+        UIMenuListItem cashbgheightItem = new UIMenuListItem("Cash Bar Height", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.cashBgHeight));
         cashbgheightItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.cashBgHeight = (float)(cashbgheightItem.Items[cashbgheightItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.cashBgHeight = (float)(cashbgheightItem.Items[cashbgheightItem.Index]);
+            this.hud.SaveConfig();
 
 
         };
 
 
-        UIMenuListItem bankbgwidthItem = new UIMenuListItem("Bank Bar Width", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.bankBgWidth));
+        UIMenuListItem bankbgwidthItem = new UIMenuListItem("Bank Bar Width", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.bankBgWidth));
         bankbgwidthItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.bankBgWidth = (float)(bankbgwidthItem.Items[bankbgwidthItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.bankBgWidth = (float)(bankbgwidthItem.Items[bankbgwidthItem.Index]);
+            this.hud.SaveConfig();
 
 
         };
 
-        UIMenuListItem bankbgheightItem = new UIMenuListItem("Bank Bar Height", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.bankBgHeight));
+        UIMenuListItem bankbgheightItem = new UIMenuListItem("Bank Bar Height", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.bankBgHeight));
         bankbgheightItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.bankBgHeight = (float)(bankbgheightItem.Items[bankbgheightItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.bankBgHeight = (float)(bankbgheightItem.Items[bankbgheightItem.Index]);
+            this.hud.SaveConfig();
 
 
         };
@@ -725,238 +725,238 @@ public partial class HudMenuManager
 
 
 
-        UIMenuListItem cashiconposXItem = new UIMenuListItem("Cash Icon X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.cashIconPosX));
-        // Icon gap handlers write the bze field directly. Each one reads from its own item, so
+        UIMenuListItem cashiconposXItem = new UIMenuListItem("Cash Icon X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.cashIconPosX));
+        // Icon gap handlers write the hud field directly. Each one reads from its own item, so
         // copying this block for a new icon needs every name changed in the lambda as well.
         cashiconposXItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.cashIconPosX = (float)(cashiconposXItem.Items[cashiconposXItem.Index]);
+            this.hud.cashIconPosX = (float)(cashiconposXItem.Items[cashiconposXItem.Index]);
 
 
         };
-        UIMenuListItem cashiconposYItem = new UIMenuListItem("Cash Icon Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.cashIconPosY));
+        UIMenuListItem cashiconposYItem = new UIMenuListItem("Cash Icon Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.cashIconPosY));
         cashiconposYItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.cashIconPosY = (float)(cashiconposYItem.Items[cashiconposYItem.Index]);
+            this.hud.cashIconPosY = (float)(cashiconposYItem.Items[cashiconposYItem.Index]);
 
 
         };
-        UIMenuListItem bankiconposXItem = new UIMenuListItem("Bank Icon X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.bankIconPosX));
+        UIMenuListItem bankiconposXItem = new UIMenuListItem("Bank Icon X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.bankIconPosX));
         bankiconposXItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.bankIconPosX = (float)(bankiconposXItem.Items[bankiconposXItem.Index]);
+            this.hud.bankIconPosX = (float)(bankiconposXItem.Items[bankiconposXItem.Index]);
 
 
         };
-        UIMenuListItem bankiconposYItem = new UIMenuListItem("Bank Icon Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.bankIconPosY));
+        UIMenuListItem bankiconposYItem = new UIMenuListItem("Bank Icon Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.bankIconPosY));
         bankiconposYItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.bankIconPosY = (float)(bankiconposYItem.Items[bankiconposYItem.Index]);
+            this.hud.bankIconPosY = (float)(bankiconposYItem.Items[bankiconposYItem.Index]);
 
 
         };
-        UIMenuListItem healthiconposXItem = new UIMenuListItem("Health Icon X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.healthIconPosX));
+        UIMenuListItem healthiconposXItem = new UIMenuListItem("Health Icon X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.healthIconPosX));
         healthiconposXItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.healthIconPosX = (float)(healthiconposXItem.Items[healthiconposXItem.Index]);
+            this.hud.healthIconPosX = (float)(healthiconposXItem.Items[healthiconposXItem.Index]);
 
 
         };
-        UIMenuListItem healthiconposYItem = new UIMenuListItem("Health Icon Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.healthIconPosY));
+        UIMenuListItem healthiconposYItem = new UIMenuListItem("Health Icon Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.healthIconPosY));
         healthiconposYItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.healthIconPosY = (float)(healthiconposYItem.Items[healthiconposYItem.Index]);
+            this.hud.healthIconPosY = (float)(healthiconposYItem.Items[healthiconposYItem.Index]);
 
 
         };
-        UIMenuListItem armouriconposXItem = new UIMenuListItem("Armour Icon X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.armourIconPosX));
+        UIMenuListItem armouriconposXItem = new UIMenuListItem("Armour Icon X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.armourIconPosX));
         armouriconposXItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.armourIconPosX = (float)(armouriconposXItem.Items[armouriconposXItem.Index]);
+            this.hud.armourIconPosX = (float)(armouriconposXItem.Items[armouriconposXItem.Index]);
 
 
         };
-        UIMenuListItem armouriconposYItem = new UIMenuListItem("Armour Icon Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.armourIconPosY));
+        UIMenuListItem armouriconposYItem = new UIMenuListItem("Armour Icon Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.armourIconPosY));
         armouriconposYItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.armourIconPosY = (float)(armouriconposYItem.Items[armouriconposYItem.Index]);
+            this.hud.armourIconPosY = (float)(armouriconposYItem.Items[armouriconposYItem.Index]);
 
 
         };
 
-        UIMenuListItem hungericonposXItem = new UIMenuListItem("Hunger Icon X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.hungerIconPosX));
+        UIMenuListItem hungericonposXItem = new UIMenuListItem("Hunger Icon X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.hungerIconPosX));
         hungericonposXItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.hungerIconPosX = (float)(hungericonposXItem.Items[hungericonposXItem.Index]);
+            this.hud.hungerIconPosX = (float)(hungericonposXItem.Items[hungericonposXItem.Index]);
 
 
         };
-        UIMenuListItem hungericonposYItem = new UIMenuListItem("Hunger Icon Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.hungerIconPosY));
+        UIMenuListItem hungericonposYItem = new UIMenuListItem("Hunger Icon Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.hungerIconPosY));
         hungericonposYItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.hungerIconPosY = (float)(hungericonposYItem.Items[hungericonposYItem.Index]);
+            this.hud.hungerIconPosY = (float)(hungericonposYItem.Items[hungericonposYItem.Index]);
 
 
         };
-        UIMenuListItem thirsticonposXItem = new UIMenuListItem("Hydration Icon X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.thirstIconPosX));
+        UIMenuListItem thirsticonposXItem = new UIMenuListItem("Hydration Icon X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.thirstIconPosX));
         thirsticonposXItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.thirstIconPosX = (float)(thirsticonposXItem.Items[thirsticonposXItem.Index]);
+            this.hud.thirstIconPosX = (float)(thirsticonposXItem.Items[thirsticonposXItem.Index]);
 
 
         };
-        UIMenuListItem thirsticonposYItem = new UIMenuListItem("Hydration Icon Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.thirstIconPosY));
+        UIMenuListItem thirsticonposYItem = new UIMenuListItem("Hydration Icon Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.thirstIconPosY));
         thirsticonposYItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.thirstIconPosY = (float)(thirsticonposYItem.Items[thirsticonposYItem.Index]);
+            this.hud.thirstIconPosY = (float)(thirsticonposYItem.Items[thirsticonposYItem.Index]);
 
 
         };
-        UIMenuListItem runningiconposXItem = new UIMenuListItem("Stamina Icon X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.runningIconPosX));
+        UIMenuListItem runningiconposXItem = new UIMenuListItem("Stamina Icon X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.runningIconPosX));
         runningiconposXItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.runningIconPosX = (float)(runningiconposXItem.Items[runningiconposXItem.Index]);
+            this.hud.runningIconPosX = (float)(runningiconposXItem.Items[runningiconposXItem.Index]);
 
 
         };
-        UIMenuListItem runningiconposYItem = new UIMenuListItem("Stamina Icon Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.runningIconPosY));
+        UIMenuListItem runningiconposYItem = new UIMenuListItem("Stamina Icon Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.runningIconPosY));
         runningiconposYItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.runningIconPosY = (float)(runningiconposYItem.Items[runningiconposYItem.Index]);
+            this.hud.runningIconPosY = (float)(runningiconposYItem.Items[runningiconposYItem.Index]);
 
 
 
 
 
         };
-        UIMenuListItem lungiconposXItem = new UIMenuListItem("Oxygen Icon X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.lungIconPosX));
+        UIMenuListItem lungiconposXItem = new UIMenuListItem("Oxygen Icon X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.lungIconPosX));
         lungiconposXItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.lungIconPosX = (float)(lungiconposXItem.Items[lungiconposXItem.Index]);
+            this.hud.lungIconPosX = (float)(lungiconposXItem.Items[lungiconposXItem.Index]);
 
 
         };
-        UIMenuListItem lungiconposYItem = new UIMenuListItem("Oxygen Icon Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.lungIconPosY));
+        UIMenuListItem lungiconposYItem = new UIMenuListItem("Oxygen Icon Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.lungIconPosY));
         lungiconposYItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.lungIconPosY = (float)(lungiconposYItem.Items[lungiconposYItem.Index]);
+            this.hud.lungIconPosY = (float)(lungiconposYItem.Items[lungiconposYItem.Index]);
 
 
         };
-        UIMenuListItem stressiconposXItem = new UIMenuListItem("Horror Icon X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.stressIconPosX));
+        UIMenuListItem stressiconposXItem = new UIMenuListItem("Horror Icon X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.stressIconPosX));
         stressiconposXItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.stressIconPosX = (float)(stressiconposXItem.Items[stressiconposXItem.Index]);
+            this.hud.stressIconPosX = (float)(stressiconposXItem.Items[stressiconposXItem.Index]);
 
 
         };
-        UIMenuListItem stressiconposYItem = new UIMenuListItem("Horror Icon Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.stressIconPosY));
+        UIMenuListItem stressiconposYItem = new UIMenuListItem("Horror Icon Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.stressIconPosY));
         stressiconposYItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.stressIconPosY = (float)(stressiconposYItem.Items[stressiconposYItem.Index]);
+            this.hud.stressIconPosY = (float)(stressiconposYItem.Items[stressiconposYItem.Index]);
 
 
         };
-        UIMenuListItem fueliconposXItem = new UIMenuListItem("Fuel Icon X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.fuelIconPosX));
+        UIMenuListItem fueliconposXItem = new UIMenuListItem("Fuel Icon X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.fuelIconPosX));
         fueliconposXItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.fuelIconPosX = (float)(fueliconposXItem.Items[fueliconposXItem.Index]);
+            this.hud.fuelIconPosX = (float)(fueliconposXItem.Items[fueliconposXItem.Index]);
 
 
         };
-        UIMenuListItem fueliconposYItem = new UIMenuListItem("Fuel Icon Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.fuelIconPosY));
+        UIMenuListItem fueliconposYItem = new UIMenuListItem("Fuel Icon Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.fuelIconPosY));
         fueliconposYItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.fuelIconPosY = (float)(fueliconposYItem.Items[fueliconposYItem.Index]);
+            this.hud.fuelIconPosY = (float)(fueliconposYItem.Items[fueliconposYItem.Index]);
 
 
 
 
 
         };
-        UIMenuListItem batteryiconposXItem = new UIMenuListItem("Battery Icon X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.batteryIconPosX));
+        UIMenuListItem batteryiconposXItem = new UIMenuListItem("Battery Icon X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.batteryIconPosX));
         batteryiconposXItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.batteryIconPosX = (float)(batteryiconposXItem.Items[batteryiconposXItem.Index]);
+            this.hud.batteryIconPosX = (float)(batteryiconposXItem.Items[batteryiconposXItem.Index]);
 
 
         };
-        UIMenuListItem batteryiconposYItem = new UIMenuListItem("Battery Icon Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.batteryIconPosY));
+        UIMenuListItem batteryiconposYItem = new UIMenuListItem("Battery Icon Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.batteryIconPosY));
         batteryiconposYItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.batteryIconPosY = (float)(batteryiconposYItem.Items[batteryiconposYItem.Index]);
+            this.hud.batteryIconPosY = (float)(batteryiconposYItem.Items[batteryiconposYItem.Index]);
 
 
         };
-        UIMenuListItem seatbelticonposXItem = new UIMenuListItem("Seatbelt Icon X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.seatBeltIconPosX));
+        UIMenuListItem seatbelticonposXItem = new UIMenuListItem("Seatbelt Icon X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.seatBeltIconPosX));
         seatbelticonposXItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.seatBeltIconPosX = (float)(seatbelticonposXItem.Items[seatbelticonposXItem.Index]);
+            this.hud.seatBeltIconPosX = (float)(seatbelticonposXItem.Items[seatbelticonposXItem.Index]);
 
 
         };
-        UIMenuListItem seatbelticonposYItem = new UIMenuListItem("Seatbelt Icon Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.seatBeltIconPosY));
+        UIMenuListItem seatbelticonposYItem = new UIMenuListItem("Seatbelt Icon Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.seatBeltIconPosY));
         seatbelticonposYItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.seatBeltIconPosY = (float)(seatbelticonposYItem.Items[seatbelticonposYItem.Index]);
+            this.hud.seatBeltIconPosY = (float)(seatbelticonposYItem.Items[seatbelticonposYItem.Index]);
 
 
         };
-        UIMenuListItem engineiconposXItem = new UIMenuListItem("Engine Icon X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.engineIconPosX));
+        UIMenuListItem engineiconposXItem = new UIMenuListItem("Engine Icon X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.engineIconPosX));
         engineiconposXItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.engineIconPosX = (float)(engineiconposXItem.Items[engineiconposXItem.Index]);
+            this.hud.engineIconPosX = (float)(engineiconposXItem.Items[engineiconposXItem.Index]);
 
 
         };
-        UIMenuListItem engineiconposYItem = new UIMenuListItem("Engine Icon Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.engineIconPosY));
+        UIMenuListItem engineiconposYItem = new UIMenuListItem("Engine Icon Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.engineIconPosY));
         engineiconposYItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.engineIconPosY = (float)(engineiconposYItem.Items[engineiconposYItem.Index]);
+            this.hud.engineIconPosY = (float)(engineiconposYItem.Items[engineiconposYItem.Index]);
 
 
         };
-        UIMenuListItem bodyhealthiconposXItem = new UIMenuListItem("Body Icon X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.bodyhealthIconPosX));
+        UIMenuListItem bodyhealthiconposXItem = new UIMenuListItem("Body Icon X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.bodyhealthIconPosX));
         bodyhealthiconposXItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.bodyhealthIconPosX = (float)(bodyhealthiconposXItem.Items[bodyhealthiconposXItem.Index]);
+            this.hud.bodyhealthIconPosX = (float)(bodyhealthiconposXItem.Items[bodyhealthiconposXItem.Index]);
 
 
         };
-        UIMenuListItem bodyhealthiconposYItem = new UIMenuListItem("Body Icon Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.bodyhealthIconPosY));
+        UIMenuListItem bodyhealthiconposYItem = new UIMenuListItem("Body Icon Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.bodyhealthIconPosY));
         bodyhealthiconposYItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.bodyhealthIconPosY = (float)(bodyhealthiconposYItem.Items[bodyhealthiconposYItem.Index]);
+            this.hud.bodyhealthIconPosY = (float)(bodyhealthiconposYItem.Items[bodyhealthiconposYItem.Index]);
 
 
         };
 
-        UIMenuListItem lighticonposXItem = new UIMenuListItem("Light Icon X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.lightIconPosX));
+        UIMenuListItem lighticonposXItem = new UIMenuListItem("Light Icon X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.lightIconPosX));
         lighticonposXItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.lightIconPosX = (float)(lighticonposXItem.Items[lighticonposXItem.Index]);
+            this.hud.lightIconPosX = (float)(lighticonposXItem.Items[lighticonposXItem.Index]);
 
 
         };
-        UIMenuListItem lighticonposYItem = new UIMenuListItem("Light Icon Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.lightIconPosY));
+        UIMenuListItem lighticonposYItem = new UIMenuListItem("Light Icon Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.lightIconPosY));
         lighticonposYItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.lightIconPosY = (float)(lighticonposYItem.Items[lighticonposYItem.Index]);
+            this.hud.lightIconPosY = (float)(lighticonposYItem.Items[lighticonposYItem.Index]);
         };
 
 
         // The shared icon X/Y items also call SaveConfig after writing.
-        UIMenuListItem mainiconposXItem = new UIMenuListItem("Icon X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.mainIconPosX));
+        UIMenuListItem mainiconposXItem = new UIMenuListItem("Icon X Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.mainIconPosX));
         mainiconposXItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.mainIconPosX = (float)(mainiconposXItem.Items[mainiconposXItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.mainIconPosX = (float)(mainiconposXItem.Items[mainiconposXItem.Index]);
+            this.hud.SaveConfig();
         };
-        UIMenuListItem mainiconposYItem = new UIMenuListItem("Icon Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(bze.mainIconPosY));
+        UIMenuListItem mainiconposYItem = new UIMenuListItem("Icon Y Gap", factors.Cast<dynamic>().ToList(), factors.IndexOf(hud.mainIconPosY));
         mainiconposYItem.OnListChanged += (sender3, index3) =>
         {
-            this.bze.mainIconPosY = (float)(mainiconposYItem.Items[mainiconposYItem.Index]);
-            this.bze.SaveConfig();
+            this.hud.mainIconPosY = (float)(mainiconposYItem.Items[mainiconposYItem.Index]);
+            this.hud.SaveConfig();
         };
 
         // A single scale for every icon gap, including the shared main icon X/Y.
@@ -966,38 +966,38 @@ public partial class HudMenuManager
             float scale = factors[index3];
             // Span 0..1, step 1 / 99, about 0.0101. For example, scale 0.11 with a current gap of
             // 0.01 gives 0.1 / 0.0101, about 9.9, truncated to 9.
-            SyncListItemIndex(cashiconposXItem, 0f, 1f, scale, this.bze.cashIconPosX);
-            SyncListItemIndex(cashiconposYItem, 0f, 1f, scale, this.bze.cashIconPosY);
-            SyncListItemIndex(bankiconposXItem, 0f, 1f, scale, this.bze.bankIconPosX);
-            SyncListItemIndex(bankiconposYItem, 0f, 1f, scale, this.bze.bankIconPosY);
-            SyncListItemIndex(healthiconposXItem, 0f, 1f, scale, this.bze.healthIconPosX);
-            SyncListItemIndex(healthiconposYItem, 0f, 1f, scale, this.bze.healthIconPosY);
-            SyncListItemIndex(armouriconposXItem, 0f, 1f, scale, this.bze.armourIconPosX);
-            SyncListItemIndex(armouriconposYItem, 0f, 1f, scale, this.bze.armourIconPosY);
-            SyncListItemIndex(hungericonposXItem, 0f, 1f, scale, this.bze.hungerIconPosX);
-            SyncListItemIndex(hungericonposYItem, 0f, 1f, scale, this.bze.hungerIconPosY);
-            SyncListItemIndex(thirsticonposXItem, 0f, 1f, scale, this.bze.thirstIconPosX);
-            SyncListItemIndex(thirsticonposYItem, 0f, 1f, scale, this.bze.thirstIconPosY);
-            SyncListItemIndex(runningiconposXItem, 0f, 1f, scale, this.bze.runningIconPosX);
-            SyncListItemIndex(runningiconposYItem, 0f, 1f, scale, this.bze.runningIconPosY);
-            SyncListItemIndex(lungiconposXItem, 0f, 1f, scale, this.bze.lungIconPosX);
-            SyncListItemIndex(lungiconposYItem, 0f, 1f, scale, this.bze.lungIconPosY);
-            SyncListItemIndex(stressiconposXItem, 0f, 1f, scale, this.bze.stressIconPosX);
-            SyncListItemIndex(stressiconposYItem, 0f, 1f, scale, this.bze.stressIconPosY);
-            SyncListItemIndex(fueliconposXItem, 0f, 1f, scale, this.bze.fuelIconPosX);
-            SyncListItemIndex(fueliconposYItem, 0f, 1f, scale, this.bze.fuelIconPosY);
-            SyncListItemIndex(batteryiconposXItem, 0f, 1f, scale, this.bze.batteryIconPosX);
-            SyncListItemIndex(batteryiconposYItem, 0f, 1f, scale, this.bze.batteryIconPosY);
-            SyncListItemIndex(seatbelticonposXItem, 0f, 1f, scale, this.bze.seatBeltIconPosX);
-            SyncListItemIndex(seatbelticonposYItem, 0f, 1f, scale, this.bze.seatBeltIconPosY);
-            SyncListItemIndex(engineiconposXItem, 0f, 1f, scale, this.bze.engineIconPosX);
-            SyncListItemIndex(engineiconposYItem, 0f, 1f, scale, this.bze.engineIconPosY);
-            SyncListItemIndex(bodyhealthiconposXItem, 0f, 1f, scale, this.bze.bodyhealthIconPosX);
-            SyncListItemIndex(bodyhealthiconposYItem, 0f, 1f, scale, this.bze.bodyhealthIconPosY);
-            SyncListItemIndex(lighticonposXItem, 0f, 1f, scale, this.bze.lightIconPosX);
-            SyncListItemIndex(lighticonposYItem, 0f, 1f, scale, this.bze.lightIconPosY);
-            SyncListItemIndex(mainiconposXItem, 0f, 1f, scale, this.bze.mainIconPosX);
-            SyncListItemIndex(mainiconposYItem, 0f, 1f, scale, this.bze.mainIconPosY);
+            SyncListItemIndex(cashiconposXItem, 0f, 1f, scale, this.hud.cashIconPosX);
+            SyncListItemIndex(cashiconposYItem, 0f, 1f, scale, this.hud.cashIconPosY);
+            SyncListItemIndex(bankiconposXItem, 0f, 1f, scale, this.hud.bankIconPosX);
+            SyncListItemIndex(bankiconposYItem, 0f, 1f, scale, this.hud.bankIconPosY);
+            SyncListItemIndex(healthiconposXItem, 0f, 1f, scale, this.hud.healthIconPosX);
+            SyncListItemIndex(healthiconposYItem, 0f, 1f, scale, this.hud.healthIconPosY);
+            SyncListItemIndex(armouriconposXItem, 0f, 1f, scale, this.hud.armourIconPosX);
+            SyncListItemIndex(armouriconposYItem, 0f, 1f, scale, this.hud.armourIconPosY);
+            SyncListItemIndex(hungericonposXItem, 0f, 1f, scale, this.hud.hungerIconPosX);
+            SyncListItemIndex(hungericonposYItem, 0f, 1f, scale, this.hud.hungerIconPosY);
+            SyncListItemIndex(thirsticonposXItem, 0f, 1f, scale, this.hud.thirstIconPosX);
+            SyncListItemIndex(thirsticonposYItem, 0f, 1f, scale, this.hud.thirstIconPosY);
+            SyncListItemIndex(runningiconposXItem, 0f, 1f, scale, this.hud.runningIconPosX);
+            SyncListItemIndex(runningiconposYItem, 0f, 1f, scale, this.hud.runningIconPosY);
+            SyncListItemIndex(lungiconposXItem, 0f, 1f, scale, this.hud.lungIconPosX);
+            SyncListItemIndex(lungiconposYItem, 0f, 1f, scale, this.hud.lungIconPosY);
+            SyncListItemIndex(stressiconposXItem, 0f, 1f, scale, this.hud.stressIconPosX);
+            SyncListItemIndex(stressiconposYItem, 0f, 1f, scale, this.hud.stressIconPosY);
+            SyncListItemIndex(fueliconposXItem, 0f, 1f, scale, this.hud.fuelIconPosX);
+            SyncListItemIndex(fueliconposYItem, 0f, 1f, scale, this.hud.fuelIconPosY);
+            SyncListItemIndex(batteryiconposXItem, 0f, 1f, scale, this.hud.batteryIconPosX);
+            SyncListItemIndex(batteryiconposYItem, 0f, 1f, scale, this.hud.batteryIconPosY);
+            SyncListItemIndex(seatbelticonposXItem, 0f, 1f, scale, this.hud.seatBeltIconPosX);
+            SyncListItemIndex(seatbelticonposYItem, 0f, 1f, scale, this.hud.seatBeltIconPosY);
+            SyncListItemIndex(engineiconposXItem, 0f, 1f, scale, this.hud.engineIconPosX);
+            SyncListItemIndex(engineiconposYItem, 0f, 1f, scale, this.hud.engineIconPosY);
+            SyncListItemIndex(bodyhealthiconposXItem, 0f, 1f, scale, this.hud.bodyhealthIconPosX);
+            SyncListItemIndex(bodyhealthiconposYItem, 0f, 1f, scale, this.hud.bodyhealthIconPosY);
+            SyncListItemIndex(lighticonposXItem, 0f, 1f, scale, this.hud.lightIconPosX);
+            SyncListItemIndex(lighticonposYItem, 0f, 1f, scale, this.hud.lightIconPosY);
+            SyncListItemIndex(mainiconposXItem, 0f, 1f, scale, this.hud.mainIconPosX);
+            SyncListItemIndex(mainiconposYItem, 0f, 1f, scale, this.hud.mainIconPosY);
         };
 
 
@@ -1200,7 +1200,7 @@ public partial class HudMenuManager
 
     /// <summary>
     /// Moves item to the index for (factor - current) measured in steps of (max - min) / 99. It
-    /// sets only the index. No bze field is written and nothing is saved here.
+    /// sets only the index. No hud field is written and nothing is saved here.
     /// </summary>
     public void SyncListItemIndex(UIMenuListItem item, float min, float max, float factor, float current)
     {

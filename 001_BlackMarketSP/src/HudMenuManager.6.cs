@@ -10,28 +10,28 @@ public partial class HudMenuManager
 {
     /// <summary>
     /// Builds the gear submenu with scale, X position and Y position, in that order. Each change is
-    /// written to bze and saved straight away.
+    /// written to hud and saved straight away.
     /// </summary>
-    public void AB()
+    public void FillGearMenu()
     {
         // NativeUI takes the starting index as the third argument. It is looked up in a list built
         // by the same call as the entries, so if one call changes the other must change too, or
         // the menu opens on the wrong value.
-        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Scale", AC().Select(x => (object)x).ToList(), FindClosestIndex(AC(), bze.gearScale));
-        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("X Position", AE(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.01f, 1f), bze.gearPosX));
-        NativeUI.UIMenuListItem item3 = new NativeUI.UIMenuListItem("Y Position", AE(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.01f, 1f), bze.gearPosY));
+        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Scale", ScaleValues().Select(x => (object)x).ToList(), FindClosestIndex(ScaleValues(), hud.gearScale));
+        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("X Position", EvenlySpacedValues(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0.01f, 1f), hud.gearPosX));
+        NativeUI.UIMenuListItem item3 = new NativeUI.UIMenuListItem("Y Position", EvenlySpacedValues(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0.01f, 1f), hud.gearPosY));
         // This is a second copy of the scale entries, read by index in the handler below. It must
         // hold the same values in the same order as item's entries, or index picks a different
         // value or runs past the end.
-        List<float> list = AC();
+        List<float> list = ScaleValues();
         // Handlers on one event run in the order they were added, so this one runs before the save
-        // handler. That means bze.gearScale still holds the previous scale when it is passed to A.
+        // handler. That means hud.gearScale still holds the previous scale when it is passed to A.
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
             float value = list[index];
-            SyncListItemIndex(item, 0.1f, 2f, value, bze.gearScale);
-            SyncListItemIndex(item2, 0f, 1f, value, bze.gearPosX);
-            SyncListItemIndex(item3, 0f, 1f, value, bze.gearPosY);
+            SyncListItemIndex(item, 0.1f, 2f, value, hud.gearScale);
+            SyncListItemIndex(item2, 0f, 1f, value, hud.gearPosX);
+            SyncListItemIndex(item3, 0f, 1f, value, hud.gearPosY);
         };
         // This runs second on the same change. Only after the A calls have finished does it read
         // the chosen entry and save it.
@@ -39,32 +39,32 @@ public partial class HudMenuManager
         {
             // The entries were boxed from float, so this unboxing cast works. If a double or an
             // int were boxed into the list instead, the cast would throw InvalidCastException.
-            bze.gearScale = (float)item.Items[item.Index];
-            bze.SaveConfig();
+            hud.gearScale = (float)item.Items[item.Index];
+            hud.SaveConfig();
         };
         // Position changes only store and save their own field. They never call A.
         item2.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.gearPosX = (float)item2.Items[item2.Index];
-            bze.SaveConfig();
+            hud.gearPosX = (float)item2.Items[item2.Index];
+            hud.SaveConfig();
         };
         item3.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.gearPosY = (float)item3.Items[item3.Index];
-            bze.SaveConfig();
+            hud.gearPosY = (float)item3.Items[item3.Index];
+            hud.SaveConfig();
         };
-        AF._gearPositionMenu.AddItem(item);
-        AF._gearPositionMenu.AddItem(item2);
-        AF._gearPositionMenu.AddItem(item3);
+        SubMenus._gearPositionMenu.AddItem(item);
+        SubMenus._gearPositionMenu.AddItem(item2);
+        SubMenus._gearPositionMenu.AddItem(item3);
     }
     /// <summary>
     /// Builds the speed-unit submenu: scale, X and Y position, and a two-way unit switch.
     /// </summary>
-    public void AG()
+    public void FillUnitMenu()
     {
-        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Scale", AC().Select(x => (object)x).ToList(), FindClosestIndex(AC(), bze.unitScale));
-        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("X Position", AE(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.01f, 1f), bze.unitPosX));
-        NativeUI.UIMenuListItem item3 = new NativeUI.UIMenuListItem("Y Position", AE(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.01f, 1f), bze.unitPosY));
+        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Scale", ScaleValues().Select(x => (object)x).ToList(), FindClosestIndex(ScaleValues(), hud.unitScale));
+        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("X Position", EvenlySpacedValues(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0.01f, 1f), hud.unitPosX));
+        NativeUI.UIMenuListItem item3 = new NativeUI.UIMenuListItem("Y Position", EvenlySpacedValues(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0.01f, 1f), hud.unitPosY));
         // The order of the entries fixes what the index means. Index 0 is the km/h choice, so the
         // item starts at 0 when isUnitKmph is true and at 1 otherwise. Swapping the two entries
         // means changing both this start index and the handler.
@@ -72,624 +72,624 @@ public partial class HudMenuManager
         {
             MZ(),
             Mb()
-        }.Select(x => (object)x).ToList(), (!bze.isUnitKmph) ? 1 : 0);
+        }.Select(x => (object)x).ToList(), (!hud.isUnitKmph) ? 1 : 0);
         // This must match item's scale entries element for element, because the handler reads it
         // with item's index.
-        List<float> list = AC();
-        // Added before the save handler, so it runs first and bze.unitScale is still the old scale
+        List<float> list = ScaleValues();
+        // Added before the save handler, so it runs first and hud.unitScale is still the old scale
         // here.
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
             float value = list[index];
-            SyncListItemIndex(item, 0.1f, 2f, value, bze.unitScale);
-            SyncListItemIndex(item2, 0f, 1f, value, bze.unitPosX);
-            SyncListItemIndex(item3, 0f, 1f, value, bze.unitPosY);
+            SyncListItemIndex(item, 0.1f, 2f, value, hud.unitScale);
+            SyncListItemIndex(item2, 0f, 1f, value, hud.unitPosX);
+            SyncListItemIndex(item3, 0f, 1f, value, hud.unitPosY);
         };
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.unitScale = (float)item.Items[item.Index];
-            bze.SaveConfig();
+            hud.unitScale = (float)item.Items[item.Index];
+            hud.SaveConfig();
         };
         item2.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.unitPosX = (float)item2.Items[item2.Index];
-            bze.SaveConfig();
+            hud.unitPosX = (float)item2.Items[item2.Index];
+            hud.SaveConfig();
         };
         item3.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.unitPosY = (float)item3.Items[item3.Index];
-            bze.SaveConfig();
+            hud.unitPosY = (float)item3.Items[item3.Index];
+            hud.SaveConfig();
         };
         // There is no parameter list, so the choice is read from item4.Index rather than from the
         // event arguments.
         item4.OnListChanged += delegate
         {
-            bze.isUnitKmph = (item4.Index == 0);
+            hud.isUnitKmph = (item4.Index == 0);
             // speedometerUnit is reset together with the flag, so the two agree by the time
             // SaveConfig writes them.
-            bze.speedometerUnit = (bze.isUnitKmph ? sollatix.bct.MD() : sollatix.bct.Mc());
-            bze.SaveConfig();
+            hud.speedometerUnit = (hud.isUnitKmph ? sollatix.bct.MD() : sollatix.bct.Mc());
+            hud.SaveConfig();
         };
-        AF._unitMenu.AddItem(item);
-        AF._unitMenu.AddItem(item2);
-        AF._unitMenu.AddItem(item3);
-        AF._unitMenu.AddItem(item4);
+        SubMenus._unitMenu.AddItem(item);
+        SubMenus._unitMenu.AddItem(item2);
+        SubMenus._unitMenu.AddItem(item3);
+        SubMenus._unitMenu.AddItem(item4);
     }
 
     /// <summary>
     /// Builds the speed-number submenu. It has the same layout, handler order and save rules as the
     /// gear submenu.
     /// </summary>
-    public void AH()
+    public void FillSpeedNumberMenu()
     {
-        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Scale", AC().Select(x => (object)x).ToList(), FindClosestIndex(AC(), bze.speedNumberScale));
-        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("X Position", AE(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.01f, 1f), bze.speedNumberPosX));
-        NativeUI.UIMenuListItem item3 = new NativeUI.UIMenuListItem("Y Position", AE(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.01f, 1f), bze.speedNumberPosY));
-        List<float> list = AC();
-        // This runs before the save handler, so bze.speedNumberScale is the previous value here.
+        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Scale", ScaleValues().Select(x => (object)x).ToList(), FindClosestIndex(ScaleValues(), hud.speedNumberScale));
+        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("X Position", EvenlySpacedValues(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0.01f, 1f), hud.speedNumberPosX));
+        NativeUI.UIMenuListItem item3 = new NativeUI.UIMenuListItem("Y Position", EvenlySpacedValues(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0.01f, 1f), hud.speedNumberPosY));
+        List<float> list = ScaleValues();
+        // This runs before the save handler, so hud.speedNumberScale is the previous value here.
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
             float value = list[index];
-            SyncListItemIndex(item, 0.1f, 2f, value, bze.speedNumberScale);
-            SyncListItemIndex(item2, 0f, 1f, value, bze.speedNumberPosX);
-            SyncListItemIndex(item3, 0f, 1f, value, bze.speedNumberPosY);
+            SyncListItemIndex(item, 0.1f, 2f, value, hud.speedNumberScale);
+            SyncListItemIndex(item2, 0f, 1f, value, hud.speedNumberPosX);
+            SyncListItemIndex(item3, 0f, 1f, value, hud.speedNumberPosY);
         };
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
             // The unboxing cast relies on the entries having been boxed from float.
-            bze.speedNumberScale = (float)item.Items[item.Index];
-            bze.SaveConfig();
+            hud.speedNumberScale = (float)item.Items[item.Index];
+            hud.SaveConfig();
         };
         item2.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.speedNumberPosX = (float)item2.Items[item2.Index];
-            bze.SaveConfig();
+            hud.speedNumberPosX = (float)item2.Items[item2.Index];
+            hud.SaveConfig();
         };
         item3.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.speedNumberPosY = (float)item3.Items[item3.Index];
-            bze.SaveConfig();
+            hud.speedNumberPosY = (float)item3.Items[item3.Index];
+            hud.SaveConfig();
         };
-        AF._speedNumberMenu.AddItem(item);
-        AF._speedNumberMenu.AddItem(item2);
-        AF._speedNumberMenu.AddItem(item3);
+        SubMenus._speedNumberMenu.AddItem(item);
+        SubMenus._speedNumberMenu.AddItem(item2);
+        SubMenus._speedNumberMenu.AddItem(item3);
     }
 
     /// <summary>
     /// Builds the speed-bar submenu. Width and height have their own narrower ranges, and the
     /// position entries here start at 0 rather than 0.01.
     /// </summary>
-    public void AI()
+    public void FillSpeedBarMenu()
     {
-        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Width", AE(0.001f, 0.3f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.001f, 0.3f), bze.speedBarWidth));
-        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("Height", AE(0.001f, 0.1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.001f, 0.1f), bze.speedBarHeight));
-        NativeUI.UIMenuListItem item3 = new NativeUI.UIMenuListItem("X Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.speedBarPosX));
-        NativeUI.UIMenuListItem item4 = new NativeUI.UIMenuListItem("Y Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.speedBarPosY));
+        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Width", EvenlySpacedValues(0.001f, 0.3f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0.001f, 0.3f), hud.speedBarWidth));
+        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("Height", EvenlySpacedValues(0.001f, 0.1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0.001f, 0.1f), hud.speedBarHeight));
+        NativeUI.UIMenuListItem item3 = new NativeUI.UIMenuListItem("X Position", EvenlySpacedValues(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0f, 1f), hud.speedBarPosX));
+        NativeUI.UIMenuListItem item4 = new NativeUI.UIMenuListItem("Y Position", EvenlySpacedValues(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0f, 1f), hud.speedBarPosY));
         // Only the width item carries the grouped handler, so this list is built from the same
         // bounds as the width entries.
-        List<float> list = AE(0.001f, 0.3f);
-        // This runs before the width is saved, so bze.speedBarWidth still holds the previous
+        List<float> list = EvenlySpacedValues(0.001f, 0.3f);
+        // This runs before the width is saved, so hud.speedBarWidth still holds the previous
         // width. Each A call gets the bounds that match its own item's entries.
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
             float value = list[index];
-            SyncListItemIndex(item, 0.001f, 0.3f, value, bze.speedBarWidth);
-            SyncListItemIndex(item2, 0.001f, 0.1f, value, bze.speedBarHeight);
-            SyncListItemIndex(item3, 0f, 1f, value, bze.speedBarPosX);
-            SyncListItemIndex(item4, 0f, 1f, value, bze.speedBarPosY);
+            SyncListItemIndex(item, 0.001f, 0.3f, value, hud.speedBarWidth);
+            SyncListItemIndex(item2, 0.001f, 0.1f, value, hud.speedBarHeight);
+            SyncListItemIndex(item3, 0f, 1f, value, hud.speedBarPosX);
+            SyncListItemIndex(item4, 0f, 1f, value, hud.speedBarPosY);
         };
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
             // Boxed floats are expected here; any other boxed type would fail the cast.
-            bze.speedBarWidth = (float)item.Items[item.Index];
-            bze.SaveConfig();
+            hud.speedBarWidth = (float)item.Items[item.Index];
+            hud.SaveConfig();
         };
         item2.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.speedBarHeight = (float)item2.Items[item2.Index];
-            bze.SaveConfig();
+            hud.speedBarHeight = (float)item2.Items[item2.Index];
+            hud.SaveConfig();
         };
         item3.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.speedBarPosX = (float)item3.Items[item3.Index];
-            bze.SaveConfig();
+            hud.speedBarPosX = (float)item3.Items[item3.Index];
+            hud.SaveConfig();
         };
         item4.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.speedBarPosY = (float)item4.Items[item4.Index];
-            bze.SaveConfig();
+            hud.speedBarPosY = (float)item4.Items[item4.Index];
+            hud.SaveConfig();
         };
-        AF._speedBarMenu.AddItem(item);
-        AF._speedBarMenu.AddItem(item2);
-        AF._speedBarMenu.AddItem(item3);
-        AF._speedBarMenu.AddItem(item4);
+        SubMenus._speedBarMenu.AddItem(item);
+        SubMenus._speedBarMenu.AddItem(item2);
+        SubMenus._speedBarMenu.AddItem(item3);
+        SubMenus._speedBarMenu.AddItem(item4);
     }
 
     /// <summary>
     /// Builds the odometer header submenu. Here the X position item carries the grouped handler,
     /// not the scale item.
     /// </summary>
-    public void O()
+    public void FillMileageHeaderMenu()
     {
-        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("X Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.MileageHeaderPosX));
-        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("Y Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.MileageHeaderPosY));
-        NativeUI.UIMenuListItem item3 = new NativeUI.UIMenuListItem("Scale", AC().Select(x => (object)x).ToList(), FindClosestIndex(AC(), bze.MileageHeaderScale));
+        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("X Position", EvenlySpacedValues(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0f, 1f), hud.MileageHeaderPosX));
+        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("Y Position", EvenlySpacedValues(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0f, 1f), hud.MileageHeaderPosY));
+        NativeUI.UIMenuListItem item3 = new NativeUI.UIMenuListItem("Scale", ScaleValues().Select(x => (object)x).ToList(), FindClosestIndex(ScaleValues(), hud.MileageHeaderScale));
         // This matches item's X position entries, since the handler indexes it with that item's
         // index.
-        List<float> list = AE(0f, 1f);
-        // This runs before the save handler on the same item, so bze.MileageHeaderPosX is still
+        List<float> list = EvenlySpacedValues(0f, 1f);
+        // This runs before the save handler on the same item, so hud.MileageHeaderPosX is still
         // the old position.
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
             float value = list[index];
-            SyncListItemIndex(item, 0f, 1f, value, bze.MileageHeaderPosX);
-            SyncListItemIndex(item2, 0f, 1f, value, bze.MileageHeaderPosY);
-            SyncListItemIndex(item3, 0.1f, 2f, value, bze.MileageHeaderScale);
+            SyncListItemIndex(item, 0f, 1f, value, hud.MileageHeaderPosX);
+            SyncListItemIndex(item2, 0f, 1f, value, hud.MileageHeaderPosY);
+            SyncListItemIndex(item3, 0.1f, 2f, value, hud.MileageHeaderScale);
         };
         // The field is set first, so it already holds the new value when
         // ApplyMileageHeaderSettings and SaveConfig run. Each change is both applied and saved.
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.MileageHeaderPosX = (float)item.Items[item.Index];
-            bze.ApplyMileageHeaderSettings();
-            bze.SaveConfig();
+            hud.MileageHeaderPosX = (float)item.Items[item.Index];
+            hud.ApplyMileageHeaderSettings();
+            hud.SaveConfig();
         };
         item2.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.MileageHeaderPosY = (float)item2.Items[item2.Index];
-            bze.ApplyMileageHeaderSettings();
-            bze.SaveConfig();
+            hud.MileageHeaderPosY = (float)item2.Items[item2.Index];
+            hud.ApplyMileageHeaderSettings();
+            hud.SaveConfig();
         };
         item3.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.MileageHeaderScale = (float)item3.Items[item3.Index];
-            bze.ApplyMileageHeaderSettings();
-            bze.SaveConfig();
+            hud.MileageHeaderScale = (float)item3.Items[item3.Index];
+            hud.ApplyMileageHeaderSettings();
+            hud.SaveConfig();
         };
-        AF._mileageHeaderMenu.AddItem(item);
-        AF._mileageHeaderMenu.AddItem(item2);
-        AF._mileageHeaderMenu.AddItem(item3);
+        SubMenus._mileageHeaderMenu.AddItem(item);
+        SubMenus._mileageHeaderMenu.AddItem(item2);
+        SubMenus._mileageHeaderMenu.AddItem(item3);
     }
 
     /// <summary>
     /// Builds the minimap border submenu. Every change here is saved through SaveMinimapConfig, not
     /// SaveConfig. The visible checkbox is added first, then style, X, Y, width and height.
     /// </summary>
-    public void X()
+    public void FillMinimapBorderMenu()
     {
-        NativeUI.UIMenuCheckboxItem visibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", bze.isMinimapBorderVisible);
+        NativeUI.UIMenuCheckboxItem visibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", hud.isMinimapBorderVisible);
         visibleCheckbox.CheckboxEvent += delegate (NativeUI.UIMenuCheckboxItem sender, bool visible)
         {
             // The flag is set before saving, so the saved config carries the new visibility.
-            bze.isMinimapBorderVisible = visible;
-            bze.SaveMinimapConfig();
+            hud.isMinimapBorderVisible = visible;
+            hud.SaveMinimapConfig();
         };
         // IndexOf returns -1 when the saved minimapBorderStyle is not in minimapBorderStyles, and
         // that -1 is then passed on as the start index.
-        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Border Style", (List<object>)bze.minimapBorderStyles.Select(x => (object)x).ToList(), bze.minimapBorderStyles.IndexOf(bze.minimapBorderStyle));
-        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("X Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.minimapBorderPosX));
-        NativeUI.UIMenuListItem item3 = new NativeUI.UIMenuListItem("Y Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.minimapBorderPosY));
-        NativeUI.UIMenuListItem item4 = new NativeUI.UIMenuListItem("Width", AE(0.1f, 0.5f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.1f, 0.5f), bze.minimapBorderWidth));
-        NativeUI.UIMenuListItem item5 = new NativeUI.UIMenuListItem("Height", AE(0.1f, 0.5f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.1f, 0.5f), bze.minimapBorderHeight));
+        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Border Style", (List<object>)hud.minimapBorderStyles.Select(x => (object)x).ToList(), hud.minimapBorderStyles.IndexOf(hud.minimapBorderStyle));
+        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("X Position", EvenlySpacedValues(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0f, 1f), hud.minimapBorderPosX));
+        NativeUI.UIMenuListItem item3 = new NativeUI.UIMenuListItem("Y Position", EvenlySpacedValues(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0f, 1f), hud.minimapBorderPosY));
+        NativeUI.UIMenuListItem item4 = new NativeUI.UIMenuListItem("Width", EvenlySpacedValues(0.1f, 0.5f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0.1f, 0.5f), hud.minimapBorderWidth));
+        NativeUI.UIMenuListItem item5 = new NativeUI.UIMenuListItem("Height", EvenlySpacedValues(0.1f, 0.5f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0.1f, 0.5f), hud.minimapBorderHeight));
         // Built with the same bounds as item2's X position entries, because item2 carries the
         // grouped handler.
-        List<float> list = AE(0f, 1f);
+        List<float> list = EvenlySpacedValues(0f, 1f);
         // The style is read back from minimapBorderStyles by the item's index, so the shown
         // entries and that list must keep the same order and length.
         item.OnListChanged += delegate
         {
-            bze.minimapBorderStyle = bze.minimapBorderStyles[item.Index];
-            bze.SaveMinimapConfig();
+            hud.minimapBorderStyle = hud.minimapBorderStyles[item.Index];
+            hud.SaveMinimapConfig();
         };
-        // Added before item2's save handler, so bze.minimapBorderPosX is still the old position
+        // Added before item2's save handler, so hud.minimapBorderPosX is still the old position
         // when it is passed to A.
         item2.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
             float value = list[index];
-            SyncListItemIndex(item2, 0f, 1f, value, bze.minimapBorderPosX);
-            SyncListItemIndex(item3, 0f, 1f, value, bze.minimapBorderPosY);
+            SyncListItemIndex(item2, 0f, 1f, value, hud.minimapBorderPosX);
+            SyncListItemIndex(item3, 0f, 1f, value, hud.minimapBorderPosY);
             // Width and height use 0.1 to 0.5 bounds, matching how item4 and item5 were built.
-            SyncListItemIndex(item4, 0.1f, 0.5f, value, bze.minimapBorderWidth);
-            SyncListItemIndex(item5, 0.1f, 0.5f, value, bze.minimapBorderHeight);
+            SyncListItemIndex(item4, 0.1f, 0.5f, value, hud.minimapBorderWidth);
+            SyncListItemIndex(item5, 0.1f, 0.5f, value, hud.minimapBorderHeight);
         };
         item2.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
             // The entries were boxed from float, so the cast succeeds. A list of another numeric
             // type would throw here.
-            bze.minimapBorderPosX = (float)item2.Items[item2.Index];
-            bze.SaveMinimapConfig();
+            hud.minimapBorderPosX = (float)item2.Items[item2.Index];
+            hud.SaveMinimapConfig();
         };
         item3.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.minimapBorderPosY = (float)item3.Items[item3.Index];
-            bze.SaveMinimapConfig();
+            hud.minimapBorderPosY = (float)item3.Items[item3.Index];
+            hud.SaveMinimapConfig();
         };
         item4.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.minimapBorderWidth = (float)item4.Items[item4.Index];
-            bze.SaveMinimapConfig();
+            hud.minimapBorderWidth = (float)item4.Items[item4.Index];
+            hud.SaveMinimapConfig();
         };
         item5.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.minimapBorderHeight = (float)item5.Items[item5.Index];
-            bze.SaveMinimapConfig();
+            hud.minimapBorderHeight = (float)item5.Items[item5.Index];
+            hud.SaveMinimapConfig();
         };
-        AF._minimapBorderMenu.AddItem(visibleCheckbox);
-        AF._minimapBorderMenu.AddItem(item);
-        AF._minimapBorderMenu.AddItem(item2);
-        AF._minimapBorderMenu.AddItem(item3);
-        AF._minimapBorderMenu.AddItem(item4);
-        AF._minimapBorderMenu.AddItem(item5);
+        SubMenus._minimapBorderMenu.AddItem(visibleCheckbox);
+        SubMenus._minimapBorderMenu.AddItem(item);
+        SubMenus._minimapBorderMenu.AddItem(item2);
+        SubMenus._minimapBorderMenu.AddItem(item3);
+        SubMenus._minimapBorderMenu.AddItem(item4);
+        SubMenus._minimapBorderMenu.AddItem(item5);
     }
 
     /// <summary>
     /// For each icon group, builds a visibility checkbox plus X and Y position items. Each group's
     /// submenu is then filled with its checkbox, X and Y, in that order.
     /// </summary>
-    public void AK()
+    public void FillIconMenus()
     {
-        // These actions read the AF checkbox fields when they run, not when they are created.
+        // These actions read the SubMenus checkbox fields when they run, not when they are created.
         // Defining them before the checkboxes are assigned below is therefore fine, but they must
         // not be called before those assignments.
         Action<bool> setHealthIconsVisible = delegate (bool visible)
         {
-            // The checkbox, the bze flag and the saved config are all set from the one value, so
+            // The checkbox, the hud flag and the saved config are all set from the one value, so
             // the three stay in agreement.
-            AF._healthIconsVisibleCheckbox.Checked = visible;
-            bze.isHealthIconVisible = visible;
-            bze.SaveConfig();
+            SubMenus._healthIconsVisibleCheckbox.Checked = visible;
+            hud.isHealthIconVisible = visible;
+            hud.SaveConfig();
         };
         Action<bool> setArmourIconsVisible = delegate (bool visible)
         {
-            AF._armourIconsVisibleCheckbox.Checked = visible;
-            bze.isArmourIconVisible = visible;
-            bze.SaveConfig();
+            SubMenus._armourIconsVisibleCheckbox.Checked = visible;
+            hud.isArmourIconVisible = visible;
+            hud.SaveConfig();
         };
         Action<bool> setHungerIconsVisible = delegate (bool visible)
         {
-            AF._hungerIconsVisibleCheckbox.Checked = visible;
-            bze.isHungerIconVisible = visible;
-            bze.SaveConfig();
+            SubMenus._hungerIconsVisibleCheckbox.Checked = visible;
+            hud.isHungerIconVisible = visible;
+            hud.SaveConfig();
         };
         Action<bool> setThirstIconsVisible = delegate (bool visible)
         {
-            AF._thirstIconsVisibleCheckbox.Checked = visible;
-            bze.isThirstIconVisible = visible;
-            bze.SaveConfig();
+            SubMenus._thirstIconsVisibleCheckbox.Checked = visible;
+            hud.isThirstIconVisible = visible;
+            hud.SaveConfig();
         };
         Action<bool> setRunningIconsVisible = delegate (bool visible)
         {
-            AF._runningIconsVisibleCheckbox.Checked = visible;
-            bze.isRunningIconVisible = visible;
-            bze.SaveConfig();
+            SubMenus._runningIconsVisibleCheckbox.Checked = visible;
+            hud.isRunningIconVisible = visible;
+            hud.SaveConfig();
         };
         Action<bool> setLungIconsVisible = delegate (bool visible)
         {
-            AF._lungIconsVisibleCheckbox.Checked = visible;
-            bze.isLungIconVisible = visible;
-            bze.SaveConfig();
+            SubMenus._lungIconsVisibleCheckbox.Checked = visible;
+            hud.isLungIconVisible = visible;
+            hud.SaveConfig();
         };
         Action<bool> setStressIconsVisible = delegate (bool visible)
         {
-            AF._stressIconsVisibleCheckbox.Checked = visible;
-            bze.isStressIconVisible = visible;
-            bze.SaveConfig();
+            SubMenus._stressIconsVisibleCheckbox.Checked = visible;
+            hud.isStressIconVisible = visible;
+            hud.SaveConfig();
         };
         Action<bool> setFuelIconsVisible = delegate (bool visible)
         {
-            AF._fuelIconsVisibleCheckbox.Checked = visible;
-            bze.isFuelIconVisible = visible;
-            bze.SaveConfig();
+            SubMenus._fuelIconsVisibleCheckbox.Checked = visible;
+            hud.isFuelIconVisible = visible;
+            hud.SaveConfig();
         };
         Action<bool> setBatteryIconsVisible = delegate (bool visible)
         {
-            AF._batteryIconsVisibleCheckbox.Checked = visible;
-            bze.isBatteryIconVisible = visible;
-            bze.SaveConfig();
+            SubMenus._batteryIconsVisibleCheckbox.Checked = visible;
+            hud.isBatteryIconVisible = visible;
+            hud.SaveConfig();
         };
         Action<bool> setSeatBeltIconsVisible = delegate (bool visible)
         {
-            AF._seatBeltIconsVisibleCheckbox.Checked = visible;
-            bze.isSeatBeltIconVisible = visible;
-            bze.SaveConfig();
+            SubMenus._seatBeltIconsVisibleCheckbox.Checked = visible;
+            hud.isSeatBeltIconVisible = visible;
+            hud.SaveConfig();
         };
         Action<bool> setEngineIconsVisible = delegate (bool visible)
         {
-            AF._engineIconsVisibleCheckbox.Checked = visible;
-            bze.isEngineIconVisible = visible;
-            bze.SaveConfig();
+            SubMenus._engineIconsVisibleCheckbox.Checked = visible;
+            hud.isEngineIconVisible = visible;
+            hud.SaveConfig();
         };
         Action<bool> setBodyHealthBarsVisible = delegate (bool visible)
         {
-            AF._bodyHealthBarsVisibleCheckbox.Checked = visible;
-            bze.isBodyHealthIconVisible = visible;
-            bze.SaveConfig();
+            SubMenus._bodyHealthBarsVisibleCheckbox.Checked = visible;
+            hud.isBodyHealthIconVisible = visible;
+            hud.SaveConfig();
         };
         Action<bool> setLightIconsVisible = delegate (bool visible)
         {
-            AF._lightIconsVisibleCheckbox.Checked = visible;
-            bze.isLightIconVisible = visible;
-            bze.SaveConfig();
+            SubMenus._lightIconsVisibleCheckbox.Checked = visible;
+            hud.isLightIconVisible = visible;
+            hud.SaveConfig();
         };
         Action<bool> setMainIconsVisible = delegate (bool visible)
         {
-            AF._mainIconsVisibleCheckbox.Checked = visible;
-            bze.isMainIconVisible = visible;
-            bze.SaveConfig();
+            SubMenus._mainIconsVisibleCheckbox.Checked = visible;
+            hud.isMainIconVisible = visible;
+            hud.SaveConfig();
         };
         // Each checkbox starts from its saved flag. These fields are reassigned every time this
         // method runs, and the actions above always act on whichever checkbox the field holds at
         // that moment.
-        AF._healthIconsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", bze.isHealthIconVisible, "Toggle the visibility of health icons");
-        AF._armourIconsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", bze.isArmourIconVisible, "Toggle the visibility of armour icons");
-        AF._hungerIconsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", bze.isHungerIconVisible, "Toggle the visibility of hunger icons");
-        AF._thirstIconsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", bze.isThirstIconVisible, "Toggle the visibility of thirst icons");
-        AF._runningIconsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", bze.isRunningIconVisible, "Toggle the visibility of running icons");
-        AF._lungIconsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", bze.isLungIconVisible, "Toggle the visibility of lung icons");
-        AF._stressIconsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", bze.isStressIconVisible, "Toggle the visibility of stress icons");
-        AF._fuelIconsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", bze.isFuelIconVisible, "Toggle the visibility of fuel icons");
-        AF._batteryIconsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", bze.isBatteryIconVisible, "Toggle the visibility of battery icons");
-        AF._seatBeltIconsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", bze.isSeatBeltIconVisible, "Toggle the visibility of seat belt icons");
-        AF._engineIconsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", bze.isEngineIconVisible, "Toggle the visibility of engine icons");
-        AF._bodyHealthBarsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", bze.isBodyHealthIconVisible, "Toggle the visibility of body health bars");
-        AF._lightIconsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", bze.isLightIconVisible, "Toggle the visibility of light icons");
-        AF._mainIconsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", bze.isMainIconVisible, "Toggle the visibility of main icons");
+        SubMenus._healthIconsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", hud.isHealthIconVisible, "Toggle the visibility of health icons");
+        SubMenus._armourIconsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", hud.isArmourIconVisible, "Toggle the visibility of armour icons");
+        SubMenus._hungerIconsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", hud.isHungerIconVisible, "Toggle the visibility of hunger icons");
+        SubMenus._thirstIconsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", hud.isThirstIconVisible, "Toggle the visibility of thirst icons");
+        SubMenus._runningIconsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", hud.isRunningIconVisible, "Toggle the visibility of running icons");
+        SubMenus._lungIconsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", hud.isLungIconVisible, "Toggle the visibility of lung icons");
+        SubMenus._stressIconsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", hud.isStressIconVisible, "Toggle the visibility of stress icons");
+        SubMenus._fuelIconsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", hud.isFuelIconVisible, "Toggle the visibility of fuel icons");
+        SubMenus._batteryIconsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", hud.isBatteryIconVisible, "Toggle the visibility of battery icons");
+        SubMenus._seatBeltIconsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", hud.isSeatBeltIconVisible, "Toggle the visibility of seat belt icons");
+        SubMenus._engineIconsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", hud.isEngineIconVisible, "Toggle the visibility of engine icons");
+        SubMenus._bodyHealthBarsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", hud.isBodyHealthIconVisible, "Toggle the visibility of body health bars");
+        SubMenus._lightIconsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", hud.isLightIconVisible, "Toggle the visibility of light icons");
+        SubMenus._mainIconsVisibleCheckbox = new NativeUI.UIMenuCheckboxItem("Visible", hud.isMainIconVisible, "Toggle the visibility of main icons");
         // The handlers forward to the actions, so each group's update-and-save steps live in one
         // place.
-        AF._healthIconsVisibleCheckbox.CheckboxEvent += delegate (NativeUI.UIMenuCheckboxItem sender, bool e)
+        SubMenus._healthIconsVisibleCheckbox.CheckboxEvent += delegate (NativeUI.UIMenuCheckboxItem sender, bool e)
         {
             setHealthIconsVisible(e);
         };
-        AF._armourIconsVisibleCheckbox.CheckboxEvent += delegate (NativeUI.UIMenuCheckboxItem sender, bool e)
+        SubMenus._armourIconsVisibleCheckbox.CheckboxEvent += delegate (NativeUI.UIMenuCheckboxItem sender, bool e)
         {
             setArmourIconsVisible(e);
         };
-        AF._hungerIconsVisibleCheckbox.CheckboxEvent += delegate (NativeUI.UIMenuCheckboxItem sender, bool e)
+        SubMenus._hungerIconsVisibleCheckbox.CheckboxEvent += delegate (NativeUI.UIMenuCheckboxItem sender, bool e)
         {
             setHungerIconsVisible(e);
         };
-        AF._thirstIconsVisibleCheckbox.CheckboxEvent += delegate (NativeUI.UIMenuCheckboxItem sender, bool e)
+        SubMenus._thirstIconsVisibleCheckbox.CheckboxEvent += delegate (NativeUI.UIMenuCheckboxItem sender, bool e)
         {
             setThirstIconsVisible(e);
         };
-        AF._runningIconsVisibleCheckbox.CheckboxEvent += delegate (NativeUI.UIMenuCheckboxItem sender, bool e)
+        SubMenus._runningIconsVisibleCheckbox.CheckboxEvent += delegate (NativeUI.UIMenuCheckboxItem sender, bool e)
         {
             setRunningIconsVisible(e);
         };
-        AF._lungIconsVisibleCheckbox.CheckboxEvent += delegate (NativeUI.UIMenuCheckboxItem sender, bool e)
+        SubMenus._lungIconsVisibleCheckbox.CheckboxEvent += delegate (NativeUI.UIMenuCheckboxItem sender, bool e)
         {
             setLungIconsVisible(e);
         };
-        AF._stressIconsVisibleCheckbox.CheckboxEvent += delegate (NativeUI.UIMenuCheckboxItem sender, bool e)
+        SubMenus._stressIconsVisibleCheckbox.CheckboxEvent += delegate (NativeUI.UIMenuCheckboxItem sender, bool e)
         {
             setStressIconsVisible(e);
         };
-        AF._fuelIconsVisibleCheckbox.CheckboxEvent += delegate (NativeUI.UIMenuCheckboxItem sender, bool e)
+        SubMenus._fuelIconsVisibleCheckbox.CheckboxEvent += delegate (NativeUI.UIMenuCheckboxItem sender, bool e)
         {
             setFuelIconsVisible(e);
         };
-        AF._batteryIconsVisibleCheckbox.CheckboxEvent += delegate (NativeUI.UIMenuCheckboxItem sender, bool e)
+        SubMenus._batteryIconsVisibleCheckbox.CheckboxEvent += delegate (NativeUI.UIMenuCheckboxItem sender, bool e)
         {
             setBatteryIconsVisible(e);
         };
-        AF._seatBeltIconsVisibleCheckbox.CheckboxEvent += delegate (NativeUI.UIMenuCheckboxItem sender, bool e)
+        SubMenus._seatBeltIconsVisibleCheckbox.CheckboxEvent += delegate (NativeUI.UIMenuCheckboxItem sender, bool e)
         {
             setSeatBeltIconsVisible(e);
         };
-        AF._engineIconsVisibleCheckbox.CheckboxEvent += delegate (NativeUI.UIMenuCheckboxItem sender, bool e)
+        SubMenus._engineIconsVisibleCheckbox.CheckboxEvent += delegate (NativeUI.UIMenuCheckboxItem sender, bool e)
         {
             setEngineIconsVisible(e);
         };
-        AF._bodyHealthBarsVisibleCheckbox.CheckboxEvent += delegate (NativeUI.UIMenuCheckboxItem sender, bool e)
+        SubMenus._bodyHealthBarsVisibleCheckbox.CheckboxEvent += delegate (NativeUI.UIMenuCheckboxItem sender, bool e)
         {
             setBodyHealthBarsVisible(e);
         };
-        AF._lightIconsVisibleCheckbox.CheckboxEvent += delegate (NativeUI.UIMenuCheckboxItem sender, bool e)
+        SubMenus._lightIconsVisibleCheckbox.CheckboxEvent += delegate (NativeUI.UIMenuCheckboxItem sender, bool e)
         {
             setLightIconsVisible(e);
         };
-        AF._mainIconsVisibleCheckbox.CheckboxEvent += delegate (NativeUI.UIMenuCheckboxItem sender, bool e)
+        SubMenus._mainIconsVisibleCheckbox.CheckboxEvent += delegate (NativeUI.UIMenuCheckboxItem sender, bool e)
         {
             setMainIconsVisible(e);
         };
         // The position items come in pairs by group: each odd-numbered item is X and the next one
         // is Y, in the same group order as the checkboxes.
-        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("X Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.healthIconPosX));
-        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("Y Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.healthIconPosY));
-        NativeUI.UIMenuListItem item3 = new NativeUI.UIMenuListItem("X Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.armourIconPosX));
-        NativeUI.UIMenuListItem item4 = new NativeUI.UIMenuListItem("Y Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.armourIconPosY));
-        NativeUI.UIMenuListItem item5 = new NativeUI.UIMenuListItem("X Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.hungerIconPosX));
-        NativeUI.UIMenuListItem item6 = new NativeUI.UIMenuListItem("Y Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.hungerIconPosY));
-        NativeUI.UIMenuListItem item7 = new NativeUI.UIMenuListItem("X Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.thirstIconPosX));
-        NativeUI.UIMenuListItem item8 = new NativeUI.UIMenuListItem("Y Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.thirstIconPosY));
-        NativeUI.UIMenuListItem item9 = new NativeUI.UIMenuListItem("X Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.runningIconPosX));
-        NativeUI.UIMenuListItem item10 = new NativeUI.UIMenuListItem("Y Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.runningIconPosY));
-        NativeUI.UIMenuListItem item11 = new NativeUI.UIMenuListItem("X Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.lungIconPosX));
-        NativeUI.UIMenuListItem item12 = new NativeUI.UIMenuListItem("Y Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.lungIconPosY));
-        NativeUI.UIMenuListItem item13 = new NativeUI.UIMenuListItem("X Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.stressIconPosX));
-        NativeUI.UIMenuListItem item14 = new NativeUI.UIMenuListItem("Y Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.stressIconPosY));
-        NativeUI.UIMenuListItem item15 = new NativeUI.UIMenuListItem("X Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.fuelIconPosX));
-        NativeUI.UIMenuListItem item16 = new NativeUI.UIMenuListItem("Y Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.fuelIconPosY));
-        NativeUI.UIMenuListItem item17 = new NativeUI.UIMenuListItem("X Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.batteryIconPosX));
-        NativeUI.UIMenuListItem item18 = new NativeUI.UIMenuListItem("Y Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.batteryIconPosY));
-        NativeUI.UIMenuListItem item19 = new NativeUI.UIMenuListItem("X Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.seatBeltIconPosX));
-        NativeUI.UIMenuListItem item20 = new NativeUI.UIMenuListItem("Y Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.seatBeltIconPosY));
-        NativeUI.UIMenuListItem item21 = new NativeUI.UIMenuListItem("X Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.engineIconPosX));
-        NativeUI.UIMenuListItem item22 = new NativeUI.UIMenuListItem("Y Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.engineIconPosY));
-        NativeUI.UIMenuListItem item23 = new NativeUI.UIMenuListItem("X Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.bodyhealthIconPosX));
-        NativeUI.UIMenuListItem item24 = new NativeUI.UIMenuListItem("Y Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.bodyhealthIconPosY));
-        NativeUI.UIMenuListItem item25 = new NativeUI.UIMenuListItem("X Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.lightIconPosX));
-        NativeUI.UIMenuListItem item26 = new NativeUI.UIMenuListItem("Y Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.lightIconPosY));
-        NativeUI.UIMenuListItem item27 = new NativeUI.UIMenuListItem("X Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.mainIconPosX));
-        NativeUI.UIMenuListItem item28 = new NativeUI.UIMenuListItem("Y Position", AE(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0f, 1f), bze.mainIconPosY));
-        // These handlers only set the bze field. None of them calls SaveConfig.
+        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("X Position", EvenlySpacedValues(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0f, 1f), hud.healthIconPosX));
+        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("Y Position", EvenlySpacedValues(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0f, 1f), hud.healthIconPosY));
+        NativeUI.UIMenuListItem item3 = new NativeUI.UIMenuListItem("X Position", EvenlySpacedValues(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0f, 1f), hud.armourIconPosX));
+        NativeUI.UIMenuListItem item4 = new NativeUI.UIMenuListItem("Y Position", EvenlySpacedValues(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0f, 1f), hud.armourIconPosY));
+        NativeUI.UIMenuListItem item5 = new NativeUI.UIMenuListItem("X Position", EvenlySpacedValues(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0f, 1f), hud.hungerIconPosX));
+        NativeUI.UIMenuListItem item6 = new NativeUI.UIMenuListItem("Y Position", EvenlySpacedValues(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0f, 1f), hud.hungerIconPosY));
+        NativeUI.UIMenuListItem item7 = new NativeUI.UIMenuListItem("X Position", EvenlySpacedValues(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0f, 1f), hud.thirstIconPosX));
+        NativeUI.UIMenuListItem item8 = new NativeUI.UIMenuListItem("Y Position", EvenlySpacedValues(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0f, 1f), hud.thirstIconPosY));
+        NativeUI.UIMenuListItem item9 = new NativeUI.UIMenuListItem("X Position", EvenlySpacedValues(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0f, 1f), hud.runningIconPosX));
+        NativeUI.UIMenuListItem item10 = new NativeUI.UIMenuListItem("Y Position", EvenlySpacedValues(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0f, 1f), hud.runningIconPosY));
+        NativeUI.UIMenuListItem item11 = new NativeUI.UIMenuListItem("X Position", EvenlySpacedValues(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0f, 1f), hud.lungIconPosX));
+        NativeUI.UIMenuListItem item12 = new NativeUI.UIMenuListItem("Y Position", EvenlySpacedValues(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0f, 1f), hud.lungIconPosY));
+        NativeUI.UIMenuListItem item13 = new NativeUI.UIMenuListItem("X Position", EvenlySpacedValues(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0f, 1f), hud.stressIconPosX));
+        NativeUI.UIMenuListItem item14 = new NativeUI.UIMenuListItem("Y Position", EvenlySpacedValues(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0f, 1f), hud.stressIconPosY));
+        NativeUI.UIMenuListItem item15 = new NativeUI.UIMenuListItem("X Position", EvenlySpacedValues(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0f, 1f), hud.fuelIconPosX));
+        NativeUI.UIMenuListItem item16 = new NativeUI.UIMenuListItem("Y Position", EvenlySpacedValues(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0f, 1f), hud.fuelIconPosY));
+        NativeUI.UIMenuListItem item17 = new NativeUI.UIMenuListItem("X Position", EvenlySpacedValues(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0f, 1f), hud.batteryIconPosX));
+        NativeUI.UIMenuListItem item18 = new NativeUI.UIMenuListItem("Y Position", EvenlySpacedValues(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0f, 1f), hud.batteryIconPosY));
+        NativeUI.UIMenuListItem item19 = new NativeUI.UIMenuListItem("X Position", EvenlySpacedValues(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0f, 1f), hud.seatBeltIconPosX));
+        NativeUI.UIMenuListItem item20 = new NativeUI.UIMenuListItem("Y Position", EvenlySpacedValues(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0f, 1f), hud.seatBeltIconPosY));
+        NativeUI.UIMenuListItem item21 = new NativeUI.UIMenuListItem("X Position", EvenlySpacedValues(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0f, 1f), hud.engineIconPosX));
+        NativeUI.UIMenuListItem item22 = new NativeUI.UIMenuListItem("Y Position", EvenlySpacedValues(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0f, 1f), hud.engineIconPosY));
+        NativeUI.UIMenuListItem item23 = new NativeUI.UIMenuListItem("X Position", EvenlySpacedValues(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0f, 1f), hud.bodyhealthIconPosX));
+        NativeUI.UIMenuListItem item24 = new NativeUI.UIMenuListItem("Y Position", EvenlySpacedValues(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0f, 1f), hud.bodyhealthIconPosY));
+        NativeUI.UIMenuListItem item25 = new NativeUI.UIMenuListItem("X Position", EvenlySpacedValues(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0f, 1f), hud.lightIconPosX));
+        NativeUI.UIMenuListItem item26 = new NativeUI.UIMenuListItem("Y Position", EvenlySpacedValues(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0f, 1f), hud.lightIconPosY));
+        NativeUI.UIMenuListItem item27 = new NativeUI.UIMenuListItem("X Position", EvenlySpacedValues(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0f, 1f), hud.mainIconPosX));
+        NativeUI.UIMenuListItem item28 = new NativeUI.UIMenuListItem("Y Position", EvenlySpacedValues(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0f, 1f), hud.mainIconPosY));
+        // These handlers only set the hud field. None of them calls SaveConfig.
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
             // The unboxing cast depends on the entries having been boxed from float.
-            bze.healthIconPosX = (float)item.Items[item.Index];
+            hud.healthIconPosX = (float)item.Items[item.Index];
         };
         item2.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.healthIconPosY = (float)item2.Items[item2.Index];
+            hud.healthIconPosY = (float)item2.Items[item2.Index];
         };
         item3.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.armourIconPosX = (float)item3.Items[item3.Index];
+            hud.armourIconPosX = (float)item3.Items[item3.Index];
         };
         item4.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.armourIconPosY = (float)item4.Items[item4.Index];
+            hud.armourIconPosY = (float)item4.Items[item4.Index];
         };
         item5.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.hungerIconPosX = (float)item5.Items[item5.Index];
+            hud.hungerIconPosX = (float)item5.Items[item5.Index];
         };
         item6.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.hungerIconPosY = (float)item6.Items[item6.Index];
+            hud.hungerIconPosY = (float)item6.Items[item6.Index];
         };
         item7.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.thirstIconPosX = (float)item7.Items[item7.Index];
+            hud.thirstIconPosX = (float)item7.Items[item7.Index];
         };
         item8.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.thirstIconPosY = (float)item8.Items[item8.Index];
+            hud.thirstIconPosY = (float)item8.Items[item8.Index];
         };
         item9.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.runningIconPosX = (float)item9.Items[item9.Index];
+            hud.runningIconPosX = (float)item9.Items[item9.Index];
         };
         item10.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.runningIconPosY = (float)item10.Items[item10.Index];
+            hud.runningIconPosY = (float)item10.Items[item10.Index];
         };
         item11.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.lungIconPosX = (float)item11.Items[item11.Index];
+            hud.lungIconPosX = (float)item11.Items[item11.Index];
         };
         item12.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.lungIconPosY = (float)item12.Items[item12.Index];
+            hud.lungIconPosY = (float)item12.Items[item12.Index];
         };
         item13.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.stressIconPosX = (float)item13.Items[item13.Index];
+            hud.stressIconPosX = (float)item13.Items[item13.Index];
         };
         item14.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.stressIconPosY = (float)item14.Items[item14.Index];
+            hud.stressIconPosY = (float)item14.Items[item14.Index];
         };
         item15.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.fuelIconPosX = (float)item15.Items[item15.Index];
+            hud.fuelIconPosX = (float)item15.Items[item15.Index];
         };
         item16.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.fuelIconPosY = (float)item16.Items[item16.Index];
+            hud.fuelIconPosY = (float)item16.Items[item16.Index];
         };
         item17.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.batteryIconPosX = (float)item17.Items[item17.Index];
+            hud.batteryIconPosX = (float)item17.Items[item17.Index];
         };
         item18.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.batteryIconPosY = (float)item18.Items[item18.Index];
+            hud.batteryIconPosY = (float)item18.Items[item18.Index];
         };
         item19.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.seatBeltIconPosX = (float)item19.Items[item19.Index];
+            hud.seatBeltIconPosX = (float)item19.Items[item19.Index];
         };
         item20.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.seatBeltIconPosY = (float)item20.Items[item20.Index];
+            hud.seatBeltIconPosY = (float)item20.Items[item20.Index];
         };
         item21.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.engineIconPosX = (float)item21.Items[item21.Index];
+            hud.engineIconPosX = (float)item21.Items[item21.Index];
         };
         item22.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.engineIconPosY = (float)item22.Items[item22.Index];
+            hud.engineIconPosY = (float)item22.Items[item22.Index];
         };
         item23.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.bodyhealthIconPosX = (float)item23.Items[item23.Index];
+            hud.bodyhealthIconPosX = (float)item23.Items[item23.Index];
         };
         item24.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.bodyhealthIconPosY = (float)item24.Items[item24.Index];
+            hud.bodyhealthIconPosY = (float)item24.Items[item24.Index];
         };
         item25.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.lightIconPosX = (float)item25.Items[item25.Index];
+            hud.lightIconPosX = (float)item25.Items[item25.Index];
         };
         item26.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.lightIconPosY = (float)item26.Items[item26.Index];
+            hud.lightIconPosY = (float)item26.Items[item26.Index];
         };
         item27.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.mainIconPosX = (float)item27.Items[item27.Index];
+            hud.mainIconPosX = (float)item27.Items[item27.Index];
         };
         item28.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.mainIconPosY = (float)item28.Items[item28.Index];
+            hud.mainIconPosY = (float)item28.Items[item28.Index];
         };
         // Each submenu receives its checkbox before its position items. That order needs the
         // checkbox fields to have been assigned above.
-        AF._healthIconsMenu.AddItem(AF._healthIconsVisibleCheckbox);
-        AF._healthIconsMenu.AddItem(item);
-        AF._healthIconsMenu.AddItem(item2);
-        AF._armourIconsMenu.AddItem(AF._armourIconsVisibleCheckbox);
-        AF._armourIconsMenu.AddItem(item3);
-        AF._armourIconsMenu.AddItem(item4);
-        AF._hungerIconsMenu.AddItem(AF._hungerIconsVisibleCheckbox);
-        AF._hungerIconsMenu.AddItem(item5);
-        AF._hungerIconsMenu.AddItem(item6);
-        AF._thirstIconsMenu.AddItem(AF._thirstIconsVisibleCheckbox);
-        AF._thirstIconsMenu.AddItem(item7);
-        AF._thirstIconsMenu.AddItem(item8);
-        AF._runningIconsMenu.AddItem(AF._runningIconsVisibleCheckbox);
-        AF._runningIconsMenu.AddItem(item9);
-        AF._runningIconsMenu.AddItem(item10);
-        AF._lungIconsMenu.AddItem(AF._lungIconsVisibleCheckbox);
-        AF._lungIconsMenu.AddItem(item11);
-        AF._lungIconsMenu.AddItem(item12);
-        AF._stressIconsMenu.AddItem(AF._stressIconsVisibleCheckbox);
-        AF._stressIconsMenu.AddItem(item13);
-        AF._stressIconsMenu.AddItem(item14);
-        AF._fuelIconsMenu.AddItem(AF._fuelIconsVisibleCheckbox);
-        AF._fuelIconsMenu.AddItem(item15);
-        AF._fuelIconsMenu.AddItem(item16);
-        AF._batteryIconsMenu.AddItem(AF._batteryIconsVisibleCheckbox);
-        AF._batteryIconsMenu.AddItem(item17);
-        AF._batteryIconsMenu.AddItem(item18);
-        AF._seatBeltIconsMenu.AddItem(AF._seatBeltIconsVisibleCheckbox);
-        AF._seatBeltIconsMenu.AddItem(item19);
-        AF._seatBeltIconsMenu.AddItem(item20);
-        AF._engineIconsMenu.AddItem(AF._engineIconsVisibleCheckbox);
-        AF._engineIconsMenu.AddItem(item21);
-        AF._engineIconsMenu.AddItem(item22);
-        AF._bodyHealthBarsMenu.AddItem(AF._bodyHealthBarsVisibleCheckbox);
-        AF._bodyHealthBarsMenu.AddItem(item23);
-        AF._bodyHealthBarsMenu.AddItem(item24);
-        AF._lightIconsMenu.AddItem(AF._lightIconsVisibleCheckbox);
-        AF._lightIconsMenu.AddItem(item25);
-        AF._lightIconsMenu.AddItem(item26);
-        AF._mainIconsMenu.AddItem(AF._mainIconsVisibleCheckbox);
-        AF._mainIconsMenu.AddItem(item27);
-        AF._mainIconsMenu.AddItem(item28);
+        SubMenus._healthIconsMenu.AddItem(SubMenus._healthIconsVisibleCheckbox);
+        SubMenus._healthIconsMenu.AddItem(item);
+        SubMenus._healthIconsMenu.AddItem(item2);
+        SubMenus._armourIconsMenu.AddItem(SubMenus._armourIconsVisibleCheckbox);
+        SubMenus._armourIconsMenu.AddItem(item3);
+        SubMenus._armourIconsMenu.AddItem(item4);
+        SubMenus._hungerIconsMenu.AddItem(SubMenus._hungerIconsVisibleCheckbox);
+        SubMenus._hungerIconsMenu.AddItem(item5);
+        SubMenus._hungerIconsMenu.AddItem(item6);
+        SubMenus._thirstIconsMenu.AddItem(SubMenus._thirstIconsVisibleCheckbox);
+        SubMenus._thirstIconsMenu.AddItem(item7);
+        SubMenus._thirstIconsMenu.AddItem(item8);
+        SubMenus._runningIconsMenu.AddItem(SubMenus._runningIconsVisibleCheckbox);
+        SubMenus._runningIconsMenu.AddItem(item9);
+        SubMenus._runningIconsMenu.AddItem(item10);
+        SubMenus._lungIconsMenu.AddItem(SubMenus._lungIconsVisibleCheckbox);
+        SubMenus._lungIconsMenu.AddItem(item11);
+        SubMenus._lungIconsMenu.AddItem(item12);
+        SubMenus._stressIconsMenu.AddItem(SubMenus._stressIconsVisibleCheckbox);
+        SubMenus._stressIconsMenu.AddItem(item13);
+        SubMenus._stressIconsMenu.AddItem(item14);
+        SubMenus._fuelIconsMenu.AddItem(SubMenus._fuelIconsVisibleCheckbox);
+        SubMenus._fuelIconsMenu.AddItem(item15);
+        SubMenus._fuelIconsMenu.AddItem(item16);
+        SubMenus._batteryIconsMenu.AddItem(SubMenus._batteryIconsVisibleCheckbox);
+        SubMenus._batteryIconsMenu.AddItem(item17);
+        SubMenus._batteryIconsMenu.AddItem(item18);
+        SubMenus._seatBeltIconsMenu.AddItem(SubMenus._seatBeltIconsVisibleCheckbox);
+        SubMenus._seatBeltIconsMenu.AddItem(item19);
+        SubMenus._seatBeltIconsMenu.AddItem(item20);
+        SubMenus._engineIconsMenu.AddItem(SubMenus._engineIconsVisibleCheckbox);
+        SubMenus._engineIconsMenu.AddItem(item21);
+        SubMenus._engineIconsMenu.AddItem(item22);
+        SubMenus._bodyHealthBarsMenu.AddItem(SubMenus._bodyHealthBarsVisibleCheckbox);
+        SubMenus._bodyHealthBarsMenu.AddItem(item23);
+        SubMenus._bodyHealthBarsMenu.AddItem(item24);
+        SubMenus._lightIconsMenu.AddItem(SubMenus._lightIconsVisibleCheckbox);
+        SubMenus._lightIconsMenu.AddItem(item25);
+        SubMenus._lightIconsMenu.AddItem(item26);
+        SubMenus._mainIconsMenu.AddItem(SubMenus._mainIconsVisibleCheckbox);
+        SubMenus._mainIconsMenu.AddItem(item27);
+        SubMenus._mainIconsMenu.AddItem(item28);
     }
 
     /// <summary>
     /// Builds the armour bar submenu: two items labelled Width and Height, which write
     /// armourBarPosX and armourBarPosY.
     /// </summary>
-    public void AL()
+    public void FillArmourBarMenu()
     {
-        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Width", AE(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.01f, 1f), bze.armourBarPosX));
-        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("Height", AE(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.01f, 1f), bze.armourBarPosY));
+        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Width", EvenlySpacedValues(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0.01f, 1f), hud.armourBarPosX));
+        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("Height", EvenlySpacedValues(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0.01f, 1f), hud.armourBarPosY));
         // This is the lookup list for the first item's handler, built by stepping 0.01 from 0.01
         // up to 1. Repeated float addition drifts, so each step is rounded to three places; for
         // example, a sum such as 0.0700001 is stored as 0.07. Because of the same drift, the last
@@ -702,32 +702,32 @@ public partial class HudMenuManager
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
             float value = list[index];
-            SyncListItemIndex(item, 0.01f, 1f, value, bze.armourBarPosX);
-            SyncListItemIndex(item2, 0.01f, 1f, value, bze.armourBarPosY);
+            SyncListItemIndex(item, 0.01f, 1f, value, hud.armourBarPosX);
+            SyncListItemIndex(item2, 0.01f, 1f, value, hud.armourBarPosY);
         };
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
             // Boxed floats are required by this cast.
-            bze.armourBarPosX = (float)item.Items[item.Index];
-            bze.SaveConfig();
+            hud.armourBarPosX = (float)item.Items[item.Index];
+            hud.SaveConfig();
         };
         item2.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.armourBarPosY = (float)item2.Items[item2.Index];
-            bze.SaveConfig();
+            hud.armourBarPosY = (float)item2.Items[item2.Index];
+            hud.SaveConfig();
         };
-        AF._armourBarMenu.AddItem(item);
-        AF._armourBarMenu.AddItem(item2);
+        SubMenus._armourBarMenu.AddItem(item);
+        SubMenus._armourBarMenu.AddItem(item2);
     }
 
     /// <summary>
     /// Builds the hunger bar submenu, with the same steps and handler order as the armour bar
     /// submenu.
     /// </summary>
-    public void AM()
+    public void FillHungerBarMenu()
     {
-        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Width", AE(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.01f, 1f), bze.hungerBarPosX));
-        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("Height", AE(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.01f, 1f), bze.hungerBarPosY));
+        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Width", EvenlySpacedValues(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0.01f, 1f), hud.hungerBarPosX));
+        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("Height", EvenlySpacedValues(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0.01f, 1f), hud.hungerBarPosY));
         // Same stepped, rounded list as in the armour bar submenu. It has to line up with item's
         // entries for list[index] to pick the shown value.
         List<float> list = new List<float>();
@@ -737,30 +737,30 @@ public partial class HudMenuManager
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
             float value = list[index];
-            SyncListItemIndex(item, 0.01f, 1f, value, bze.hungerBarPosX);
-            SyncListItemIndex(item2, 0.01f, 1f, value, bze.hungerBarPosY);
+            SyncListItemIndex(item, 0.01f, 1f, value, hud.hungerBarPosX);
+            SyncListItemIndex(item2, 0.01f, 1f, value, hud.hungerBarPosY);
         };
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.hungerBarPosX = (float)item.Items[item.Index];
-            bze.SaveConfig();
+            hud.hungerBarPosX = (float)item.Items[item.Index];
+            hud.SaveConfig();
         };
         item2.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.hungerBarPosY = (float)item2.Items[item2.Index];
-            bze.SaveConfig();
+            hud.hungerBarPosY = (float)item2.Items[item2.Index];
+            hud.SaveConfig();
         };
-        AF._hungerBarMenu.AddItem(item);
-        AF._hungerBarMenu.AddItem(item2);
+        SubMenus._hungerBarMenu.AddItem(item);
+        SubMenus._hungerBarMenu.AddItem(item2);
     }
 
     /// <summary>
     /// Builds the thirst bar submenu, laid out like the armour bar submenu.
     /// </summary>
-    public void AN()
+    public void FillThirstBarMenu()
     {
-        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Width", AE(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.01f, 1f), bze.thirstBarPosX));
-        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("Height", AE(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.01f, 1f), bze.thirstBarPosY));
+        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Width", EvenlySpacedValues(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0.01f, 1f), hud.thirstBarPosX));
+        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("Height", EvenlySpacedValues(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0.01f, 1f), hud.thirstBarPosY));
         // This is the stepped list rounded to three places, read with item's index.
         List<float> list = new List<float>();
         for (float num = 0.01f; num <= 1f; num += 0.01f)
@@ -769,29 +769,29 @@ public partial class HudMenuManager
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
             float value = list[index];
-            SyncListItemIndex(item, 0.01f, 1f, value, bze.thirstBarPosX);
-            SyncListItemIndex(item2, 0.01f, 1f, value, bze.thirstBarPosY);
+            SyncListItemIndex(item, 0.01f, 1f, value, hud.thirstBarPosX);
+            SyncListItemIndex(item2, 0.01f, 1f, value, hud.thirstBarPosY);
         };
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.thirstBarPosX = (float)item.Items[item.Index];
-            bze.SaveConfig();
+            hud.thirstBarPosX = (float)item.Items[item.Index];
+            hud.SaveConfig();
         };
         item2.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.thirstBarPosY = (float)item2.Items[item2.Index];
+            hud.thirstBarPosY = (float)item2.Items[item2.Index];
         };
-        AF._thirstBarMenu.AddItem(item);
-        AF._thirstBarMenu.AddItem(item2);
+        SubMenus._thirstBarMenu.AddItem(item);
+        SubMenus._thirstBarMenu.AddItem(item2);
     }
 
     /// <summary>
     /// Builds the fuel bar submenu, laid out like the armour bar submenu.
     /// </summary>
-    public void AO()
+    public void FillFuelBarMenu()
     {
-        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Width", AE(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.01f, 1f), bze.fuelBarPosX));
-        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("Height", AE(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.01f, 1f), bze.fuelBarPosY));
+        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Width", EvenlySpacedValues(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0.01f, 1f), hud.fuelBarPosX));
+        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("Height", EvenlySpacedValues(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0.01f, 1f), hud.fuelBarPosY));
         // Rounding each step keeps float drift out of the stored values.
         List<float> list = new List<float>();
         for (float num = 0.01f; num <= 1f; num += 0.01f)
@@ -800,30 +800,30 @@ public partial class HudMenuManager
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
             float value = list[index];
-            SyncListItemIndex(item, 0.01f, 1f, value, bze.fuelBarPosX);
-            SyncListItemIndex(item2, 0.01f, 1f, value, bze.fuelBarPosY);
+            SyncListItemIndex(item, 0.01f, 1f, value, hud.fuelBarPosX);
+            SyncListItemIndex(item2, 0.01f, 1f, value, hud.fuelBarPosY);
         };
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.fuelBarPosX = (float)item.Items[item.Index];
-            bze.SaveConfig();
+            hud.fuelBarPosX = (float)item.Items[item.Index];
+            hud.SaveConfig();
         };
         item2.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.fuelBarPosY = (float)item2.Items[item2.Index];
-            bze.SaveConfig();
+            hud.fuelBarPosY = (float)item2.Items[item2.Index];
+            hud.SaveConfig();
         };
-        AF._fuelBarMenu.AddItem(item);
-        AF._fuelBarMenu.AddItem(item2);
+        SubMenus._fuelBarMenu.AddItem(item);
+        SubMenus._fuelBarMenu.AddItem(item2);
     }
 
     /// <summary>
     /// Builds the battery bar submenu, laid out like the armour bar submenu.
     /// </summary>
-    public void AP()
+    public void FillBatteryBarMenu()
     {
-        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Width", AE(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.01f, 1f), bze.batteryBarPosX));
-        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("Height", AE(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.01f, 1f), bze.batteryBarPosY));
+        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Width", EvenlySpacedValues(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0.01f, 1f), hud.batteryBarPosX));
+        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("Height", EvenlySpacedValues(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0.01f, 1f), hud.batteryBarPosY));
         // This list is indexed with item's index, so its length and order must track item's
         // entries.
         List<float> list = new List<float>();
@@ -833,30 +833,30 @@ public partial class HudMenuManager
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
             float value = list[index];
-            SyncListItemIndex(item, 0.01f, 1f, value, bze.batteryBarPosX);
-            SyncListItemIndex(item2, 0.01f, 1f, value, bze.batteryBarPosY);
+            SyncListItemIndex(item, 0.01f, 1f, value, hud.batteryBarPosX);
+            SyncListItemIndex(item2, 0.01f, 1f, value, hud.batteryBarPosY);
         };
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.batteryBarPosX = (float)item.Items[item.Index];
-            bze.SaveConfig();
+            hud.batteryBarPosX = (float)item.Items[item.Index];
+            hud.SaveConfig();
         };
         item2.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.batteryBarPosY = (float)item2.Items[item2.Index];
-            bze.SaveConfig();
+            hud.batteryBarPosY = (float)item2.Items[item2.Index];
+            hud.SaveConfig();
         };
-        AF._batteryBarMenu.AddItem(item);
-        AF._batteryBarMenu.AddItem(item2);
+        SubMenus._batteryBarMenu.AddItem(item);
+        SubMenus._batteryBarMenu.AddItem(item2);
     }
 
     /// <summary>
     /// Builds the seat-belt bar submenu, laid out like the armour bar submenu.
     /// </summary>
-    public void AQ()
+    public void FillSeatBeltBarMenu()
     {
-        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Width", AE(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.01f, 1f), bze.seatBeltBarPosX));
-        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("Height", AE(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.01f, 1f), bze.seatBeltBarPosY));
+        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Width", EvenlySpacedValues(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0.01f, 1f), hud.seatBeltBarPosX));
+        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("Height", EvenlySpacedValues(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0.01f, 1f), hud.seatBeltBarPosY));
         // The stepped values are rounded to three places to strip accumulated float error.
         List<float> list = new List<float>();
         for (float num = 0.01f; num <= 1f; num += 0.01f)
@@ -866,30 +866,30 @@ public partial class HudMenuManager
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
             float value = list[index];
-            SyncListItemIndex(item, 0.01f, 1f, value, bze.seatBeltBarPosX);
-            SyncListItemIndex(item2, 0.01f, 1f, value, bze.seatBeltBarPosY);
+            SyncListItemIndex(item, 0.01f, 1f, value, hud.seatBeltBarPosX);
+            SyncListItemIndex(item2, 0.01f, 1f, value, hud.seatBeltBarPosY);
         };
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.seatBeltBarPosX = (float)item.Items[item.Index];
-            bze.SaveConfig();
+            hud.seatBeltBarPosX = (float)item.Items[item.Index];
+            hud.SaveConfig();
         };
         item2.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.seatBeltBarPosY = (float)item2.Items[item2.Index];
-            bze.SaveConfig();
+            hud.seatBeltBarPosY = (float)item2.Items[item2.Index];
+            hud.SaveConfig();
         };
-        AF._seatBeltBarMenu.AddItem(item);
-        AF._seatBeltBarMenu.AddItem(item2);
+        SubMenus._seatBeltBarMenu.AddItem(item);
+        SubMenus._seatBeltBarMenu.AddItem(item2);
     }
 
     /// <summary>
     /// Builds the engine bar submenu, laid out like the armour bar submenu.
     /// </summary>
-    public void AR()
+    public void FillEngineBarMenu()
     {
-        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Width", AE(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.01f, 1f), bze.engineBarPosX));
-        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("Height", AE(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.01f, 1f), bze.engineBarPosY));
+        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Width", EvenlySpacedValues(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0.01f, 1f), hud.engineBarPosX));
+        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("Height", EvenlySpacedValues(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0.01f, 1f), hud.engineBarPosY));
         // Indexed by the first item's index, so it must stay aligned with that item's entries.
         List<float> list = new List<float>();
         for (float num = 0.01f; num <= 1f; num += 0.01f)
@@ -898,30 +898,30 @@ public partial class HudMenuManager
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
             float value = list[index];
-            SyncListItemIndex(item, 0.01f, 1f, value, bze.engineBarPosX);
-            SyncListItemIndex(item2, 0.01f, 1f, value, bze.engineBarPosY);
+            SyncListItemIndex(item, 0.01f, 1f, value, hud.engineBarPosX);
+            SyncListItemIndex(item2, 0.01f, 1f, value, hud.engineBarPosY);
         };
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.engineBarPosX = (float)item.Items[item.Index];
-            bze.SaveConfig();
+            hud.engineBarPosX = (float)item.Items[item.Index];
+            hud.SaveConfig();
         };
         item2.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.engineBarPosY = (float)item2.Items[item2.Index];
-            bze.SaveConfig();
+            hud.engineBarPosY = (float)item2.Items[item2.Index];
+            hud.SaveConfig();
         };
-        AF._engineBarMenu.AddItem(item);
-        AF._engineBarMenu.AddItem(item2);
+        SubMenus._engineBarMenu.AddItem(item);
+        SubMenus._engineBarMenu.AddItem(item2);
     }
 
     /// <summary>
     /// Builds the body-health bar submenu, laid out like the armour bar submenu.
     /// </summary>
-    public void AS()
+    public void FillBodyHealthBarMenu()
     {
-        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Width", AE(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.01f, 1f), bze.bodyhealthBarPosX));
-        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("Height", AE(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.01f, 1f), bze.bodyhealthBarPosY));
+        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Width", EvenlySpacedValues(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0.01f, 1f), hud.bodyhealthBarPosX));
+        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("Height", EvenlySpacedValues(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0.01f, 1f), hud.bodyhealthBarPosY));
         // The same rounded 0.01 steps as the other bar submenus.
         List<float> list = new List<float>();
         for (float num = 0.01f; num <= 1f; num += 0.01f)
@@ -930,30 +930,30 @@ public partial class HudMenuManager
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
             float value = list[index];
-            SyncListItemIndex(item, 0.01f, 1f, value, bze.bodyhealthBarPosX);
-            SyncListItemIndex(item2, 0.01f, 1f, value, bze.bodyhealthBarPosY);
+            SyncListItemIndex(item, 0.01f, 1f, value, hud.bodyhealthBarPosX);
+            SyncListItemIndex(item2, 0.01f, 1f, value, hud.bodyhealthBarPosY);
         };
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.bodyhealthBarPosX = (float)item.Items[item.Index];
-            bze.SaveConfig();
+            hud.bodyhealthBarPosX = (float)item.Items[item.Index];
+            hud.SaveConfig();
         };
         item2.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.bodyhealthBarPosY = (float)item2.Items[item2.Index];
-            bze.SaveConfig();
+            hud.bodyhealthBarPosY = (float)item2.Items[item2.Index];
+            hud.SaveConfig();
         };
-        AF._bodyHealthBarMenu.AddItem(item);
-        AF._bodyHealthBarMenu.AddItem(item2);
+        SubMenus._bodyHealthBarMenu.AddItem(item);
+        SubMenus._bodyHealthBarMenu.AddItem(item2);
     }
 
     /// <summary>
     /// Builds the light bar submenu, laid out like the armour bar submenu.
     /// </summary>
-    public void AT()
+    public void FillLightBarMenu()
     {
-        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Width", AE(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.01f, 1f), bze.lightBarPosX));
-        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("Height", AE(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.01f, 1f), bze.lightBarPosY));
+        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Width", EvenlySpacedValues(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0.01f, 1f), hud.lightBarPosX));
+        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("Height", EvenlySpacedValues(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0.01f, 1f), hud.lightBarPosY));
         // Rounding each step to three places keeps the listed values at clean hundredths.
         List<float> list = new List<float>();
         for (float num = 0.01f; num <= 1f; num += 0.01f)
@@ -962,30 +962,30 @@ public partial class HudMenuManager
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
             float value = list[index];
-            SyncListItemIndex(item, 0.01f, 1f, value, bze.lightBarPosX);
-            SyncListItemIndex(item2, 0.01f, 1f, value, bze.lightBarPosY);
+            SyncListItemIndex(item, 0.01f, 1f, value, hud.lightBarPosX);
+            SyncListItemIndex(item2, 0.01f, 1f, value, hud.lightBarPosY);
         };
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.lightBarPosX = (float)item.Items[item.Index];
-            bze.SaveConfig();
+            hud.lightBarPosX = (float)item.Items[item.Index];
+            hud.SaveConfig();
         };
         item2.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.lightBarPosY = (float)item2.Items[item2.Index];
-            bze.SaveConfig();
+            hud.lightBarPosY = (float)item2.Items[item2.Index];
+            hud.SaveConfig();
         };
-        AF._lightBarMenu.AddItem(item);
-        AF._lightBarMenu.AddItem(item2);
+        SubMenus._lightBarMenu.AddItem(item);
+        SubMenus._lightBarMenu.AddItem(item2);
     }
 
     /// <summary>
     /// Builds the main bar submenu, laid out like the armour bar submenu.
     /// </summary>
-    public void AU()
+    public void FillMainBarMenu()
     {
-        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Width", AE(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.01f, 1f), bze.mainBarPosX));
-        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("Height", AE(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(AE(0.01f, 1f), bze.mainBarPosY));
+        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Width", EvenlySpacedValues(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0.01f, 1f), hud.mainBarPosX));
+        NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("Height", EvenlySpacedValues(0.01f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0.01f, 1f), hud.mainBarPosY));
         // Read with item's index, so it must match item's entries one for one.
         List<float> list = new List<float>();
         for (float num = 0.01f; num <= 1f; num += 0.01f)
@@ -994,20 +994,20 @@ public partial class HudMenuManager
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
             float value = list[index];
-            SyncListItemIndex(item, 0.01f, 1f, value, bze.mainBarPosX);
-            SyncListItemIndex(item2, 0.01f, 1f, value, bze.mainBarPosY);
+            SyncListItemIndex(item, 0.01f, 1f, value, hud.mainBarPosX);
+            SyncListItemIndex(item2, 0.01f, 1f, value, hud.mainBarPosY);
         };
         item.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.mainBarPosX = (float)item.Items[item.Index];
-            bze.SaveConfig();
+            hud.mainBarPosX = (float)item.Items[item.Index];
+            hud.SaveConfig();
         };
         item2.OnListChanged += delegate (NativeUI.UIMenuListItem sender, int index)
         {
-            bze.mainBarPosY = (float)item2.Items[item2.Index];
-            bze.SaveConfig();
+            hud.mainBarPosY = (float)item2.Items[item2.Index];
+            hud.SaveConfig();
         };
-        AF._mainBarMenu.AddItem(item);
-        AF._mainBarMenu.AddItem(item2);
+        SubMenus._mainBarMenu.AddItem(item);
+        SubMenus._mainBarMenu.AddItem(item2);
     }
 }

@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using NativeUI;
 
-// The settings menu of VHud_Mod: the HUD script it edits (bze), the menu pool (bzd), and the one root menu that
+// The settings menu of VHud_Mod: the HUD script it edits (hud), the menu pool (menuPool), and the one root menu that
 // ToggleHudMenu shows. Each group of settings comes from the fullest of the partial files' copies.
 public partial class HudMenuManager
 {
-    private readonly VHud_Mod bze;
-    private readonly MenuPool bzd;
+    private readonly VHud_Mod hud;
+    private readonly MenuPool menuPool;
     private UIMenu mainMenu;
 
     // The menus HudMenuManager.5.cs fills (SetupStatusMenu).
@@ -19,7 +19,7 @@ public partial class HudMenuManager
     private UIMenu StatusPosMenu;
 
     // The menus and checkboxes HudMenuManager.6.cs fills and reads.
-    private static class AF
+    private static class SubMenus
     {
         public static UIMenu _gearPositionMenu, _unitMenu, _speedNumberMenu, _speedBarMenu, _mileageHeaderMenu, _minimapBorderMenu;
         public static UIMenu _armourBarMenu, _armourIconsMenu, _batteryBarMenu, _batteryIconsMenu, _bodyHealthBarMenu, _bodyHealthBarsMenu, _engineBarMenu, _engineIconsMenu, _fuelBarMenu, _fuelIconsMenu, _healthIconsMenu, _hungerBarMenu, _hungerIconsMenu, _lightBarMenu, _lightIconsMenu, _lungIconsMenu, _mainBarMenu, _mainIconsMenu, _runningIconsMenu, _seatBeltBarMenu, _seatBeltIconsMenu, _stressIconsMenu, _thirstBarMenu, _thirstIconsMenu;
@@ -28,8 +28,8 @@ public partial class HudMenuManager
 
     public HudMenuManager(VHud_Mod bze, MenuPool bzd)
     {
-        this.bze = bze;
-        this.bzd = bzd;
+        this.hud = bze;
+        this.menuPool = bzd;
 
         mainMenu = NewMenu("HUD settings");
         AddSubMenu(mainMenu, "Sizes", interfaceMenu());
@@ -44,19 +44,19 @@ public partial class HudMenuManager
         SetupMenu();
         AddSubMenu(mainMenu, "Text and cash positions", CornerZoneMenu);
 
-        AF._gearPositionMenu = NewMenu("Gear");
-        AF._unitMenu = NewMenu("Speed unit");
-        AF._speedNumberMenu = NewMenu("Speed number");
-        AF._speedBarMenu = NewMenu("Speed bar");
-        AF._mileageHeaderMenu = NewMenu("Mileage header");
-        AF._minimapBorderMenu = NewMenu("Minimap border");
-        AB(); AG(); AH(); AI(); O(); X();
-        AddSubMenu(mainMenu, "Gear", AF._gearPositionMenu);
-        AddSubMenu(mainMenu, "Speed unit", AF._unitMenu);
-        AddSubMenu(mainMenu, "Speed number", AF._speedNumberMenu);
-        AddSubMenu(mainMenu, "Speed bar", AF._speedBarMenu);
-        AddSubMenu(mainMenu, "Mileage header", AF._mileageHeaderMenu);
-        AddSubMenu(mainMenu, "Minimap border", AF._minimapBorderMenu);
+        SubMenus._gearPositionMenu = NewMenu("Gear");
+        SubMenus._unitMenu = NewMenu("Speed unit");
+        SubMenus._speedNumberMenu = NewMenu("Speed number");
+        SubMenus._speedBarMenu = NewMenu("Speed bar");
+        SubMenus._mileageHeaderMenu = NewMenu("Mileage header");
+        SubMenus._minimapBorderMenu = NewMenu("Minimap border");
+        FillGearMenu(); FillUnitMenu(); FillSpeedNumberMenu(); FillSpeedBarMenu(); FillMileageHeaderMenu(); FillMinimapBorderMenu();
+        AddSubMenu(mainMenu, "Gear", SubMenus._gearPositionMenu);
+        AddSubMenu(mainMenu, "Speed unit", SubMenus._unitMenu);
+        AddSubMenu(mainMenu, "Speed number", SubMenus._speedNumberMenu);
+        AddSubMenu(mainMenu, "Speed bar", SubMenus._speedBarMenu);
+        AddSubMenu(mainMenu, "Mileage header", SubMenus._mileageHeaderMenu);
+        AddSubMenu(mainMenu, "Minimap border", SubMenus._minimapBorderMenu);
 
         AddSubMenu(mainMenu, "Bar colours", CreateColorSubMenu());
         AddSubMenu(mainMenu, "Misc", CreateMiscSubMenu());
@@ -89,7 +89,7 @@ public partial class HudMenuManager
     private UIMenu NewMenu(string title)
     {
         var menu = new UIMenu(title, title);
-        bzd.Add(menu);
+        menuPool.Add(menu);
         SetMenuBanner(menu);
         return menu;
     }
@@ -102,10 +102,10 @@ public partial class HudMenuManager
     }
 
     // 100 evenly spaced entries from min to max: the spacing SyncListItemIndex assumes.
-    private List<float> AE(float min, float max) => Enumerable.Range(0, 100).Select(i => min + i * (max - min) / (100 - 1)).ToList();
+    private List<float> EvenlySpacedValues(float min, float max) => Enumerable.Range(0, 100).Select(i => min + i * (max - min) / (100 - 1)).ToList();
 
     // The scale entries, 0.1 to 2, the bounds the scale handlers pass to SyncListItemIndex.
-    private List<float> AC() => AE(0.1f, 2f);
+    private List<float> ScaleValues() => EvenlySpacedValues(0.1f, 2f);
 
     // The two speed unit entries of the unit menu (HudMenuManager.6.cs).
     private static string MZ() => "MZ";

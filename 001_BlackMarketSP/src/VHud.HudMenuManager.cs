@@ -9,25 +9,25 @@ public partial class HudMenuManager
 {
     #region 预设值菜单效果
     // 心形系列方法
-    private void LoadHeartType1() => bze.ApplyPreset(VHud_Mod.PresetType.PreTwo);
+    private void LoadHeartType1() => hud.ApplyPreset(VHud_Mod.PresetType.PreTwo);
     /// <summary>
     /// Heart type numbers are one ahead of the preset they load: type 1 applies PreTwo and type 4
     /// applies PreFive. No handler here applies PreOne.
     /// </summary>
-    private void LoadHeartType2() => bze.ApplyPreset(VHud_Mod.PresetType.PreThree);
-    private void LoadHeartType3() => bze.ApplyPreset(VHud_Mod.PresetType.PreFour);
-    private void LoadHeartType4() => bze.ApplyPreset(VHud_Mod.PresetType.PreFive);
+    private void LoadHeartType2() => hud.ApplyPreset(VHud_Mod.PresetType.PreThree);
+    private void LoadHeartType3() => hud.ApplyPreset(VHud_Mod.PresetType.PreFour);
+    private void LoadHeartType4() => hud.ApplyPreset(VHud_Mod.PresetType.PreFive);
 
 
     // 圆形系列方法
-    private void LoadRoundType1() => bze.ApplyPreset(VHud_Mod.PresetType.CircularOne);
-    private void LoadRoundType2() => bze.ApplyPreset(VHud_Mod.PresetType.CircularTwo);
+    private void LoadRoundType1() => hud.ApplyPreset(VHud_Mod.PresetType.CircularOne);
+    private void LoadRoundType2() => hud.ApplyPreset(VHud_Mod.PresetType.CircularTwo);
 
     // 速度系列方法
-    private void LoadSpeedType1() => bze.ApplySpeedometerPreset(VHud_Mod.SpeedometerPresetType.SpeedometerPreOne);
-    private void LoadSpeedType2() => bze.ApplySpeedometerPreset(VHud_Mod.SpeedometerPresetType.SpeedometerPreTwo);
-    private void LoadSpeedType3() => bze.ApplySpeedometerPreset(VHud_Mod.SpeedometerPresetType.SpeedometerPreThree);
-    private void LoadSpeedType4() => bze.ApplySpeedometerPreset(VHud_Mod.SpeedometerPresetType.SpeedometerPreFour);
+    private void LoadSpeedType1() => hud.ApplySpeedometerPreset(VHud_Mod.SpeedometerPresetType.SpeedometerPreOne);
+    private void LoadSpeedType2() => hud.ApplySpeedometerPreset(VHud_Mod.SpeedometerPresetType.SpeedometerPreTwo);
+    private void LoadSpeedType3() => hud.ApplySpeedometerPreset(VHud_Mod.SpeedometerPresetType.SpeedometerPreThree);
+    private void LoadSpeedType4() => hud.ApplySpeedometerPreset(VHud_Mod.SpeedometerPresetType.SpeedometerPreFour);
     #endregion
 
     #region 颜色/样式选项changed事件
@@ -40,65 +40,65 @@ public partial class HudMenuManager
         // the same order as the list item's entries, and every name in it must be a key in
         // barColorOptions.
         string colorName = colorNames[index];
-        bze.healthBarColor = barColorOptions[colorName];
+        hud.healthBarColor = barColorOptions[colorName];
 
-        bze.SaveConfig();
+        hud.SaveConfig();
     }
     private void OnArmourBarColorChanged(UIMenuListItem sender, int index)
     {
         string colorName = colorNames[index];
-        bze.armourBarColor = barColorOptions[colorName];
+        hud.armourBarColor = barColorOptions[colorName];
 
-        bze.SaveConfig();
+        hud.SaveConfig();
     }
     private void OnHungerBarColorChanged(UIMenuListItem sender, int index)
     {
         string colorName = colorNames[index];
-        bze.hungerBarColor = barColorOptions[colorName];
+        hud.hungerBarColor = barColorOptions[colorName];
 
-        bze.SaveConfig();
+        hud.SaveConfig();
     }
     private void OnThirstBarColorChanged(UIMenuListItem sender, int index)
     {
         string colorName = colorNames[index];
-        bze.thirstBarColor = barColorOptions[colorName];
+        hud.thirstBarColor = barColorOptions[colorName];
 
-        bze.SaveConfig();
+        hud.SaveConfig();
     }
     private void OnStaminaBarColorChanged(UIMenuListItem sender, int index)
     {
         string colorName = colorNames[index];
-        bze.staminaBarColor = barColorOptions[colorName];
+        hud.staminaBarColor = barColorOptions[colorName];
 
-        bze.SaveConfig();
+        hud.SaveConfig();
     }
     private void OnLungBarColorChanged(UIMenuListItem sender, int index)
     {
         string colorName = colorNames[index];
-        bze.lungBarColor = barColorOptions[colorName];
+        hud.lungBarColor = barColorOptions[colorName];
 
-        bze.SaveConfig();
+        hud.SaveConfig();
     }
     private void OnStressBarColorChanged(UIMenuListItem sender, int index)
     {
         string colorName = colorNames[index];
-        bze.stressBarColor = barColorOptions[colorName];
+        hud.stressBarColor = barColorOptions[colorName];
 
-        bze.SaveConfig();
+        hud.SaveConfig();
     }
     private void OnFuelBarColorChanged(UIMenuListItem sender, int index)
     {
         string colorName = colorNames[index];
-        bze.fuelBarColor = barColorOptions[colorName];
+        hud.fuelBarColor = barColorOptions[colorName];
 
-        bze.SaveConfig();
+        hud.SaveConfig();
     }
     private void OnbatteryBarColorChanged(UIMenuListItem sender, int index)
     {
         string colorName = colorNames[index];
-        bze.batteryBarColor = barColorOptions[colorName];
+        hud.batteryBarColor = barColorOptions[colorName];
 
-        bze.SaveConfig();
+        hud.SaveConfig();
     }
     /// <summary>
     /// Reordering the seat-belt list entries changes which type ID each saved value refers to.
@@ -110,9 +110,9 @@ public partial class HudMenuManager
         int typeId = index + 1;
 
         // 直接用下标+1作为类型ID
-        bze.seatBeltType = typeId;
+        hud.seatBeltType = typeId;
 
-        bze.SaveConfig();
+        hud.SaveConfig();
     }
 
     // 百分比开关处理
@@ -120,22 +120,22 @@ public partial class HudMenuManager
     {
         // Only index 1 turns the percentage text on, and every other index turns it off. The blip
         // lists below use the opposite order, where index 0 means shown.
-        bze.showTextPercentage = (index == 1);
-        bze.SaveConfig();
+        hud.showTextPercentage = (index == 1);
+        hud.SaveConfig();
     }
     private void OnHudDirectionChanged(UIMenuListItem sender, int index)
     {
         // The raw list index is stored and saved. Reordering the direction entries would change
         // the meaning of values already in saved configs.
-        bze.selectedBarDirection = index; // 用索引直接存储方向标识
-        bze.SaveConfig();
+        hud.selectedBarDirection = index; // 用索引直接存储方向标识
+        hud.SaveConfig();
     }
     private void OnfbHudDirectionChanged(UIMenuListItem sender, int index)
     {
         // This works the same way as the bar direction above but uses its own field, so each
         // direction can be set on its own.
-        bze.selectedfbBarDirection = index; // 用索引直接存储方向标识
-        bze.SaveConfig();
+        hud.selectedfbBarDirection = index; // 用索引直接存储方向标识
+        hud.SaveConfig();
     }
 
     #endregion
@@ -143,8 +143,8 @@ public partial class HudMenuManager
     #region 复选框/设置 changed事件
     private void OnUiSwitchCheckboxChanged(bool isChecked)
     {
-        bze.enableNPCInteract = isChecked;
-        bze.SaveConfig(); // 保存配置
+        hud.enableNPCInteract = isChecked;
+        hud.SaveConfig(); // 保存配置
     }
     private void OnGymSystemCheckboxChanged(bool isChecked)
     {
@@ -152,19 +152,19 @@ public partial class HudMenuManager
         GymMod.SetGymEnabled(isChecked);
 
         // 保存配置（确保重启/重载游戏后保留设置）
-        bze.SaveConfig();
+        hud.SaveConfig();
     }
 
     private void OnMileageSystemCheckboxChanged(bool isChecked)
     {
         // 直接调用萃取的静态方法（强制执行系统开关+数据逻辑）
-        bze.enableMileageSystem = isChecked;
+        hud.enableMileageSystem = isChecked;
         // Both the menu flag and the mileage system's own switch are set, so the saved flag and
         // the running state agree.
         MileageV.SetSystemEnabled(isChecked);
 
         // 保存配置（菜单总开关+系统开关均保存）
-        bze.SaveConfig();
+        hud.SaveConfig();
     }
     /// <summary>
     /// Visibility is refreshed before the config is written, so the map changes even if only the
@@ -173,66 +173,66 @@ public partial class HudMenuManager
     private void OnShopBlipsChanged(UIMenuListItem sender, int index)
     {
         // 按钮逻辑：0=开启（显示），1=关闭（隐藏）
-        bze.showShopBlips = (index == 0);
-        bze.UpdateStoreBlipVisibility();
-        bze.SaveConfig();
+        hud.showShopBlips = (index == 0);
+        hud.UpdateStoreBlipVisibility();
+        hud.SaveConfig();
     }
 
     private void OnFruitStandBlipsChanged(UIMenuListItem sender, int index)
     {
         // 按钮逻辑：0=开启（显示），1=关闭（隐藏）
-        bze.showFruitStandBlips = (index == 0);
-        bze.UpdateFruitStandBlipVisibility();
-        bze.SaveConfig();
+        hud.showFruitStandBlips = (index == 0);
+        hud.UpdateFruitStandBlipVisibility();
+        hud.SaveConfig();
     }
 
     private void OnFuelBlipsChanged(UIMenuListItem sender, int index)
     {
         // 按钮逻辑：0=开启（显示），1=关闭（隐藏）
-        bze.showFuelBlips = (index == 0);
-        bze.UpdateFuelBlipVisibility();
-        bze.SaveConfig();
+        hud.showFuelBlips = (index == 0);
+        hud.UpdateFuelBlipVisibility();
+        hud.SaveConfig();
     }
 
     private void OnmFuelBlipsChanged(UIMenuListItem sender, int index)
     {
         // 按钮逻辑：0=开启（显示），1=关闭（隐藏）
-        bze.showmFuelBlips = (index == 0);
+        hud.showmFuelBlips = (index == 0);
         // The fuel-station refresh is reused here, so it runs for this flag as well.
-        bze.UpdateFuelBlipVisibility();
-        bze.SaveConfig();
+        hud.UpdateFuelBlipVisibility();
+        hud.SaveConfig();
     }
 
     private void OnChargerBlipsChanged(UIMenuListItem sender, int index)
     {
         // 按钮逻辑：0=开启（显示），1=关闭（隐藏）
-        bze.showChargerBlips = (index == 0);
-        bze.UpdateChargerBlipVisibility();
-        bze.SaveConfig();
+        hud.showChargerBlips = (index == 0);
+        hud.UpdateChargerBlipVisibility();
+        hud.SaveConfig();
     }
 
     private void OnPharmacyBlipsChanged(UIMenuListItem sender, int index)
     {
         // 按钮逻辑：0=开启（显示），1=关闭（隐藏）
-        bze.showPharmacyBlips = (index == 0);
-        bze.UpdatePharmacyBlipVisibility();
-        bze.SaveConfig();
+        hud.showPharmacyBlips = (index == 0);
+        hud.UpdatePharmacyBlipVisibility();
+        hud.SaveConfig();
     }
 
     private void OnMotelBlipsChanged(UIMenuListItem sender, int index)
     {
         // 按钮逻辑：0=开启（显示），1=关闭（隐藏）
-        bze.showMotelBlips = (index == 0);
-        bze.UpdateMotelBlipVisibility();
-        bze.SaveConfig();
+        hud.showMotelBlips = (index == 0);
+        hud.UpdateMotelBlipVisibility();
+        hud.SaveConfig();
     }
 
     private void OnBankBlipsChanged(UIMenuListItem sender, int index)
     {
         // 按钮逻辑：0=开启（显示），1=关闭（隐藏）
-        bze.showBankBlips = (index == 0);
-        bze.UpdateBankBlipVisibility();
-        bze.SaveConfig();
+        hud.showBankBlips = (index == 0);
+        hud.UpdateBankBlipVisibility();
+        hud.SaveConfig();
     }
 
     #endregion
@@ -244,7 +244,7 @@ public partial class HudMenuManager
     /// </summary>
     private void OnCashCheckboxChanged(bool isChecked)
     {
-        bze.isCashVisible = isChecked;
+        hud.isCashVisible = isChecked;
     }
 
     #endregion
@@ -255,128 +255,128 @@ public partial class HudMenuManager
     /// </summary>
     private void OnHealthCheckboxChanged(bool isChecked)
     {
-        bze.isHealthBarVisible = isChecked;
+        hud.isHealthBarVisible = isChecked;
     }
     private void OnArmourCheckboxChanged(bool isChecked)
     {
-        bze.isArmourBarVisible = isChecked;
+        hud.isArmourBarVisible = isChecked;
     }
     private void OnHungerCheckboxChanged(bool isChecked)
     {
-        bze.isHungerBarVisible = isChecked;
+        hud.isHungerBarVisible = isChecked;
     }
     private void OnThirstCheckboxChanged(bool isChecked)
     {
-        bze.isThirstBarVisible = isChecked;
+        hud.isThirstBarVisible = isChecked;
     }
     private void OnRunningCheckboxChanged(bool isChecked)
     {
-        bze.isRunningBarVisible = isChecked;
+        hud.isRunningBarVisible = isChecked;
     }
     private void OnLungCheckboxChanged(bool isChecked)
     {
-        bze.isLungBarVisible = isChecked;
+        hud.isLungBarVisible = isChecked;
     }
     private void OnStressCheckboxChanged(bool isChecked)
     {
-        bze.isStressBarVisible = isChecked;
+        hud.isStressBarVisible = isChecked;
     }
     private void OnFuelCheckboxChanged(bool isChecked)
     {
-        bze.isFuelBarVisible = isChecked;
+        hud.isFuelBarVisible = isChecked;
     }
     private void OnBatteryCheckboxChanged(bool isChecked)
     {
-        bze.isBatteryBarVisible = isChecked;
+        hud.isBatteryBarVisible = isChecked;
     }
     private void OnSeatBeltCheckboxChanged(bool isChecked)
     {
-        bze.isSeatBeltVisible = isChecked;
+        hud.isSeatBeltVisible = isChecked;
     }
 
     private void OnEngineCheckboxChanged(bool isChecked)
     {
-        bze.isEngineVisible = isChecked;
+        hud.isEngineVisible = isChecked;
     }
     private void OnBodyHealthCheckboxChanged(bool isChecked)
     {
-        bze.isBodyHealthVisible = isChecked;
+        hud.isBodyHealthVisible = isChecked;
     }
     private void OnMainCheckboxChanged(bool isChecked)
     {
-        bze.isMainVisible = isChecked;
+        hud.isMainVisible = isChecked;
     }
     private void OnLightCheckboxChanged(bool isChecked)
     {
-        bze.isLightVisible = isChecked;
+        hud.isLightVisible = isChecked;
     }
     private void OnSpeedometerCheckboxChanged(bool isChecked)
     {
-        bze.isSpeedometerVisible = isChecked;
+        hud.isSpeedometerVisible = isChecked;
     }
     private void OnSpeedometerBarCheckboxChanged(bool isChecked)
     {
-        bze.isSpeedometerBarVisible = isChecked;
+        hud.isSpeedometerBarVisible = isChecked;
     }
     private void OnGearCheckboxChanged(bool isChecked)
     {
-        bze.isGearVisible = isChecked;
+        hud.isGearVisible = isChecked;
     }
     private void OnHealthIconCheckboxChanged(bool isChecked)
     {
-        bze.isHealthIconVisible = isChecked;
+        hud.isHealthIconVisible = isChecked;
     }
     private void OnArmourIconCheckboxChanged(bool isChecked)
     {
-        bze.isArmourIconVisible = isChecked;
+        hud.isArmourIconVisible = isChecked;
     }
     private void OnHungerIconCheckboxChanged(bool isChecked)
     {
-        bze.isHungerIconVisible = isChecked;
+        hud.isHungerIconVisible = isChecked;
     }
     private void OnThirstIconCheckboxChanged(bool isChecked)
     {
-        bze.isThirstIconVisible = isChecked;
+        hud.isThirstIconVisible = isChecked;
     }
     private void OnFuelIconCheckboxChanged(bool isChecked)
     {
-        bze.isFuelIconVisible = isChecked;
+        hud.isFuelIconVisible = isChecked;
     }
     private void OnBatteryIconCheckboxChanged(bool isChecked)
     {
-        bze.isBatteryIconVisible = isChecked;
+        hud.isBatteryIconVisible = isChecked;
     }
     private void OnSeatBeltIconCheckboxChanged(bool isChecked)
     {
-        bze.isSeatBeltIconVisible = isChecked;
+        hud.isSeatBeltIconVisible = isChecked;
     }
     private void OnEngineIconCheckboxChanged(bool isChecked)
     {
-        bze.isEngineIconVisible = isChecked;
+        hud.isEngineIconVisible = isChecked;
     }
     private void OnBodyHealthIconCheckboxChanged(bool isChecked)
     {
-        bze.isBodyHealthIconVisible = isChecked;
+        hud.isBodyHealthIconVisible = isChecked;
     }
     private void OnLightIconCheckboxChanged(bool isChecked)
     {
-        bze.isLightIconVisible = isChecked;
+        hud.isLightIconVisible = isChecked;
     }
     private void OnMainIconCheckboxChanged(bool isChecked)
     {
-        bze.isMainIconVisible = isChecked;
+        hud.isMainIconVisible = isChecked;
     }
     private void OnRunningIconCheckboxChanged(bool isChecked)
     {
-        bze.isRunningIconVisible = isChecked;
+        hud.isRunningIconVisible = isChecked;
     }
     private void OnLungIconCheckboxChanged(bool isChecked)
     {
-        bze.isLungIconVisible = isChecked;
+        hud.isLungIconVisible = isChecked;
     }
     private void OnStressIconCheckboxChanged(bool isChecked)
     {
-        bze.isStressIconVisible = isChecked;
+        hud.isStressIconVisible = isChecked;
     }
     #endregion
 

@@ -49,9 +49,9 @@ public partial class VHud_Mod : Script
 
             // When there is no file yet, nothing is kept and every location section is built from
             // the in-memory lists.
-            if (File.Exists(crw))
+            if (File.Exists(hudConfigPath))
             {
-                string[] lines = File.ReadAllLines(crw);
+                string[] lines = File.ReadAllLines(hudConfigPath);
                 // Lines before the first header are kept only if this starting value is itself one
                 // of sectionNames.
                 string currentSection = sollatix.bct.A();
@@ -306,9 +306,9 @@ public partial class VHud_Mod : Script
             sb.AppendLine(string.Format(sollatix.bct.aea(), unitPosY));
             sb.AppendLine(sollatix.bct.afK() + isUnitKmph.ToString().ToLower());
             sb.AppendLine(sollatix.bct.afk());
-            sb.AppendLine(string.Format(sollatix.bct.afL(), csl));
-            sb.AppendLine(string.Format(sollatix.bct.afl(), csm));
-            sb.AppendLine(string.Format(sollatix.bct.afM(), csp));
+            sb.AppendLine(string.Format(sollatix.bct.afL(), inventoryMenuKey));
+            sb.AppendLine(string.Format(sollatix.bct.afl(), settingsMenuKey));
+            sb.AppendLine(string.Format(sollatix.bct.afM(), seatBeltToggleKey));
             sb.AppendLine(sollatix.bct.afm());
             sb.AppendLine(sollatix.bct.afN() + showTextPercentage.ToString().ToLower());
             sb.AppendLine(sollatix.bct.afn() + isCashVisible.ToString().ToLower());
@@ -366,9 +366,9 @@ public partial class VHud_Mod : Script
             sb.AppendLine(sollatix.bct.aGN() + showBankBlips.ToString().ToLower());
             sb.AppendLine(sollatix.bct.aGn());
             // InvariantCulture writes '.' as the decimal separator whatever the system locale.
-            sb.AppendLine(sollatix.bct.aGO() + cqx.ToString(CultureInfo.InvariantCulture));
-            sb.AppendLine(sollatix.bct.aGo() + cqy.ToString(CultureInfo.InvariantCulture));
-            sb.AppendLine(sollatix.bct.aGP() + B.ToString(CultureInfo.InvariantCulture));
+            sb.AppendLine(sollatix.bct.aGO() + mileageHeaderPosX.ToString(CultureInfo.InvariantCulture));
+            sb.AppendLine(sollatix.bct.aGo() + mileageHeaderPosY.ToString(CultureInfo.InvariantCulture));
+            sb.AppendLine(sollatix.bct.aGP() + mileageHeaderScale.ToString(CultureInfo.InvariantCulture));
             sb.AppendLine(sollatix.bct.aGp());
             sb.AppendLine(string.Format(sollatix.bct.aGQ(), seatBeltType));
             sb.AppendLine(sollatix.bct.aGq() + showTextPercentage.ToString().ToLower());
@@ -390,7 +390,7 @@ public partial class VHud_Mod : Script
 
             // This overwrites the whole file. Any section or line not rebuilt above, and not in
             // sectionNames, is lost.
-            File.WriteAllText(crw, sb.ToString());
+            File.WriteAllText(hudConfigPath, sb.ToString());
 
             // This runs only after the main file was written. An exception anywhere above skips
             // it.

@@ -16,7 +16,7 @@ public partial class VHud_Mod : Script
     // inside VHud_Mod (adjacent to other private helpers)
     private void ApplyModelIfNeeded()
     {
-        // Switches the player to the model hash in cwi, but only when cwi is non-zero, passes
+        // Switches the player to the model hash in respawnModelHash, but only when respawnModelHash is non-zero, passes
         // IsMpFreemodeHash and differs from the current model. Any other case returns without
         // touching the ped.
         var ped = Game.Player.Character;
@@ -25,22 +25,22 @@ public partial class VHud_Mod : Script
             return;
         }
 
-        if (cwi == 0)
+        if (respawnModelHash == 0)
         {
             return;
         }
 
-        if (!IsMpFreemodeHash(cwi))
+        if (!IsMpFreemodeHash(respawnModelHash))
         {
             return;
         }
 
-        if (ped.Model.Hash == cwi)
+        if (ped.Model.Hash == respawnModelHash)
         {
             return;
         }
 
-        var m = new GTA.Model(cwi);
+        var m = new GTA.Model(respawnModelHash);
         // If the model does not load, the method returns before SET_PLAYER_MODEL, so the current
         // ped and its outfit stay as they are.
         RequestModelBlocking(m);
@@ -50,7 +50,7 @@ public partial class VHud_Mod : Script
             return;
         }
 
-        Function.Call(Hash.SET_PLAYER_MODEL, Game.Player, (uint)cwi);
+        Function.Call(Hash.SET_PLAYER_MODEL, Game.Player, (uint)respawnModelHash);
         // SET_PLAYER_MODEL swaps the player ped, so the old reference is read again after this
         // short wait.
         Script.Wait(100);
@@ -68,8 +68,8 @@ public partial class VHud_Mod : Script
             ped.Health = Math.Max(ped.Health, 150);
         }
 
-        // cwj is updated only after a successful switch, so a failed load leaves it unchanged.
-        cwj = cwi;
+        // appliedModelHash is updated only after a successful switch, so a failed load leaves it unchanged.
+        appliedModelHash = respawnModelHash;
         m.MarkAsNoLongerNeeded();
     }
 
@@ -77,7 +77,7 @@ public partial class VHud_Mod : Script
 
 
     /// <summary>
-    /// Revives the player at cwk facing cwl. The scene is loaded first so there is ground under the
+    /// Revives the player at safeSpotPosition facing safeSpotHeading. The scene is loaded first so there is ground under the
     /// ped when it appears.
     /// </summary>
     private void SoftTeleportToSafeSpot()
@@ -85,8 +85,8 @@ public partial class VHud_Mod : Script
         Ped player = Game.Player.Character;
         if (player == null) return;
 
-        Vector3 safeCoords = cwk;
-        float safeHeading = cwl;
+        Vector3 safeCoords = safeSpotPosition;
+        float safeHeading = safeSpotHeading;
 
         // load the scene so you don’t fall
         Function.Call(Hash.LOAD_SCENE,
@@ -111,8 +111,9 @@ public partial class VHud_Mod : Script
 
 
     /// <summary>
-    /// Blocking death/arrest recovery that uses Script.Wait throughout. Y and y guard each sequence
-    /// and are cleared at the end, so every later death or arrest is handled again.
+    /// Blocking death/arrest recovery that uses Script.Wait throughout. isHandlingDeath and
+    /// isHandlingArrest guard each sequence and are cleared at the end, so every later death or
+    /// arrest is handled again.
     /// </summary>
     private void HandleDeathAndBusted()
     {
@@ -126,13 +127,13 @@ public partial class VHud_Mod : Script
         // ============================
         // Death handling (auto-respawn)
         // ============================
-        if (!Y && player.IsDead)
+        if (!isHandlingDeath && player.IsDead)
         {
             // Set before any waiting so the death sequence cannot start twice. It is cleared only
             // at the end.
-            Y = true;
+            isHandlingDeath = true;
 
-            if (ac)
+            if (isWeakWalkActive)
                 ResetWalkAnimation();
 
             // Fade out over death screen
@@ -164,7 +165,7 @@ public partial class VHud_Mod : Script
             }
 
             // Re-apply the desired model only when it is an MP freemode model.
-            if (IsMpFreemodeHash(cwi))
+            if (IsMpFreemodeHash(respawnModelHash))
             {
                 // ApplyModelIfNeeded checks IsMpFreemodeHash itself, so this outer check only
                 // skips the call. The arrest path below calls it unguarded with the same result.
@@ -175,17 +176,17 @@ public partial class VHud_Mod : Script
             // Re-apply your existing cleanup + style reset
             CleanPed(player);
             // The same resets are repeated in the arrest path. Keep both lists in step.
-            j = 1.0f;
-            K = 1.0f;
-            csz = false;
-            cta = false;
+            hungerLevel = 1.0f;
+            thirstLevel = 1.0f;
+            isStarving = false;
+            isDehydrated = false;
 
             RestorePlayerBasics();
 
             SafeFadeIn(700);
 
             // Reset so this can run next life too
-            Y = false;
+            isHandlingDeath = false;
             // Returning here means death and arrest are never both handled in one call.
             return;
         }
@@ -194,13 +195,13 @@ public partial class VHud_Mod : Script
         // ============================
         // Busted handling (Trevor vs arrest)
         // ============================
-        if (!y && IsPlayerBeingArrested())
+        if (!isHandlingArrest && IsPlayerBeingArrested())
         {
-            y = true;
+            isHandlingArrest = true;
 
             SafeFadeOut(700);
 
-            if (ac)
+            if (isWeakWalkActive)
                 ResetWalkAnimation();
 
             // Waits up to 8000 ms, which is 160 polls of 50 ms, for the arrest state to end.
@@ -230,16 +231,16 @@ public partial class VHud_Mod : Script
             player = Game.Player.Character;
 
             CleanPed(player);
-            j = 1.0f;
-            K = 1.0f;
-            csz = false;
-            cta = false;
+            hungerLevel = 1.0f;
+            thirstLevel = 1.0f;
+            isStarving = false;
+            isDehydrated = false;
 
             RestorePlayerBasics();
 
             SafeFadeIn(700);
 
-            y = false;
+            isHandlingArrest = false;
         }
     }
 
@@ -248,12 +249,12 @@ public partial class VHud_Mod : Script
     // ----------------------------------------
     //  Public Properties for External Access
     // ----------------------------------------
-    public float MaxInventorySize => cym;
+    public float MaxInventorySize => maxInventorySize;
     /// <summary>
     /// Returns the dictionary itself, so changes made through this property affect every size
     /// calculation here.
     /// </summary>
-    public Dictionary<string, float> ItemSizes => cyw;
+    public Dictionary<string, float> ItemSizes => itemSizes;
 
     // ----------------------------------------
     //  Helper: Get Item Name From Index
@@ -313,7 +314,7 @@ public partial class VHud_Mod : Script
     /// </summary>
     private int CalculateMenuHeight()
     {
-        return 3 * (cxw.Height + 2) + 110 + 20;
+        return 3 * (inventorySlotSize.Height + 2) + 110 + 20;
     }
 
     /// <summary>
@@ -325,24 +326,24 @@ public partial class VHud_Mod : Script
         int row = absoluteIndex / 4;
         int col = absoluteIndex % 4;
 
-        int slotX = cxx.X + col * (cxw.Width + 2) + 10;
-        int slotY = cxx.Y + 30 + 4 + 20 + row * (cxw.Height + 2);
+        int slotX = inventoryMenuPos.X + col * (inventorySlotSize.Width + 2) + 10;
+        int slotY = inventoryMenuPos.Y + 30 + 4 + 20 + row * (inventorySlotSize.Height + 2);
 
         float screenScaleWidth = 1280f;
         float screenScaleHeight = 720f;
 
         float normX = slotX / screenScaleWidth;
         float normY = slotY / screenScaleHeight;
-        float normWidth = cxw.Width / screenScaleWidth;
-        float normHeight = cxw.Height / screenScaleHeight;
+        float normWidth = inventorySlotSize.Width / screenScaleWidth;
+        float normHeight = inventorySlotSize.Height / screenScaleHeight;
 
         return new RectangleF(normX, normY, normWidth, normHeight);
     }
 
 
     /// <summary>
-    /// Hit-tests only the 3 visible rows and adds the scroll row cxq to get an absolute index. With
-    /// cxq 2, visible row 1 and col 3 give (2 + 1) * 4 + 3 = 15. Returns -1 outside the grid, in a
+    /// Hit-tests only the 3 visible rows and adds the scroll row inventoryScrollRow to get an absolute index. With
+    /// inventoryScrollRow 2, visible row 1 and col 3 give (2 + 1) * 4 + 3 = 15. Returns -1 outside the grid, in a
     /// gap between slots, or past _items.Count.
     /// </summary>
     private int GetInventorySlotIndexFromScreenPos(float cursorNormX, float cursorNormY)
@@ -354,15 +355,15 @@ public partial class VHud_Mod : Script
         {
             for (int col = 0; col < 4; col++)
             {
-                int slotX = cxx.X + col * (cxw.Width + 2) + 10;
-                int slotY = cxx.Y + 30 + 4 + 20 + row * (cxw.Height + 2);
+                int slotX = inventoryMenuPos.X + col * (inventorySlotSize.Width + 2) + 10;
+                int slotY = inventoryMenuPos.Y + 30 + 4 + 20 + row * (inventorySlotSize.Height + 2);
 
-                bool inside = (rawX >= slotX && rawX <= slotX + cxw.Width &&
-                               rawY >= slotY && rawY <= slotY + cxw.Height);
+                bool inside = (rawX >= slotX && rawX <= slotX + inventorySlotSize.Width &&
+                               rawY >= slotY && rawY <= slotY + inventorySlotSize.Height);
 
                 if (inside)
                 {
-                    int absoluteIndex = (cxq + row) * 4 + col;
+                    int absoluteIndex = (inventoryScrollRow + row) * 4 + col;
                     if (absoluteIndex < _items.Count)
                         return absoluteIndex;
                 }
@@ -387,22 +388,22 @@ public partial class VHud_Mod : Script
         bool justReleasedLeft = Function.Call<bool>(Hash.IS_DISABLED_CONTROL_JUST_RELEASED, 0, (int)GTA.Control.Attack);
 
         // If we haven't started dragging and user just pressed left-click
-        if (!aH && justClicked)
+        if (!isDraggingItem && justClicked)
         {
             int slotIndex = GetInventorySlotIndexFromScreenPos(cursorNormX, cursorNormY);
             if (slotIndex != -1 && _items[slotIndex] != null && !_items[slotIndex].IsEmpty)
             {
-                aH = true;
-                cyx = slotIndex;
+                isDraggingItem = true;
+                draggedSlotIndex = slotIndex;
 
                 // Store offset so the item can move smoothly 
                 // (distance between slot's top-left and cursor)
-                int slotX = cxx.X + (slotIndex % 4) * (cxw.Width + 2) + 10;
-                // slotIndex is absolute, so cxq is subtracted to get the on-screen row. cyy is the
+                int slotX = inventoryMenuPos.X + (slotIndex % 4) * (inventorySlotSize.Width + 2) + 10;
+                // slotIndex is absolute, so inventoryScrollRow is subtracted to get the on-screen row. dragGrabOffset is the
                 // grab point inside the box, which DrawDraggingItem keeps under the cursor.
-                int slotY = cxx.Y + 30 + 4 + 20 + (slotIndex / 4 - cxq) * (cxw.Height + 2);
+                int slotY = inventoryMenuPos.Y + 30 + 4 + 20 + (slotIndex / 4 - inventoryScrollRow) * (inventorySlotSize.Height + 2);
 
-                cyy = new Point(
+                dragGrabOffset = new Point(
                     (int)(cursorNormX * 1280f - slotX),
                     (int)(cursorNormY * 720f - slotY)
                 );
@@ -410,33 +411,33 @@ public partial class VHud_Mod : Script
         }
 
         // If currently dragging
-        if (aH)
+        if (isDraggingItem)
         {
             // Identify which slot we are hovering while dragging
-            cyz = GetInventorySlotIndexFromScreenPos(cursorNormX, cursorNormY);
+            dragHoverIndex = GetInventorySlotIndexFromScreenPos(cursorNormX, cursorNormY);
 
             // Auto-scroll if near top/bottom edges
             int slotY = (int)(cursorNormY * 720f);
             // Auto-scroll zones are the 30 px just inside the top and bottom of the visible grid.
-            int topBoundary = cxx.Y + 30 + 4 + 20;
-            int bottomBoundary = topBoundary + 3 * (cxw.Height + 2);
+            int topBoundary = inventoryMenuPos.Y + 30 + 4 + 20;
+            int bottomBoundary = topBoundary + 3 * (inventorySlotSize.Height + 2);
 
             // If cursor is within 30px of the top boundary
-            if (slotY < topBoundary + 30f && cxq > 0)
+            if (slotY < topBoundary + 30f && inventoryScrollRow > 0)
             {
                 float deltaTime = GTA.Game.LastFrameTime;
                 float scrollAmount = deltaTime * 2f;
                 // Ceiling of any positive frame time below 0.5 s is 1, so scrolling moves one row
                 // per frame. At 60 fps, 0.0167 * 2 = 0.033 rounds up to 1.
-                cxq = Math.Max(0, cxq - (int)Math.Ceiling(scrollAmount));
+                inventoryScrollRow = Math.Max(0, inventoryScrollRow - (int)Math.Ceiling(scrollAmount));
             }
             // If cursor is within 30px of the bottom boundary
-            else if (slotY > bottomBoundary - 30f && cxq < 17)
+            else if (slotY > bottomBoundary - 30f && inventoryScrollRow < 17)
             {
                 float deltaTime = GTA.Game.LastFrameTime;
                 float scrollAmount = deltaTime * 2f;
                 // 17 is the highest scroll row. 17 + 3 visible rows makes 20 rows, or 80 slots.
-                cxq = Math.Min(17, cxq + (int)Math.Ceiling(scrollAmount));
+                inventoryScrollRow = Math.Min(17, inventoryScrollRow + (int)Math.Ceiling(scrollAmount));
             }
 
             // On mouse release => drop
@@ -446,20 +447,20 @@ public partial class VHud_Mod : Script
                 int dropIndex = GetInventorySlotIndexFromScreenPos(cursorNormX, cursorNormY);
                 int rawDropX = (int)(cursorNormX * 1280f);
                 int rawDropY = (int)(cursorNormY * 720f);
-                bool droppedInsideMenu = rawDropX >= cxx.X && rawDropX <= cxx.X + 4 * cxw.Width + 6 + 20 + 5 &&
-                                         rawDropY >= cxx.Y && rawDropY <= cxx.Y + CalculateMenuHeight();
+                bool droppedInsideMenu = rawDropX >= inventoryMenuPos.X && rawDropX <= inventoryMenuPos.X + 4 * inventorySlotSize.Width + 6 + 20 + 5 &&
+                                         rawDropY >= inventoryMenuPos.Y && rawDropY <= inventoryMenuPos.Y + CalculateMenuHeight();
 
                 // If dropped off the item list => "Drop" the item
                 if (dropIndex == -1 && !droppedInsideMenu)
                 {
                     // Mark item as dropped
-                    var draggedItem = _items[cyx];
+                    var draggedItem = _items[draggedSlotIndex];
                     if (draggedItem != null && !draggedItem.IsEmpty)
                     {
                         // Removes the full quantity. The name for the notification is taken from
                         // draggedItem before the reload rebuilds _items.
                         playerInventory.RemoveQuantity(draggedItem.Name, draggedItem.CurrentQuantity);
-                        _items[cyx] = InventoryItem.Empty;
+                        _items[draggedSlotIndex] = InventoryItem.Empty;
                         SaveInventory(lastPlayerSection);
 
                         // Reflect changes
@@ -467,22 +468,22 @@ public partial class VHud_Mod : Script
                         Notification.Show(sollatix.bct.bY() + draggedItem.Name + sollatix.bct.agr(), false);
                     }
                 }
-                else if (dropIndex != -1 && dropIndex != cyx)
+                else if (dropIndex != -1 && dropIndex != draggedSlotIndex)
                 {
                     // Swap items
-                    var draggingItem = _items[cyx];
+                    var draggingItem = _items[draggedSlotIndex];
                     var droppedOverItem = _items[dropIndex];
 
                     // If the target slot has an item, swap positions; otherwise just place
                     if (droppedOverItem != null && !droppedOverItem.IsEmpty)
                     {
-                        _items[cyx] = droppedOverItem;
+                        _items[draggedSlotIndex] = droppedOverItem;
                         _items[dropIndex] = draggingItem;
                     }
                     else
                     {
                         _items[dropIndex] = draggingItem;
-                        _items[cyx] = InventoryItem.Empty;
+                        _items[draggedSlotIndex] = InventoryItem.Empty;
                     }
 
                     SaveInventory(lastPlayerSection);
@@ -490,9 +491,9 @@ public partial class VHud_Mod : Script
                 }
 
                 // Reset
-                aH = false;
-                cyx = -1;
-                cyz = -1;
+                isDraggingItem = false;
+                draggedSlotIndex = -1;
+                dragHoverIndex = -1;
             }
         }
     }
@@ -504,10 +505,10 @@ public partial class VHud_Mod : Script
     private void DrawDraggingItem()
     {
         // Only draw if currently dragging
-        if (!aH || cyx < 0 || cyx >= _items.Count)
+        if (!isDraggingItem || draggedSlotIndex < 0 || draggedSlotIndex >= _items.Count)
             return;
 
-        var draggedItem = _items[cyx];
+        var draggedItem = _items[draggedSlotIndex];
         if (draggedItem == null || draggedItem.IsEmpty) return;
 
         // where you compute the final screen position for the dragged item
@@ -519,18 +520,18 @@ public partial class VHud_Mod : Script
         float cursorScreenY = cursorNormY * 720f;
 
         // offset so that the item appears anchored where you originally clicked
-        float draggedBoxScreenX = cursorScreenX - cyy.X;
-        float draggedBoxScreenY = cursorScreenY - cyy.Y;
+        float draggedBoxScreenX = cursorScreenX - dragGrabOffset.X;
+        float draggedBoxScreenY = cursorScreenY - dragGrabOffset.Y;
 
         // Now draw (or highlight) that box
         Function.Call(Hash.DRAW_RECT,
-            (draggedBoxScreenX + cxw.Width / 2f) / 1280f,
-            (draggedBoxScreenY + cxw.Height / 2f) / 720f,
-            cxw.Width / 1280f,
-            cxw.Height / 720f,
-            cyq.R,
-            cyq.G,
-            cyq.B,
+            (draggedBoxScreenX + inventorySlotSize.Width / 2f) / 1280f,
+            (draggedBoxScreenY + inventorySlotSize.Height / 2f) / 720f,
+            inventorySlotSize.Width / 1280f,
+            inventorySlotSize.Height / 720f,
+            selectedSlotColor.R,
+            selectedSlotColor.G,
+            selectedSlotColor.B,
             150,  // lower alpha to make it translucent
             false
         );
@@ -541,8 +542,8 @@ public partial class VHud_Mod : Script
             DrawTexture(
                 sollatix.bct.k(),
                 draggedItem.TextureName,
-                (int)draggedBoxScreenX + cxw.Width / 2,
-                (int)draggedBoxScreenY + cxw.Height / 2 - 8,
+                (int)draggedBoxScreenX + inventorySlotSize.Width / 2,
+                (int)draggedBoxScreenY + inventorySlotSize.Height / 2 - 8,
                 60,
                 60,
                 0f,
@@ -556,15 +557,15 @@ public partial class VHud_Mod : Script
         string sizeText = slotSizeValue.ToString(sollatix.bct.ags());
 
         DrawText(quantityText,
-            new PointF(draggedBoxScreenX + 5, draggedBoxScreenY + cxw.Height - 16),
+            new PointF(draggedBoxScreenX + 5, draggedBoxScreenY + inventorySlotSize.Height - 16),
             0.24f,
-            cyp,
+            itemTextColor,
             false, false);
 
         DrawText(sizeText,
-            new PointF(draggedBoxScreenX - 8 + cxw.Width - 5, draggedBoxScreenY + cxw.Height - 16),
+            new PointF(draggedBoxScreenX - 8 + inventorySlotSize.Width - 5, draggedBoxScreenY + inventorySlotSize.Height - 16),
             0.24f,
-            cyp,
+            itemTextColor,
             true, false);
     }
     // ------------------------------------------------
@@ -573,11 +574,11 @@ public partial class VHud_Mod : Script
     private void DrawMenuBackground(int totalHeight)
     {
         // Move the inventory to the right side:
-        int boxTotalWidth = 4 * cxw.Width + 6 + 20 + 5;
+        int boxTotalWidth = 4 * inventorySlotSize.Width + 6 + 20 + 5;
         int menuX = (int)((1280f - boxTotalWidth) - 20f);                  // 20px from the right edge
         int menuY = (int)((720f - totalHeight) / 2f);                       // centered
 
-        cxx = new Point(menuX, menuY);
+        inventoryMenuPos = new Point(menuX, menuY);
 
         int centerX = menuX + boxTotalWidth / 2;
         int centerY = menuY + totalHeight / 2;
@@ -629,7 +630,7 @@ public partial class VHud_Mod : Script
 
         // Bar
         int barY = headerTextY + 4 + 22;
-        int barWidth = 4 * cxw.Width - 3;
+        int barWidth = 4 * inventorySlotSize.Width - 3;
         int barX = menuX + 10 + 5;
 
         Function.Call(Hash.DRAW_RECT,
@@ -637,7 +638,7 @@ public partial class VHud_Mod : Script
             (barY + 2f) / 720f,
             barWidth / 1280f,
             2f / 720f,
-            cys.R, cys.G, cys.B, cys.A,
+            inventoryTrackColor.R, inventoryTrackColor.G, inventoryTrackColor.B, inventoryTrackColor.A,
             false);
 
         // Fill is proportional to used over maximum space. With a bar width of 317, 25 used of 50
@@ -648,7 +649,7 @@ public partial class VHud_Mod : Script
             (barY + 2f) / 720f,
             fillWidth / 1280f,
             2f / 720f,
-            cyv.R, cyv.G, cyv.B, cyv.A,
+            capacityFillColor.R, capacityFillColor.G, capacityFillColor.B, capacityFillColor.A,
             false);
     }
 
@@ -668,10 +669,10 @@ public partial class VHud_Mod : Script
     // ----------------------------------------
     private void DrawItemSlot(int row, int col, InventoryItem item, bool isSelected)
     {
-        // row is used as given with no cxq adjustment. The absolute-to-visible conversion for the
+        // row is used as given with no inventoryScrollRow adjustment. The absolute-to-visible conversion for the
         // hover border is done below.
-        int slotX = cxx.X + col * (cxw.Width + 2) + 10;
-        int slotY = cxx.Y + 30 + 4 + 20 + row * (cxw.Height + 2);
+        int slotX = inventoryMenuPos.X + col * (inventorySlotSize.Width + 2) + 10;
+        int slotY = inventoryMenuPos.Y + 30 + 4 + 20 + row * (inventorySlotSize.Height + 2);
 
         if (Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, sollatix.bct.k()))
         {
@@ -681,10 +682,10 @@ public partial class VHud_Mod : Script
             Function.Call(Hash.DRAW_SPRITE,
                 sollatix.bct.k(),
                 spriteToDraw,
-                (float)(slotX + cxw.Width / 2f) / 1280f,
-                (float)(slotY + cxw.Height / 2f) / 720f,
-                (float)cxw.Width / 1280f,
-                (float)cxw.Height / 720f,
+                (float)(slotX + inventorySlotSize.Width / 2f) / 1280f,
+                (float)(slotY + inventorySlotSize.Height / 2f) / 720f,
+                (float)inventorySlotSize.Width / 1280f,
+                (float)inventorySlotSize.Height / 720f,
                 0f,
                 255, 255, 255, 255
             );
@@ -693,12 +694,12 @@ public partial class VHud_Mod : Script
         else
         {
 
-            Color boxColor = isSelected ? cyq : cyo;
+            Color boxColor = isSelected ? selectedSlotColor : slotBackgroundColor;
             Function.Call(Hash.DRAW_RECT,
-                (float)(slotX + cxw.Width / 2f) / 1280f,
-                (float)(slotY + cxw.Height / 2f) / 720f,
-                (float)cxw.Width / 1280f,
-                (float)cxw.Height / 720f,
+                (float)(slotX + inventorySlotSize.Width / 2f) / 1280f,
+                (float)(slotY + inventorySlotSize.Height / 2f) / 720f,
+                (float)inventorySlotSize.Width / 1280f,
+                (float)inventorySlotSize.Height / 720f,
                 boxColor.R, boxColor.G, boxColor.B, boxColor.A,
                 false
             );
@@ -706,8 +707,8 @@ public partial class VHud_Mod : Script
 
         // Compared by reference. The dragged item's icon and text are left out so only the
         // floating copy shows.
-        bool isBeingDragged = aH && cyx >= 0 && cyx < _items.Count
-            && _items[cyx] == item;
+        bool isBeingDragged = isDraggingItem && draggedSlotIndex >= 0 && draggedSlotIndex < _items.Count
+            && _items[draggedSlotIndex] == item;
 
 
         // Read icon from item.TextureName
@@ -716,8 +717,8 @@ public partial class VHud_Mod : Script
             if (!string.IsNullOrEmpty(item.TextureName))
             {
                 DrawTexture(sollatix.bct.k(), item.TextureName,
-                    slotX + cxw.Width / 2,
-                    slotY + cxw.Height / 2 - 8,
+                    slotX + inventorySlotSize.Width / 2,
+                    slotY + inventorySlotSize.Height / 2 - 8,
                     60, 60, 0f, Color.White);
             }
 
@@ -730,30 +731,30 @@ public partial class VHud_Mod : Script
 
             string sizeText = slotSizeValue.ToString(sollatix.bct.ags());
             DrawText(quantityText,
-                new PointF(slotX + 5, slotY + cxw.Height - 16),
+                new PointF(slotX + 5, slotY + inventorySlotSize.Height - 16),
                 0.24f,
-                cyp,
+                itemTextColor,
                 false, false);
 
             DrawText(sizeText,
-                new PointF(slotX - 8 + cxw.Width - 5, slotY + cxw.Height - 16),
+                new PointF(slotX - 8 + inventorySlotSize.Width - 5, slotY + inventorySlotSize.Height - 16),
                 0.24f,
-                cyp,
+                itemTextColor,
                 true, false);
         }
 
    
-        // The hover index is absolute, so cxq is subtracted. The border is drawn only when that
+        // The hover index is absolute, so inventoryScrollRow is subtracted. The border is drawn only when that
         // row is one of the 3 visible rows.
-        if (aH && cyz != -1 && cyz != cyx)
+        if (isDraggingItem && dragHoverIndex != -1 && dragHoverIndex != draggedSlotIndex)
         {
-            int hoverRow = (cyz / 4) - cxq;
-            int hoverCol = cyz % 4;
+            int hoverRow = (dragHoverIndex / 4) - inventoryScrollRow;
+            int hoverCol = dragHoverIndex % 4;
             if (hoverRow >= 0 && hoverRow < 3)
             {
-                int hSlotX = cxx.X + hoverCol * (cxw.Width + 2) + 10;
-                int hSlotY = cxx.Y + 30 + 4 + 20 + hoverRow * (cxw.Height + 2);
-                DrawBorder(hSlotX, hSlotY, cxw.Width, cxw.Height,
+                int hSlotX = inventoryMenuPos.X + hoverCol * (inventorySlotSize.Width + 2) + 10;
+                int hSlotY = inventoryMenuPos.Y + 30 + 4 + 20 + hoverRow * (inventorySlotSize.Height + 2);
+                DrawBorder(hSlotX, hSlotY, inventorySlotSize.Width, inventorySlotSize.Height,
                            3, Color.FromArgb(220, 255, 255, 0));
             }
         }
@@ -828,10 +829,10 @@ public partial class VHud_Mod : Script
     // ----------------------------------------
     private void DrawScrollbar()
     {
-        int totalGridHeight = 3 * (cxw.Height + 2);
-        int columnHeight = 20 * (cxw.Height + 2) - 8;
-        int scrollbarX = cxx.X + (4 * (cxw.Width + 2)) + 10 + 2;
-        int scrollbarY = cxx.Y + 30 + 4 + 20;
+        int totalGridHeight = 3 * (inventorySlotSize.Height + 2);
+        int columnHeight = 20 * (inventorySlotSize.Height + 2) - 8;
+        int scrollbarX = inventoryMenuPos.X + (4 * (inventorySlotSize.Width + 2)) + 10 + 2;
+        int scrollbarY = inventoryMenuPos.Y + 30 + 4 + 20;
         // 20 rows always exceed the 3-row grid, so this works out as grid height minus 4.
         int scrollbarHeight = Math.Min(columnHeight, totalGridHeight) - 4; // Slightly shorter than the box
 
@@ -841,16 +842,16 @@ public partial class VHud_Mod : Script
             (scrollbarY + scrollbarHeight / 2) / 720f,
             5 / 1280f,
             (float)scrollbarHeight / 720f,
-            cys.R, cys.G, cys.B, cys.A,
+            inventoryTrackColor.R, inventoryTrackColor.G, inventoryTrackColor.B, inventoryTrackColor.A,
             false
         );
 
 
         // Calculate the progress indicator's height and position
         float visibleContentFraction = 0.15f; // Dynamic height for realism
-        float scrollProgress = cxq / 17f; // Normalize scroll progress
-        // The indicator is a fixed 15% of the grid, and its position is linear in cxq / 17. With a
-        // height of 80, the grid is 246 and the indicator 36, so at cxq 17 it sits 210 px down.
+        float scrollProgress = inventoryScrollRow / 17f; // Normalize scroll progress
+        // The indicator is a fixed 15% of the grid, and its position is linear in inventoryScrollRow / 17. With a
+        // height of 80, the grid is 246 and the indicator 36, so at inventoryScrollRow 17 it sits 210 px down.
         int indicatorHeight = (int)(totalGridHeight * visibleContentFraction);
         int indicatorY = scrollbarY + (int)((totalGridHeight - indicatorHeight) * scrollProgress);
 
@@ -868,7 +869,7 @@ public partial class VHud_Mod : Script
             (indicatorY + indicatorHeight / 2) / 720f,
             5 / 1280f,
             (float)indicatorHeight / 720f,
-            cyt.R, cyt.G, cyt.B, cyt.A,
+            scrollbarThumbColor.R, scrollbarThumbColor.G, scrollbarThumbColor.B, scrollbarThumbColor.A,
             false
         );
     }
@@ -880,10 +881,10 @@ public partial class VHud_Mod : Script
     private void DrawSelectedDescription()
     {
         // Make sure selected index is valid
-        if (cxr < 0 || cxr >= _items.Count)
+        if (selectedInventoryIndex < 0 || selectedInventoryIndex >= _items.Count)
             return;
 
-        var item = _items[cxr];
+        var item = _items[selectedInventoryIndex];
 
         // The menu’s total height (same as in DrawMenuBackground)
         int boxTotalHeight = CalculateMenuHeight();
@@ -893,7 +894,7 @@ public partial class VHud_Mod : Script
         // Slightly shift the icon up from the bottom of the menu
         int iconYShift = 55;
         // The icon sits 41 px above the menu's bottom edge (+14 - 55).
-        int iconY = cxx.Y + boxTotalHeight + 10 + 4 - iconYShift;
+        int iconY = inventoryMenuPos.Y + boxTotalHeight + 10 + 4 - iconYShift;
 
         // Draw the icon first
         if (!string.IsNullOrEmpty(item.TextureName))
@@ -901,7 +902,7 @@ public partial class VHud_Mod : Script
             DrawTexture(
                 sollatix.bct.k(),
                 item.TextureName,
-                cxx.X + 10 + 30,
+                inventoryMenuPos.X + 10 + 30,
                 iconY,
                 iconSize,   // width
                 iconSize,   // height
@@ -912,7 +913,7 @@ public partial class VHud_Mod : Script
 
         // Draw the item name
         DrawText(item.Name,
-            new PointF(cxx.X + 10 + 80, iconY - 15),
+            new PointF(inventoryMenuPos.X + 10 + 80, iconY - 15),
             0.32f,
             Color.Gold,
             false,
@@ -921,9 +922,9 @@ public partial class VHud_Mod : Script
 
         // Then draw the item description
         DrawText(item.Description,
-            new PointF(cxx.X + 10 + 80, iconY + 5),
+            new PointF(inventoryMenuPos.X + 10 + 80, iconY + 5),
             0.28f,
-            cyp,
+            itemTextColor,
             false,
             false
         );
@@ -977,7 +978,7 @@ public partial class VHud_Mod : Script
     // ----------------------------------------
     private bool IsFoodOrDrinkItem(string itemName)
     {
-        return czf.Contains(itemName);
+        return foodAndDrinkItems.Contains(itemName);
     }
 
     // ----------------------------------------
@@ -985,35 +986,35 @@ public partial class VHud_Mod : Script
     // ----------------------------------------
     private void HandleSelectionBoxInput()
     {
-        // There are two options, so left and right both just toggle czd between 0 and 1. The
+        // There are two options, so left and right both just toggle selectedBoxOption between 0 and 1. The
         // else-if chain handles one action per frame.
-        if (!ah || czc == null) return;
+        if (!isSelectionBoxOpen || selectionBoxItem == null) return;
 
         // Navigate between options
         if (Game.IsControlJustPressed(GTA.Control.PhoneLeft) || Game.IsControlJustPressed(GTA.Control.PhoneRight)) // Left/Right arrows
         {
-            czd = (czd + 1) % 2;
+            selectedBoxOption = (selectedBoxOption + 1) % 2;
         }
         // Confirm selection
         else if (Game.IsControlJustPressed(GTA.Control.FrontendAccept)) // Enter
         {
-            if (czd == 0) // Store in Fridge
+            if (selectedBoxOption == 0) // Store in Fridge
             {
-                StoreItemToFridge(czc);
+                StoreItemToFridge(selectionBoxItem);
             }
             else // Consume
             {
-                ConsumeItem(czc.Name);
+                ConsumeItem(selectionBoxItem.Name);
             }
-            // Confirming or cancelling always clears ah and czc, which closes the box.
-            ah = false;
-            czc = null;
+            // Confirming or cancelling always clears isSelectionBoxOpen and selectionBoxItem, which closes the box.
+            isSelectionBoxOpen = false;
+            selectionBoxItem = null;
         }
         // Cancel
         else if (Game.IsControlJustPressed(GTA.Control.FrontendCancel)) // Backspace
         {
-            ah = false;
-            czc = null;
+            isSelectionBoxOpen = false;
+            selectionBoxItem = null;
         }
     }
 
@@ -1045,7 +1046,7 @@ public partial class VHud_Mod : Script
     // ----------------------------------------
     private void DrawSelectionBox()
     {
-        if (!ah || czc == null) return;
+        if (!isSelectionBoxOpen || selectionBoxItem == null) return;
 
         float boxWidth = 0.2f;
         float boxHeight = 0.08f;
@@ -1056,13 +1057,13 @@ public partial class VHud_Mod : Script
         Function.Call(Hash.DRAW_RECT, centerX, centerY, boxWidth, boxHeight, 0, 0, 0, 200, false);
 
         // Draw options
-        for (int i = 0; i < cze.Length; i++)
+        for (int i = 0; i < selectionBoxOptions.Length; i++)
         {
             // Options are spaced 0.03 apart, starting 0.01 above the box centre. Option 0 sits at
             // 0.59 and option 1 at 0.62, then the position is scaled to 1280x720 for DrawText.
             float optionY = centerY - 0.01f + i * 0.03f;
-            Color optionColor = (i == czd) ? Color.Yellow : Color.White;
-            DrawText(cze[i], new PointF(centerX * 1280, optionY * 720), 0.3f, optionColor, true, false);
+            Color optionColor = (i == selectedBoxOption) ? Color.Yellow : Color.White;
+            DrawText(selectionBoxOptions[i], new PointF(centerX * 1280, optionY * 720), 0.3f, optionColor, true, false);
         }
 
         // Draw help text

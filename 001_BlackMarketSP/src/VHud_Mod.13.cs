@@ -90,7 +90,7 @@ public partial class VHud_Mod : Script
     {
         int total = 0;
 
-        foreach (var entry in cxv)
+        foreach (var entry in checkoutCart)
         {
             total += ItemDatabase.ItemPrices[entry.Key] * entry.Value;
         }
@@ -129,7 +129,7 @@ public partial class VHud_Mod : Script
     /// </summary>
     private void DrawShopMenu()
     {
-        if (!X)
+        if (!isShopMenuOpen)
             return;
 
         // 左右区域大小和位置计算
@@ -172,20 +172,20 @@ public partial class VHud_Mod : Script
         {
             for (int col = 0; col < 6; col++)
             {
-                // cvz counts whole rows, so the first visible item is cvz * 6.
+                // shopScrollRow counts whole rows, so the first visible item is shopScrollRow * 6.
                 // For example, offset 2, row 1, col 3 gives 12 + 6 + 3 = 21.
-                int index = cvz * 6 + row * 6 + col; // 计算物品索引
+                int index = shopScrollRow * 6 + row * 6 + col; // 计算物品索引
 
-                // Slots past the end of cwc are left empty, so the last row may be only
+                // Slots past the end of shopItems are left empty, so the last row may be only
                 // partly filled.
-                if (index < cwc.Count)
+                if (index < shopItems.Count)
                 {
-                    string itemName = cwc[index];
+                    string itemName = shopItems[index];
                     string textureName = ItemDatabase.GetItemTextureName(itemName);
                     int price = ItemDatabase.ItemPrices[itemName];
                     // The selection is compared against the absolute list index, not the slot
                     // position, so the highlight stays on the same item while scrolling.
-                    bool isSelected = (index == cvy);
+                    bool isSelected = (index == selectedShopIndex);
                     DrawShopItemSlot(row, col, itemName, textureName, price, isSelected, gridY);
                 }
             }
@@ -203,10 +203,10 @@ public partial class VHud_Mod : Script
 
         // Twelve 30 px rows fill 360 px of the cart column.
         const int maxVisibleItems = 12;
-        // Both screens read the same cxv, so the cart and its total are shared with the
+        // Both screens read the same checkoutCart, so the cart and its total are shared with the
         // pharmacy screen.
-        int total = cxv.Count;
-        int start = cxt;
+        int total = checkoutCart.Count;
+        int start = checkoutScrollOffset;
 
         // 只在需要时绘制滚动条
         if (total > maxVisibleItems)
@@ -228,15 +228,15 @@ public partial class VHud_Mod : Script
             // 计算滚动条的高度和位置
             float scrollbarHandleHeight = Math.Max(20f, (float)maxVisibleItems / total * scrollbarHeight);
             // The handle takes the visible share of the track, never less than 20 px, and moves in
-            // proportion to cxt. Example: 24 entries and a 400 px track give a 200 px
+            // proportion to checkoutScrollOffset. Example: 24 entries and a 400 px track give a 200 px
             // handle, and offset 6 moves it 6 * 200 / 12 = 100 px down. Inside this branch total
             // exceeds 12, so the divisor is at least 1 either way.
-            float scrollbarHandleY = scrollbarY + (cxt * (scrollbarHeight - scrollbarHandleHeight)) / Math.Max(1, total - maxVisibleItems);
+            float scrollbarHandleY = scrollbarY + (checkoutScrollOffset * (scrollbarHeight - scrollbarHandleHeight)) / Math.Max(1, total - maxVisibleItems);
 
             // 确保滚动条不超出边界
             if (scrollbarHandleY + scrollbarHandleHeight > listY + grid_height_pixels - 10)
             {
-                // Keeps the handle bottom at the track end, which an cxt above total
+                // Keeps the handle bottom at the track end, which an checkoutScrollOffset above total
                 // - 12 would otherwise pass.
                 scrollbarHandleY = listY + grid_height_pixels - 10 - scrollbarHandleHeight;
             }
@@ -250,9 +250,9 @@ public partial class VHud_Mod : Script
                 200, 200, 200, 255, false); // 颜色和透明度
         }
 
-        // Shows at most 12 entries, starting at cxt. An offset past the end shows
+        // Shows at most 12 entries, starting at checkoutScrollOffset. An offset past the end shows
         // nothing.
-        foreach (var entry in cxv.Skip(start).Take(maxVisibleItems))
+        foreach (var entry in checkoutCart.Skip(start).Take(maxVisibleItems))
         {
             string itemName = entry.Key;
             int quantity = entry.Value;
@@ -384,16 +384,16 @@ public partial class VHud_Mod : Script
             50, 50, 50, 180, false);
 
         // 只在需要时绘制滚动条
-        int totalRows = (int)Math.Ceiling((double)cwc.Count / 6);
+        int totalRows = (int)Math.Ceiling((double)shopItems.Count / 6);
 
         // Example: 27 items make ceil(27/6) = 5 rows. With 24 or fewer items everything fits and
         // no handle is drawn, which also keeps the division below from dividing by zero.
         if (totalRows <= 4) return; // 如果没有超出显示范围，不需要滚动条
 
         // The handle takes visible rows over total rows of the track. With 5 rows that is 80%, and
-        // cvz 1 out of a possible 1 puts it at the bottom.
+        // shopScrollRow 1 out of a possible 1 puts it at the bottom.
         float scrollbarRatio = 4f / totalRows;
-        float scrollbarPosition = (float)cvz / (totalRows - 4);
+        float scrollbarPosition = (float)shopScrollRow / (totalRows - 4);
 
         // Truncated to whole pixels.
         int scrollbarheight = (int)(scrollbarHeight * scrollbarRatio);
@@ -462,12 +462,12 @@ public partial class VHud_Mod : Script
     }
 
     /// <summary>
-    /// Pharmacy screen with the same layout as the shop, but a 4x4 grid over cwd
-    /// scrolled by cwb. It is gated by x and shares the cart.
+    /// Pharmacy screen with the same layout as the shop, but a 4x4 grid over pharmacyItems
+    /// scrolled by pharmacyScrollRow. It is gated by isPharmacyMenuOpen and shares the cart.
     /// </summary>
     private void DrawPharmacyMenu()
     {
-        if (!x)
+        if (!isPharmacyMenuOpen)
             return;
 
         // 左右区域大小和位置计算
@@ -503,14 +503,14 @@ public partial class VHud_Mod : Script
             for (int col = 0; col < 4; col++)
             {
                 // Four items per row here, so offset 2, row 1, col 3 gives 8 + 4 + 3 = 15.
-                int index = cwb * 4 + row * 4 + col; // 计算物品索引
+                int index = pharmacyScrollRow * 4 + row * 4 + col; // 计算物品索引
 
-                if (index < cwd.Count)
+                if (index < pharmacyItems.Count)
                 {
-                    string itemName = cwd[index];
+                    string itemName = pharmacyItems[index];
                     string textureName = ItemDatabase.GetItemTextureName(itemName);
                     int price = ItemDatabase.ItemPrices[itemName];
-                    bool isSelected = (index == cwa);
+                    bool isSelected = (index == selectedPharmacyIndex);
 
                     DrawPharmacyItemSlot(row, col, itemName, textureName, price, isSelected, gridY);
                 }
@@ -528,8 +528,8 @@ public partial class VHud_Mod : Script
         int Y = listY + 10;
 
         const int maxVisibleItems = 12;
-        int total = cxv.Count;
-        int start = cxt;
+        int total = checkoutCart.Count;
+        int start = checkoutScrollOffset;
 
         // 只在需要时绘制滚动条
         if (total > maxVisibleItems)
@@ -549,7 +549,7 @@ public partial class VHud_Mod : Script
 
             // 计算滚动条的高度和位置
             float scrollbarHandleHeight = Math.Max(20f, (float)maxVisibleItems / total * scrollbarHeight);
-            float scrollbarHandleY = scrollbarY + (cxt * (scrollbarHeight - scrollbarHandleHeight)) / Math.Max(1, total - maxVisibleItems);
+            float scrollbarHandleY = scrollbarY + (checkoutScrollOffset * (scrollbarHeight - scrollbarHandleHeight)) / Math.Max(1, total - maxVisibleItems);
 
             // 确保滚动条不超出边界
             if (scrollbarHandleY + scrollbarHandleHeight > listY + grid_height_pixels - 10)
@@ -566,7 +566,7 @@ public partial class VHud_Mod : Script
                 200, 200, 200, 255, false); // 颜色和透明度
         }
 
-        foreach (var entry in cxv.Skip(start).Take(maxVisibleItems))
+        foreach (var entry in checkoutCart.Skip(start).Take(maxVisibleItems))
         {
             string itemName = entry.Key;
             int quantity = entry.Value;
@@ -677,13 +677,13 @@ public partial class VHud_Mod : Script
             50, 50, 50, 180, false);
 
         // 只在需要时绘制滚动条
-        int totalRows = (int)Math.Ceiling((double)cwd.Count / 4);
+        int totalRows = (int)Math.Ceiling((double)pharmacyItems.Count / 4);
 
         // With four columns, more than 16 items are needed before a handle is drawn.
         if (totalRows <= 4) return; // 如果没有超出显示范围，不需要滚动条
 
         float scrollbarRatio = 4f / totalRows;
-        float scrollbarPosition = (float)cwb / (totalRows - 4);
+        float scrollbarPosition = (float)pharmacyScrollRow / (totalRows - 4);
 
         int scrollbarheight = (int)(scrollbarHeight * scrollbarRatio);
         int scrollbaroffset = (int)((scrollbarHeight - scrollbarheight) * scrollbarPosition);
@@ -704,15 +704,15 @@ public partial class VHud_Mod : Script
     private void AddToCheckout(string itemName)
     {
         // The first add sets the quantity to 1, and each later add of the same name increments it.
-        if (cxv.ContainsKey(itemName))
+        if (checkoutCart.ContainsKey(itemName))
         {
             // 如果物品已存在，增加数量
-            cxv[itemName] += 1;
+            checkoutCart[itemName] += 1;
         }
         else
         {
             // 如果物品不存在，添加到清单
-            cxv[itemName] = 1;
+            checkoutCart[itemName] = 1;
         }
     }
 

@@ -11,22 +11,22 @@ using System.Drawing;
 public partial class VHud_Mod : Script
 {
     /// <summary>
-    /// Drawing and the charging timer share this method, so it must run every frame while aj is
+    /// Drawing and the charging timer share this method, so it must run every frame while isChargingMenuOpen is
     /// set.
     /// </summary>
     private void DrawChargingMenu()
     {
-        if (!aj) return;
-        if (cwp == null || !cwp.Exists() || !IsElectricVehicle(cwp)) return;
+        if (!isChargingMenuOpen) return;
+        if (chargerVehicle == null || !chargerVehicle.Exists() || !IsElectricVehicle(chargerVehicle)) return;
 
-        Vehicle chargingVeh = cwp;
-        // A vehicle with no entry in cus is treated as fully charged.
-        float currentCharge = cus.ContainsKey(chargingVeh.Handle) ? cus[chargingVeh.Handle] : 1f;
-        // Each unit adds 5% of capacity, so czp 4 adds 0.2. The result is capped at full.
-        float chargePerUnit = czp * 0.05f;
+        Vehicle chargingVeh = chargerVehicle;
+        // A vehicle with no entry in batteryLevels is treated as fully charged.
+        float currentCharge = batteryLevels.ContainsKey(chargingVeh.Handle) ? batteryLevels[chargingVeh.Handle] : 1f;
+        // Each unit adds 5% of capacity, so chargeUnits 4 adds 0.2. The result is capped at full.
+        float chargePerUnit = chargeUnits * 0.05f;
         float newCharge = Math.Min(currentCharge + chargePerUnit, 1f);
         // Cost equals the unit count, so each 5% costs 1.
-        int costThisAmount = czp;
+        int costThisAmount = chargeUnits;
 
         float menuWidth = 0.16f;
         float menuHeight = 0.355f;
@@ -62,17 +62,17 @@ public partial class VHud_Mod : Script
         // it to the bar's bottom edge. At 0.5 charge the fill is 0.075 tall and centred 0.0375
         // below barY.
         Function.Call(Hash.DRAW_RECT, barX, barY + (barHeight / 2f - barFill / 2f), barWidth, barFill, 0, 128, 255, 255, false);
-        if (czp > 0)
+        if (chargeUnits > 0)
         {
             float newFill = barHeight * (newCharge - currentCharge);
             // The purchase preview is stacked directly above the current fill at alpha 150. With
-            // charge 0.5 and czp 4 it is 0.03 tall and centred at barY - 0.015.
+            // charge 0.5 and chargeUnits 4 it is 0.03 tall and centred at barY - 0.015.
             Function.Call(Hash.DRAW_RECT, barX, barY + (barHeight / 2f - (barFill + newFill / 2f)), barWidth, newFill, 0, 128, 255, 150, false);
         }
 
         // Texts
         DrawText(sollatix.bct.aHi(), new PointF((innerX - 0.01f) * 1280, (innerY - 0.06f) * 720), 0.3f, System.Drawing.Color.White);
-        string amountText = string.Format(sollatix.bct.aHm(), czp);
+        string amountText = string.Format(sollatix.bct.aHm(), chargeUnits);
         DrawText(amountText, new PointF((innerX - 0.01f) * 1280, (innerY - 0.03f) * 720), 0.4f, System.Drawing.Color.White);
         DrawText(sollatix.bct.agz(), new PointF((innerX - 0.01f) * 1280, (innerY + 0.01f) * 720), 0.3f, System.Drawing.Color.White);
         DrawText(string.Format(sollatix.bct.aHc(), costThisAmount), new PointF((innerX - 0.01f) * 1280, (innerY + 0.04f) * 720), 0.4f, System.Drawing.Color.White);
@@ -92,25 +92,25 @@ public partial class VHud_Mod : Script
         // label vertically in the button.
         DrawText(sollatix.bct.aHN(), new PointF((btnX) * 1280, btnY * 720 - 9), 0.3f, System.Drawing.Color.Black, true);
 
-        if (aK)
+        if (isCharging)
         {
-            // The wait is 2 seconds per unit, measured in the frame-time seconds added to czs. czp
+            // The wait is 2 seconds per unit, measured in the frame-time seconds added to chargeElapsed. chargeUnits
             // 4 takes 8 seconds.
-            float displayAmount = czp * 2f;
-            czs += Game.LastFrameTime;
-            DrawProgressBar(new Vector2(0.5f, 0.8f), 0.2f, 0.037f, czs, displayAmount,
+            float displayAmount = chargeUnits * 2f;
+            chargeElapsed += Game.LastFrameTime;
+            DrawProgressBar(new Vector2(0.5f, 0.8f), 0.2f, 0.037f, chargeElapsed, displayAmount,
                 System.Drawing.Color.FromArgb(150, 0, 0, 0), System.Drawing.Color.DodgerBlue, sollatix.bct.aHn());
 
-            if (czs >= displayAmount)
+            if (chargeElapsed >= displayAmount)
             {
-                // newCharge is recomputed from cus every frame, so the stored value only changes
+                // newCharge is recomputed from batteryLevels every frame, so the stored value only changes
                 // here, once the timer completes. The reset below re-arms the menu and returns
                 // control taken on purchase.
-                cus[chargingVeh.Handle] = newCharge;
-                aK = false;
-                aj = false;
-                czp = 0;
-                czs = 0f;
+                batteryLevels[chargingVeh.Handle] = newCharge;
+                isCharging = false;
+                isChargingMenuOpen = false;
+                chargeUnits = 0;
+                chargeElapsed = 0f;
                 Game.Player.CanControlCharacter = true;
             }
         }
@@ -118,46 +118,46 @@ public partial class VHud_Mod : Script
 
     private void HandleChargingMenuInput()
     {
-        if (!aj) return;
-        // The menu closes itself when aA is false or no vehicle is set.
-        if (!aA || cwp == null) { aj = false; return; }
+        if (!isChargingMenuOpen) return;
+        // The menu closes itself when isChargerAttached is false or no vehicle is set.
+        if (!isChargerAttached || chargerVehicle == null) { isChargingMenuOpen = false; return; }
 
         // Disabling a control lasts one frame, so this must run every tick the menu is open.
         Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 27, true);
         // Once paid, the amount is fixed until DrawChargingMenu finishes the charge.
-        if (aK) return;
+        if (isCharging) return;
 
         if (Game.IsControlJustPressed(Control.PhoneUp))
         {
-            czp++;
-            float currentCharge = cus.ContainsKey(cwp.Handle) ? cus[cwp.Handle] : 1f;
-            // Stepping up is undone when it would push past full. At 0.9 charge, czp 2 reaches 1.0
-            // and is allowed, while czp 3 is rejected.
-            if (czp * 0.05f + currentCharge > 1f) czp--;
+            chargeUnits++;
+            float currentCharge = batteryLevels.ContainsKey(chargerVehicle.Handle) ? batteryLevels[chargerVehicle.Handle] : 1f;
+            // Stepping up is undone when it would push past full. At 0.9 charge, chargeUnits 2 reaches 1.0
+            // and is allowed, while chargeUnits 3 is rejected.
+            if (chargeUnits * 0.05f + currentCharge > 1f) chargeUnits--;
         }
-        else if (Game.IsControlJustPressed(Control.PhoneDown) && czp > 0)
+        else if (Game.IsControlJustPressed(Control.PhoneDown) && chargeUnits > 0)
         {
-            czp--;
+            chargeUnits--;
         }
 
-        if (Game.IsControlJustPressed(Control.PhoneCancel)) { aj = false; czp = 0; }
-        if (Game.IsControlJustPressed(Control.FrontendAccept) && czp > 0)
+        if (Game.IsControlJustPressed(Control.PhoneCancel)) { isChargingMenuOpen = false; chargeUnits = 0; }
+        if (Game.IsControlJustPressed(Control.FrontendAccept) && chargeUnits > 0)
         {
-            int costThisAmount = czp;
+            int costThisAmount = chargeUnits;
             // Money is taken up front. The timed charge is then run and finished by
             // DrawChargingMenu while the player cannot move.
             if (Game.Player.Money >= costThisAmount)
             {
                 Game.Player.Money -= costThisAmount;
                 SaveCash();
-                aK = true;
+                isCharging = true;
                 Game.Player.CanControlCharacter = false;
             }
             else
             {
                 GTA.UI.Notification.Show(sollatix.bct.abr());
                 // A failed purchase also clears the chosen amount.
-                czp = 0;
+                chargeUnits = 0;
             }
         }
     }
@@ -180,7 +180,7 @@ public partial class VHud_Mod : Script
 
     private void HandleShopMenuMouseInput()
     {
-        if (!X) return;
+        if (!isShopMenuOpen) return;
 
         float mouseX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 239);
         float mouseY = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 240);
@@ -188,7 +188,7 @@ public partial class VHud_Mod : Script
         // disabled.
         bool leftClick = Function.Call<bool>(Hash.IS_DISABLED_CONTROL_JUST_PRESSED, 0, 24);
 
-        // The button rectangle is built in 1280x720 pixels from the grid layout. With cxy.Width
+        // The button rectangle is built in 1280x720 pixels from the grid layout. With fishMarketSlotSize.Width
         // 50, offsetX is 10 + 310 + 5 + 225 + 10 = 560.
         int offsetX = 10 + (6 * shop_menu_buy_ChildSize.Width + 10) + 5 + 225 + 10;
         int offsetY = 50 + 4 * (shop_menu_buy_ChildSize.Height + 2) + 20;
@@ -224,7 +224,7 @@ public partial class VHud_Mod : Script
 
     private void HandlePharmacyMenuMouseInput()
     {
-        if (!x) return;
+        if (!isPharmacyMenuOpen) return;
 
         float mouseX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 239);
         float mouseY = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 240);
@@ -251,7 +251,7 @@ public partial class VHud_Mod : Script
 
     private void HandleRefuelMenuMouseInput()
     {
-        if (!aI) return;
+        if (!isFuelMenuOpen) return;
 
         float mouseX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 239);
         float mouseY = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 240);
@@ -267,32 +267,32 @@ public partial class VHud_Mod : Script
         float btnX = arrowX;
         float btnLeft = btnX - btnWidth / 2, btnTop = btnY - btnHeight / 2, btnRight = btnX + btnWidth / 2, btnBottom = btnY + btnHeight / 2;
 
-        if (!aJ && leftClick && IsPointInRect(mouseX, mouseY, btnLeft, btnTop, btnRight, btnBottom) && czg > 0)
+        if (!isFuelFilling && leftClick && IsPointInRect(mouseX, mouseY, btnLeft, btnTop, btnRight, btnBottom) && fuelUnits > 0)
         {
             // Fuel costs 5 per unit.
-            int totalCost = czg * 5;
+            int totalCost = fuelUnits * 5;
             if (Game.Player.Money >= totalCost)
             {
                 Game.Player.Money -= totalCost;
                 SaveCash();
-                aJ = true;
+                isFuelFilling = true;
                 Game.Player.CanControlCharacter = false;
             }
             else
             {
                 GTA.UI.Notification.Show(sollatix.bct.abr());
-                czg = 0;
+                fuelUnits = 0;
             }
         }
 
-        // The repair-kit button's centre and size come from czl, czm, czn and czo. It is tested on
+        // The repair-kit button's centre and size come from repairKitButtonX, repairKitButtonY, repairKitButtonWidth and repairKitButtonHeight. It is tested on
         // every left click, independent of the refuel button.
         if (leftClick)
         {
-            float repairBtnLeft = czl - czn / 2;
-            float repairBtnRight = czl + czn / 2;
-            float repairBtnTop = czm - czo / 2;
-            float repairBtnBottom = czm + czo / 2;
+            float repairBtnLeft = repairKitButtonX - repairKitButtonWidth / 2;
+            float repairBtnRight = repairKitButtonX + repairKitButtonWidth / 2;
+            float repairBtnTop = repairKitButtonY - repairKitButtonHeight / 2;
+            float repairBtnBottom = repairKitButtonY + repairKitButtonHeight / 2;
             if (mouseX >= repairBtnLeft && mouseX <= repairBtnRight && mouseY >= repairBtnTop && mouseY <= repairBtnBottom)
             {
                 int repairCost = 100;
@@ -322,9 +322,9 @@ public partial class VHud_Mod : Script
 
     private void HandlemRefuelMenuMouseInput()
     {
-        // Same refuel purchase as HandleRefuelMenuMouseInput but gated on ai, with no repair-kit
-        // button. It still starts the refuel through aJ.
-        if (!ai) return;
+        // Same refuel purchase as HandleRefuelMenuMouseInput but gated on isMethanolMenuOpen, with no repair-kit
+        // button. It still starts the refuel through isFuelFilling.
+        if (!isMethanolMenuOpen) return;
 
         float mouseX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 239);
         float mouseY = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 240);
@@ -338,27 +338,27 @@ public partial class VHud_Mod : Script
         float btnX = arrowX;
         float btnLeft = btnX - btnWidth / 2, btnTop = btnY - btnHeight / 2, btnRight = btnX + btnWidth / 2, btnBottom = btnY + btnHeight / 2;
 
-        if (!aJ && leftClick && IsPointInRect(mouseX, mouseY, btnLeft, btnTop, btnRight, btnBottom) && czg > 0)
+        if (!isFuelFilling && leftClick && IsPointInRect(mouseX, mouseY, btnLeft, btnTop, btnRight, btnBottom) && fuelUnits > 0)
         {
-            int totalCost = czg * 5;
+            int totalCost = fuelUnits * 5;
             if (Game.Player.Money >= totalCost)
             {
                 Game.Player.Money -= totalCost;
                 SaveCash();
-                aJ = true;
+                isFuelFilling = true;
                 Game.Player.CanControlCharacter = false;
             }
             else
             {
                 GTA.UI.Notification.Show(sollatix.bct.abr());
-                czg = 0;
+                fuelUnits = 0;
             }
         }
     }
 
     private void HandleChargingMenuMouseInput()
     {
-        if (!aj) return;
+        if (!isChargingMenuOpen) return;
 
         float mouseX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 239);
         float mouseY = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 240);
@@ -372,20 +372,20 @@ public partial class VHud_Mod : Script
         float btnX = arrowX;
         float btnLeft = btnX - btnWidth / 2, btnTop = btnY - btnHeight / 2, btnRight = btnX + btnWidth / 2, btnBottom = btnY + btnHeight / 2;
 
-        if (!aK && leftClick && IsPointInRect(mouseX, mouseY, btnLeft, btnTop, btnRight, btnBottom) && czp > 0)
+        if (!isCharging && leftClick && IsPointInRect(mouseX, mouseY, btnLeft, btnTop, btnRight, btnBottom) && chargeUnits > 0)
         {
-            int costThisAmount = czp;
+            int costThisAmount = chargeUnits;
             if (Game.Player.Money >= costThisAmount)
             {
                 Game.Player.Money -= costThisAmount;
                 SaveCash();
-                aK = true;
+                isCharging = true;
                 Game.Player.CanControlCharacter = false;
             }
             else
             {
                 GTA.UI.Notification.Show(sollatix.bct.abr());
-                czp = 0;
+                chargeUnits = 0;
             }
         }
     }
@@ -408,38 +408,38 @@ public partial class VHud_Mod : Script
 
         // Releases the previous headshot handle before registering a new one, so repeated calls
         // don't leave old ones registered.
-        if (dai != -1)
+        if (headshotHandle != -1)
         {
-            Function.Call(Hash.UNREGISTER_PEDHEADSHOT, dai);
-            dai = -1;
+            Function.Call(Hash.UNREGISTER_PEDHEADSHOT, headshotHandle);
+            headshotHandle = -1;
         }
 
-        dai = Function.Call<int>(Hash.REGISTER_PEDHEADSHOT, player.Handle);
+        headshotHandle = Function.Call<int>(Hash.REGISTER_PEDHEADSHOT, player.Handle);
 
         // Polls every 50 ms for up to 10 seconds (200 polls). This blocks this script's tick the
         // whole time.
         int timeoutMs = 10000;
-        while (!Function.Call<bool>(Hash.IS_PEDHEADSHOT_READY, dai) && timeoutMs > 0)
+        while (!Function.Call<bool>(Hash.IS_PEDHEADSHOT_READY, headshotHandle) && timeoutMs > 0)
         {
             Script.Wait(50);
             timeoutMs -= 50;
         }
 
-        // If the headshot never became valid, daj falls back to sollatix.bct.A().
-        if (Function.Call<bool>(Hash.IS_PEDHEADSHOT_VALID, dai))
+        // If the headshot never became valid, headshotTextureDict falls back to sollatix.bct.A().
+        if (Function.Call<bool>(Hash.IS_PEDHEADSHOT_VALID, headshotHandle))
         {
             // The returned name is used as both dictionary and texture name when drawn.
-            daj = Function.Call<string>(Hash.GET_PEDHEADSHOT_TXD_STRING, dai);
+            headshotTextureDict = Function.Call<string>(Hash.GET_PEDHEADSHOT_TXD_STRING, headshotHandle);
         }
         else
         {
-            daj = sollatix.bct.A();
+            headshotTextureDict = sollatix.bct.A();
         }
     }
 
     private void DrawBankMenu()
     {
-        if (!ak) return;
+        if (!isBankMenuOpen) return;
 
         DrawFullbankscreenOverlay();
 
@@ -469,21 +469,21 @@ public partial class VHud_Mod : Script
         DrawText(sollatix.bct.aHp(), new System.Drawing.PointF(425f, 205f), 0.4f, System.Drawing.Color.Black);
         string currentName = GetCurrentPedDisplayName();
         string currentNameLabel = sollatix.bct.aHQ() + currentName + sollatix.bct.OC();
-        string currentFunds = string.Format(sollatix.bct.aHq(), cvw);
+        string currentFunds = string.Format(sollatix.bct.aHq(), bankBalance);
         DrawText(currentNameLabel, new System.Drawing.PointF(668f, 203f), 0.25f, System.Drawing.Color.Black);
         DrawText(currentFunds, new System.Drawing.PointF(668f, 214f), 0.28f, System.Drawing.Color.DarkGreen);
 
         // Player headshot
-        if (!string.IsNullOrEmpty(daj))
+        if (!string.IsNullOrEmpty(headshotTextureDict))
         {
             // This return leaves the whole method, so the option grid is not drawn on frames while
             // the headshot dictionary is still streaming in.
-            if (!Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, daj))
+            if (!Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, headshotTextureDict))
             {
-                Function.Call(Hash.REQUEST_STREAMED_TEXTURE_DICT, daj, false);
+                Function.Call(Hash.REQUEST_STREAMED_TEXTURE_DICT, headshotTextureDict, false);
                 return;
             }
-            else if (Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, daj))
+            else if (Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, headshotTextureDict))
             {
                 float headshotX = 0.615f;
                 float headshotY = 0.275f + headshotSize / 2f;
@@ -492,7 +492,7 @@ public partial class VHud_Mod : Script
                 // The black rectangle is drawn first and slightly larger, so it frames the
                 // headshot as a border.
                 Function.Call(Hash.DRAW_RECT, headshotX + 0.0425f, headshotY, headshotW + 0.005f, headshotH + 0.004f, 0, 0, 0, 255, false);
-                Function.Call(Hash.DRAW_SPRITE, daj, daj,
+                Function.Call(Hash.DRAW_SPRITE, headshotTextureDict, headshotTextureDict,
                     headshotX + 0.0425f, headshotY, headshotW, headshotH, 0f, 255, 255, 255, 255);
             }
         }
@@ -523,7 +523,7 @@ public partial class VHud_Mod : Script
         }
 
         // Menu options
-        string toggleText = w ? sollatix.bct.aHt() : sollatix.bct.aHT();
+        string toggleText = hasBankBlueprint ? sollatix.bct.aHt() : sollatix.bct.aHT();
         // Six options laid out on a 3x2 grid. Index 2 is the toggle.
         string[] bankOptions = { sollatix.bct.aHU(), sollatix.bct.aHu(), toggleText, sollatix.bct.agL(), sollatix.bct.aHV(), sollatix.bct.aHv() };
         float menuX = 0.423f;
@@ -545,10 +545,10 @@ public partial class VHud_Mod : Script
                 float optionY = menuY + row * 0.08f;
                 float oL = optionX - 0.06f, oR = optionX + 0.06f, oT = optionY - 0.025f, oB = optionY + 0.025f;
                 bool mouseOver = IsPointInRect(mouseX, mouseY, oL, oT, oR, oB);
-                // The toggle shows grey whenever w is set, ignoring hover.
-                System.Drawing.Color optionBgColor = (idx == 2 && w) ? System.Drawing.Color.Gray : (mouseOver ? czw : czv);
+                // The toggle shows grey whenever hasBankBlueprint is set, ignoring hover.
+                System.Drawing.Color optionBgColor = (idx == 2 && hasBankBlueprint) ? System.Drawing.Color.Gray : (mouseOver ? bankButtonHoverColor : bankButtonColor);
                 Function.Call(Hash.DRAW_RECT, optionX, optionY, 0.12f, 0.05f, optionBgColor.R, optionBgColor.G, optionBgColor.B, optionBgColor.A, false);
-                DrawText(bankOptions[idx], new System.Drawing.PointF(optionX * 1280f, optionY * 720f - 10f), 0.3f, czz, true);
+                DrawText(bankOptions[idx], new System.Drawing.PointF(optionX * 1280f, optionY * 720f - 10f), 0.3f, bankButtonTextColor, true);
             }
         }
     }

@@ -10,7 +10,7 @@ public partial class VHud_Mod : Script
 {
     private void HandleBankMenuInput()
     {
-        if (!ak)
+        if (!isBankMenuOpen)
             return;
 
         // The cursor position comes back normalised to 0 to 1, the same space as the button boxes.
@@ -34,7 +34,7 @@ public partial class VHud_Mod : Script
                 float buttonY = startY + row * 0.08f;
 
                 // Once the blueprint is bought, its button takes no clicks at all.
-                if (option == 2 && w)
+                if (option == 2 && hasBankBlueprint)
                 {
                     continue;
                 }
@@ -57,7 +57,7 @@ public partial class VHud_Mod : Script
                             break;
 
                         case 2: // Handle Bank Blueprint
-                            if (!w)
+                            if (!hasBankBlueprint)
                             {
                                 // Check if the player can afford the bank blueprint
                                 if (GTA.Game.Player.Money >= 500)
@@ -68,7 +68,7 @@ public partial class VHud_Mod : Script
                                     playerInventory.AddItem(sollatix.bct.vP(), 1);
 
                                     // Mark the bank as purchased
-                                    w = true;
+                                    hasBankBlueprint = true;
 
                                     // Save inventory and bank configuration
                                     SaveInventory(lastPlayerSection);
@@ -92,7 +92,7 @@ public partial class VHud_Mod : Script
                             break;
 
                         case 3: // Debt Info
-                            GTA.UI.Notification.Show(String.Format(sollatix.bct.aHx(), cvw), false);
+                            GTA.UI.Notification.Show(String.Format(sollatix.bct.aHx(), bankBalance), false);
                             break;
 
                         case 4:
@@ -101,7 +101,7 @@ public partial class VHud_Mod : Script
                         case 5: // Exit
                             // Closing the menu also stops the lG screen effect, the same one the
                             // fish market overlay plays.
-                            ak = false;
+                            isBankMenuOpen = false;
                             GTA.Native.Function.Call(GTA.Native.Hash.ANIMPOSTFX_STOP, sollatix.bct.lG());
                             break;
                     }
@@ -112,7 +112,7 @@ public partial class VHud_Mod : Script
 
     private void DrawATMMenu()
     {
-        if (!aL)
+        if (!isAtmMenuOpen)
             return;
 
 
@@ -152,20 +152,20 @@ public partial class VHud_Mod : Script
 
         // Add notification about current player
         string currentPlayerInfo = sollatix.bct.aHQ() + playerName + sollatix.bct.OC();
-        string infoMoney = String.Format(sollatix.bct.aHq(), cvw);
+        string infoMoney = String.Format(sollatix.bct.aHq(), bankBalance);
         DrawText(currentPlayerInfo, new PointF(668, 203), 0.25f, Color.Black);
         DrawText(infoMoney, new PointF(668, 214), 0.28f, Color.DarkRed);
-        if (!string.IsNullOrEmpty(daj))
+        if (!string.IsNullOrEmpty(headshotTextureDict))
         {
             // If it's a streamed texture, draw that.
-            if (!Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, daj))
+            if (!Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, headshotTextureDict))
             {
-                Function.Call(Hash.REQUEST_STREAMED_TEXTURE_DICT, daj, false);
+                Function.Call(Hash.REQUEST_STREAMED_TEXTURE_DICT, headshotTextureDict, false);
                 // This returns before the option buttons are drawn, so no buttons appear until
                 // this dictionary has loaded.
                 return;
             }
-            if (Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, daj))
+            if (Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, headshotTextureDict))
             {
                 // Draw the texture content in the center of the button
                 float buttonX = 0.615f;
@@ -187,8 +187,8 @@ public partial class VHud_Mod : Script
 
                 // Draw the actual texture
                 Function.Call(Hash.DRAW_SPRITE,
-                    daj,
-                    daj,
+                    headshotTextureDict,
+                    headshotTextureDict,
                     buttonX + 0.0425f,
                     buttonY,
                     textureWidth,
@@ -273,8 +273,8 @@ public partial class VHud_Mod : Script
                 // Detecta se o mouse está em cima do botão
                 bool isHovered = IsPointInRect(mouseX, mouseY, buttonX1, buttonY1, buttonX2, buttonY2);
 
-                System.Drawing.Color buttonColor = isHovered ? czy : czx;
-                System.Drawing.Color textColor = czz;
+                System.Drawing.Color buttonColor = isHovered ? atmButtonHoverColor : atmButtonColor;
+                System.Drawing.Color textColor = bankButtonTextColor;
 
 
 
@@ -289,7 +289,7 @@ public partial class VHud_Mod : Script
 
     private void HandleATMMenuInput()
     {
-        if (!aL)
+        if (!isAtmMenuOpen)
             return;
 
         float mouseX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorX);
@@ -330,11 +330,11 @@ public partial class VHud_Mod : Script
                             break;
 
                         case 2: // Debt Info
-                            GTA.UI.Notification.Show(string.Format(sollatix.bct.aHx(), cvw), false);
+                            GTA.UI.Notification.Show(string.Format(sollatix.bct.aHx(), bankBalance), false);
                             break;
 
                         case 3: // Exit
-                            aL = false;
+                            isAtmMenuOpen = false;
                             GTA.Native.Function.Call(GTA.Native.Hash.ANIMPOSTFX_STOP, sollatix.bct.lG());
                             break;
                     }
@@ -349,7 +349,7 @@ public partial class VHud_Mod : Script
         GTA.UI.Notification.Show(String.Format(sollatix.bct.aHw(), withdraw), false);
 
         // Perform the withdrawal transaction
-        cvw += withdraw;
+        bankBalance += withdraw;
         GTA.Game.Player.Money += withdraw;
 
         var withdrawSound = "Package_Drop";
@@ -362,9 +362,9 @@ public partial class VHud_Mod : Script
         Wait(10); // 10ms delay
 
         Random rnd = new Random();
-        int maxAmount = cvw / 10;
+        int maxAmount = bankBalance / 10;
         // Random.Next excludes its upper bound, hence the +1. The cap is a tenth of the debt
-        // balance, at most 50000. With cvw at 200000 the amount is drawn from 5000 to 20000; a cap
+        // balance, at most 50000. With bankBalance at 200000 the amount is drawn from 5000 to 20000; a cap
         // under 5000 is the amount.
         int dirtyMoney = rnd.Next(Math.Min(5000, maxAmount), (int)Math.Min(50000, maxAmount) + 1);
 
@@ -385,12 +385,12 @@ public partial class VHud_Mod : Script
         GTA.UI.Notification.Show(String.Format(sollatix.bct.aHx(), deposit), false);
 
         // Perform the deposit transaction
-        if (cvw - deposit <= 0)
+        if (bankBalance - deposit <= 0)
         {
-            cvw = 0;
+            bankBalance = 0;
         }
         else
-            cvw -= deposit;
+            bankBalance -= deposit;
         GTA.Game.Player.Money -= deposit;
 
         // A tenth of the deposit is taken as dirty money, truncated. Depositing 20000 removes
@@ -471,7 +471,7 @@ public partial class VHud_Mod : Script
         });
 
         // The debt balance grows by the principal only; the 5% is kept in the loan's Remaining.
-        cvw = cvw + amount;
+        bankBalance = bankBalance + amount;
         GTA.UI.Notification.Show(String.Format(sollatix.bct.aHy(), amount, weeklyPayment), false);
 
     }
@@ -517,11 +517,11 @@ public partial class VHud_Mod : Script
         int headerHeight = 50; // leave margin for menu title
         int gridCols = 4;      // 4 columns
         int gridRows = 4;      // 4 rows
-        int gridHeight = gridRows * (cxy.Height + 2);
+        int gridHeight = gridRows * (fishMarketSlotSize.Height + 2);
         int totalHeight = headerHeight + gridHeight + 20;
 
         // Total width is fixed: 10 offset + 4*slot width plus an info panel width (225).
-        int gridWidth = gridCols * cxy.Width + (gridCols - 1) * 2;
+        int gridWidth = gridCols * fishMarketSlotSize.Width + (gridCols - 1) * 2;
         int infoPanelWidth = 225;
         int totalWidth = 10 + gridWidth + 5 + infoPanelWidth + 10;
 
@@ -529,13 +529,13 @@ public partial class VHud_Mod : Script
         DrawFishMarketMenuBackground(totalWidth, totalHeight);
 
         // Draw the title.
-        int headerY = cyc.Y + 10;
-        DrawFishMarketText(sollatix.bct.aHz(), new PointF(cyc.X + 10, headerY), 0.5f, Color.White);
+        int headerY = fishMarketMenuPos.Y + 10;
+        DrawFishMarketText(sollatix.bct.aHz(), new PointF(fishMarketMenuPos.X + 10, headerY), 0.5f, Color.White);
 
         // Draw total income at the header.
         int totalIncome = CalculateFishMarketTotal();
-        int xMinimalistic = cyc.X + totalWidth - 160;
-        int xIncomeVal = cyc.X + totalWidth - 100;
+        int xMinimalistic = fishMarketMenuPos.X + totalWidth - 160;
+        int xIncomeVal = fishMarketMenuPos.X + totalWidth - 100;
 
         DrawFishMarketText(sollatix.bct.agz(), new PointF(xMinimalistic, headerY + 5), 0.4f, Color.White);
         // The sizes 0.0625 and 0.027777778 are 80 and 20 px at 1280x720, giving a box centred 40
@@ -549,7 +549,7 @@ public partial class VHud_Mod : Script
         DrawFishMarketText(string.Format(sollatix.bct.aHA(), totalIncome), new PointF(xIncomeVal + 40, headerY + 6), 0.3f, Color.White, true);
 
         // Compute grid start Y after header.
-        int gridStartY = cyc.Y + headerHeight;
+        int gridStartY = fishMarketMenuPos.Y + headerHeight;
         // Only items with an entry in crg are listed, so the crg lookups in the grid cannot miss.
         var allItems = playerInventory.GetItems().Where(item => fishPrices.ContainsKey(item.Key)).ToList();
 
@@ -558,9 +558,9 @@ public partial class VHud_Mod : Script
         {
             for (int col = 0; col < 4; col++)
             {
-                // dan counts scrolled rows, so each step skips four items, and dan 1 starts the
-                // grid at the fifth item. dam indexes allItems, not a slot position.
-                int idx = dan * 4 + row * 4 + col;
+                // fishMarketScrollRow counts scrolled rows, so each step skips four items, and fishMarketScrollRow 1 starts the
+                // grid at the fifth item. fishMarketSelectedIndex indexes allItems, not a slot position.
+                int idx = fishMarketScrollRow * 4 + row * 4 + col;
                 if (idx < allItems.Count)
                 {
                     var item = allItems[idx];
@@ -568,7 +568,7 @@ public partial class VHud_Mod : Script
                     int qty = item.Value;
                     string textureName = ItemDatabase.GetItemTextureName(key);
                     int price = fishPrices[key];
-                    bool isSelected = (idx == dam);
+                    bool isSelected = (idx == fishMarketSelectedIndex);
                     DrawFishMarketItemSlot(row, col, key, textureName, price, qty, isSelected, gridStartY);
                 }
             }
@@ -576,7 +576,7 @@ public partial class VHud_Mod : Script
 
         DrawFishMarketScrollbar(gridStartY);
         // Info panel: positioned to the right of the grid.
-        int panelX = cyc.X + 10 + gridWidth + 5 + 10; // offset for panel
+        int panelX = fishMarketMenuPos.X + 10 + gridWidth + 5 + 10; // offset for panel
         int panelY = gridStartY;
         int panelWidth = infoPanelWidth; // 225
 
@@ -595,11 +595,11 @@ public partial class VHud_Mod : Script
         int pricesY = panelY + 10;
         int historyY = pricesY;
 
-        foreach (var kv in daq)
+        foreach (var kv in fishSaleQuantities)
         {
             string soldKey = kv.Key;
             int qty = kv.Value;
-            // Every key in daq must also be in crg, or this indexer throws.
+            // Every key in fishSaleQuantities must also be in crg, or this indexer throws.
             int unitPrice = fishPrices[soldKey];
             int incomeForThisRecord = unitPrice * qty;
             string historyText = string.Format(sollatix.bct.ul(), soldKey, qty);
@@ -640,21 +640,21 @@ public partial class VHud_Mod : Script
 
         // Sell button dimensions
         int sellButtonWidth = 205;
-        int sellButtonX = cyc.X + totalWidth - 10 - sellButtonWidth;
-        int sellButtonY = cyc.Y + totalHeight - 60;
+        int sellButtonX = fishMarketMenuPos.X + totalWidth - 10 - sellButtonWidth;
+        int sellButtonY = fishMarketMenuPos.Y + totalHeight - 60;
 
         // Get mouse position
         float mouseX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorX);
         float mouseY = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorY);
 
         // Store the Sell button's bounds in screen-relative coordinates.
-        dat = sellButtonX / 1280f;
-        dau = (sellButtonX + sellButtonWidth) / 1280f;
-        dav = sellButtonY / 720f;
-        daw = (sellButtonY + 30f) / 720f;
+        fishSellButtonLeft = sellButtonX / 1280f;
+        fishSellButtonRight = (sellButtonX + sellButtonWidth) / 1280f;
+        fishSellButtonTop = sellButtonY / 720f;
+        fishSellButtonBottom = (sellButtonY + 30f) / 720f;
 
         // The button is grey while hovered and green otherwise.
-        Color sellBtnColor = IsPointInRect(mouseX, mouseY, dat, dav, dau, daw)
+        Color sellBtnColor = IsPointInRect(mouseX, mouseY, fishSellButtonLeft, fishSellButtonTop, fishSellButtonRight, fishSellButtonBottom)
             ? Color.FromArgb(255, 120, 120, 120)
             : Color.FromArgb(255, 38, 143, 58);
 
@@ -688,8 +688,8 @@ public partial class VHud_Mod : Script
     private void DrawFishMarketMenuBackground(int totalWidth, int totalHeight)
     {
         // Split offset across two movements (+3 in x, +3 in y)
-        int centerX = cyc.X + totalWidth / 2;
-        int centerY = cyc.Y + totalHeight / 2;
+        int centerX = fishMarketMenuPos.X + totalWidth / 2;
+        int centerY = fishMarketMenuPos.Y + totalHeight / 2;
 
         // Southeast shadow (+3, +3)
         Function.Call(Hash.DRAW_RECT,
@@ -749,22 +749,22 @@ public partial class VHud_Mod : Script
     private void DrawFishMarketItemSlot(int row, int col, string name, string textureName, int price, int quantity, bool isSelected, int gridY)
     {
         // Compute absolute position for this slot
-        int slotX = cyc.X + col * (cxy.Width + 2) + 10; // +10 for left padding
-        int slotY = gridY + row * (cxy.Height + 2);
+        int slotX = fishMarketMenuPos.X + col * (fishMarketSlotSize.Width + 2) + 10; // +10 for left padding
+        int slotY = gridY + row * (fishMarketSlotSize.Height + 2);
 
         // Default slot background color
         Function.Call(Hash.DRAW_RECT,
-                  (slotX + cxy.Width / 2f) / 1280f,
-                  (slotY + cxy.Height / 2f) / 720f,
-                  cxy.Width / 1280f,
-                  cxy.Height / 720f,
-                  74, 80, 104, cyo.A, false);
+                  (slotX + fishMarketSlotSize.Width / 2f) / 1280f,
+                  (slotY + fishMarketSlotSize.Height / 2f) / 720f,
+                  fishMarketSlotSize.Width / 1280f,
+                  fishMarketSlotSize.Height / 720f,
+                  74, 80, 104, slotBackgroundColor.A, false);
 
         // Selected state outline
         if (isSelected)
         {
-            // The 2 px outline marks the slot at index dam.
-            DrawBorder(slotX, slotY, cxy.Width, cxy.Height, 2, cyr);
+            // The 2 px outline marks the slot at index fishMarketSelectedIndex.
+            DrawBorder(slotX, slotY, fishMarketSlotSize.Width, fishMarketSlotSize.Height, 2, fishSlotSelectedBorderColor);
         }
 
         // Draw item icon
@@ -772,16 +772,16 @@ public partial class VHud_Mod : Script
         {
             // The icon is raised 8 px to leave room for the name at 30 px and the price at 15 px
             // above the slot's bottom edge.
-            DrawTexture(sollatix.bct.k(), textureName, slotX + cxy.Width / 2, slotY + cxy.Height / 2 - 8, 60, 60, 0f, Color.White);
+            DrawTexture(sollatix.bct.k(), textureName, slotX + fishMarketSlotSize.Width / 2, slotY + fishMarketSlotSize.Height / 2 - 8, 60, 60, 0f, Color.White);
         }
 
         // Draw item name under icon.
-        DrawFishMarketText(name, new PointF(slotX + cxy.Width / 2f, slotY + cxy.Height - 30), 0.25f, Color.White, true);
+        DrawFishMarketText(name, new PointF(slotX + fishMarketSlotSize.Width / 2f, slotY + fishMarketSlotSize.Height - 30), 0.25f, Color.White, true);
 
         // Draw price and quantity text below name.
         DrawFishMarketText(
             string.Format(sollatix.bct.aha(), price, quantity),
-            new PointF(slotX + cxy.Width / 2f, slotY + cxy.Height - 15),
+            new PointF(slotX + fishMarketSlotSize.Width / 2f, slotY + fishMarketSlotSize.Height - 15),
             0.2f,
             Color.White,
             true

@@ -29,8 +29,8 @@ public partial class VHud_Mod : Script
     {
         // The grid is four cells square with 2 px gaps, in 1280x720 units. These are divided down
         // to the 0 to 1 coordinates that DRAW_RECT takes as a rectangle centre and size.
-        int gridHeight = 4 * (cxy.Height + 2);
-        int scrollbarX = cyc.X + 4 * (cxy.Width + 2) + 10 + 10;
+        int gridHeight = 4 * (fishMarketSlotSize.Height + 2);
+        int scrollbarX = fishMarketMenuPos.X + 4 * (fishMarketSlotSize.Width + 2) + 10 + 10;
         int scrollbarY = gridY;
         
         // Draw scrollbar background
@@ -42,9 +42,9 @@ public partial class VHud_Mod : Script
         if (totalRows <= 4) return; // No scrolling needed
         
         float scrollRatio = 4.0f / totalRows;
-        // The offset is divided by the number of scrollable rows, so dan of 0 puts the thumb at
-        // the top and dan of totalRows - 4 puts it at the bottom.
-        float thumbPosition = (float)dan / (totalRows - 4);
+        // The offset is divided by the number of scrollable rows, so fishMarketScrollRow of 0 puts the thumb at
+        // the top and fishMarketScrollRow of totalRows - 4 puts it at the bottom.
+        float thumbPosition = (float)fishMarketScrollRow / (totalRows - 4);
         
         // The thumb's height is proportional to the share of rows visible. With 20 items there are
         // 5 rows, so the ratio is 0.8 and the thumb is 80% of the track.
@@ -58,7 +58,7 @@ public partial class VHud_Mod : Script
     private int CalculateFishMarketTotal()
     {
         int total = 0;
-        foreach (var selection in daq)
+        foreach (var selection in fishSaleQuantities)
         {
             // Selections without a price add nothing to the total.
             if (fishPrices.TryGetValue(selection.Key, out int price))
@@ -79,70 +79,70 @@ public partial class VHud_Mod : Script
         if (Game.IsControlJustPressed(Control.FrontendCancel))
         {
             Function.Call(Hash.ANIMPOSTFX_STOP, "FISH_MARKET_EFFECT");
-            aO = false;
-            cxv.Clear();
+            isFishMarketOpen = false;
+            checkoutCart.Clear();
             // Returning here means a cancel can never also trigger checkout in the same tick. The
-            // counts in daq are kept.
+            // counts in fishSaleQuantities are kept.
             return;
         }
         // 4-direction navigation
         else if (Game.IsControlJustPressed(Control.FrontendDown)) // Down arrow
         {
             // Down clamps to the last item, so from a partial last row it lands on the final item.
-            // With 10 items and dam at 7, min(11, 9) gives 9. With no sellable items it yields -1,
+            // With 10 items and fishMarketSelectedIndex at 7, min(11, 9) gives 9. With no sellable items it yields -1,
             // which the index checks below reject.
-            dam = Math.Min(dam + 4, validItems.Count - 1); // Move by row
+            fishMarketSelectedIndex = Math.Min(fishMarketSelectedIndex + 4, validItems.Count - 1); // Move by row
         }
         else if (Game.IsControlJustPressed(Control.FrontendUp)) // Up arrow
         {
-            dam = Math.Max(dam - 4, 0); // Move by row
+            fishMarketSelectedIndex = Math.Max(fishMarketSelectedIndex - 4, 0); // Move by row
         }
         else if (Game.IsControlJustPressed(Control.FrontendRight)) // Right arrow
         {
             // Right stops at column 3 and at the last item, so it never wraps to the next row or
             // moves past the list.
-            if (dam % 4 < 3 && dam < validItems.Count - 1) dam++; // Move within row
+            if (fishMarketSelectedIndex % 4 < 3 && fishMarketSelectedIndex < validItems.Count - 1) fishMarketSelectedIndex++; // Move within row
         }
         else if (Game.IsControlJustPressed(Control.FrontendLeft)) // Left arrow
         {
             // Left stops at column 0 and never wraps to the previous row.
-            if (dam % 4 > 0) dam--; // Move within row
+            if (fishMarketSelectedIndex % 4 > 0) fishMarketSelectedIndex--; // Move within row
         }
         // Increase selection
         else if (Game.IsControlJustPressed(Control.FrontendAccept))
         {
-            if (dam >= 0 && dam < validItems.Count)
+            if (fishMarketSelectedIndex >= 0 && fishMarketSelectedIndex < validItems.Count)
             {
-                var currentItem = validItems[dam];
+                var currentItem = validItems[fishMarketSelectedIndex];
                 string itemName = currentItem.Key;
                 int maxQuantity = currentItem.Value;
                 
                 // Auto-add item if not already in sale list
-                if (daq.ContainsKey(itemName))
+                if (fishSaleQuantities.ContainsKey(itemName))
                 {
                     // The count is capped at the number held when the key is pressed.
-                    if (daq[itemName] < maxQuantity) daq[itemName]++;
+                    if (fishSaleQuantities[itemName] < maxQuantity) fishSaleQuantities[itemName]++;
                 }
                 else
                 {
-                    daq[itemName] = 1;
+                    fishSaleQuantities[itemName] = 1;
                 }
             }
         }
         // Decrease selection
         else if (Game.IsControlJustPressed(Control.FrontendX))
         {
-            if (dam >= 0 && dam < validItems.Count)
+            if (fishMarketSelectedIndex >= 0 && fishMarketSelectedIndex < validItems.Count)
             {
-                var currentItem = validItems[dam];
+                var currentItem = validItems[fishMarketSelectedIndex];
                 string itemName = currentItem.Key;
                 
                 // Remove from sale list
-                if (daq.ContainsKey(itemName))
+                if (fishSaleQuantities.ContainsKey(itemName))
                 {
-                    daq[itemName]--;
-                    // The entry is removed at zero, so daq never holds zero or negative counts.
-                    if (daq[itemName] <= 0) daq.Remove(itemName);
+                    fishSaleQuantities[itemName]--;
+                    // The entry is removed at zero, so fishSaleQuantities never holds zero or negative counts.
+                    if (fishSaleQuantities[itemName] <= 0) fishSaleQuantities.Remove(itemName);
                 }
             }
         }
@@ -150,7 +150,7 @@ public partial class VHud_Mod : Script
         // Mouse click for cash station checkout
         float mouseX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 239); // MOUSE_X
         float mouseY = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 240); // MOUSE_Y
-        if (mouseClicked && IsPointInRect(mouseX, mouseY, dat, dav, dau, daw))
+        if (mouseClicked && IsPointInRect(mouseX, mouseY, fishSellButtonLeft, fishSellButtonTop, fishSellButtonRight, fishSellButtonBottom))
         {
             // Complete sale
             ProcessFishMarketCheckout();
@@ -168,7 +168,7 @@ public partial class VHud_Mod : Script
     private void ProcessFishMarketCheckout()
     {
         int totalValue = 0;
-        foreach (var sale in daq)
+        foreach (var sale in fishSaleQuantities)
         {
             string itemName = sale.Key;
             int quantity = sale.Value;
@@ -178,7 +178,7 @@ public partial class VHud_Mod : Script
             if (playerInventory.GetItems().TryGetValue(itemName, out int playerCount))
             {
                 int actualSold = Math.Min(quantity, playerCount);
-                // The indexer relies on daq keys only coming from items that have a price in crg.
+                // The indexer relies on fishSaleQuantities keys only coming from items that have a price in crg.
                 int unitPrice = fishPrices[itemName];
                 int itemTotal = unitPrice * actualSold;
                 
@@ -204,7 +204,7 @@ public partial class VHud_Mod : Script
         }
         
         // Clear and refresh
-        daq.Clear();
+        fishSaleQuantities.Clear();
         LoadInventoryItems();
         SaveInventory(lastPlayerSection);
     }

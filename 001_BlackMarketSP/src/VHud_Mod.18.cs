@@ -89,7 +89,7 @@ public partial class VHud_Mod : Script
         // Flags and controls are reset on every path, valid or not, so the bank menu can be opened
         // again.
         isBankInputPending = false;
-        ak = false;
+        isBankMenuOpen = false;
         isTransactionPending = false;
         GTA.Game.Player.CanControlCharacter = true;
         Function.Call(Hash.ENABLE_ALL_CONTROL_ACTIONS, 0);
@@ -138,16 +138,16 @@ public partial class VHud_Mod : Script
 
                         if (refuelProgress >= 5f)
                         {
-                            if (cum.ContainsKey(refuelVehicle.Handle))
+                            if (fuelLevels.ContainsKey(refuelVehicle.Handle))
                             {
                                 // Adds one full unit, clamped to 1, so a tank at 0.3 ends at 1,
                                 // not 1.3.
-                                cum[refuelVehicle.Handle] = Math.Min(cum[refuelVehicle.Handle] + 1f, 1f);
+                                fuelLevels[refuelVehicle.Handle] = Math.Min(fuelLevels[refuelVehicle.Handle] + 1f, 1f);
                             }
                             else
                             {
                                 // A vehicle with no tracked level is stored as full.
-                                cum[refuelVehicle.Handle] = 1f;
+                                fuelLevels[refuelVehicle.Handle] = 1f;
                             }
 
                             // Saved straight after removal so the spent can persists.
@@ -219,7 +219,7 @@ public partial class VHud_Mod : Script
         if (isStressEffectActive || !isStressBarVisible)
             return;
 
-        if (ctm >= 1f)
+        if (stressLevel >= 1f)
         {
             isStressEffectActive = true;
             GTA.UI.Notification.Show("~r~You are too stressed and passed out!", false);
@@ -252,7 +252,7 @@ public partial class VHud_Mod : Script
         }
 
         isBankInputPending = false;
-        ak = false;
+        isBankMenuOpen = false;
         isTransactionPending = false;
         GTA.Game.Player.CanControlCharacter = true;
         Function.Call(Hash.ENABLE_ALL_CONTROL_ACTIONS, 0);

@@ -24,7 +24,7 @@ public partial class VHud_Mod : Script
                     _speedometerPresetApplied = true;
                 }
                 // This is retried on every tick while MileageV.Instance is null.
-                if (!aG && MileageV.Instance != null)
+                if (!isMileageHeaderApplied && MileageV.Instance != null)
                 {
                     ApplyMileageHeaderSettings();
                 }
@@ -121,7 +121,7 @@ public partial class VHud_Mod : Script
                 bool isCasinoGameOpen = HuntingJobSHVDN3.Instance != null && HuntingJobSHVDN3.Instance.IsAnyMenuOpen;
 
                 // Oculta HUD/menús si cualquier menú está abierto
-                bool anyMenuHidesHud = WeaponShop.isShopOpen || X || x || aI || aj || aO || ak || aL || _menuVisible || DealershipMenu.IsMenuOpen || BoatDealershipMenu.IsMenuOpen || BikeDealershipMenu.IsMenuOpen || Bicycledealership.IsMenuOpen || LuxuryDealershipMenu.IsMenuOpen || (SnapmaticCamera.Instance != null && SnapmaticCamera.Instance.IsActive) || WeaponCraftingSystem.IsMenuOpen || BlackMarketSP.BlackMarketSP.IsMenuOpen || isCasinoGameOpen;
+                bool anyMenuHidesHud = WeaponShop.isShopOpen || isShopMenuOpen || isPharmacyMenuOpen || isFuelMenuOpen || isChargingMenuOpen || isFishMarketOpen || isBankMenuOpen || isAtmMenuOpen || _menuVisible || DealershipMenu.IsMenuOpen || BoatDealershipMenu.IsMenuOpen || BikeDealershipMenu.IsMenuOpen || Bicycledealership.IsMenuOpen || LuxuryDealershipMenu.IsMenuOpen || (SnapmaticCamera.Instance != null && SnapmaticCamera.Instance.IsActive) || WeaponCraftingSystem.IsMenuOpen || BlackMarketSP.BlackMarketSP.IsMenuOpen || isCasinoGameOpen;
                 // While the player is dead, open menus do not hide the HUD.
                 if (playerPed == null || !playerPed.Exists() || playerPed.IsDead)
                 {
@@ -204,11 +204,11 @@ public partial class VHud_Mod : Script
 
 
 
-                if (ak)
+                if (isBankMenuOpen)
                 {
                     // The headshot is registered only while no texture dictionary name is stored
                     // yet.
-                    if (ak && string.IsNullOrEmpty(daj))
+                    if (isBankMenuOpen && string.IsNullOrEmpty(headshotTextureDict))
                     {
                         RegisterPlayerHeadshot();
                     }
@@ -222,7 +222,7 @@ public partial class VHud_Mod : Script
                     Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 24, true);
                     Function.Call(Hash.HIDE_HUD_AND_RADAR_THIS_FRAME);
                 }
-                if (aL)
+                if (isAtmMenuOpen)
                 {
                     DrawATMMenu();
                     HandleATMMenuInput();
@@ -234,7 +234,7 @@ public partial class VHud_Mod : Script
                     Function.Call(Hash.HIDE_HUD_AND_RADAR_THIS_FRAME);
                 }
 
-                if (X || x || aI || aj)
+                if (isShopMenuOpen || isPharmacyMenuOpen || isFuelMenuOpen || isChargingMenuOpen)
                 {
                     Function.Call(Hash.DISABLE_ALL_CONTROL_ACTIONS, 0);
                     Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 27, true);  // INPUT_PHONE
@@ -244,7 +244,7 @@ public partial class VHud_Mod : Script
                     Function.Call(Hash.HIDE_HUD_AND_RADAR_THIS_FRAME);
                 }
 
-                if (aO)
+                if (isFishMarketOpen)
                 {
                     DrawFishMarketMenu();
                     HandleFishMarketMenuInput();
@@ -290,7 +290,7 @@ public partial class VHud_Mod : Script
                         {
                             // This message is shown when there are no items, and the grid and
                             // scrollbar are not drawn.
-                            DrawText(LanguageManager.GetStorageIsEmpty(), new PointF(cxx.X + 10, cxx.Y + 30), 0.5f, Color.White, false, false);
+                            DrawText(LanguageManager.GetStorageIsEmpty(), new PointF(inventoryMenuPos.X + 10, inventoryMenuPos.Y + 30), 0.5f, Color.White, false, false);
                         }
                         else
                         {
@@ -302,14 +302,14 @@ public partial class VHud_Mod : Script
                                     // Slot index is row-major with four slots per row, and the
                                     // scroll offset counts whole rows. For example, offset 2, row
                                     // 1, slot 3 gives (1 + 2) * 4 + 3 = 15.
-                                    absoluteI = (i+cxq) * 4 + j;
+                                    absoluteI = (i+inventoryScrollRow) * 4 + j;
 
                                     // Slots past the end of the list are left empty, so a partly
                                     // filled last row draws only its items.
                                     if (absoluteI < _items.Count)
                                     {
                                         itemToDraw = _items[absoluteI];
-                                        isSelectedThis = (absoluteI == cxr);
+                                        isSelectedThis = (absoluteI == selectedInventoryIndex);
 
                                         DrawItemSlot(i, j, itemToDraw, isSelectedThis);
 
@@ -327,34 +327,34 @@ public partial class VHud_Mod : Script
                     }
                 }
 
-                if (X)
+                if (isShopMenuOpen)
                 {
                     DrawShopMenu();
                     HandleShopMenuMouseInput();
                     HandleControllerShopInput();
                 }
-                if (x)
+                if (isPharmacyMenuOpen)
                 {
                     DrawPharmacyMenu();
                     HandlePharmacyMenuMouseInput();
                     HandleControllerPharmacyInput();
                 }
                 
-                if (aI)
+                if (isFuelMenuOpen)
                 {
                     HandleRefuelMenuInput();
                     DrawRefuelMenu();
                     HandleRefuelMenuMouseInput();
                 }
 
-                if (ai)
+                if (isMethanolMenuOpen)
                 {
                     HandleMethanolRefuelMenuInput();
                     DrawMethanolRefuelMenu();
                     HandlemRefuelMenuMouseInput();
                 }
 
-                if (aj)
+                if (isChargingMenuOpen)
                 {
                     HandleChargingMenuInput();
                     DrawChargingMenu();
@@ -690,15 +690,15 @@ public partial class VHud_Mod : Script
                         {
                             // Pass the same vehicle instance to avoid re-querying
                             HandleFuelConsumption(playerCurrentVehicle);
-                            // cuf is used as a fraction: 1f is full and 0.15f is the
+                            // currentVehicleFuel is used as a fraction: 1f is full and 0.15f is the
                             // warning threshold.
-                            DisplayFuelBar(cuf / 1f);
+                            DisplayFuelBar(currentVehicleFuel / 1f);
                         }
                         else
                         {
                             // With the fuel bar off, fuel is held at full, so the low-fuel warning
                             // below cannot trigger.
-                            cuf = 1f; // Set fuel level dynamically if needed
+                            currentVehicleFuel = 1f; // Set fuel level dynamically if needed
                         }
 
 
@@ -777,7 +777,7 @@ public partial class VHud_Mod : Script
                     }
 
                     // Low-fuel warning & path to nearest station
-                    if (isFuelBarVisible && cuf <= 0.15f)
+                    if (isFuelBarVisible && currentVehicleFuel <= 0.15f)
                     {
                         // The warning and waypoint fire once per drop to 15% or below. They re-arm
                         // only after fuel rises above 0.15. While the bar is hidden and fuel is at
@@ -789,7 +789,7 @@ public partial class VHud_Mod : Script
                             _lowFuelWarning = true;
                         }
                     }
-                    else if (cuf > 0.15f)
+                    else if (currentVehicleFuel > 0.15f)
                     {
                         // Reset warning once fuel is above 15%
                         _lowFuelWarning = false;

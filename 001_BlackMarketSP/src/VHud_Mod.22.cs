@@ -9,55 +9,55 @@ using GTA.Math;
 public partial class VHud_Mod : Script
 {
     // Vitals: health, armour, hunger, thirst (1 is full) and stress (0 is calm).
-    private float I = 1f;
-    private float J = 0f;
-    private float j = 1f;
-    private float K = 1f;
-    private float ctm = 0f;
+    private float healthLevel = 1f;
+    private float armourLevel = 0f;
+    private float hungerLevel = 1f;
+    private float thirstLevel = 1f;
+    private float stressLevel = 0f;
     private float currentengine = 1f;
     private float currentbodyhealth = 1f;
     private bool ischangesignalon;
     private bool isMainEnabled = true;
     // Sprint drain and refill per second, refill delay; lung drain, health drain underwater, lung refill.
-    private float H = 0.1f;
-    private float h = 0.2f;
-    private float k;
-    private float d = 0.1f;
-    private float e = 5f;
-    private float E = 0.2f;
-    // GymMod skill bases for the lung (C) and sprint (crp) reductions.
-    private float C = 0.1f;
-    private float crp = 0.1f;
+    private float sprintDrainRate = 0.1f;
+    private float sprintRefillRate = 0.2f;
+    private float sprintRefillDelay;
+    private float lungDrainRate = 0.1f;
+    private float drowningDamageRate = 5f;
+    private float lungRefillRate = 0.2f;
+    // GymMod skill bases for the lung and sprint reductions.
+    private float lungDrainReductionBase = 0.1f;
+    private float sprintDrainReductionBase = 0.1f;
     // Hunger and thirst fall per tick (0.0001 per tick is 0.006 per second at 60 fps).
-    private float csj = 0.0001f;
-    private float f = 0.0001f;
-    private bool csz;
-    private bool cta;
-    private DateTime cwf = DateTime.Now;
-    private Dictionary<int, float> crq = new Dictionary<int, float>();
-    private Dictionary<int, float> crr = new Dictionary<int, float>();
+    private float hungerDrainRate = 0.0001f;
+    private float thirstDrainRate = 0.0001f;
+    private bool isStarving;
+    private bool isDehydrated;
+    private DateTime lastHungerThirstDamageTime = DateTime.Now;
+    private Dictionary<int, float> lungCapacities = new Dictionary<int, float>();
+    private Dictionary<int, float> pendingDrowningDamage = new Dictionary<int, float>();
     private bool _playerExhausted;
     private bool _playerExhaustedLung;
     private DateTime _lastHealthDecrease = DateTime.Now;
     private int _lastPlayerHealth;
     private int previousHealth;
     // Weak-walk state.
-    private bool ac;
-    private bool aB;
-    private bool ab;
-    private bool aC;
-    private string cwr;
-    private int cws;
-    private string crx = "scripts/V_Hud/stats.ini";
+    private bool isWeakWalkActive;
+    private bool isInjuredWalk;
+    private bool isHungryWalk;
+    private bool isThirstyWalk;
+    private string currentWalkAnimSet;
+    private int lastWeakWalkCheckTime;
+    private string statsIniPath = "scripts/V_Hud/stats.ini";
     private bool isStressEffectActive;
 
     // Fuel and battery: level per vehicle handle and the level of the current vehicle.
-    private Dictionary<int, float> cum = new Dictionary<int, float>();
-    private float cuf = 1f;
-    private bool cuk;
-    private bool cuj = true;
-    private Dictionary<int, float> cus = new Dictionary<int, float>();
-    private float cur = 1f;
+    private Dictionary<int, float> fuelLevels = new Dictionary<int, float>();
+    private float currentVehicleFuel = 1f;
+    private bool isOutOfFuel;
+    private bool showFuelBar = true;
+    private Dictionary<int, float> batteryLevels = new Dictionary<int, float>();
+    private float currentVehicleBattery = 1f;
     private List<Model> electricVehicles = new List<Model>();
     private float consumptionRateElectric;
     private float consumptionRateElectricFast;
@@ -97,27 +97,27 @@ public partial class VHud_Mod : Script
     // charging menu is open.
     internal bool IsAtPump => _buttonPressedgaz || _buttonPressedfuel || _buttonPressedrefuelbarrel;
     internal bool IsAtCharger => _buttonPressedcharger;
-    internal bool IsRefuelMenuOpen => aI || ai || aj;
+    internal bool IsRefuelMenuOpen => isFuelMenuOpen || isMethanolMenuOpen || isChargingMenuOpen;
 
-    // Refuel menu (petrol aI, diesel or methanol ai) and charging menu (aj).
-    private bool z;
-    private Vehicle cwo;
-    private bool ai;
-    private bool aI;
-    private bool aJ;
-    private int czg;
-    private float czj;
-    private float cxh;
-    private float czl;
-    private float czm;
-    private float czn = 0.04f;
-    private float czo = 0.04f;
-    private bool aA;
-    private bool aj;
-    private bool aK;
-    private Vehicle cwp;
-    private int czp;
-    private float czs;
+    // Refuel menus (petrol or diesel; methanol for aircraft and boats) and the charging menu.
+    private bool isNozzleAttached;
+    private Vehicle nozzleVehicle;
+    private bool isMethanolMenuOpen;
+    private bool isFuelMenuOpen;
+    private bool isFuelFilling;
+    private int fuelUnits;
+    private float fuelFillElapsed;
+    private float fuelLevelAtPurchase;
+    private float repairKitButtonX;
+    private float repairKitButtonY;
+    private float repairKitButtonWidth = 0.04f;
+    private float repairKitButtonHeight = 0.04f;
+    private bool isChargerAttached;
+    private bool isChargingMenuOpen;
+    private bool isCharging;
+    private Vehicle chargerVehicle;
+    private int chargeUnits;
+    private float chargeElapsed;
 
     // Jerry can.
     private bool isRefueling;
@@ -125,46 +125,46 @@ public partial class VHud_Mod : Script
     private Vehicle refuelVehicle;
 
     // Inventory view.
-    private int cxr;
-    private int cxq;
-    private Size cxw = new Size(100, 100);
-    private Point cxx;
-    private bool aH;
-    private int cyx = -1;
-    private Point cyy;
-    private int cyz = -1;
-    private Color cyo = Color.FromArgb(200, 30, 30, 30);
-    private Color cyp = Color.FromArgb(200, 20, 20, 20);
-    private Color cyq = Color.FromArgb(200, 80, 80, 80);
-    private Color cys = Color.FromArgb(200, 60, 60, 60);
-    private Color cyt = Color.FromArgb(255, 255, 255, 255);
-    private Color cyv = Color.FromArgb(200, 40, 40, 40);
-    private float cym = 100f;
-    private Dictionary<string, float> cyw = new Dictionary<string, float>();
-    private bool ah;
-    private InventoryItem czc;
-    private int czd;
-    private string[] cze = { "Store in Fridge", "Consume" };
-    private List<string> czf = new List<string>();
-    private bool u;
-    private string cvk = "WORLD_HUMAN_DRINKING";
+    private int selectedInventoryIndex;
+    private int inventoryScrollRow;
+    private Size inventorySlotSize = new Size(100, 100);
+    private Point inventoryMenuPos;
+    private bool isDraggingItem;
+    private int draggedSlotIndex = -1;
+    private Point dragGrabOffset;
+    private int dragHoverIndex = -1;
+    private Color slotBackgroundColor = Color.FromArgb(200, 30, 30, 30);
+    private Color itemTextColor = Color.FromArgb(200, 20, 20, 20);
+    private Color selectedSlotColor = Color.FromArgb(200, 80, 80, 80);
+    private Color inventoryTrackColor = Color.FromArgb(200, 60, 60, 60);
+    private Color scrollbarThumbColor = Color.FromArgb(255, 255, 255, 255);
+    private Color capacityFillColor = Color.FromArgb(200, 40, 40, 40);
+    private float maxInventorySize = 100f;
+    private Dictionary<string, float> itemSizes = new Dictionary<string, float>();
+    private bool isSelectionBoxOpen;
+    private InventoryItem selectionBoxItem;
+    private int selectedBoxOption;
+    private string[] selectionBoxOptions = { "Store in Fridge", "Consume" };
+    private List<string> foodAndDrinkItems = new List<string>();
+    private bool useConsumeScenario;
+    private string consumeScenarioName = "WORLD_HUMAN_DRINKING";
 
-    // Shop (X) and pharmacy (x).
-    private bool S;
-    private bool s;
-    private bool T;
-    private float cvd = 2f;
-    private bool X;
-    private bool x;
-    private List<string> cwc = new List<string> { "Alcohol1", "Alcohol2", "Alcohol3", "Fertilizer", "GreenBottle1", "GreenBottle2", "Axe", "Hammer", "KnockOut", "FullMedkit", "Cellphone", "Jerry Can" };
-    private List<string> cwd = new List<string> { "Medkit", "Painkillers1", "Painkillers2", "Adrenaline" };
-    private int cvy;
-    private int cvz;
-    private int cwa;
-    private int cwb;
-    private Dictionary<string, int> cxv = new Dictionary<string, int>();
-    private int cxt;
-    private Size cxy = new Size(100, 100);
+    // Shop and pharmacy.
+    private bool isInStoreZone;
+    private bool isInFruitStandZone;
+    private bool isInPharmacyZone;
+    private float shopZoneRadius = 2f;
+    private bool isShopMenuOpen;
+    private bool isPharmacyMenuOpen;
+    private List<string> shopItems = new List<string> { "Alcohol1", "Alcohol2", "Alcohol3", "Fertilizer", "GreenBottle1", "GreenBottle2", "Axe", "Hammer", "KnockOut", "FullMedkit", "Cellphone", "Jerry Can" };
+    private List<string> pharmacyItems = new List<string> { "Medkit", "Painkillers1", "Painkillers2", "Adrenaline" };
+    private int selectedShopIndex;
+    private int shopScrollRow;
+    private int selectedPharmacyIndex;
+    private int pharmacyScrollRow;
+    private Dictionary<string, int> checkoutCart = new Dictionary<string, int>();
+    private int checkoutScrollOffset;
+    private Size fishMarketSlotSize = new Size(100, 100);
     private Point shop_menu_pos;
     private Size shop_menu_ChildSize = new Size(100, 100);
     private Point shop_menu_buy_pos;
@@ -177,22 +177,22 @@ public partial class VHud_Mod : Script
     // Bank, ATM, loans.
     private bool isInBankZone;
     private bool isNearanyATM;
-    private bool w;
-    private bool ak;
-    private bool aL;
+    private bool hasBankBlueprint;
+    private bool isBankMenuOpen;
+    private bool isAtmMenuOpen;
     private bool isLoanMenuOpen;
-    private int cvw;
+    private int bankBalance;
     private int withdraw = 1000;
     private int deposit = 1000;
     private bool isBankInputPending;
     private bool isTransactionPending;
-    private int dai = -1;
-    private string daj;
-    private Color czv = Color.FromArgb(200, 40, 40, 40);
-    private Color czw = Color.FromArgb(200, 80, 80, 80);
-    private Color czx = Color.FromArgb(200, 40, 40, 40);
-    private Color czy = Color.FromArgb(200, 80, 80, 80);
-    private Color czz = Color.White;
+    private int headshotHandle = -1;
+    private string headshotTextureDict;
+    private Color bankButtonColor = Color.FromArgb(200, 40, 40, 40);
+    private Color bankButtonHoverColor = Color.FromArgb(200, 80, 80, 80);
+    private Color atmButtonColor = Color.FromArgb(200, 40, 40, 40);
+    private Color atmButtonHoverColor = Color.FromArgb(200, 80, 80, 80);
+    private Color bankButtonTextColor = Color.White;
     private List<Model> atmModels = new List<Model> { "prop_atm_01", "prop_atm_02", "prop_atm_03", "prop_fleeca_atm" };
     private string bankConfigPath = "scripts/V_Hud/bank.ini";
     private string loanConfigPath = "scripts/V_Hud/loans.ini";
@@ -200,29 +200,29 @@ public partial class VHud_Mod : Script
     private string formattedCashValue;
 
     // Fish market.
-    private bool aO;
-    private Dictionary<string, int> daq = new Dictionary<string, int>();
-    private int dam;
-    private int dan;
-    private float dat;
-    private float dau;
-    private float dav;
-    private float daw;
-    private Point cyc;
-    private Color cyr = Color.White;
+    private bool isFishMarketOpen;
+    private Dictionary<string, int> fishSaleQuantities = new Dictionary<string, int>();
+    private int fishMarketSelectedIndex;
+    private int fishMarketScrollRow;
+    private float fishSellButtonLeft;
+    private float fishSellButtonRight;
+    private float fishSellButtonTop;
+    private float fishSellButtonBottom;
+    private Point fishMarketMenuPos;
+    private Color fishSlotSelectedBorderColor = Color.White;
 
     // Config, keys and HUD.
-    private string crw = "scripts/V_Hud/config.ini";
-    private Keys csl = Keys.I;
-    private Keys csm = Keys.F12;
-    private Keys csp = Keys.B;
+    private string hudConfigPath = "scripts/V_Hud/config.ini";
+    private Keys inventoryMenuKey = Keys.I;
+    private Keys settingsMenuKey = Keys.F12;
+    private Keys seatBeltToggleKey = Keys.B;
     private Keys csq;
     private bool csn;
-    private bool csu;
-    private float cqx = 0.5f;
-    private float cqy = 0.05f;
-    private float B = 0.3f;
-    private bool aG;
+    private bool isDrawingDisabled;
+    private float mileageHeaderPosX = 0.5f;
+    private float mileageHeaderPosY = 0.05f;
+    private float mileageHeaderScale = 0.3f;
+    private bool isMileageHeaderApplied;
     private float IsExpand;
     private float HorizontalDisplay;
     private float VerticalDisplay;
@@ -230,8 +230,8 @@ public partial class VHud_Mod : Script
     private bool isEnabled;
     private bool mileageSaveCooldown;
     private float smoothedSpeedPercentage;
-    private float cwx = 0.02f;
-    private int cwy = 32;
+    private float progressCircleRadius = 0.02f;
+    private int progressCircleSegments = 32;
     private string lungIconTexture = "lung_icon";
     private string _seatBeltClickSound = "scripts/V_Hud/seatbelt_on.wav";
     private string _seatBeltUnclickSound = "scripts/V_Hud/seatbelt_off.wav";
@@ -242,14 +242,14 @@ public partial class VHud_Mod : Script
     private int _seatbeltTimestamp;
 
     // Tick state: reload, death, arrest and model tracking.
-    private bool aa;
-    private bool Z;
-    private bool Y;
-    private bool y;
-    private int cwi;
-    private int cwj;
-    private Vector3 cwk;
-    private float cwl;
+    private bool isReloadPending;
+    private bool isReloadCheckWindowOpen;
+    private bool isHandlingDeath;
+    private bool isHandlingArrest;
+    private int respawnModelHash;
+    private int appliedModelHash;
+    private Vector3 safeSpotPosition;
+    private float safeSpotHeading;
     private int _lastPedModel;
     private int _lastFreemodePedHash;
     // The last model seen by the death and arrest check (its own tracker: the tick's reload watches _lastPedModel).
@@ -263,5 +263,5 @@ public partial class VHud_Mod : Script
     private bool _speedometerPresetApplied;
     private bool _useInputActive;
 
-    private float A() => 1f;
+    private float HungerThirstDrainMultiplier() => 1f;
 }

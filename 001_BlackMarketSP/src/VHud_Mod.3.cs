@@ -73,55 +73,55 @@ public partial class VHud_Mod : Script
     {
         if (!vehicle.Exists()) return;
 
-        z = true;
-        cwo = vehicle;
+        isNozzleAttached = true;
+        nozzleVehicle = vehicle;
 
-        // Exactly one of ai and aI ends up true. Planes, helicopters and boats set ai.
+        // Exactly one of isMethanolMenuOpen and isFuelMenuOpen ends up true. Planes, helicopters and boats set isMethanolMenuOpen.
         bool isDiesel = vehicle.ClassType == VehicleClass.Planes ||
                          vehicle.ClassType == VehicleClass.Helicopters ||
                          vehicle.ClassType == VehicleClass.Boats;
 
-        ai = isDiesel;
-        aI = !isDiesel;
+        isMethanolMenuOpen = isDiesel;
+        isFuelMenuOpen = !isDiesel;
     }
 
     private void HandleNozzleDetached()
     {
-        z = false;
-        cwo = null;
-        aI = false;
-        ai = false;
-        czg = 0;
+        isNozzleAttached = false;
+        nozzleVehicle = null;
+        isFuelMenuOpen = false;
+        isMethanolMenuOpen = false;
+        fuelUnits = 0;
     }
 
     private void HandleChargerAttached(Vehicle vehicle)
     {
-        aA = true;
-        cwp = vehicle;
-        aj = true;
+        isChargerAttached = true;
+        chargerVehicle = vehicle;
+        isChargingMenuOpen = true;
     }
 
     private void HandleChargerDetached()
     {
-        aA = false;
-        cwp = null;
-        aj = false;
-        czp = 0;
+        isChargerAttached = false;
+        chargerVehicle = null;
+        isChargingMenuOpen = false;
+        chargeUnits = 0;
     }
 
     private void OnAborted(object sender, EventArgs e)
     {
         // The walk set is reset before unloading so the ped is not left with a weak walk once the
         // script is gone.
-        if (ac)
+        if (isWeakWalkActive)
             ResetWalkAnimation();
 
         // -1 marks no registered headshot. It is set after unregistering, so the handle is never
         // released twice.
-        if (dai != -1)
+        if (headshotHandle != -1)
         {
-            Function.Call(Hash.UNREGISTER_PEDHEADSHOT, dai);
-            dai = -1;
+            Function.Call(Hash.UNREGISTER_PEDHEADSHOT, headshotHandle);
+            headshotHandle = -1;
         }
 
         // Cash, bank, loans, inventory and config are all saved under the last known section.
@@ -193,20 +193,20 @@ public partial class VHud_Mod : Script
 
     private void HandleScriptReload()
     {
-        // Runs once per flagged reload, because aa is cleared at once.
-        if (aa)
+        // Runs once per flagged reload, because isReloadPending is cleared at once.
+        if (isReloadPending)
         {
-            aa = false;
+            isReloadPending = false;
 
             Ped player = Game.Player.Character;
             if (player != null && player.Exists())
             {
                 int newPedHash = player.Model.Hash;
-                // cwi and cwj are set only once, from the first ped with a nonzero hash.
-                if (cwi == 0 && newPedHash != 0) // Initialize if it's the first valid ped
+                // respawnModelHash and appliedModelHash are set only once, from the first ped with a nonzero hash.
+                if (respawnModelHash == 0 && newPedHash != 0) // Initialize if it's the first valid ped
                 {
-                    cwi = newPedHash;
-                    cwj = newPedHash;
+                    respawnModelHash = newPedHash;
+                    appliedModelHash = newPedHash;
                 }
 
                 string currentPlayerSection = GetCurrentPlayerSection();
@@ -251,19 +251,19 @@ public partial class VHud_Mod : Script
     private void CheckAndApplyWeakWalkAnimations()
     {
         // Only check every 1000ms
-        if ((Game.GameTime - cws) < 1000) return;
-        cws = Game.GameTime;
+        if ((Game.GameTime - lastWeakWalkCheckTime) < 1000) return;
+        lastWeakWalkCheckTime = Game.GameTime;
 
         Ped player = Game.Player.Character;
         if (player == null || !player.Exists() || player.IsDead || player.IsInVehicle())
         {
-            if (ac) ResetWalkAnimation();
+            if (isWeakWalkActive) ResetWalkAnimation();
             return;
         }
 
-        bool isHealthCritical = I <= 0.1f;
-        bool isHungerCritical = j <= 0.1f;
-        bool isThirstCritical = K <= 0.1f;
+        bool isHealthCritical = healthLevel <= 0.1f;
+        bool isHungerCritical = hungerLevel <= 0.1f;
+        bool isThirstCritical = thirstLevel <= 0.1f;
         bool isStaminaCritical = runningBarValue <= 0;
 
         string targetAnimationSet = sollatix.bct.A();
@@ -272,17 +272,17 @@ public partial class VHud_Mod : Script
         if (isHealthCritical)
         {
             targetAnimationSet = sollatix.bct.abk();
-            aB = true; // Set specific limp types
+            isInjuredWalk = true; // Set specific limp types
         }
         else if (isHungerCritical)
         {
             targetAnimationSet = sollatix.bct.abL();
-            ab = true;
+            isHungryWalk = true;
         }
         else if (isThirstCritical)
         {
             targetAnimationSet = sollatix.bct.abl();
-            aC = true;
+            isThirstyWalk = true;
         }
 
         // Apply or reset the animation
@@ -295,11 +295,11 @@ public partial class VHud_Mod : Script
             }
             // The set is applied only when it differs from the one in use, so the once-a-second
             // check does not reload it each time.
-            if (!string.IsNullOrEmpty(targetAnimationSet) && targetAnimationSet != cwr)
+            if (!string.IsNullOrEmpty(targetAnimationSet) && targetAnimationSet != currentWalkAnimSet)
             {
                 ApplyWeakWalkAnimation(targetAnimationSet);
             }
-            else if (string.IsNullOrEmpty(targetAnimationSet) && ac)
+            else if (string.IsNullOrEmpty(targetAnimationSet) && isWeakWalkActive)
             {
                 // If no animation should be playing but we have a weak stat, reset it
                 ResetWalkAnimation();
@@ -307,10 +307,10 @@ public partial class VHud_Mod : Script
         }
         else // No vital stats are critical
         {
-            if (ac) ResetWalkAnimation();
-            aB = false;
-            ab = false;
-            aC = false;
+            if (isWeakWalkActive) ResetWalkAnimation();
+            isInjuredWalk = false;
+            isHungryWalk = false;
+            isThirstyWalk = false;
         }
     }
 
@@ -319,7 +319,7 @@ public partial class VHud_Mod : Script
         Ped player = Game.Player.Character;
         if (player == null || !player.Exists()) return;
         Function.Call(Hash.REQUEST_ANIM_SET, animationSet);
-        // Waits at most 100 script ticks. If the set is still not loaded, nothing changes and cwr
+        // Waits at most 100 script ticks. If the set is still not loaded, nothing changes and currentWalkAnimSet
         // keeps its old value, so a later check tries again.
         int maxWaitTime = 100;
         int waitTime = 0;
@@ -331,8 +331,8 @@ public partial class VHud_Mod : Script
         if (Function.Call<bool>(Hash.HAS_ANIM_SET_LOADED, animationSet))
         {
             Function.Call(Hash.SET_PED_MOVEMENT_CLIPSET, player, animationSet, 0.5f);
-            cwr = animationSet;
-            ac = true;
+            currentWalkAnimSet = animationSet;
+            isWeakWalkActive = true;
 
             Function.Call(Hash.SET_PED_STRAFE_CLIPSET, player, animationSet);
         }
@@ -347,12 +347,12 @@ public partial class VHud_Mod : Script
         Function.Call(Hash.RESET_PED_STRAFE_CLIPSET, player);
         Function.Call(Hash.RESET_PED_WEAPON_MOVEMENT_CLIPSET, player);
 
-        // Clearing cwr means the next weak walk is applied even if it is the same set as before.
-        cwr = sollatix.bct.A();
-        ac = false;
-        aB = false;
-        ab = false;
-        aC = false;
+        // Clearing currentWalkAnimSet means the next weak walk is applied even if it is the same set as before.
+        currentWalkAnimSet = sollatix.bct.A();
+        isWeakWalkActive = false;
+        isInjuredWalk = false;
+        isHungryWalk = false;
+        isThirstyWalk = false;
     }
 
     /// <summary>
@@ -362,7 +362,7 @@ public partial class VHud_Mod : Script
     {
         if (!isHudVisible || (!isHealthBarVisible && !isHungerBarVisible && !isThirstBarVisible))
         {
-            if (ac) ResetWalkAnimation();
+            if (isWeakWalkActive) ResetWalkAnimation();
             return;
         }
 
@@ -377,12 +377,12 @@ public partial class VHud_Mod : Script
         bool isInVehicle = player.IsInVehicle();
 
         // If player enters a vehicle while weak, reset their animation immediately.
-        if (isInVehicle && ac)
+        if (isInVehicle && isWeakWalkActive)
         {
             ResetWalkAnimation();
         }
         // If player is on foot without the weak walk, re-check the stats right away.
-        else if (!isInVehicle && !ac)
+        else if (!isInVehicle && !isWeakWalkActive)
         {
             // CheckAndApplyWeakWalkAnimations is throttled, so this can still return early when
             // called within a second of the last check.
@@ -392,11 +392,11 @@ public partial class VHud_Mod : Script
 
     private void HandleExerciseCompleted()
     {
-        if (ctm > 0)
+        if (stressLevel > 0)
         {
-            // Each exercise lowers ctm by 0.01, floored at 0. The notice shows it as a percentage.
-            ctm = Math.Max(0, ctm - 0.01f);
-            Notification.Show(string.Format(sollatix.bct.abM(), ctm * 100), false);
+            // Each exercise lowers stressLevel by 0.01, floored at 0. The notice shows it as a percentage.
+            stressLevel = Math.Max(0, stressLevel - 0.01f);
+            Notification.Show(string.Format(sollatix.bct.abM(), stressLevel * 100), false);
         }
     }
 
@@ -415,16 +415,16 @@ public partial class VHud_Mod : Script
 
             if (newRank > storyRank)
             {
-                // Each qualifying gain cuts 5% of crp, and H is floored at 0.
-                float reduction = crp * 0.05f;
-                H -= reduction;
-                H = Math.Max(0, H);
+                // Each qualifying gain cuts 5% of sprintDrainReductionBase, and sprintDrainRate is floored at 0.
+                float reduction = sprintDrainReductionBase * 0.05f;
+                sprintDrainRate -= reduction;
+                sprintDrainRate = Math.Max(0, sprintDrainRate);
 
-                Notification.Show(string.Format(sollatix.bct.abm(), H, newRank * 5), false);
+                Notification.Show(string.Format(sollatix.bct.abm(), sprintDrainRate, newRank * 5), false);
 
                 try
                 {
-                    List<string> lines = File.Exists(crx) ? File.ReadAllLines(crx).ToList() : new List<string>();
+                    List<string> lines = File.Exists(statsIniPath) ? File.ReadAllLines(statsIniPath).ToList() : new List<string>();
                     bool inSpeedingSection = false;
                     bool updated = false;
 
@@ -440,7 +440,7 @@ public partial class VHud_Mod : Script
                         }
                         else if (inSpeedingSection && trimmed.StartsWith(sollatix.bct.abn(), StringComparison.OrdinalIgnoreCase))
                         {
-                            lines[i] = string.Format(sollatix.bct.abO(), H);
+                            lines[i] = string.Format(sollatix.bct.abO(), sprintDrainRate);
                             updated = true;
                         }
                         else if (inSpeedingSection && trimmed.StartsWith(sollatix.bct.Ce()))
@@ -449,25 +449,25 @@ public partial class VHud_Mod : Script
                             {
                                 // Inserting at i pushes the header to i + 1. On the next pass the
                                 // section flag is already off, so the header is not handled again.
-                                lines.Insert(i, string.Format(sollatix.bct.abO(), H));
+                                lines.Insert(i, string.Format(sollatix.bct.abO(), sprintDrainRate));
                             }
                             inSpeedingSection = false;
                         }
                     }
 
                     // If the section or key was not found, they are appended at the end of the
-                    // file, along with the value of h.
+                    // file, along with the value of sprintRefillRate.
                     if (!updated)
                     {
                         if (!lines.Any(l => l.Trim().Equals(sollatix.bct.abN(), StringComparison.OrdinalIgnoreCase)))
                         {
                             lines.Add(sollatix.bct.abN());
                         }
-                        lines.Add(string.Format(sollatix.bct.abO(), H));
-                        lines.Add(string.Format(sollatix.bct.abo(), h));
+                        lines.Add(string.Format(sollatix.bct.abO(), sprintDrainRate));
+                        lines.Add(string.Format(sollatix.bct.abo(), sprintRefillRate));
                     }
 
-                    File.WriteAllLines(crx, lines);
+                    File.WriteAllLines(statsIniPath, lines);
                 }
                 catch (Exception ex)
                 {
@@ -480,12 +480,12 @@ public partial class VHud_Mod : Script
             int storyRank = (int)(Function.Call<int>(Hash.STAT_GET_INT, Game.GenerateHash(sollatix.bct.nt()), -1) / 5.0f);
             if (newRank > storyRank)
             {
-                // Same rule as above, but 5% of C is taken from d, floored at 0.
-                float reduction = C * 0.05f;
-                d -= reduction;
-                d = Math.Max(0, d);
+                // Same rule as above, but 5% of lungDrainReductionBase is taken from lungDrainRate, floored at 0.
+                float reduction = lungDrainReductionBase * 0.05f;
+                lungDrainRate -= reduction;
+                lungDrainRate = Math.Max(0, lungDrainRate);
 
-                Notification.Show(string.Format(sollatix.bct.abQ(), d, newRank * 5), false);
+                Notification.Show(string.Format(sollatix.bct.abQ(), lungDrainRate, newRank * 5), false);
 
                 // The rounded skill is written back to the stat, so later gains are compared
                 // against this new rank. The other branch does not do this.
@@ -494,7 +494,7 @@ public partial class VHud_Mod : Script
 
                 try
                 {
-                    List<string> lines = File.Exists(crx) ? File.ReadAllLines(crx).ToList() : new List<string>();
+                    List<string> lines = File.Exists(statsIniPath) ? File.ReadAllLines(statsIniPath).ToList() : new List<string>();
                     bool inStaminaSection = false;
                     bool updated = false;
 
@@ -507,14 +507,14 @@ public partial class VHud_Mod : Script
                         }
                         else if (inStaminaSection && trimmed.StartsWith(sollatix.bct.abn(), StringComparison.OrdinalIgnoreCase))
                         {
-                            lines[i] = string.Format(sollatix.bct.abO(), d);
+                            lines[i] = string.Format(sollatix.bct.abO(), lungDrainRate);
                             updated = true;
                         }
                         else if (inStaminaSection && trimmed.StartsWith(sollatix.bct.Ce()))
                         {
                             if (!updated)
                             {
-                                lines.Insert(i, string.Format(sollatix.bct.abO(), d));
+                                lines.Insert(i, string.Format(sollatix.bct.abO(), lungDrainRate));
                             }
                             inStaminaSection = false;
                         }
@@ -526,10 +526,10 @@ public partial class VHud_Mod : Script
                         {
                             lines.Add(sollatix.bct.abq());
                         }
-                        lines.Add(string.Format(sollatix.bct.abO(), d));
+                        lines.Add(string.Format(sollatix.bct.abO(), lungDrainRate));
                     }
 
-                    File.WriteAllLines(crx, lines);
+                    File.WriteAllLines(statsIniPath, lines);
                 }
                 catch (Exception ex)
                 {
@@ -546,8 +546,8 @@ public partial class VHud_Mod : Script
             if (Game.Player.Money >= amount)
             {
                 Game.Player.Money -= amount;
-                cvw += amount;
-                Notification.Show(string.Format(sollatix.bct.abR(), amount, cvw), false);
+                bankBalance += amount;
+                Notification.Show(string.Format(sollatix.bct.abR(), amount, bankBalance), false);
             }
             else
             {
@@ -556,11 +556,11 @@ public partial class VHud_Mod : Script
         }
         else
         {
-            if (cvw >= amount)
+            if (bankBalance >= amount)
             {
-                cvw -= amount;
+                bankBalance -= amount;
                 Game.Player.Money += amount;
-                Notification.Show(string.Format(sollatix.bct.abS(), amount, cvw), false);
+                Notification.Show(string.Format(sollatix.bct.abS(), amount, bankBalance), false);
             }
             else
             {
@@ -615,9 +615,9 @@ public partial class VHud_Mod : Script
                 data[section][item.Key] = item.Value.ToString();
             }
         }
-        // The citizenship flag w is stored in the same section, under a key that LoadInventory
+        // The bank blueprint flag is stored in the same section, under a key that LoadInventory
         // skips when it reads items.
-        data[section][sollatix.bct.abU()] = w.ToString();
+        data[section][sollatix.bct.abU()] = hasBankBlueprint.ToString();
         Directory.CreateDirectory(Path.GetDirectoryName(path));
         WriteIni(path, data);
     }
@@ -658,10 +658,10 @@ public partial class VHud_Mod : Script
                     }
                 }
             }
-            // Items and w are replaced together, and the slot grid is rebuilt from them. An
+            // Items and hasBankBlueprint are replaced together, and the slot grid is rebuilt from them. An
             // exception is swallowed by the catch below.
             playerInventory.SetItems(loadedItems);
-            w = loadedHasCitizenship;
+            hasBankBlueprint = loadedHasCitizenship;
             LoadInventoryItems();
         }
         catch (Exception)

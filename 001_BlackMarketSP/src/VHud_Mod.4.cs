@@ -40,8 +40,8 @@ public void ForceCloseInventory()
         _menuVisible = false;
         if (_items.Count > 0)  // avoid clamping to -1
         {
-            cxr = 0;
-            cxq = 0;
+            selectedInventoryIndex = 0;
+            inventoryScrollRow = 0;
         }
         Function.Call(Hash.ANIMPOSTFX_STOP, true);
     }
@@ -289,8 +289,8 @@ public void ForceCloseInventory()
                 }
             }
             // -------- Start the animation ----------------
-            if (u)
-                player.Task.StartScenarioInPlace(cvk, 0, true);
+            if (useConsumeScenario)
+                player.Task.StartScenarioInPlace(consumeScenarioName, 0, true);
             else
                 Function.Call(
                     Hash.TASK_PLAY_ANIM,
@@ -347,11 +347,11 @@ public void ForceCloseInventory()
                 {
                     items[itemName]++; // Give back the item if already at full health
                     Notification.Show("This item must be 100% to use.", false);
-                    if (u)
+                    if (useConsumeScenario)
                     {
                         player.Task.ClearAll();
-                        u = false;
-                        cvk = "WORLD_HUMAN_DRINKING"; // Reset to default
+                        useConsumeScenario = false;
+                        consumeScenarioName = "WORLD_HUMAN_DRINKING"; // Reset to default
                     }
                     else
                     {
@@ -371,13 +371,13 @@ public void ForceCloseInventory()
                 Game.Player.Character.Health = Math.Min(Game.Player.Character.Health + healAmount, Game.Player.Character.MaxHealth);
             }
                     // Stop current scenario for unarmed
-            if (u)
+            if (useConsumeScenario)
             {
-                // Resetting u and cvk sends the next use back to the TASK_PLAY_ANIM path with the
+                // Resetting useConsumeScenario and consumeScenarioName sends the next use back to the TASK_PLAY_ANIM path with the
                 // default scenario.
                 player.Task.ClearAll();
-                u = false;
-                cvk = "WORLD_HUMAN_DRINKING"; // Reset to default
+                useConsumeScenario = false;
+                consumeScenarioName = "WORLD_HUMAN_DRINKING"; // Reset to default
             }
             else
             {
@@ -554,8 +554,8 @@ public void ForceCloseInventory()
         // Loading rectangles
         float cx = centerX - width / 2f + 0.05f;
         float cy = centerY;
-        DrawFullCircle(cx - 0.013f, cy, cwx, cwy, 1f, System.Drawing.Color.FromArgb(60, 60, 60));
-        DrawFullCircle(cx - 0.013f, cy, cwx, cwy, progress, System.Drawing.Color.White);
+        DrawFullCircle(cx - 0.013f, cy, progressCircleRadius, progressCircleSegments, 1f, System.Drawing.Color.FromArgb(60, 60, 60));
+        DrawFullCircle(cx - 0.013f, cy, progressCircleRadius, progressCircleSegments, progress, System.Drawing.Color.White);
 
         // --- Overdraw: Draw item texture in the center of the circle ---
         if (!string.IsNullOrEmpty(itemName))
@@ -611,10 +611,10 @@ public void ForceCloseInventory()
     // Helper function for the grid texture + info
     private void DrawConsumedItemGrid(string itemName, string textureName)
     {
-        // cxw is measured in 1280x720 pixels and converted to screen fractions: 256x128 becomes
+        // inventorySlotSize is measured in 1280x720 pixels and converted to screen fractions: 256x128 becomes
         // 0.2 x 0.178. The preview is drawn at 80% of that.
-        float texWidth = cxw.Width / 1280f;
-        float texHeight = cxw.Height / 720f;
+        float texWidth = inventorySlotSize.Width / 1280f;
+        float texHeight = inventorySlotSize.Height / 720f;
         float gridX = 0.5f;
         float gridY = 0.915f;
 
@@ -622,8 +622,8 @@ public void ForceCloseInventory()
 
         if (Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, "GenericTextureDict"))
         {
-            float previewWidth = cxw.Width * 0.8f / 1280f;
-            float previewHeight = cxw.Height * 0.8f / 720f;
+            float previewWidth = inventorySlotSize.Width * 0.8f / 1280f;
+            float previewHeight = inventorySlotSize.Height * 0.8f / 720f;
 
             Function.Call(
                 Hash.DRAW_SPRITE,
@@ -660,24 +660,24 @@ public void ForceCloseInventory()
     void Updatehungerbar(float amount)
     {
         // Clamped to 0..1: 0.9 plus 0.25 gives 1.
-        j += amount;
-        if (j > 1f) j = 1f;
-        if (j < 0f) j = 0f;
+        hungerLevel += amount;
+        if (hungerLevel > 1f) hungerLevel = 1f;
+        if (hungerLevel < 0f) hungerLevel = 0f;
     }
 
     // Update thirst function
     void Updatethirstbar(float amount)
     {
-        K += amount;
-        if (K > 1f) K = 1f;
-        if (K < 0f) K = 0f;
+        thirstLevel += amount;
+        if (thirstLevel > 1f) thirstLevel = 1f;
+        if (thirstLevel < 0f) thirstLevel = 0f;
     }
 
     void Updatestressbar(float amount)
     {
-        ctm += amount;
-        if (ctm > 1f) ctm = 1f;
-        if (ctm < 0f) ctm = 0f;
+        stressLevel += amount;
+        if (stressLevel > 1f) stressLevel = 1f;
+        if (stressLevel < 0f) stressLevel = 0f;
     }
 
     // Linear interpolation function

@@ -156,7 +156,7 @@ public partial class VHud_Mod : Script
         if (!isFuelBarVisible || IsElectricVehicle(Game.Player.Character.CurrentVehicle))
             return;
 
-        if (cuj)
+        if (showFuelBar)
         {
             if (isFuelBarVisible)
             {
@@ -169,7 +169,7 @@ public partial class VHud_Mod : Script
         if (!isStressBarVisible)
         {
             // A hidden stress bar holds the stress value at 0.
-            this.ctm = 0f;
+            this.stressLevel = 0f;
             return;
         }
     }
@@ -181,10 +181,10 @@ public partial class VHud_Mod : Script
         int vehicleID = vehicle.Handle;
 
         // 初始化默认油量
-        if (!cum.ContainsKey(vehicleID))
+        if (!fuelLevels.ContainsKey(vehicleID))
         {
             // Aircraft start at 98%. Ground vehicles start at a random 30–100% instead.
-            cum[vehicleID] = 0.98f;
+            fuelLevels[vehicleID] = 0.98f;
         }
 
         if (!Function.Call<bool>(Hash.GET_IS_VEHICLE_ENGINE_RUNNING, vehicle.Handle))
@@ -194,11 +194,11 @@ public partial class VHud_Mod : Script
         // this is 1.85 × G.
         float fuelConsumptionRates = fuelUsageRate * multiplier;
 
-        cum[vehicleID] = Math.Max(0.0f, cum[vehicleID] - fuelConsumptionRates);
+        fuelLevels[vehicleID] = Math.Max(0.0f, fuelLevels[vehicleID] - fuelConsumptionRates);
 
         // Near-empty aircraft have their engine stopped and are made undriveable, not just shut
         // off.
-        if (cum[vehicleID] <= 0.001f)
+        if (fuelLevels[vehicleID] <= 0.001f)
         {
             Function.Call(Hash.SET_VEHICLE_ENGINE_ON, vehicle.Handle, false, false, true);
             Function.Call(Hash.SET_VEHICLE_UNDRIVEABLE, vehicle.Handle, true);
@@ -221,7 +221,7 @@ public partial class VHud_Mod : Script
                 // Aircraft fuel is only read here and is drained by HandleAircraftFuel. The shared
                 // dictionary is keyed by vehicle handle, and an aircraft not yet tracked shows as
                 // full.
-                cuf = cum.TryGetValue(vehicle.Handle, out float heldFuelPercent) ? heldFuelPercent * 1f : 1.0f;
+                currentVehicleFuel = fuelLevels.TryGetValue(vehicle.Handle, out float heldFuelPercent) ? heldFuelPercent * 1f : 1.0f;
                 return; // **确保直升机和飞机的计算过程不会被后续逻辑影响**
             }
         }
@@ -229,21 +229,21 @@ public partial class VHud_Mod : Script
         // **新增逻辑：如果 isFuelBarVisible = false，则所有车辆的油量保持 100%**
         if (!isFuelBarVisible || IsElectricVehicle(vehicle))
         {
-            cuf = 1.0f;
+            currentVehicleFuel = 1.0f;
             return;
         }
 
         // **如果 isFuelBarVisible = true，则正常执行油量消耗逻辑**
         if (vehicle != null && vehicle.Exists())
         {
-            if (!cum.ContainsKey(vehicle.Handle))
+            if (!fuelLevels.ContainsKey(vehicle.Handle))
             {
                 // Maps NextDouble's 0..1 onto 0.30..1.00. For example, 0.5 gives 0.65.
                 float initialFuel = (float)(random.NextDouble() * (1.00 - 0.30) + 0.30);
-                cum[vehicle.Handle] = initialFuel; // 初始化为随机油量
+                fuelLevels[vehicle.Handle] = initialFuel; // 初始化为随机油量
             }
 
-            var remainingFuel = cum[vehicle.Handle];
+            var remainingFuel = fuelLevels[vehicle.Handle];
 
             if (remainingFuel > 0f && Function.Call<bool>(Hash.GET_IS_VEHICLE_ENGINE_RUNNING, vehicle))
             {
@@ -251,15 +251,15 @@ public partial class VHud_Mod : Script
                 // no fuel.
                 float fuelConsumption = vehicle.Speed * fuelUsageRate * consumptionRateMultiplier;
                 remainingFuel = Math.Max(0f, remainingFuel - fuelConsumption);
-                cum[vehicle.Handle] = remainingFuel;
+                fuelLevels[vehicle.Handle] = remainingFuel;
             }
 
-            cuf = remainingFuel * 1.0f;
+            currentVehicleFuel = remainingFuel * 1.0f;
 
-            cuk = remainingFuel <= 0;
+            isOutOfFuel = remainingFuel <= 0;
 
             // **当油量耗尽，关闭引擎**
-            if (cuk && vehicle.Exists() && Function.Call<bool>(Hash.GET_IS_VEHICLE_ENGINE_RUNNING, vehicle))
+            if (isOutOfFuel && vehicle.Exists() && Function.Call<bool>(Hash.GET_IS_VEHICLE_ENGINE_RUNNING, vehicle))
             {
                 Function.Call(Hash.SET_VEHICLE_ENGINE_ON, vehicle.Handle, false, true, true);
                 GTA.UI.Notification.Show(sollatix.bct.aCP());
@@ -347,26 +347,26 @@ public partial class VHud_Mod : Script
         if (!isFuelBarVisible)
         {
             // With the fuel bar hidden, the battery is treated as full and is not drained.
-            cur = 1.0f;
+            currentVehicleBattery = 1.0f;
             return;
         }
 
         if (vehicle != null && vehicle.Exists())
         {
-            if (!cus.ContainsKey(vehicle.Handle))
+            if (!batteryLevels.ContainsKey(vehicle.Handle))
             {
                 float initialFuel = (float)(random.NextDouble() * (1.00 - 0.30) + 0.30);
-                cus[vehicle.Handle] = initialFuel;
-                cur = initialFuel;
+                batteryLevels[vehicle.Handle] = initialFuel;
+                currentVehicleBattery = initialFuel;
             }
             else
             {
-                cur = cus[vehicle.Handle];
+                currentVehicleBattery = batteryLevels[vehicle.Handle];
             }
 
             // Once charge reaches 0 this block is skipped. The engine-off call and the
             // notification therefore happen only on the call that empties the battery.
-            if (cur > 0)
+            if (currentVehicleBattery > 0)
             {
                 float batteryConsumption = vehicle.Speed * consumptionRateElectric;
 
@@ -376,12 +376,12 @@ public partial class VHud_Mod : Script
                     batteryConsumption *= 1.3f;//增加耗电速率
                 }
 
-                cur -= batteryConsumption;
-                cus[vehicle.Handle] = cur;
+                currentVehicleBattery -= batteryConsumption;
+                batteryLevels[vehicle.Handle] = currentVehicleBattery;
 
-                if (cur <= 0)
+                if (currentVehicleBattery <= 0)
                 {
-                    cur = 0;
+                    currentVehicleBattery = 0;
                     Function.Call(Hash.SET_VEHICLE_ENGINE_ON, vehicle.Handle, false, true, false);
                     GTA.UI.Notification.Show(sollatix.bct.aCQ());
                 }
@@ -442,10 +442,10 @@ public partial class VHud_Mod : Script
 
         if (isPlayerRunning && this.runningBarValue > 0f)
         {
-            this.runningBarValue = Math.Max(this.runningBarValue - this.H * Game.LastFrameTime, 0f);
+            this.runningBarValue = Math.Max(this.runningBarValue - this.sprintDrainRate * Game.LastFrameTime, 0f);
             // Running the bar dry starts a 5-second delay before it refills.
             if (this.runningBarValue <= 0f)
-                this.k = 5f;
+                this.sprintRefillDelay = 5f;
         }
 
         if (this.runningBarValue <= 0f)
@@ -457,13 +457,13 @@ public partial class VHud_Mod : Script
 
         if (isPlayerRunning == false && this.runningBarValue < 1f)
         {
-            if (this.k > 0f)
+            if (this.sprintRefillDelay > 0f)
             {
                 // Returning here stops the refill until the delay has counted down.
-                this.k -= GTA.Game.LastFrameTime; return;
+                this.sprintRefillDelay -= GTA.Game.LastFrameTime; return;
             }
 
-            this.runningBarValue = Math.Min(this.runningBarValue + this.h * Game.LastFrameTime, 1f);
+            this.runningBarValue = Math.Min(this.runningBarValue + this.sprintRefillRate * Game.LastFrameTime, 1f);
         }
     }
     void UpdateLungCapacity()
@@ -473,55 +473,55 @@ public partial class VHud_Mod : Script
         if (!player.Exists())
             return;
 
-        if (!crq.ContainsKey(player.Handle))
+        if (!lungCapacities.ContainsKey(player.Handle))
         {
-            crq[player.Handle] = 1.0f;
+            lungCapacities[player.Handle] = 1.0f;
         }
 
-        if (!crr.ContainsKey(player.Handle))
+        if (!pendingDrowningDamage.ContainsKey(player.Handle))
         {
-            crr[player.Handle] = 0f;
+            pendingDrowningDamage[player.Handle] = 0f;
         }
 
-        float currentLungCapacity = crq[player.Handle];
+        float currentLungCapacity = lungCapacities[player.Handle];
 
         if (player.IsSwimmingUnderWater)
         {
-            currentLungCapacity -= d * Game.LastFrameTime;
+            currentLungCapacity -= lungDrainRate * Game.LastFrameTime;
             if (currentLungCapacity <= 0f)
             {
                 currentLungCapacity = 0f;
 
-                float healthDrainAmount = e * Game.LastFrameTime;
-                // Fractional drain builds up in crr, and only whole points are taken from health.
+                float healthDrainAmount = drowningDamageRate * Game.LastFrameTime;
+                // Fractional drain builds up in pendingDrowningDamage, and only whole points are taken from health.
                 // The remainder carries over, so at 0.05 per frame one point is lost every 20
                 // frames.
-                crr[player.Handle] += healthDrainAmount;
+                pendingDrowningDamage[player.Handle] += healthDrainAmount;
 
-                int healthToDrain = (int)crr[player.Handle];
+                int healthToDrain = (int)pendingDrowningDamage[player.Handle];
                 if (healthToDrain > 0)
                 {
                     player.Health = Math.Max(0, player.Health - healthToDrain);
-                    crr[player.Handle] -= healthToDrain;
+                    pendingDrowningDamage[player.Handle] -= healthToDrain;
                 }
             }
         }
         else if (player.IsInWater)
         {
-            currentLungCapacity += E * Game.LastFrameTime;
+            currentLungCapacity += lungRefillRate * Game.LastFrameTime;
             // Leaving the water clears the leftover drain, so the next dive starts from zero.
-            crr[player.Handle] = 0f;
+            pendingDrowningDamage[player.Handle] = 0f;
         }
         else
         {
-            currentLungCapacity += E * Game.LastFrameTime;
-            crr[player.Handle] = 0f;
+            currentLungCapacity += lungRefillRate * Game.LastFrameTime;
+            pendingDrowningDamage[player.Handle] = 0f;
         }
 
         // Keeps lung capacity in 0..1 after the drain or refill above.
         currentLungCapacity = Math.Max(0f, Math.Min(currentLungCapacity, 1.0f));
 
-        crq[player.Handle] = currentLungCapacity;
+        lungCapacities[player.Handle] = currentLungCapacity;
         this.lungBarValue = currentLungCapacity;
     }
 
@@ -529,7 +529,7 @@ public partial class VHud_Mod : Script
     {
         if (!isHealthBarVisible)
         {
-            this.I = 1f;
+            this.healthLevel = 1f;
             return;
         }
 
@@ -543,17 +543,17 @@ public partial class VHud_Mod : Script
             // stays at 0.
             newHealthMainBar = Math.Max(0, (health - 100) / (float)(maxHealth - 100));
         }
-        if (newHealthMainBar != this.I)
+        if (newHealthMainBar != this.healthLevel)
         {
-            this.I = newHealthMainBar;
+            this.healthLevel = newHealthMainBar;
         }
         if (isHudVisible)
-            DrawHealthBar(this.I);
+            DrawHealthBar(this.healthLevel);
 
         int armour = Function.Call<int>(Hash.GET_PED_ARMOUR, player);
         // Armour moves 10% of the way toward its target on each call. From 0 with full armour it
         // goes 0.1, 0.19, 0.271, and so on.
-        this.J = Lerp(this.J, armour / 100f, 0.1f);
+        this.armourLevel = Lerp(this.armourLevel, armour / 100f, 0.1f);
 
         HandleDamage(health, armour);
     }
@@ -571,7 +571,7 @@ public partial class VHud_Mod : Script
                     currentArmour = 0;
                 }
             }
-            J = Math.Max(J, 0);
+            armourLevel = Math.Max(armourLevel, 0);
         }
     }
 
@@ -605,54 +605,54 @@ public partial class VHud_Mod : Script
     {
         if (isHungerBarVisible)
         {
-            j -= csj * A();
-            j = Math.Max(j, 0f);
+            hungerLevel -= hungerDrainRate * HungerThirstDrainMultiplier();
+            hungerLevel = Math.Max(hungerLevel, 0f);
 
-            if (j <= 0f)
+            if (hungerLevel <= 0f)
             {
-                csz = true;
+                isStarving = true;
             }
             else
             {
-                csz = false;
+                isStarving = false;
             }
         }
 
         if (isThirstBarVisible)
         {
-            K -= f * A();
-            K = Math.Max(K, 0f);
+            thirstLevel -= thirstDrainRate * HungerThirstDrainMultiplier();
+            thirstLevel = Math.Max(thirstLevel, 0f);
 
-            if (K <= 0f)
+            if (thirstLevel <= 0f)
             {
-                cta = true;
+                isDehydrated = true;
             }
             else
             {
-                cta = false;
+                isDehydrated = false;
             }
         }
 
-        if (csz || cta)
+        if (isStarving || isDehydrated)
         {
             // Damage from hunger or thirst is applied at most once every 5 seconds of wall-clock
             // time.
-            if ((DateTime.Now - cwf).TotalSeconds >= 5)
+            if ((DateTime.Now - lastHungerThirstDamageTime).TotalSeconds >= 5)
             {
                 int currentHealth = Game.Player.Character.Health;
                 // Hunger costs 2 health per tick. Thirst alone costs (int)(2 * 0.5) = 1, and
                 // Math.Max keeps it at least 1.
-                int newHealth = Math.Max(1, (int)(2 * (csz ? 1 : 0.5)));
+                int newHealth = Math.Max(1, (int)(2 * (isStarving ? 1 : 0.5)));
                 Game.Player.Character.Health = Math.Max(0, currentHealth - newHealth);
 
-                cwf = DateTime.Now;
+                lastHungerThirstDamageTime = DateTime.Now;
 
                 // On death both meters refill, so the player does not respawn still starving.
                 if (Game.Player.Character.Health <= 0)
                 {
-                    j = 1f;
-                    K = 1f;
-                    csz = cta = false;
+                    hungerLevel = 1f;
+                    thirstLevel = 1f;
+                    isStarving = isDehydrated = false;
                 }
             }
         }
@@ -677,8 +677,8 @@ public partial class VHud_Mod : Script
         int cashAmount = Game.Player.Money;
         if (showCombinedCash)
         {
-            // In combined mode the extra amount in cvw is added to the player's own money.
-            cashAmount += cvw;
+            // In combined mode the extra amount in bankBalance is added to the player's own money.
+            cashAmount += bankBalance;
         }
 
         string cashText = string.Format(sollatix.bct.aCq(), cashAmount);

@@ -66,7 +66,7 @@ private void DrawBankCashDisplay()
             DrawMainBar(1.0f);
 
         if (isStressBarVisible)
-            DrawStressBar(ctm);
+            DrawStressBar(stressLevel);
 
         if (isRunningBarVisible)
             DrawRunningBar(runningBarValue);
@@ -75,24 +75,24 @@ private void DrawBankCashDisplay()
             DrawLungBar(lungBarValue);
 
         if (isHealthBarVisible)
-            DrawHealthBar(I);
+            DrawHealthBar(healthLevel);
 
         if (isArmourBarVisible)
-            DrawArmourBar(J);
+            DrawArmourBar(armourLevel);
 
         if (isHungerBarVisible)
-            DrawhungerBar(j);
+            DrawhungerBar(hungerLevel);
 
         if (isThirstBarVisible)
-            DrawthirstBar(K);
+            DrawthirstBar(thirstLevel);
 
         if (isFuelBarVisible)
-            DisplayFuelBar(cuf / 1.0f);
+            DisplayFuelBar(currentVehicleFuel / 1.0f);
 
         // Only the battery bar depends on the vehicle being electric. The fuel bar is shown
         // whenever its flag is set.
         if (IsElectricVehicle(Game.Player.Character.CurrentVehicle) && isBatteryBarVisible)
-            DrawBatteryBar(cur);
+            DrawBatteryBar(currentVehicleBattery);
 
         if (isSeatBeltVisible)
             DrawSeatBeltBar(1.0f);

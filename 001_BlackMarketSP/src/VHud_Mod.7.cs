@@ -12,45 +12,45 @@ public partial class VHud_Mod : Script
 {
     internal void ApplyMileageHeaderSettings()
     {
-        // When the mileage system is off, aG is left as it was.
+        // When the mileage system is off, isMileageHeaderApplied is left as it was.
         if (!enableMileageSystem) return;
 
         if (MileageV.Instance != null)
         {
-            MileageV.SetHeaderTextSettings(cqx, cqy, B);
-            // aG records whether the header settings reached MileageV.
-            aG = true;
+            MileageV.SetHeaderTextSettings(mileageHeaderPosX, mileageHeaderPosY, mileageHeaderScale);
+            // isMileageHeaderApplied records whether the header settings reached MileageV.
+            isMileageHeaderApplied = true;
         }
         else
         {
-            aG = false;
+            isMileageHeaderApplied = false;
         }
     }
 
     private void CheckPlayerInStoreZone(Vector3 playerPosition)
     {
-        S = false; // Reset at the start of the check
+        isInStoreZone = false; // Reset at the start of the check
         foreach (var point in atm_list)
         {
-            // All three zone checks share the radius cvd. An empty point list leaves the flag
+            // All three zone checks share the radius shopZoneRadius. An empty point list leaves the flag
             // false.
             float distance = Vector3.Distance(playerPosition, point);
-            if (distance <= cvd)
+            if (distance <= shopZoneRadius)
             {
-                S = true;
+                isInStoreZone = true;
                 break; // Found a zone, no need to check further, just exit the loop
             }
         }
     }
     private void CheckPlayerInFruitStandZone(Vector3 playerPosition)
     {
-        s = false; // Reset at the start of the check
+        isInFruitStandZone = false; // Reset at the start of the check
         foreach (var point in ammu_list)
         {
             float distance = Vector3.Distance(playerPosition, point);
-            if (distance <= cvd)
+            if (distance <= shopZoneRadius)
             {
-                s = true;
+                isInFruitStandZone = true;
                 break; // Found a zone, no need to check further, just exit the loop
             }
         }
@@ -59,13 +59,13 @@ public partial class VHud_Mod : Script
 
     private void CheckPlayerInPharmacyZone(Vector3 playerPosition)
     {
-        T = false; // Reset at the start of the check
+        isInPharmacyZone = false; // Reset at the start of the check
         foreach (var point in BankPoints)
         {
             float distance = Vector3.Distance(playerPosition, point);
-            if (distance <= cvd)
+            if (distance <= shopZoneRadius)
             {
-                T = true;
+                isInPharmacyZone = true;
                 break; // Found a zone, no need to check further, just exit the loop
             }
         }
@@ -79,7 +79,7 @@ public partial class VHud_Mod : Script
         Vehicle playerVehicle = Game.Player.Character.CurrentVehicle;
 
         // Check if the specific key is pressed to toggle the HUD menu
-        if (e.KeyCode == csm)
+        if (e.KeyCode == settingsMenuKey)
         {
             // Toggle the HUD settings menu visibility
             if (_hudMenuManager != null)
@@ -98,7 +98,7 @@ public partial class VHud_Mod : Script
                 // Ensure drawing is enabled if any menu is open
                 if (_hudMenuManager.IsAnyMenuOpen())
                 {
-                    csu = false;
+                    isDrawingDisabled = false;
                 }
             }
             else
@@ -136,7 +136,7 @@ public partial class VHud_Mod : Script
                     return;
                 }
 
-                if (e.KeyCode == csp && isSeatBeltIconVisible)
+                if (e.KeyCode == seatBeltToggleKey && isSeatBeltIconVisible)
                 {
                     isSeatBeltOn = !isSeatBeltOn; // Toggle seat belt state
                     PlaySound(isSeatBeltOn ? _seatBeltClickSound : _seatBeltUnclickSound); //play sounds
@@ -150,27 +150,27 @@ public partial class VHud_Mod : Script
         // arriving in the same frame as Context can trigger it.
         if (isInBankZone && Game.IsControlJustPressed(GTA.Control.Context)) //Check Context Control
         {
-            ak = true;
+            isBankMenuOpen = true;
             RegisterPlayerHeadshot();
-            if (!ak)
+            if (!isBankMenuOpen)
             {
                 Function.Call(Hash.SET_STREAMED_TEXTURE_DICT_AS_NO_LONGER_NEEDED, VHUD_TEXTURE_DICTIONARY);
             }
         }
 
-        if (ak)
+        if (isBankMenuOpen)
         {
-            // This runs on every key event while ak is set, not only on the Context press.
+            // This runs on every key event while isBankMenuOpen is set, not only on the Context press.
             LoadBank();
             UpdateLoanInterest(); // Load bank data and update loan interest
         }
 
         if (isNearanyATM && Game.IsControlJustPressed(GTA.Control.Context))
         {
-            if(w)
+            if(hasBankBlueprint)
             {
-                aL = true;
-                if (!aL)
+                isAtmMenuOpen = true;
+                if (!isAtmMenuOpen)
                 {
                     Function.Call(Hash.SET_STREAMED_TEXTURE_DICT_AS_NO_LONGER_NEEDED, VHUD_TEXTURE_DICTIONARY);
                 }
@@ -182,67 +182,67 @@ public partial class VHud_Mod : Script
 
         }
 
-        if (aL)
+        if (isAtmMenuOpen)
         {
             LoadBank();
             UpdateLoanInterest(); // Load bank data
         }
 
-        if (S && Game.IsControlJustPressed(GTA.Control.Context)) //Check Context Control
+        if (isInStoreZone && Game.IsControlJustPressed(GTA.Control.Context)) //Check Context Control
         {
             // Context opens and closes the shop. On close, the texture dictionary is released.
-            X = !X;
-            if (!X)
+            isShopMenuOpen = !isShopMenuOpen;
+            if (!isShopMenuOpen)
             {
                 Function.Call(Hash.SET_STREAMED_TEXTURE_DICT_AS_NO_LONGER_NEEDED, VHUD_TEXTURE_DICTIONARY);
             }
         }
 
-        if (X)
+        if (isShopMenuOpen)
         {
             if (Game.IsControlJustPressed(GTA.Control.FrontendCancel))
             {
                 Function.Call(Hash.SET_STREAMED_TEXTURE_DICT_AS_NO_LONGER_NEEDED, VHUD_TEXTURE_DICTIONARY);
-                X = false;
+                isShopMenuOpen = false;
                 // Cancel discards the whole checkout list, which the shop and pharmacy share.
-                cxv.Clear();
+                checkoutCart.Clear();
                 e.Handled = true;
             }
             else if (Game.IsControlJustPressed(GTA.Control.CellphoneDown)) // Down on DPad or Down Arrow Key
             {
                 // The shop grid has 6 columns, so Down adds one row and clamps to the last item.
-                // With cvy = 10 and 14 items, min(16, 13) gives 13. With an empty list this yields
+                // With selectedShopIndex = 10 and 14 items, min(16, 13) gives 13. With an empty list this yields
                 // -1, which the bounds checks below catch.
-                int newIndex = Math.Min(cvy + 6, cwc.Count - 1);
-                if (newIndex != cvy)
+                int newIndex = Math.Min(selectedShopIndex + 6, shopItems.Count - 1);
+                if (newIndex != selectedShopIndex)
                 {
-                    cvy = newIndex;
+                    selectedShopIndex = newIndex;
 
                     // Check if we need to scroll
-                    int selectedRow = cvy / 6;
-                    // cvz is the first visible row, and 3 rows show at once. When the selection
+                    int selectedRow = selectedShopIndex / 6;
+                    // shopScrollRow is the first visible row, and 3 rows show at once. When the selection
                     // passes the window, it scrolls until the selected row is the last visible
-                    // one, capped at 3. For example, cvy = 18 gives row 3, and with cvz = 0 the
-                    // new cvz is min(1, 3) = 1.
-                    if (selectedRow >= 3 + cvz)
+                    // one, capped at 3. For example, selectedShopIndex = 18 gives row 3, and with shopScrollRow = 0 the
+                    // new shopScrollRow is min(1, 3) = 1.
+                    if (selectedRow >= 3 + shopScrollRow)
                     {
-                        cvz = Math.Min(selectedRow - (3 - 1), 3);
+                        shopScrollRow = Math.Min(selectedRow - (3 - 1), 3);
                     }
                 }
                 e.Handled = true;
             }
             else if (Game.IsControlJustPressed(GTA.Control.CellphoneUp)) // Up on DPad or Up Arrow Key
             {
-                int newIndex = Math.Max(cvy - 6, 0);
-                if (newIndex != cvy)
+                int newIndex = Math.Max(selectedShopIndex - 6, 0);
+                if (newIndex != selectedShopIndex)
                 {
-                    cvy = newIndex;
+                    selectedShopIndex = newIndex;
 
                     // Check if we need to scroll
-                    int selectedRow = cvy / 6;
-                    if (selectedRow < cvz)
+                    int selectedRow = selectedShopIndex / 6;
+                    if (selectedRow < shopScrollRow)
                     {
-                        cvz = Math.Max(selectedRow, 0);
+                        shopScrollRow = Math.Max(selectedRow, 0);
                     }
                 }
                 e.Handled = true;
@@ -250,47 +250,47 @@ public partial class VHud_Mod : Script
             else if (Game.IsControlJustPressed(GTA.Control.CellphoneRight)) // Right on DPad or Right Arrow Key
             {
                 // Right stays inside the current row (column < 5) and never passes the last item.
-                if (cvy % 6 < 6 - 1 && cvy < cwc.Count - 1)
+                if (selectedShopIndex % 6 < 6 - 1 && selectedShopIndex < shopItems.Count - 1)
                 {
-                    cvy++;
+                    selectedShopIndex++;
                 }
                 e.Handled = true;
             }
             else if (Game.IsControlJustPressed(GTA.Control.CellphoneLeft)) // Left on DPad or Left Arrow Key
             {
-                if (cvy % 6 > 0)
+                if (selectedShopIndex % 6 > 0)
                 {
-                    cvy--;
+                    selectedShopIndex--;
                 }
                 e.Handled = true;
             }
             else if (Game.IsControlJustPressed(GTA.Control.FrontendAccept))
             {
                 // This guard covers the -1 index an empty list produces.
-                if (cvy >= 0 && cvy < cwc.Count)
+                if (selectedShopIndex >= 0 && selectedShopIndex < shopItems.Count)
                 {
-                    var selectedItem = cwc[cvy];
+                    var selectedItem = shopItems[selectedShopIndex];
                     AddToCheckout(selectedItem); // Add item to checkout list
                 }
                 e.Handled = true;
             }
-            else if (e.KeyCode == Keys.OemPeriod && cxv.Count > 12) //Secondary checkout scroll up key
+            else if (e.KeyCode == Keys.OemPeriod && checkoutCart.Count > 12) //Secondary checkout scroll up key
             {
                 // The checkout shows 12 entries at a time, so the offset is capped at Count - 12.
                 // With 15 entries the offset runs 0 to 3.
-                cxt = Math.Min(cxt + 1, cxv.Count - 12);
+                checkoutScrollOffset = Math.Min(checkoutScrollOffset + 1, checkoutCart.Count - 12);
                 e.Handled = true;
             }
-            else if (e.KeyCode == Keys.Oemcomma && cxv.Count > 12) //Secondary checkout scroll up key down key
+            else if (e.KeyCode == Keys.Oemcomma && checkoutCart.Count > 12) //Secondary checkout scroll up key down key
             {
-                cxt = Math.Max(cxt - 1, 0);
+                checkoutScrollOffset = Math.Max(checkoutScrollOffset - 1, 0);
                 e.Handled = true;
             }
             else if (Game.IsControlJustPressed(GTA.Control.FrontendX)) // Spacebar on keyboard
             {
-                if (cvy >= 0 && cvy < cwc.Count)
+                if (selectedShopIndex >= 0 && selectedShopIndex < shopItems.Count)
                 {
-                    var item = cwc[cvy];
+                    var item = shopItems[selectedShopIndex];
                     // Space removes the item under the grid cursor, not a checkout row.
                     RemoveFromCheckout(item); // Remove item from checkout list
                 }
@@ -322,12 +322,12 @@ public partial class VHud_Mod : Script
             }
         }
 
-        if (T && Game.IsControlJustPressed(GTA.Control.Context)) //Check Context Control
+        if (isInPharmacyZone && Game.IsControlJustPressed(GTA.Control.Context)) //Check Context Control
         {
             // Context opens and closes the pharmacy, and the texture dictionary is released on
             // close.
-            x = !x;
-            if (!x)
+            isPharmacyMenuOpen = !isPharmacyMenuOpen;
+            if (!isPharmacyMenuOpen)
             {
                 Function.Call(Hash.SET_STREAMED_TEXTURE_DICT_AS_NO_LONGER_NEEDED, VHUD_TEXTURE_DICTIONARY);
             }
@@ -335,45 +335,45 @@ public partial class VHud_Mod : Script
 
         // Cancel is checked before the navigation block, so after closing, this event does no
         // navigation.
-        if (x && Game.IsControlJustPressed(GTA.Control.FrontendCancel))
+        if (isPharmacyMenuOpen && Game.IsControlJustPressed(GTA.Control.FrontendCancel))
         {
             Function.Call(Hash.SET_STREAMED_TEXTURE_DICT_AS_NO_LONGER_NEEDED, VHUD_TEXTURE_DICTIONARY);
-            x = false;
-            cxv.Clear();
+            isPharmacyMenuOpen = false;
+            checkoutCart.Clear();
             e.Handled = true;
         }
 
-        if (x)
+        if (isPharmacyMenuOpen)
         {
             if (Game.IsControlJustPressed(GTA.Control.CellphoneDown)) // Down on DPad or Down Arrow Key
             {
                 // The pharmacy grid uses 4 columns, with the same 3-row window capped at 3.
-                int newIndex = Math.Min(cwa + 4, cwd.Count - 1);
-                if (newIndex != cwa)
+                int newIndex = Math.Min(selectedPharmacyIndex + 4, pharmacyItems.Count - 1);
+                if (newIndex != selectedPharmacyIndex)
                 {
-                    cwa = newIndex;
+                    selectedPharmacyIndex = newIndex;
 
                     // Check if we need to scroll
-                    int selectedRow = cwa / 4;
-                    if (selectedRow >= 3 + cwb)
+                    int selectedRow = selectedPharmacyIndex / 4;
+                    if (selectedRow >= 3 + pharmacyScrollRow)
                     {
-                        cwb = Math.Min(selectedRow - (3 - 1), 3);
+                        pharmacyScrollRow = Math.Min(selectedRow - (3 - 1), 3);
                     }
                 }
                 e.Handled = true;
             }
             else if (Game.IsControlJustPressed(GTA.Control.CellphoneUp)) // Up on DPad or Up Arrow Key
             {
-                int newIndex = Math.Max(cwa - 4, 0);
-                if (newIndex != cwa)
+                int newIndex = Math.Max(selectedPharmacyIndex - 4, 0);
+                if (newIndex != selectedPharmacyIndex)
                 {
-                    cwa = newIndex;
+                    selectedPharmacyIndex = newIndex;
 
                     // Check if we need to scroll
-                    int selectedRow = cwa / 4;
-                    if (selectedRow < cwb)
+                    int selectedRow = selectedPharmacyIndex / 4;
+                    if (selectedRow < pharmacyScrollRow)
                     {
-                        cwb = Math.Max(selectedRow, 0);
+                        pharmacyScrollRow = Math.Max(selectedRow, 0);
                     }
                 }
                 e.Handled = true;
@@ -381,44 +381,44 @@ public partial class VHud_Mod : Script
             else if (Game.IsControlJustPressed(GTA.Control.CellphoneRight)) // Right on DPad or Right Arrow Key
             {
                 // Right stays within the 4-column row.
-                if (cwa % 4 < 4 - 1 && cwa < cwd.Count - 1)
+                if (selectedPharmacyIndex % 4 < 4 - 1 && selectedPharmacyIndex < pharmacyItems.Count - 1)
                 {
-                    cwa++;
+                    selectedPharmacyIndex++;
                 }
                 e.Handled = true;
             }
             else if (Game.IsControlJustPressed(GTA.Control.CellphoneLeft)) // Left on DPad or Left Arrow Key
             {
-                if (cwa % 4 > 0)
+                if (selectedPharmacyIndex % 4 > 0)
                 {
-                    cwa--;
+                    selectedPharmacyIndex--;
                 }
                 e.Handled = true;
             }
             else if (Game.IsControlJustPressed(GTA.Control.FrontendAccept))
             {
-                if (cwa >= 0 && cwa < cwd.Count)
+                if (selectedPharmacyIndex >= 0 && selectedPharmacyIndex < pharmacyItems.Count)
                 {
-                    var selectedItem = cwd[cwa];
+                    var selectedItem = pharmacyItems[selectedPharmacyIndex];
                     AddToCheckout(selectedItem); // Add item to checkout list
                 }
                 e.Handled = true;
             }
-            else if (e.KeyCode == Keys.OemPeriod && cxv.Count > 12) //Secondary checkout scroll up key
+            else if (e.KeyCode == Keys.OemPeriod && checkoutCart.Count > 12) //Secondary checkout scroll up key
             {
-                cxt = Math.Min(cxt + 1, cxv.Count - 12);
+                checkoutScrollOffset = Math.Min(checkoutScrollOffset + 1, checkoutCart.Count - 12);
                 e.Handled = true;
             }
-            else if (e.KeyCode == Keys.Oemcomma && cxv.Count > 12) //Secondary checkout scroll up key down key
+            else if (e.KeyCode == Keys.Oemcomma && checkoutCart.Count > 12) //Secondary checkout scroll up key down key
             {
-                cxt = Math.Max(cxt - 1, 0);
+                checkoutScrollOffset = Math.Max(checkoutScrollOffset - 1, 0);
                 e.Handled = true;
             }
             else if (Game.IsControlJustPressed(GTA.Control.FrontendX)) // Spacebar on keyboard
             {
-                if (cwa >= 0 && cwa < cwd.Count)
+                if (selectedPharmacyIndex >= 0 && selectedPharmacyIndex < pharmacyItems.Count)
                 {
-                    var item = cwd[cwa];
+                    var item = pharmacyItems[selectedPharmacyIndex];
                     RemoveFromCheckout(item); // Remove item from checkout list
                 }
                 e.Handled = true;
@@ -426,7 +426,7 @@ public partial class VHud_Mod : Script
         }
 
         // Check for the inventory menu toggle key
-        if (e.KeyCode == csl)
+        if (e.KeyCode == inventoryMenuKey)
         {
             // Items are reloaded before the toggle, so both opening and closing rebuild _items.
             LoadInventoryItems(); // Load inventory items before showing the menu
@@ -445,75 +445,75 @@ public partial class VHud_Mod : Script
             else if (Game.IsControlJustPressed(GTA.Control.CellphoneDown)) // Down on DPad or Down Arrow Key
             {
                 
-                int newIndex = Math.Min(cxr + 4, _items.Count - 1);
-                if (newIndex != cxr)
+                int newIndex = Math.Min(selectedInventoryIndex + 4, _items.Count - 1);
+                if (newIndex != selectedInventoryIndex)
                 {
-                    cxr = newIndex;
+                    selectedInventoryIndex = newIndex;
 
                     // Check if we need to scroll
-                    int selectedRow = cxr / 4;
-                    if (selectedRow >= 3 + cxq)
+                    int selectedRow = selectedInventoryIndex / 4;
+                    if (selectedRow >= 3 + inventoryScrollRow)
                     {
                         // The inventory window is capped at a first visible row of 17.
-                        cxq = Math.Min(selectedRow - (3 - 1), 17);
+                        inventoryScrollRow = Math.Min(selectedRow - (3 - 1), 17);
                     }
                 }
                 e.Handled = true;
             }
             else if (Game.IsControlJustPressed(GTA.Control.CellphoneUp)) // Up on DPad or Up Arrow Key
             {
-                int newIndex = Math.Max(cxr - 4, 0);
-                if (newIndex != cxr)
+                int newIndex = Math.Max(selectedInventoryIndex - 4, 0);
+                if (newIndex != selectedInventoryIndex)
                 {
-                    cxr = newIndex;
+                    selectedInventoryIndex = newIndex;
 
                     // Check if we need to scroll
-                    int selectedRow = cxr / 4;
-                    if (selectedRow < cxq)
+                    int selectedRow = selectedInventoryIndex / 4;
+                    if (selectedRow < inventoryScrollRow)
                     {
-                        cxq = Math.Max(selectedRow, 0);
+                        inventoryScrollRow = Math.Max(selectedRow, 0);
                     }
                 }
             }
             else if (Game.IsControlJustPressed(GTA.Control.CellphoneRight)) // Right on DPad or Right Arrow Key
             {
                 // Right stays within the 4-column row and never passes the last item.
-                if (cxr % 4 < 4 - 1 && cxr < _items.Count - 1)
+                if (selectedInventoryIndex % 4 < 4 - 1 && selectedInventoryIndex < _items.Count - 1)
                 {
-                    cxr++;
+                    selectedInventoryIndex++;
                 }
             }
             else if (Game.IsControlJustPressed(GTA.Control.CellphoneLeft)) // Left on DPad or Left Arrow Key
             {
-                if (cxr % 4 > 0)
+                if (selectedInventoryIndex % 4 > 0)
                 {
-                    cxr--;
+                    selectedInventoryIndex--;
                 }
             }
             else if (e.KeyCode == Keys.PageDown)
             {
-                // PageDown jumps 3 rows (12 items) and moves the window 3 rows. With cxr = 2 and
+                // PageDown jumps 3 rows (12 items) and moves the window 3 rows. With selectedInventoryIndex = 2 and
                 // 30 items, it lands on 14.
-                int potentialNewIndex = Math.Min(cxr + (4 * 3), _items.Count - 1);
-                if (potentialNewIndex != cxr)
+                int potentialNewIndex = Math.Min(selectedInventoryIndex + (4 * 3), _items.Count - 1);
+                if (potentialNewIndex != selectedInventoryIndex)
                 {
-                    cxr = potentialNewIndex;
-                    cxq = Math.Min(cxq + 3, 17);
+                    selectedInventoryIndex = potentialNewIndex;
+                    inventoryScrollRow = Math.Min(inventoryScrollRow + 3, 17);
                 }
             }
             else if (e.KeyCode == Keys.PageUp)
             {
                 // PageUp moves back 12 items and 3 window rows, stopping at 0.
-                int potentialNewIndex = Math.Max(cxr - (4 * 3), 0);
-                if (potentialNewIndex != cxr)
+                int potentialNewIndex = Math.Max(selectedInventoryIndex - (4 * 3), 0);
+                if (potentialNewIndex != selectedInventoryIndex)
                 {
-                    cxr = potentialNewIndex;
-                    cxq = Math.Max(cxq - 3, 0);
+                    selectedInventoryIndex = potentialNewIndex;
+                    inventoryScrollRow = Math.Max(inventoryScrollRow - 3, 0);
                 }
             }
             else if (Game.IsControlJustPressed(GTA.Control.FrontendAccept))
             {
-                var index = cxr;
+                var index = selectedInventoryIndex;
                 if (index >= 0 && index < _items.Count)
                 {
                     var selectedItem = _items[index];
@@ -572,15 +572,15 @@ public partial class VHud_Mod : Script
             // Toggle custom point drawing only if there are custom points
             if (points.Any(p => p != Vector3.Zero))
             {
-                aO = !aO;
+                isFishMarketOpen = !isFishMarketOpen;
 
-                if (aO)
+                if (isFishMarketOpen)
                 {
-                    daq.Clear(); // Clear all played sounds
+                    fishSaleQuantities.Clear(); // Clear all played sounds
                 }
 
 
-                if (!aO) Function.Call(Hash.SET_STREAMED_TEXTURE_DICT_AS_NO_LONGER_NEEDED, VHUD_TEXTURE_DICTIONARY);
+                if (!isFishMarketOpen) Function.Call(Hash.SET_STREAMED_TEXTURE_DICT_AS_NO_LONGER_NEEDED, VHUD_TEXTURE_DICTIONARY);
 
                 e.Handled = true; // Indicate the event has been handled
             }

@@ -170,11 +170,11 @@ public partial class VHud_Mod : Script
             // compares against a lowercased name. It therefore matches no case, and key=value
             // lines before the first section header are ignored.
             string currentSection = ConfigSection.None.ToString();
-            bool configExists = File.Exists(crw);
+            bool configExists = File.Exists(hudConfigPath);
             // A missing file is treated as an empty one: the loop does nothing and every scalar
             // setting keeps its current value. File.Exists also returns false for an invalid or
             // inaccessible path. A read error from ReadAllLines goes to the catch.
-            string[] lines = configExists ? File.ReadAllLines(crw) : Array.Empty<string>();
+            string[] lines = configExists ? File.ReadAllLines(hudConfigPath) : Array.Empty<string>();
 
             // Each counter starts at 1 and ends one past the highest index seen in its section.
             int pos1Index = 1, pos2Index = 1, pos3Index = 1, pos11Index = 1, pos13Index = 1, pos15Index = 1, pos19Index = 1;

@@ -462,16 +462,16 @@ public partial class VHud_Mod : Script
         {
             case "speedometer":
                 if (Enum.TryParse(value, true, out System.Windows.Forms.Keys speedometerKey))
-                    csm = speedometerKey;
+                    settingsMenuKey = speedometerKey;
                 break;
             // The file key must be spelled exactly as this string.
             case "spedometertoggletwo":
                 if (Enum.TryParse(value, true, out System.Windows.Forms.Keys Key))
-                    csl = Key;
+                    inventoryMenuKey = Key;
                 break;
             case "keypressmodifier":
                 if (Enum.TryParse(value, true, out System.Windows.Forms.Keys modifierKey))
-                    csp = modifierKey;
+                    seatBeltToggleKey = modifierKey;
                 break;
         }
     }
@@ -501,19 +501,19 @@ public partial class VHud_Mod : Script
                 break;
             case "ishealthbarvisible":
                 isHealthBarVisible = ParseBool(value);
-                if (!isHealthBarVisible) I = 1f;
+                if (!isHealthBarVisible) healthLevel = 1f;
                 break;
             case "isarmourbarvisible":
                 isArmourBarVisible = ParseBool(value);
-                if (!isArmourBarVisible) J = 0f;
+                if (!isArmourBarVisible) armourLevel = 0f;
                 break;
             case "ishungerbarvisible":
                 isHungerBarVisible = ParseBool(value);
-                if (!isHungerBarVisible) j = 1f;
+                if (!isHungerBarVisible) hungerLevel = 1f;
                 break;
             case "isthirstbarvisible":
                 isThirstBarVisible = ParseBool(value);
-                if (!isThirstBarVisible) K = 1f;
+                if (!isThirstBarVisible) thirstLevel = 1f;
                 break;
             case "isrunningbarvisible":
                 isRunningBarVisible = ParseBool(value);
@@ -525,15 +525,15 @@ public partial class VHud_Mod : Script
                 break;
             case "isstressbarvisible":
                 isStressBarVisible = ParseBool(value);
-                if (!isStressBarVisible) ctm = 0f;
+                if (!isStressBarVisible) stressLevel = 0f;
                 break;
             case "isfuelbarvisible":
                 isFuelBarVisible = ParseBool(value);
-                if (!isFuelBarVisible) cuf = 1f;
+                if (!isFuelBarVisible) currentVehicleFuel = 1f;
                 break;
             case "isbatterybarvisible":
                 isBatteryBarVisible = ParseBool(value);
-                if (!isBatteryBarVisible) cur = 1f;
+                if (!isBatteryBarVisible) currentVehicleBattery = 1f;
                 break;
             case "isseatbeltvisible":
                 isSeatBeltVisible = ParseBool(value);

@@ -310,9 +310,9 @@ public partial class VHud_Mod : Script
     private float GetGameTime() { return Game.LastFrameTime; }
     private HalfCircleSpeedometer _speedometer;
 
-    public float MileageHeaderPosX { get => cqx; set => cqx = value; }
-    public float MileageHeaderPosY { get => cqy; set => cqy = value; }
-    public float MileageHeaderScale { get => B; set => B = value; }
+    public float MileageHeaderPosX { get => mileageHeaderPosX; set => mileageHeaderPosX = value; }
+    public float MileageHeaderPosY { get => mileageHeaderPosY; set => mileageHeaderPosY = value; }
+    public float MileageHeaderScale { get => mileageHeaderScale; set => mileageHeaderScale = value; }
     public float FuelConsumptionRate => _fuelConsumptionRate;
     private float _fuelConsumptionRate = 0.035f;
 
@@ -327,7 +327,7 @@ public partial class VHud_Mod : Script
         level01 = Clamp(level01, 0f, 1f);
         // Entries are keyed by the vehicle handle, so a later call for the same handle overwrites
         // the earlier level.
-        cum[vehicle.Handle] = level01;
+        fuelLevels[vehicle.Handle] = level01;
     }
 
     public bool CurrentVehicleIsDiesel { get => _currentVehicleIsDiesel; set => _currentVehicleIsDiesel = value; }
@@ -353,12 +353,12 @@ public partial class VHud_Mod : Script
     /// </summary>
     public static bool IsSeatBeltOn => Instance != null && Instance.isSeatBeltOn;
     /// <summary>
-    /// This is a start-up window check. It runs only while Z is true, at most once per 5000 ms of
+    /// This is a start-up window check. It runs only while isReloadCheckWindowOpen is true, at most once per 5000 ms of
     /// game time, and switches itself off after 30 s.
     /// </summary>
     private void CheckForScriptReload()
     {
-        if (!Z) return;
+        if (!isReloadCheckWindowOpen) return;
 
         // The comparison is strict, and _lastReloadCheck starts at 0. The first pass therefore
         // happens only once GameTime exceeds 5000.
@@ -388,11 +388,11 @@ public partial class VHud_Mod : Script
                 }
             }
 
-            // 30 * 1000 is 30000 ms of game time. After that, Z stays false and this method
+            // 30 * 1000 is 30000 ms of game time. After that, isReloadCheckWindowOpen stays false and this method
             // returns immediately on every later call.
             if (Game.GameTime > 30 * 1000)
             {
-                Z = false;
+                isReloadCheckWindowOpen = false;
             }
         }
     }

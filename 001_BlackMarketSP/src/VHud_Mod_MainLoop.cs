@@ -582,15 +582,15 @@ using System.Windows.Forms;
             string path = bankConfigPath;
             var data = File.Exists(path) ? ParseIni(path) : new Dictionary<string, Dictionary<string, string>>();
             if (!data.ContainsKey(section)) data[section] = new Dictionary<string, string>();
-            data[section][VHud_Mod_LoopConstants.Lg043] = cvw.ToString();
-            data[section][VHud_Mod_LoopConstants.Lg044] = w.ToString();
+            data[section][VHud_Mod_LoopConstants.Lg043] = bankBalance.ToString();
+            data[section][VHud_Mod_LoopConstants.Lg044] = hasBankBlueprint.ToString();
             WriteIni(path, data);
         }
 
         private void LoadBank()
         {
             string path = bankConfigPath;
-            // With no file, cvw and w keep the values they already held, which
+            // With no file, bankBalance and hasBankBlueprint keep the values they already held, which
             // may belong to the previously loaded character.
             if (!File.Exists(path)) return;
 
@@ -599,17 +599,17 @@ using System.Windows.Forms;
 
             if (data.TryGetValue(section, out var sectionData))
             {
-                // int.TryParse writes 0 to cvw when the text does not parse, so a bad
+                // int.TryParse writes 0 to bankBalance when the text does not parse, so a bad
                 // value reads as an empty balance.
-                if (sectionData.TryGetValue(VHud_Mod_LoopConstants.Lg043, out string b)) int.TryParse(b, out cvw);
-                else cvw = 0;
+                if (sectionData.TryGetValue(VHud_Mod_LoopConstants.Lg043, out string b)) int.TryParse(b, out bankBalance);
+                else bankBalance = 0;
 
                 // SaveBank writes bool.ToString, which is True or False, and bool.Parse accepts
                 // that. Any other text throws out of this method.
-                if (sectionData.TryGetValue(VHud_Mod_LoopConstants.Lg044, out string a)) w = bool.Parse(a);
-                else w = false;
+                if (sectionData.TryGetValue(VHud_Mod_LoopConstants.Lg044, out string a)) hasBankBlueprint = bool.Parse(a);
+                else hasBankBlueprint = false;
             }
-            else { cvw = 0; w = false; }
+            else { bankBalance = 0; hasBankBlueprint = false; }
         }
 
         private void CheckPlayerInBankZone(Vector3 playerPosition)

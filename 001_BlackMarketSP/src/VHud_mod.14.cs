@@ -24,8 +24,8 @@ public partial class VHud_Mod : Script
         int totalPurchaseCost = 0;
         List<(string Item, int Requested)> remainedItems = new List<(string, int)>();
 
-        // This iterates a copy, so changes to cxv while the loop runs can't break the enumerator.
-        foreach (var kvp in cxv.ToList())
+        // This iterates a copy, so changes to checkoutCart while the loop runs can't break the enumerator.
+        foreach (var kvp in checkoutCart.ToList())
         {
             string item = kvp.Key;
             int requestedQty = kvp.Value;
@@ -93,18 +93,18 @@ public partial class VHud_Mod : Script
         // basket is then emptied even if some requests could not be met.
         SaveInventory(lastPlayerSection);
         LoadInventoryItems();
-        cxv.Clear();
+        checkoutCart.Clear();
     }
 
     private void RemoveFromCheckout(string itemName)
     {
-        if (cxv.ContainsKey(itemName))
+        if (checkoutCart.ContainsKey(itemName))
         {
-            cxv[itemName] -= 1;
+            checkoutCart[itemName] -= 1;
             // Removing the key at zero keeps the basket free of empty or negative counts.
-            if (cxv[itemName] <= 0)
+            if (checkoutCart[itemName] <= 0)
             {
-                cxv.Remove(itemName);
+                checkoutCart.Remove(itemName);
             }
         }
         else
@@ -135,18 +135,18 @@ public partial class VHud_Mod : Script
     // V3: Refuel menu UI logic with mockup dimensions (Widescreen 16:9 Virtual Coords)
     private void DrawRefuelMenu()
     {
-        if (!aI) return;
-        if (cwo == null || !cwo.Exists() || IsElectricVehicle(cwo)) return;
+        if (!isFuelMenuOpen) return;
+        if (nozzleVehicle == null || !nozzleVehicle.Exists() || IsElectricVehicle(nozzleVehicle)) return;
 
-        GTA.Vehicle g = cwo;
-        // A vehicle with no entry in cum counts as full. At 1.0 the PhoneUp check never lets czg
+        GTA.Vehicle g = nozzleVehicle;
+        // A vehicle with no entry in fuelLevels counts as full. At 1.0 the PhoneUp check never lets fuelUnits
         // rise above 0.
-        float h = cum.ContainsKey(g.Handle) ? cum[g.Handle] : 1.0f;
-        // Each czg step adds 0.05 of the tank and costs 5. With h 0.6 and czg 5, j is 0.85 and l
+        float h = fuelLevels.ContainsKey(g.Handle) ? fuelLevels[g.Handle] : 1.0f;
+        // Each fuelUnits step adds 0.05 of the tank and costs 5. With h 0.6 and fuelUnits 5, j is 0.85 and l
         // is 25.
-        float i = czg * 0.05f;
+        float i = fuelUnits * 0.05f;
         float j = Math.Min(h + i, 1.0f);
-        int l = czg * 5;
+        int l = fuelUnits * 5;
 
         float centerX = 0.88f; // Immer nach sehr weit rechts geschoben (88% Bildschirmbreite)
         float centerY = 0.5f;  // Fest bei 50% Bildschirmhöhe
@@ -205,7 +205,7 @@ public partial class VHud_Mod : Script
         // gauge bottom. With h 0.6, c_h is 0.09 and the centre is 0.5 + 0.075 - 0.045 = 0.53.
         Function.Call(Hash.DRAW_RECT, b_x, b_y + (b_h / 2.0f) - (c_h / 2.0f), b_w, c_h, 150, 75, 0, 255, false);
         // Halbtransparentes Segment (zeigt angepeilte Auffüllung)
-        if (czg > 0)
+        if (fuelUnits > 0)
         {
             float t_h = b_h * (j - h);
             // The target segment is stacked directly above the current level. Its centre sits c_h
@@ -217,7 +217,7 @@ public partial class VHud_Mod : Script
         DrawText(sollatix.bct.aHi(), new System.Drawing.PointF((centerX - 0.01f) * 1280f, (centerY - 0.06f) * 720f), 0.3f, System.Drawing.Color.White);
         // DrawText is given positions in a 1280×720 space, so the normalized panel coordinates are
         // scaled here.
-        DrawText(string.Format(sollatix.bct.aHJ(), czg), new System.Drawing.PointF((centerX - 0.01f) * 1280f, (centerY - 0.03f) * 720f), 0.4f, System.Drawing.Color.White);
+        DrawText(string.Format(sollatix.bct.aHJ(), fuelUnits), new System.Drawing.PointF((centerX - 0.01f) * 1280f, (centerY - 0.03f) * 720f), 0.4f, System.Drawing.Color.White);
 
         DrawText(sollatix.bct.agz(), new System.Drawing.PointF((centerX - 0.01f) * 1280f, (centerY + 0.01f) * 720f), 0.3f, System.Drawing.Color.White);
         DrawText(string.Format(sollatix.bct.aHc(), l), new System.Drawing.PointF((centerX - 0.01f) * 1280f, (centerY + 0.04f) * 720f), 0.4f, System.Drawing.Color.White);
@@ -244,36 +244,36 @@ public partial class VHud_Mod : Script
         DrawText(sollatix.bct.aHj(), new System.Drawing.PointF(confirmCenterX * 1280f, confirmYPos * 720f - 9f), 0.3f, System.Drawing.Color.Black, true);
 
         // 7. Zusatz-Button rechts neben der Taste
-        czl = confirmCenterX + 0.06f;
-        czm = confirmYPos;
+        repairKitButtonX = confirmCenterX + 0.06f;
+        repairKitButtonY = confirmYPos;
 
         if (Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, sollatix.bct.k()))
         {
-            Function.Call(Hash.DRAW_RECT, czl - 0.001f, czm + 0.001f, czn + 0.0025f, czo + 0.0115f, 255, 255, 255, 10, false);
-            Function.Call(Hash.DRAW_SPRITE, sollatix.bct.k(), sollatix.bct.Zv(), czl, czm, czn, czo, 0.0f, 255, 255, 255, 255);
+            Function.Call(Hash.DRAW_RECT, repairKitButtonX - 0.001f, repairKitButtonY + 0.001f, repairKitButtonWidth + 0.0025f, repairKitButtonHeight + 0.0115f, 255, 255, 255, 10, false);
+            Function.Call(Hash.DRAW_SPRITE, sollatix.bct.k(), sollatix.bct.Zv(), repairKitButtonX, repairKitButtonY, repairKitButtonWidth, repairKitButtonHeight, 0.0f, 255, 255, 255, 255);
         }
 
         // 8. Animation Fueling Progress Bar (Zeitanzeige)
-        if (aJ)
+        if (isFuelFilling)
         {
             // Filling takes 2 seconds per step, so 5 steps take 10 s. Summing frame time keeps
             // that duration the same at any frame rate.
-            float totalTime = czg * 2.0f;
-            czj += Game.LastFrameTime;
+            float totalTime = fuelUnits * 2.0f;
+            fuelFillElapsed += Game.LastFrameTime;
 
-            DrawProgressBar(new Vector2(0.5f, 0.8f), 0.2f, 0.037f, czj, totalTime, System.Drawing.Color.FromArgb(150, 0, 0, 0), System.Drawing.Color.FromArgb(255, 150, 75, 0), sollatix.bct.aHK());
+            DrawProgressBar(new Vector2(0.5f, 0.8f), 0.2f, 0.037f, fuelFillElapsed, totalTime, System.Drawing.Color.FromArgb(150, 0, 0, 0), System.Drawing.Color.FromArgb(255, 150, 75, 0), sollatix.bct.aHK());
 
-            if (czj >= totalTime)
+            if (fuelFillElapsed >= totalTime)
             {
                 // The tank level only changes here, once the full time has elapsed. It is clamped
                 // to 1.0 in case it moved since the purchase.
-                float e = cum.ContainsKey(g.Handle) ? cum[g.Handle] : 1.0f;
-                cum[g.Handle] = Math.Min(e + (czg * 0.05f), 1.0f);
-                cuf = cum[g.Handle];
-                aJ = false;
-                aI = false;
-                czg = 0;
-                czj = 0.0f;
+                float e = fuelLevels.ContainsKey(g.Handle) ? fuelLevels[g.Handle] : 1.0f;
+                fuelLevels[g.Handle] = Math.Min(e + (fuelUnits * 0.05f), 1.0f);
+                currentVehicleFuel = fuelLevels[g.Handle];
+                isFuelFilling = false;
+                isFuelMenuOpen = false;
+                fuelUnits = 0;
+                fuelFillElapsed = 0.0f;
                 // This restores the control taken away when the purchase was confirmed.
                 Game.Player.CanControlCharacter = true;
             }
@@ -283,10 +283,10 @@ public partial class VHud_Mod : Script
     // Methanol refuel menu UI logic with mockup dimensions
     private void DrawMethanolRefuelMenu()
     {
-        if (!ai) return;
-        if (cwo == null || !cwo.Exists()) return;
+        if (!isMethanolMenuOpen) return;
+        if (nozzleVehicle == null || !nozzleVehicle.Exists()) return;
 
-        GTA.Vehicle g = cwo;
+        GTA.Vehicle g = nozzleVehicle;
 
         float centerX = 0.88f; // Immer nach sehr weit rechts geschoben
         float centerY = 0.5f;
@@ -320,8 +320,8 @@ public partial class VHud_Mod : Script
         DrawSmallButton(centerY_BtnX, btnY, btnW, btnH, ActiveColor, sollatix.bct.aHL());
 
         // 4. Zielskala (Gelber Balken zeigt den Tankstand, hellgelbes Segment zeigt die Zugabe)
-        float currentFuelLevel = cum.ContainsKey(g.Handle) ? cum[g.Handle] : 1.0f;
-        float i_level = czg * 0.05f;
+        float currentFuelLevel = fuelLevels.ContainsKey(g.Handle) ? fuelLevels[g.Handle] : 1.0f;
+        float i_level = fuelUnits * 0.05f;
         float j_level = Math.Min(currentFuelLevel + i_level, 1.0f);
 
         float b_w = 0.02f;
@@ -334,16 +334,16 @@ public partial class VHud_Mod : Script
         float c_h = b_h * currentFuelLevel;
         Function.Call(Hash.DRAW_RECT, b_x, b_y + (b_h / 2.0f) - (c_h / 2.0f), b_w, c_h, 254, 202, 5, 255, false);
 
-        if (czg > 0)
+        if (fuelUnits > 0)
         {
             float t_h = b_h * (j_level - currentFuelLevel);
             Function.Call(Hash.DRAW_RECT, b_x, (b_y + (b_h / 2.0f) - (c_h + t_h / 2.0f)), b_w, t_h, 254, 202, 5, 150, false);
         }
 
         // 5. Displayed Labels
-        int totalCost = czg * 5;
+        int totalCost = fuelUnits * 5;
         DrawText(sollatix.bct.aHi(), new System.Drawing.PointF((centerX - 0.01f) * 1280f, (centerY - 0.06f) * 720f), 0.3f, System.Drawing.Color.White);
-        DrawText(string.Format(sollatix.bct.aHJ(), czg), new System.Drawing.PointF((centerX - 0.01f) * 1280f, (centerY - 0.03f) * 720f), 0.4f, System.Drawing.Color.White);
+        DrawText(string.Format(sollatix.bct.aHJ(), fuelUnits), new System.Drawing.PointF((centerX - 0.01f) * 1280f, (centerY - 0.03f) * 720f), 0.4f, System.Drawing.Color.White);
 
         DrawText(sollatix.bct.agz(), new System.Drawing.PointF((centerX - 0.01f) * 1280f, (centerY + 0.01f) * 720f), 0.3f, System.Drawing.Color.White);
         DrawText(string.Format(sollatix.bct.aHc(), totalCost), new System.Drawing.PointF((centerX - 0.01f) * 1280f, (centerY + 0.04f) * 720f), 0.4f, System.Drawing.Color.White);
@@ -368,21 +368,21 @@ public partial class VHud_Mod : Script
         DrawText(sollatix.bct.aHj(), new System.Drawing.PointF(centerX * 1280f, confirmYPos * 720f - 9f), 0.3f, System.Drawing.Color.Black, true);
 
         // 7. Animation Fueling Progress Bar (Zeitanzeige)
-        if (aJ)
+        if (isFuelFilling)
         {
-            float totalTime = czg * 2.0f;
-            czj += Game.LastFrameTime;
+            float totalTime = fuelUnits * 2.0f;
+            fuelFillElapsed += Game.LastFrameTime;
 
-            DrawProgressBar(new Vector2(0.5f, 0.8f), 0.2f, 0.037f, czj, totalTime, System.Drawing.Color.FromArgb(150, 0, 0, 0), System.Drawing.Color.FromArgb(255, 254, 202, 5), sollatix.bct.aHl());
+            DrawProgressBar(new Vector2(0.5f, 0.8f), 0.2f, 0.037f, fuelFillElapsed, totalTime, System.Drawing.Color.FromArgb(150, 0, 0, 0), System.Drawing.Color.FromArgb(255, 254, 202, 5), sollatix.bct.aHl());
 
-            if (czj >= totalTime)
+            if (fuelFillElapsed >= totalTime)
             {
-                float e = cum.ContainsKey(g.Handle) ? cum[g.Handle] : 1.0f;
-                cum[g.Handle] = Math.Min(e + (czg * 0.05f), 1.0f);
-                aJ = false;
-                ai = false;
-                czg = 0;
-                czj = 0.0f;
+                float e = fuelLevels.ContainsKey(g.Handle) ? fuelLevels[g.Handle] : 1.0f;
+                fuelLevels[g.Handle] = Math.Min(e + (fuelUnits * 0.05f), 1.0f);
+                isFuelFilling = false;
+                isMethanolMenuOpen = false;
+                fuelUnits = 0;
+                fuelFillElapsed = 0.0f;
                 Game.Player.CanControlCharacter = true;
             }
         }
@@ -391,10 +391,10 @@ public partial class VHud_Mod : Script
     // V2: Refuel menu input handling via keyboard
     private void HandleRefuelMenuInput()
     {
-        if (!aI) return;
-        if (!z || cwo == null)
+        if (!isFuelMenuOpen) return;
+        if (!isNozzleAttached || nozzleVehicle == null)
         {
-            aI = false;
+            isFuelMenuOpen = false;
             return;
         }
 
@@ -402,39 +402,39 @@ public partial class VHud_Mod : Script
         // is open.
         Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 27, true);
         // Once paid, the amount is fixed until the timed refuel finishes.
-        if (aJ) return;
+        if (isFuelFilling) return;
 
         if (Game.IsControlJustPressed(GTA.Control.PhoneUp))
         {
-            // The step is added and then undone if it would overfill. So czg tops out at floor((1
+            // The step is added and then undone if it would overfill. So fuelUnits tops out at floor((1
             // - f) / 0.05); with f 0.62 that is 7, since 8 steps would reach 1.02.
-            czg += 1;
-            float f = cum.ContainsKey(cwo.Handle) ? cum[cwo.Handle] : 1.0f;
-            if ((float)czg * 0.05f + f > 1.0f)
+            fuelUnits += 1;
+            float f = fuelLevels.ContainsKey(nozzleVehicle.Handle) ? fuelLevels[nozzleVehicle.Handle] : 1.0f;
+            if ((float)fuelUnits * 0.05f + f > 1.0f)
             {
-                czg -= 1;
+                fuelUnits -= 1;
             }
         }
-        else if (Game.IsControlJustPressed(GTA.Control.PhoneDown) && czg > 0)
+        else if (Game.IsControlJustPressed(GTA.Control.PhoneDown) && fuelUnits > 0)
         {
-            // The guard keeps czg from going below 0. Because of else-if, pressing up and down in
+            // The guard keeps fuelUnits from going below 0. Because of else-if, pressing up and down in
             // one frame only counts the up.
-            czg -= 1;
+            fuelUnits -= 1;
         }
 
-        // Cancel is checked before accept, so pressing both in one frame zeroes czg and the
+        // Cancel is checked before accept, so pressing both in one frame zeroes fuelUnits and the
         // purchase below is skipped.
         if (Game.IsControlJustPressed(GTA.Control.PhoneCancel))
         {
-            aI = false;
-            czg = 0;
+            isFuelMenuOpen = false;
+            fuelUnits = 0;
         }
 
-        if (Game.IsControlJustPressed(GTA.Control.FrontendAccept) && czg > 0)
+        if (Game.IsControlJustPressed(GTA.Control.FrontendAccept) && fuelUnits > 0)
         {
-            GTA.Vehicle g = cwo;
-            cxh = cum.ContainsKey(g.Handle) ? cum[g.Handle] : 1.0f;
-            int totalCost = czg * 5;
+            GTA.Vehicle g = nozzleVehicle;
+            fuelLevelAtPurchase = fuelLevels.ContainsKey(g.Handle) ? fuelLevels[g.Handle] : 1.0f;
+            int totalCost = fuelUnits * 5;
 
             // Payment is taken and saved at once, before the timed fill begins. A shortfall resets
             // the amount to 0 rather than lowering it to what is affordable.
@@ -442,13 +442,13 @@ public partial class VHud_Mod : Script
             {
                 Game.Player.Money -= totalCost;
                 SaveCash();
-                aJ = true;
+                isFuelFilling = true;
                 Game.Player.CanControlCharacter = false;
             }
             else
             {
                 GTA.UI.Notification.Show(sollatix.bct.abr());
-                czg = 0;
+                fuelUnits = 0;
             }
         }
     }
@@ -456,52 +456,52 @@ public partial class VHud_Mod : Script
     // Methanol refuel menu input handling via keyboard
     private void HandleMethanolRefuelMenuInput()
     {
-        if (!ai) return;
-        if (!z || cwo == null)
+        if (!isMethanolMenuOpen) return;
+        if (!isNozzleAttached || nozzleVehicle == null)
         {
-            ai = false;
+            isMethanolMenuOpen = false;
             return;
         }
 
         Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 27, true);
         // Once paid, the amount is fixed until the timed refuel finishes.
-        if (aJ) return;
+        if (isFuelFilling) return;
 
         if (Game.IsControlJustPressed(GTA.Control.PhoneUp))
         {
-            czg += 1;
-            float f = cum.ContainsKey(cwo.Handle) ? cum[cwo.Handle] : 1.0f;
-            if ((float)czg * 0.05f + f > 1.0f)
+            fuelUnits += 1;
+            float f = fuelLevels.ContainsKey(nozzleVehicle.Handle) ? fuelLevels[nozzleVehicle.Handle] : 1.0f;
+            if ((float)fuelUnits * 0.05f + f > 1.0f)
             {
-                czg -= 1;
+                fuelUnits -= 1;
             }
         }
-        else if (Game.IsControlJustPressed(GTA.Control.PhoneDown) && czg > 0)
+        else if (Game.IsControlJustPressed(GTA.Control.PhoneDown) && fuelUnits > 0)
         {
-            czg -= 1;
+            fuelUnits -= 1;
         }
 
         if (Game.IsControlJustPressed(GTA.Control.PhoneCancel))
         {
-            ai = false;
-            czg = 0;
+            isMethanolMenuOpen = false;
+            fuelUnits = 0;
         }
 
-        if (Game.IsControlJustPressed(GTA.Control.FrontendAccept) && czg > 0)
+        if (Game.IsControlJustPressed(GTA.Control.FrontendAccept) && fuelUnits > 0)
         {
-            int totalCost = czg * 5;
+            int totalCost = fuelUnits * 5;
 
             if (Game.Player.Money >= totalCost)
             {
                 Game.Player.Money -= totalCost;
                 SaveCash();
-                aJ = true;
+                isFuelFilling = true;
                 Game.Player.CanControlCharacter = false;
             }
             else
             {
                 GTA.UI.Notification.Show(sollatix.bct.abr());
-                czg = 0;
+                fuelUnits = 0;
             }
         }
     }

@@ -20,9 +20,9 @@ namespace Tests
             using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(DealershipMenu) }))
             {
                 game.Do(ActivityTests.TestDrive);
-                float fuel = Field<float>("cuf");
+                float fuel = Field<float>("currentVehicleFuel");
                 game.Do("hold W 60");
-                Assert.True(Field<float>("cuf") < fuel);
+                Assert.True(Field<float>("currentVehicleFuel") < fuel);
             }
         }
 
@@ -61,17 +61,17 @@ namespace Tests
             {
                 const string Aim = "tick 30\ndown RButton\ntick 3\nup RButton\ntick 300"; // aiming outside the hunting reserve brings a wanted level
                 game.Do(Aim);
-                float hunger = Field<float>("j");
+                float hunger = Field<float>("hungerLevel");
                 Assert.Equal(2, GameState.WantedLevel);
                 game.Do("die\ntick 250");
                 Assert.Equal(GameState.Hospital.ToString(), game.Player.Position.ToString());
-                Assert.True(!game.Player.IsDead && !GameState.FadedOut && GameState.WantedLevel == 0 && Field<float>("j") > hunger);
+                Assert.True(!game.Player.IsDead && !GameState.FadedOut && GameState.WantedLevel == 0 && Field<float>("hungerLevel") > hunger);
                 game.Do(Aim);
-                hunger = Field<float>("j");
+                hunger = Field<float>("hungerLevel");
                 Assert.Equal(2, GameState.WantedLevel);
                 game.Do("arrest\ntick 250");
                 Assert.Equal(GameState.PoliceStation.ToString(), game.Player.Position.ToString());
-                Assert.True(!GameState.IsBusted && !GameState.FadedOut && GameState.WantedLevel == 0 && Field<float>("j") > hunger);
+                Assert.True(!GameState.IsBusted && !GameState.FadedOut && GameState.WantedLevel == 0 && Field<float>("hungerLevel") > hunger);
             }
         }
 
@@ -81,13 +81,13 @@ namespace Tests
             using (var game = Start())
             {
                 game.Do("tick 300");
-                Assert.True(Field<float>("j") < 1f && Field<float>("K") < 1f);
+                Assert.True(Field<float>("hungerLevel") < 1f && Field<float>("thirstLevel") < 1f);
                 game.Do("key F12\ntick 2\nkey Up\ntick 1\nkey Up\ntick 1\nkey Up\ntick 1\nkey Return\ntick 2");
                 Assert.Contains("[x] Health bar | [x] Armour bar | [x] Hunger bar | [x] Thirst bar", game.Output);
                 game.Do("key F12\ntick 2");
-                Set("j", 0.001f);
+                Set("hungerLevel", 0.001f);
                 game.Do("tick 20");
-                Assert.Equal(0f, Field<float>("j"));
+                Assert.Equal(0f, Field<float>("hungerLevel"));
                 game.Do("hold ShiftKey 400");
                 Assert.Equal(0f, Field<float>("runningBarValue"));
                 game.Do("tick 100");

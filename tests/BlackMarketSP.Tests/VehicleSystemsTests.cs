@@ -118,7 +118,7 @@ namespace Tests
                 game.Do("prop prop_gas_pump_1b -66 -1757.1 29.47\nat -67 -1757.1 29.47\ntick 2");
                 Assert.Contains("[subtitle] " + LanguageManager.GetPumpStartRefuelMessage(), game.Output);
                 var car = GameState.Get(game.Player.Vehicle);
-                var fuel = HudTests.Field<System.Collections.Generic.Dictionary<int, float>>("cum");
+                var fuel = HudTests.Field<System.Collections.Generic.Dictionary<int, float>>("fuelLevels");
                 float tank = fuel[car.Handle];
                 game.Do("key E\ntick 2\nmoney 3\nkey Up\nkey Enter\ntick 2");
                 Assert.True(Nozzle(car));
@@ -146,7 +146,7 @@ namespace Tests
                 var boat = Drive(game, Boat);
                 game.Do("hold W 3200\nat -804.7 -1500.0 0.1\ntick 2");
                 Assert.Contains(LanguageManager.GetConnectrefuelingbarrel(), string.Concat(GameState.ScreenText));
-                var fuel = HudTests.Field<System.Collections.Generic.Dictionary<int, float>>("cum");
+                var fuel = HudTests.Field<System.Collections.Generic.Dictionary<int, float>>("fuelLevels");
                 float tank = fuel[boat.Handle];
                 game.Do("key E\ntick 2" + string.Concat(Enumerable.Repeat("\nkey Up", 20)) + "\nkey Enter\ntick 2");
                 Assert.Contains("<" + sollatix.bct.aHk() + ">@0.88,0.35", GameState.ScreenText);
@@ -166,7 +166,7 @@ namespace Tests
                 var car = Drive(game, Car);
                 game.Do("hold W 300\ntick 70\nkey F\ntick 125"); // driven, then out as the type-1 seat belt lets the driver out
                 var cap = System.FormattableString.Invariant($"at {car.Position.X} {car.Position.Y} {car.Position.Z}\ntick 2");
-                var fuel = HudTests.Field<System.Collections.Generic.Dictionary<int, float>>("cum");
+                var fuel = HudTests.Field<System.Collections.Generic.Dictionary<int, float>>("fuelLevels");
                 Assert.True(fuel[car.Handle] < 1f);
                 game.Do(cap);
                 Assert.DoesNotContain("refuel the vehicle", game.Output);
@@ -186,7 +186,7 @@ namespace Tests
             using (var game = new GameRun(Scripts))
             {
                 var car = Drive(game, Surge);
-                var battery = HudTests.Field<System.Collections.Generic.Dictionary<int, float>>("cus");
+                var battery = HudTests.Field<System.Collections.Generic.Dictionary<int, float>>("batteryLevels");
                 float full = battery[car.Handle];
                 game.Do("hold W 300\nat 164.59 -1558.05 28.26\ntick 2");
                 float charge = battery[car.Handle];
@@ -291,7 +291,7 @@ namespace Tests
                 var car = Drive(game, Surge);
                 Assert.Equal(GameState.Joaat("surge"), car.Model);
                 Assert.Contains(GameState.ScreenText, t => t.StartsWith("<battery_icon>"));
-                var battery = HudTests.Field<System.Collections.Generic.Dictionary<int, float>>("cus");
+                var battery = HudTests.Field<System.Collections.Generic.Dictionary<int, float>>("batteryLevels");
                 float full = battery[car.Handle];
                 game.Do("hold W 30\ntick 2");
                 Assert.True(battery[car.Handle] < full);
