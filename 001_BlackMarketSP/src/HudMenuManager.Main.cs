@@ -11,14 +11,14 @@ public partial class HudMenuManager
     private readonly MenuPool menuPool;
     private UIMenu mainMenu;
 
-    // The menus HudMenuManager.5.cs fills (SetupStatusMenu).
+    // The menus HudMenuManager.StatusMenu.cs fills (SetupStatusMenu).
     private UIMenu optionsMenu;
     private UIMenu StatusMenu;
     private UIMenu CornerZoneMenu;
     private UIMenu ArrowIconsMenu;
     private UIMenu StatusPosMenu;
 
-    // The menus and checkboxes HudMenuManager.6.cs fills and reads.
+    // The menus and checkboxes HudMenuManager.SpeedometerItems.cs fills and reads.
     private static class SubMenus
     {
         public static UIMenu _gearPositionMenu, _unitMenu, _speedNumberMenu, _speedBarMenu, _mileageHeaderMenu, _minimapBorderMenu;
@@ -65,7 +65,7 @@ public partial class HudMenuManager
         AddSubMenu(mainMenu, "Presets", PresetsMenu());
     }
 
-    // The layout, cash and speedometer presets (HudMenuManager.4.cs, VHud.HudMenuManager.cs), one item each.
+    // The layout, cash and speedometer presets (HudMenuManager.SubMenus.cs, VHud.HudMenuManager.cs), one item each.
     private UIMenu PresetsMenu()
     {
         var menu = NewMenu("Presets");
@@ -107,7 +107,7 @@ public partial class HudMenuManager
     // The scale entries, 0.1 to 2, the bounds the scale handlers pass to SyncListItemIndex.
     private List<float> ScaleValues() => EvenlySpacedValues(0.1f, 2f);
 
-    // The two speed unit entries of the unit menu (HudMenuManager.6.cs).
+    // The two speed unit entries of the unit menu (HudMenuManager.SpeedometerItems.cs).
     private static string MZ() => "MZ";
     private static string Mb() => "Mb";
 

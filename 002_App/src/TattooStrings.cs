@@ -1,6 +1,6 @@
 // The tattoo parlour's named strings (the project's own resource, missing from the first commit): only the
 // members TattooShopMod calls. A name that tells nothing of its text is its own value; the zones and anim
-// names are the hidden strings the shop compares them with (TattooShopMod.cs LoadTattoos, TattooShopMod.3.cs
+// names are the hidden strings the shop compares them with (TattooShopMod.cs LoadTattoos, TattooShopMod.Shop.cs
 // ApplyTattooAccordingToTattoo).
 internal static class TattooStrings
 {

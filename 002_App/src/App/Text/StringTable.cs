@@ -32,7 +32,7 @@ namespace App.Text
         }
 
         /// <summary>
-        /// The step the getters in StringTable.2.cs call on a null slot: the same slice as apx.
+        /// The step the getters in StringTable.Accessors.cs call on a null slot: the same slice as apx.
         /// </summary>
         static String Decode(int index, int offset, int length) => apx(index, offset, length);
 

@@ -624,7 +624,7 @@ public partial class HudMenuManager
         hud.ApplyPreset(VHud_Mod.PresetType.PreOne);
     }
 
-    // The older gear, unit, speed, mileage and minimap builders above (the root menu uses HudMenuManager.6.cs's)
+    // The older gear, unit, speed, mileage and minimap builders above (the root menu uses HudMenuManager.SpeedometerItems.cs's)
     // save what is set, as the fuller copies do.
     private void UpdateGear() => hud.SaveConfig();
     private void UpdateUnit() => hud.SaveConfig();
