@@ -400,7 +400,7 @@ public class Bicycledealership : Script
 		float cardWidth = 0.105f;
 		float cardHeight = 0.17f;
 		float cardGap = 0.012f;
-		float totalWidth = (float)visibleCount * cardWidth + (float)(visibleCount - 1) * cardGap;
+		float totalWidth = visibleCount * cardWidth + (visibleCount - 1) * cardGap;
 		float startX = 0.5f - totalWidth / 2f;
 		float cardY = carouselY + 0.022f;
 		for (int i = 0; i < visibleCount; i++)
@@ -411,7 +411,7 @@ public class Bicycledealership : Script
 				break;
 			}
 			VehicleData vehicleData = list[index];
-			float cardX = startX + (float)i * (cardWidth + cardGap);
+			float cardX = startX + i * (cardWidth + cardGap);
 			if (mouseX > cardX && mouseX < cardX + cardWidth && mouseY > cardY && mouseY < cardY + cardHeight)
 			{
 				selectedVehicle = vehicleData;
@@ -470,7 +470,7 @@ public class Bicycledealership : Script
 		float row3Y = row2Y + 0.035f;
 		for (int i = 0; i < 5; i++)
 		{
-			float swatchX = rowX + (float)i * (swatchSize + swatchGap);
+			float swatchX = rowX + i * (swatchSize + swatchGap);
 			if (mouseX > swatchX && mouseX < swatchX + swatchSize && mouseY > row1Y && mouseY < row1Y + swatchSize)
 			{
 				selectedColor = colorValues[i];
@@ -480,7 +480,7 @@ public class Bicycledealership : Script
 		}
 		for (int i = 0; i < 5; i++)
 		{
-			float swatchX = rowX + (float)i * (swatchSize + swatchGap);
+			float swatchX = rowX + i * (swatchSize + swatchGap);
 			if (mouseX > swatchX && mouseX < swatchX + swatchSize && mouseY > row2Y && mouseY < row2Y + swatchSize)
 			{
 				selectedColor = colorValues[5 + i];
@@ -490,7 +490,7 @@ public class Bicycledealership : Script
 		}
 		for (int i = 0; i < 5; i++)
 		{
-			float swatchX = rowX + (float)i * (swatchSize + swatchGap);
+			float swatchX = rowX + i * (swatchSize + swatchGap);
 			if (mouseX > swatchX && mouseX < swatchX + swatchSize && mouseY > row3Y && mouseY < row3Y + swatchSize)
 			{
 				selectedColor = colorValues[10 + i];
@@ -681,17 +681,17 @@ public class Bicycledealership : Script
 		float row3Y = row2Y + 0.035f;
 		for (int i = 0; i < 5; i++)
 		{
-			float swatchX = rowX + (float)i * (swatchSize + swatchGap);
+			float swatchX = rowX + i * (swatchSize + swatchGap);
 			DrawRect(swatchX + swatchSize / 2f, row1Y + swatchSize / 2f, swatchSize, swatchSize, colorSwatches[i]);
 		}
 		for (int i = 0; i < 5; i++)
 		{
-			float swatchX = rowX + (float)i * (swatchSize + swatchGap);
+			float swatchX = rowX + i * (swatchSize + swatchGap);
 			DrawRect(swatchX + swatchSize / 2f, row2Y + swatchSize / 2f, swatchSize, swatchSize, colorSwatches[5 + i]);
 		}
 		for (int i = 0; i < 5; i++)
 		{
-			float swatchX = rowX + (float)i * (swatchSize + swatchGap);
+			float swatchX = rowX + i * (swatchSize + swatchGap);
 			DrawRect(swatchX + swatchSize / 2f, row3Y + swatchSize / 2f, swatchSize, swatchSize, colorSwatches[10 + i]);
 		}
 		y = row3Y + swatchSize + 0.035f;
@@ -713,7 +713,7 @@ public class Bicycledealership : Script
 		float cardWidth = 0.105f;
 		float cardHeight = 0.17f;
 		float cardGap = 0.012f;
-		float totalWidth = (float)visibleCount * cardWidth + (float)(visibleCount - 1) * cardGap;
+		float totalWidth = visibleCount * cardWidth + (visibleCount - 1) * cardGap;
 		float startX = 0.5f - totalWidth / 2f;
 		float cardY = carouselY + 0.022f;
 		Function.Call(Hash.REQUEST_STREAMED_TEXTURE_DICT, Strings.RadioColor, false);
@@ -727,7 +727,7 @@ public class Bicycledealership : Script
 			VehicleData vehicleData = list[index];
 			// Cards are laid out around screen centre. 7 cards × 0.105 + 6 gaps × 0.012 = 0.807
 			// wide, so the first card starts at x ≈ 0.0965.
-			float centerX = startX + (float)i * (cardWidth + cardGap) + cardWidth / 2f;
+			float centerX = startX + i * (cardWidth + cardGap) + cardWidth / 2f;
 			string cardSprite = vehicleData == selectedVehicle ? Strings.CardSelected : Strings.Card;
 			if (Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, Strings.RadioColor))
 			{
@@ -766,7 +766,7 @@ public class Bicycledealership : Script
 			// left arrow appears only when scrolled away from the start.
 			if (start + visibleCount < list.Count)
 			{
-				float rightX = startX + (float)visibleCount * (cardWidth + cardGap) + 0.025f;
+				float rightX = startX + visibleCount * (cardWidth + cardGap) + 0.025f;
 				Function.Call(Hash.REQUEST_STREAMED_TEXTURE_DICT, Strings.ArrowDict, false);
 				if (Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, Strings.ArrowDict))
 				{

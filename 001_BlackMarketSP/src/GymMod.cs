@@ -803,7 +803,7 @@ public class GymMod : Script
         int cost = skill.CostPerPoint;
         // The integer division floors affordability. For example, 1400 points at 500 each allows
         // 2, and a skill at 98.6 allows min(1.4, 2), which truncates to 1.
-        int maxTrainable = (int)Math.Min(100 - skill.Value, (float)(_skillPoints / cost));
+        int maxTrainable = (int)Math.Min(100 - skill.Value, _skillPoints / cost);
         float menuWidth = 0.4f;
         float menuHeight = 0.35f;
         float menuX = 0.5f;

@@ -71,11 +71,11 @@ public partial class HudMenuManager
         var menu = NewMenu("Presets");
         var list = new[]
         {
-            ("Load config one", (Action)DoLoadConfigOne), ("Heart type 1", (Action)LoadHeartType1), ("Heart type 2", (Action)LoadHeartType2),
-            ("Heart type 3", (Action)LoadHeartType3), ("Heart type 4", (Action)LoadHeartType4), ("Round type 1", (Action)LoadRoundType1),
-            ("Round type 2", (Action)LoadRoundType2), ("Cash reset", (Action)DoCashReset), ("Cash reset 2", (Action)DoCashReset2),
-            ("Cash reset all", (Action)DoCashResetAll), ("Speed type 1", (Action)LoadSpeedType1), ("Speed type 2", (Action)LoadSpeedType2),
-            ("Speed type 3", (Action)LoadSpeedType3), ("Speed type 4", (Action)LoadSpeedType4)
+            ("Load config one", DoLoadConfigOne), ("Heart type 1", LoadHeartType1), ("Heart type 2", LoadHeartType2),
+            ("Heart type 3", LoadHeartType3), ("Heart type 4", LoadHeartType4), ("Round type 1", LoadRoundType1),
+            ("Round type 2", LoadRoundType2), ("Cash reset", DoCashReset), ("Cash reset 2", DoCashReset2),
+            ("Cash reset all", DoCashResetAll), ("Speed type 1", LoadSpeedType1), ("Speed type 2", LoadSpeedType2),
+            ("Speed type 3", LoadSpeedType3), ("Speed type 4", (Action)LoadSpeedType4)
         };
         foreach (var (label, action) in list)
         {

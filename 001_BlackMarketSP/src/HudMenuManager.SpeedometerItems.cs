@@ -266,7 +266,7 @@ public partial class HudMenuManager
         };
         // IndexOf returns -1 when the saved minimapBorderStyle is not in minimapBorderStyles, and
         // that -1 is then passed on as the start index.
-        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Border Style", (List<object>)hud.minimapBorderStyles.Select(x => (object)x).ToList(), hud.minimapBorderStyles.IndexOf(hud.minimapBorderStyle));
+        NativeUI.UIMenuListItem item = new NativeUI.UIMenuListItem("Border Style", hud.minimapBorderStyles.Select(x => (object)x).ToList(), hud.minimapBorderStyles.IndexOf(hud.minimapBorderStyle));
         NativeUI.UIMenuListItem item2 = new NativeUI.UIMenuListItem("X Position", EvenlySpacedValues(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0f, 1f), hud.minimapBorderPosX));
         NativeUI.UIMenuListItem item3 = new NativeUI.UIMenuListItem("Y Position", EvenlySpacedValues(0f, 1f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0f, 1f), hud.minimapBorderPosY));
         NativeUI.UIMenuListItem item4 = new NativeUI.UIMenuListItem("Width", EvenlySpacedValues(0.1f, 0.5f).Select(x => (object)x).ToList(), FindClosestIndex(EvenlySpacedValues(0.1f, 0.5f), hud.minimapBorderWidth));

@@ -78,7 +78,7 @@ public class LuxuryDealershipMenu : Script
 
     private float rotationSpeed = 120f;
 
-    private Model pendingModel = (Model)(string)null;
+    private Model pendingModel = (Model)null;
 
     private float infoPanelX = 0.81f;
 
@@ -275,10 +275,10 @@ public class LuxuryDealershipMenu : Script
         }
         Vehicle vehicle = GTA.World.CreateVehicle(model, position, heading);
         model.MarkAsNoLongerNeeded();
-        if ((GTA.Entity)vehicle != (GTA.Entity)null && rgb != null)
+        if (vehicle != null && rgb != null)
         {
-            GTA.Native.Function.Call((GTA.Native.Hash)8160934221331913706L, (GTA.Native.InputArgument)((GTA.PoolObject)vehicle).Handle, (GTA.Native.InputArgument)rgb[0], (GTA.Native.InputArgument)rgb[1], (GTA.Native.InputArgument)rgb[2]);
-            GTA.Native.Function.Call((GTA.Native.Hash)3949330575929153364L, (GTA.Native.InputArgument)((GTA.PoolObject)vehicle).Handle, (GTA.Native.InputArgument)rgb[0], (GTA.Native.InputArgument)rgb[1], (GTA.Native.InputArgument)rgb[2]);
+            GTA.Native.Function.Call((GTA.Native.Hash)8160934221331913706L, (GTA.Native.InputArgument)vehicle.Handle, (GTA.Native.InputArgument)rgb[0], (GTA.Native.InputArgument)rgb[1], (GTA.Native.InputArgument)rgb[2]);
+            GTA.Native.Function.Call((GTA.Native.Hash)3949330575929153364L, (GTA.Native.InputArgument)vehicle.Handle, (GTA.Native.InputArgument)rgb[0], (GTA.Native.InputArgument)rgb[1], (GTA.Native.InputArgument)rgb[2]);
         }
         return vehicle;
     }
@@ -300,9 +300,9 @@ public class LuxuryDealershipMenu : Script
         customPlate = "";
         plateCustomized = false;
         // Recolour and replate only. A matching model does not need the delete-and-fade cycle.
-        if ((GTA.Entity)previewVehicle != (GTA.Entity)null)
+        if (previewVehicle != null)
         {
-            if (((GTA.Entity)previewVehicle).Model.Hash == model.Hash)
+            if (previewVehicle.Model.Hash == model.Hash)
             {
                 ApplyPreviewColor();
                 ApplyPlate();
@@ -310,9 +310,9 @@ public class LuxuryDealershipMenu : Script
             }
         }
         // Deleted before the new model is requested, so at most one preview car exists at a time.
-        if ((GTA.Entity)previewVehicle != (GTA.Entity)null)
+        if (previewVehicle != null)
         {
-            ((GTA.PoolObject)previewVehicle).Delete();
+            previewVehicle.Delete();
             previewVehicle = null;
         }
         pendingModel = model;
@@ -349,8 +349,8 @@ public class LuxuryDealershipMenu : Script
         GTA.World.DrawMarker((GTA.MarkerType)36, markerPosition, GTA.Math.Vector3.Zero,
             GTA.Math.Vector3.Zero, new GTA.Math.Vector3(0.75f, 0.75f, 0.75f),
             Color.FromArgb(180, 255, 0, 0), false, false, false,
-            (string)null, (string)null, false);
-        GTA.Math.Vector3 position = ((GTA.Entity)GTA.Game.Player.Character).Position;
+            null, null, false);
+        GTA.Math.Vector3 position = Game.Player.Character.Position;
         if (position.DistanceTo(markerPosition) <= 1.5f)
         {
             GTA.UI.Screen.ShowHelpTextThisFrame("Press ~INPUT_CONTEXT~ to open the luxury vehicle dealership.");
@@ -477,7 +477,7 @@ public class LuxuryDealershipMenu : Script
         {
             isRotating = false;
         }
-        if (isRotating && (GTA.Entity)previewVehicle != (GTA.Entity)null)
+        if (isRotating && previewVehicle != null)
         {
             float currentX = Function.Call<float>(unchecked((GTA.Native.Hash)(-1424092350868114077L)), (GTA.Native.InputArgument)0, (GTA.Native.InputArgument)239);
             // The cursor position is a fraction of screen width. With rotationSpeed 120, dragging
@@ -538,27 +538,27 @@ public class LuxuryDealershipMenu : Script
         }
         // Second half of SelectVehicle: the preview is created only once the requested model has
         // loaded, checked again each frame.
-        if (previewModelPending && pendingModel != (Model)(string)null && pendingModel.IsLoaded)
+        if (previewModelPending && pendingModel != (Model)null && pendingModel.IsLoaded)
         {
             previewVehicle = GTA.World.CreateVehicle(pendingModel, previewPosition, previewHeading);
             pendingModel.MarkAsNoLongerNeeded();
             previewModelPending = false;
-            pendingModel = (Model)(string)null;
-            if ((GTA.Entity)previewVehicle != (GTA.Entity)null)
+            pendingModel = (Model)null;
+            if (previewVehicle != null)
             {
-                ((GTA.Entity)previewVehicle).IsInvincible = true;
+                previewVehicle.IsInvincible = true;
                 previewVehicle.LockStatus = GTA.VehicleLockStatus.Locked;
                 previewVehicle.IsEngineRunning = false;
-                ((GTA.Entity)previewVehicle).IsCollisionEnabled = true;
+                previewVehicle.IsCollisionEnabled = true;
                 ApplyPreviewColor();
                 ApplyPlate();
-                ((GTA.Entity)previewVehicle).Opacity = 0;
+                previewVehicle.Opacity = 0;
                 fadeAlpha = 0;
                 fadingIn = true;
-                Function.Call((GTA.Native.Hash)5292642784517372369L, (GTA.Native.InputArgument)((GTA.PoolObject)previewVehicle).Handle);
+                Function.Call((GTA.Native.Hash)5292642784517372369L, (GTA.Native.InputArgument)previewVehicle.Handle);
             }
         }
-        if (fadingIn && (GTA.Entity)previewVehicle != (GTA.Entity)null)
+        if (fadingIn && previewVehicle != null)
         {
             fadeAlpha += 35;
             if (fadeAlpha >= 255)
@@ -566,7 +566,7 @@ public class LuxuryDealershipMenu : Script
                 fadeAlpha = 255;
                 fadingIn = false;
             }
-            ((GTA.Entity)previewVehicle).Opacity = fadeAlpha;
+            previewVehicle.Opacity = fadeAlpha;
         }
         // The camera is repositioned every frame, not only on zoom.
         if (menuOpen && cameraActive)
@@ -578,7 +578,7 @@ public class LuxuryDealershipMenu : Script
         DrawCarousel();
         // ApplyPlate is called every frame. Its appliedPlate check makes this a no-op unless the
         // plate text changed.
-        if ((GTA.Entity)previewVehicle != (GTA.Entity)null)
+        if (previewVehicle != null)
         {
             ApplyPlate();
         }
@@ -590,9 +590,9 @@ public class LuxuryDealershipMenu : Script
     /// </summary>
     private void CloseMenu()
     {
-        if ((GTA.Entity)previewVehicle != (GTA.Entity)null)
+        if (previewVehicle != null)
         {
-            ((GTA.PoolObject)previewVehicle).Delete();
+            previewVehicle.Delete();
             previewVehicle = null;
         }
         if (cameraActive)
@@ -600,7 +600,7 @@ public class LuxuryDealershipMenu : Script
             GTA.World.RenderingCamera = null;
             if (previewCamera != null)
             {
-                ((GTA.PoolObject)previewCamera).Delete();
+                previewCamera.Delete();
                 previewCamera = null;
             }
             cameraActive = false;
@@ -610,15 +610,15 @@ public class LuxuryDealershipMenu : Script
 
     private void ApplyPreviewColor()
     {
-        if ((GTA.Entity)previewVehicle == (GTA.Entity)null)
+        if (previewVehicle == null)
         {
             return;
         }
-        Function.Call((GTA.Native.Hash)8160934221331913706L, (GTA.Native.InputArgument)((GTA.PoolObject)previewVehicle).Handle,
+        Function.Call((GTA.Native.Hash)8160934221331913706L, (GTA.Native.InputArgument)previewVehicle.Handle,
             (GTA.Native.InputArgument)selectedRgb[0], (GTA.Native.InputArgument)selectedRgb[1],
             (GTA.Native.InputArgument)selectedRgb[2]);
         Function.Call((GTA.Native.Hash)3949330575929153364L,
-            (GTA.Native.InputArgument)((GTA.PoolObject)previewVehicle).Handle, (GTA.Native.InputArgument)selectedRgb[0],
+            (GTA.Native.InputArgument)previewVehicle.Handle, (GTA.Native.InputArgument)selectedRgb[0],
             (GTA.Native.InputArgument)selectedRgb[1], (GTA.Native.InputArgument)selectedRgb[2]);
     }
 
@@ -634,7 +634,7 @@ public class LuxuryDealershipMenu : Script
         float cardWidth = 0.105f;
         float cardHeight = 0.17f;
         float cardSpacing = 0.012f;
-        float totalWidth = (float)visibleCount * cardWidth + (float)(visibleCount - 1) * cardSpacing;
+        float totalWidth = visibleCount * cardWidth + (visibleCount - 1) * cardSpacing;
         float startX = 0.5f - totalWidth / 2f;
         float cardTop = carouselY + 0.022f;
         for (int i = 0; i < visibleCount; i++)
@@ -645,7 +645,7 @@ public class LuxuryDealershipMenu : Script
                 break;
             }
             VehicleData item = list[index];
-            float cardX = startX + (float)i * (cardWidth + cardSpacing);
+            float cardX = startX + i * (cardWidth + cardSpacing);
             if (cursorX > cardX && cursorX < cardX + cardWidth && cursorY > cardTop && cursorY < cardTop + cardHeight)
             {
                 selectedVehicle = item;
@@ -665,7 +665,7 @@ public class LuxuryDealershipMenu : Script
         {
             return;
         }
-        float statsHeight = (((GTA.Entity)previewVehicle != (GTA.Entity)null) ? 0.18f : 0f);
+        float statsHeight = ((previewVehicle != null) ? 0.18f : 0f);
         float colorLabelY = infoPanelY + 0.02f + 0.04f + 0.1f + statsHeight + 0.02f;
         float swatchSize = 0.023f;
         float swatchSpacing = 0.006f;
@@ -678,7 +678,7 @@ public class LuxuryDealershipMenu : Script
         float row3Y = row2Y + 0.035f;
         for (int i = 0; i < 5; i++)
         {
-            float swatchX = rowX + (float)i * (swatchSize + swatchSpacing);
+            float swatchX = rowX + i * (swatchSize + swatchSpacing);
             if (cursorX > swatchX && cursorX < swatchX + swatchSize && cursorY > row1Y && cursorY < row1Y + swatchSize)
             {
                 selectedRgb = swatchRgb[i];
@@ -688,7 +688,7 @@ public class LuxuryDealershipMenu : Script
         }
         for (int j = 0; j < 5; j++)
         {
-            float swatchX = rowX + (float)j * (swatchSize + swatchSpacing);
+            float swatchX = rowX + j * (swatchSize + swatchSpacing);
             if (cursorX > swatchX && cursorX < swatchX + swatchSize && cursorY > row2Y && cursorY < row2Y + swatchSize)
             {
                 selectedRgb = swatchRgb[5 + j];
@@ -698,7 +698,7 @@ public class LuxuryDealershipMenu : Script
         }
         for (int k = 0; k < 5; k++)
         {
-            float swatchX = rowX + (float)k * (swatchSize + swatchSpacing);
+            float swatchX = rowX + k * (swatchSize + swatchSpacing);
             if (cursorX > swatchX && cursorX < swatchX + swatchSize && cursorY > row3Y && cursorY < row3Y + swatchSize)
             {
                 selectedRgb = swatchRgb[10 + k];
@@ -712,7 +712,7 @@ public class LuxuryDealershipMenu : Script
         float buttonY = infoPanelY + 0.02f;
         buttonY += 0.04f;
         buttonY += 0.1f;
-        if ((GTA.Entity)previewVehicle != (GTA.Entity)null)
+        if (previewVehicle != null)
         {
             buttonY += 0.18f;
         }
@@ -732,22 +732,22 @@ public class LuxuryDealershipMenu : Script
             {
                 GTA.Game.Player.Money -= selectedVehicle.Price;
                 GTA.Vehicle purchased = SpawnVehicle(selectedVehicle.ModelName, deliveryPosition, spawnHeading, selectedRgb);
-                if ((GTA.Entity)purchased != (GTA.Entity)null)
+                if (purchased != null)
                 {
                     GTA.Native.Function.Call(unchecked((GTA.Native.Hash)(-7662717487479465401L)),
-                        (GTA.Native.InputArgument)((GTA.PoolObject)purchased).Handle, (GTA.Native.InputArgument)(plateCustomized && !string.IsNullOrEmpty(customPlate) ? customPlate : randomPlate));
+                        (GTA.Native.InputArgument)purchased.Handle, (GTA.Native.InputArgument)(plateCustomized && !string.IsNullOrEmpty(customPlate) ? customPlate : randomPlate));
                     GTA.Native.Function.Call((GTA.Native.Hash)8778559758790880907L,
-                        (GTA.Native.InputArgument)((GTA.PoolObject)purchased).Handle, (GTA.Native.InputArgument)0f);
+                        (GTA.Native.InputArgument)purchased.Handle, (GTA.Native.InputArgument)0f);
                     GTA.Game.Player.Character.Task.WarpIntoVehicle(purchased, GTA.VehicleSeat.Driver);
                     // Waits up to 1000 ms for the warp, yielding each frame with Wait(0).
                     // Auto-save runs only if the player actually ended up in the car.
                     int timeout = GTA.Game.GameTime + 1000;
-                    while ((GTA.Entity)GTA.Game.Player.Character.CurrentVehicle != (GTA.Entity)purchased
+                    while (Game.Player.Character.CurrentVehicle != purchased
                         && GTA.Game.GameTime < timeout)
                     {
                         GTA.Script.Wait(0);
                     }
-                    if ((GTA.Entity)GTA.Game.Player.Character.CurrentVehicle == (GTA.Entity)purchased)
+                    if (Game.Player.Character.CurrentVehicle == purchased)
                     {
                         VHud.VHud.AutoSaveVehicle(purchased);
                     }
@@ -775,8 +775,8 @@ public class LuxuryDealershipMenu : Script
         {
             return;
         }
-        returnPosition = ((GTA.Entity)GTA.Game.Player.Character).Position;
-        returnHeading = ((GTA.Entity)GTA.Game.Player.Character).Heading;
+        returnPosition = Game.Player.Character.Position;
+        returnHeading = Game.Player.Character.Heading;
         // isTestDriving is set before spawning, so the failure branch's EndTestDrive call passes
         // its guard and returns the player.
         isTestDriving = true;
@@ -786,12 +786,12 @@ public class LuxuryDealershipMenu : Script
         nextCountdownTime = GTA.Game.GameTime + 1000;
         CloseMenu();
         testDriveVehicle = SpawnVehicle(selectedVehicle.ModelName, testDrivePosition, spawnHeading, selectedRgb);
-        if ((GTA.Entity)testDriveVehicle != (GTA.Entity)null)
+        if (testDriveVehicle != null)
         {
             GTA.Native.Function.Call(unchecked((GTA.Native.Hash)(-7662717487479465401L)),
-                (GTA.Native.InputArgument)((GTA.PoolObject)testDriveVehicle).Handle, (GTA.Native.InputArgument)"test");
+                (GTA.Native.InputArgument)testDriveVehicle.Handle, (GTA.Native.InputArgument)"test");
             GTA.Native.Function.Call((GTA.Native.Hash)8778559758790880907L,
-                (GTA.Native.InputArgument)((GTA.PoolObject)testDriveVehicle).Handle, (GTA.Native.InputArgument)0f);
+                (GTA.Native.InputArgument)testDriveVehicle.Handle, (GTA.Native.InputArgument)0f);
             testDriveVehicle.LockStatus = GTA.VehicleLockStatus.Unlocked;
             GTA.Game.Player.Character.Task.WarpIntoVehicle(testDriveVehicle, GTA.VehicleSeat.Driver);
         }
@@ -812,13 +812,13 @@ public class LuxuryDealershipMenu : Script
         {
             return;
         }
-        if ((GTA.Entity)testDriveVehicle != (GTA.Entity)null)
+        if (testDriveVehicle != null)
         {
-            ((GTA.PoolObject)testDriveVehicle).Delete();
+            testDriveVehicle.Delete();
             testDriveVehicle = null;
         }
-        ((GTA.Entity)GTA.Game.Player.Character).Position = returnPosition;
-        ((GTA.Entity)GTA.Game.Player.Character).Heading = returnHeading;
+        Game.Player.Character.Position = returnPosition;
+        Game.Player.Character.Heading = returnHeading;
         isTestDriving = false;
         testDriveSecondsLeft = 0;
         GTA.UI.Notification.Show("~y~Test drive ended. Returned to dealership.", false);
@@ -831,7 +831,7 @@ public class LuxuryDealershipMenu : Script
     /// </summary>
     private void ApplyPlate()
     {
-        if ((GTA.Entity)previewVehicle == (GTA.Entity)null)
+        if (previewVehicle == null)
         {
             return;
         }
@@ -845,7 +845,7 @@ public class LuxuryDealershipMenu : Script
             return;
         }
         GTA.Native.Function.Call(unchecked((GTA.Native.Hash)(-7662717487479465401L)),
-            (GTA.Native.InputArgument)((GTA.PoolObject)previewVehicle).Handle, (GTA.Native.InputArgument)plate);
+            (GTA.Native.InputArgument)previewVehicle.Handle, (GTA.Native.InputArgument)plate);
         appliedPlate = plate;
     }
 
@@ -890,7 +890,7 @@ public class LuxuryDealershipMenu : Script
         DrawText("Price: ~g~$" + selectedVehicle.Price.ToString("N0"), infoPanelX + infoPanelWidth / 2f, y + 0.02f, 0.5f,
             Color.FromArgb(255, 152, 65));
         y += 0.1f;
-        if ((GTA.Entity)previewVehicle != (GTA.Entity)null)
+        if (previewVehicle != null)
         {
             float barWidth = infoPanelWidth * 0.78f;
             float barHeight = 0.016f;
@@ -935,17 +935,17 @@ public class LuxuryDealershipMenu : Script
         float row3Y = row2Y + 0.035f;
         for (int i = 0; i < 5; i++)
         {
-            float swatchX = rowX + (float)i * (swatchSize + swatchSpacing);
+            float swatchX = rowX + i * (swatchSize + swatchSpacing);
             DrawRect(swatchX + swatchSize / 2f, row1Y + swatchSize / 2f, swatchSize, swatchSize, swatchColors[i]);
         }
         for (int j = 0; j < 5; j++)
         {
-            float swatchX = rowX + (float)j * (swatchSize + swatchSpacing);
+            float swatchX = rowX + j * (swatchSize + swatchSpacing);
             DrawRect(swatchX + swatchSize / 2f, row2Y + swatchSize / 2f, swatchSize, swatchSize, swatchColors[5 + j]);
         }
         for (int k = 0; k < 5; k++)
         {
-            float swatchX = rowX + (float)k * (swatchSize + swatchSpacing);
+            float swatchX = rowX + k * (swatchSize + swatchSpacing);
             DrawRect(swatchX + swatchSize / 2f, row3Y + swatchSize / 2f, swatchSize, swatchSize, swatchColors[10 + k]);
         }
         // Buttons start below the third swatch row. The click test uses the same buttonHeight and
@@ -969,7 +969,7 @@ public class LuxuryDealershipMenu : Script
         float cardWidth = 0.105f;
         float cardHeight = 0.17f;
         float cardSpacing = 0.012f;
-        float totalWidth = (float)visibleCount * cardWidth + (float)(visibleCount - 1) * cardSpacing;
+        float totalWidth = visibleCount * cardWidth + (visibleCount - 1) * cardSpacing;
         float startX = 0.5f - totalWidth / 2f;
         float cardTop = carouselY + 0.022f;
         Function.Call(unchecked((GTA.Native.Hash)(-2332038263791780395L)), (GTA.Native.InputArgument)"luxGenTekV2Texture", (GTA.Native.InputArgument)false);
@@ -981,7 +981,7 @@ public class LuxuryDealershipMenu : Script
                 break;
             }
             VehicleData item = list[index];
-            float centerX = startX + (float)i * (cardWidth + cardSpacing) + cardWidth / 2f;
+            float centerX = startX + i * (cardWidth + cardSpacing) + cardWidth / 2f;
             // The selected card uses a different background texture from the others.
             string text = ((item == selectedVehicle) ? "HighRiskItems_S_2_0" : "HighRiskItems_L_2_0");
             if (Function.Call<bool>((GTA.Native.Hash)91750494399812324L, (GTA.Native.InputArgument)"luxGenTekV2Texture"))
@@ -1037,7 +1037,7 @@ public class LuxuryDealershipMenu : Script
         }
         if (firstIndex + visibleCount < list.Count)
         {
-            float rightX = startX + (float)visibleCount * (cardWidth + cardSpacing) + 0.025f;
+            float rightX = startX + visibleCount * (cardWidth + cardSpacing) + 0.025f;
             Function.Call(unchecked((GTA.Native.Hash)(-2332038263791780395L)), (GTA.Native.InputArgument)"mp_menus_common", (GTA.Native.InputArgument)false);
             if (Function.Call<bool>((GTA.Native.Hash)91750494399812324L, (GTA.Native.InputArgument)"mp_menus_common"))
             {

@@ -655,7 +655,7 @@ public class NPCInteract : Script
                 elapsed = (float)(DateTime.Now - robStartTime).TotalMilliseconds;
                 // elapsed can overshoot by one frame, so it is capped to keep the bar from going
                 // past full.
-                float displayElapsed = Math.Min(elapsed, (float)ROB_TOTAL_MS);
+                float displayElapsed = Math.Min(elapsed, ROB_TOTAL_MS);
 
                 // Draw progress bar layout
                 DrawProgressBarEnhanced(
@@ -908,7 +908,7 @@ public class NPCInteract : Script
         while (elapsed < GRAB_CONFIRM_TIMEOUT_MS && isChallengingWeapon)
         {
             elapsed = (float)(DateTime.Now - startTicks).TotalMilliseconds;
-            float displayElapsed = Math.Min(elapsed, (float)GRAB_CONFIRM_TIMEOUT_MS);
+            float displayElapsed = Math.Min(elapsed, GRAB_CONFIRM_TIMEOUT_MS);
 
             DrawProgressBarEnhanced(
                 new Vector2(0.5f, 0.8f),

@@ -123,7 +123,7 @@ public class TrashCollect : Script
             {
                 TimeSpan ri = cooldownUntil - DateTime.UtcNow;
                 if (ri.TotalSeconds > 0)
-                    od = string.Format(sollatix.bct.aPM(), (int)ri.Seconds + 1);
+                    od = string.Format(sollatix.bct.aPM(), ri.Seconds + 1);
             }
             else if (cooldownEnabled && IsBinOnCooldown(targetProp))
                 od = sollatix.bct.aPm();

@@ -366,7 +366,7 @@ public partial class VHud_Mod : Script
         // Random.Next excludes its upper bound, hence the +1. The cap is a tenth of the debt
         // balance, at most 50000. With bankBalance at 200000 the amount is drawn from 5000 to 20000; a cap
         // under 5000 is the amount.
-        int dirtyMoney = rnd.Next(Math.Min(5000, maxAmount), (int)Math.Min(50000, maxAmount) + 1);
+        int dirtyMoney = rnd.Next(Math.Min(5000, maxAmount), Math.Min(50000, maxAmount) + 1);
 
         Wait(0); // Small wait to ensure updates are reflected
 

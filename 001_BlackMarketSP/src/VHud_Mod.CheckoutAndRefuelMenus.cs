@@ -410,7 +410,7 @@ public partial class VHud_Mod : Script
             // - f) / 0.05); with f 0.62 that is 7, since 8 steps would reach 1.02.
             fuelUnits += 1;
             float f = fuelLevels.ContainsKey(nozzleVehicle.Handle) ? fuelLevels[nozzleVehicle.Handle] : 1.0f;
-            if ((float)fuelUnits * 0.05f + f > 1.0f)
+            if (fuelUnits * 0.05f + f > 1.0f)
             {
                 fuelUnits -= 1;
             }
@@ -471,7 +471,7 @@ public partial class VHud_Mod : Script
         {
             fuelUnits += 1;
             float f = fuelLevels.ContainsKey(nozzleVehicle.Handle) ? fuelLevels[nozzleVehicle.Handle] : 1.0f;
-            if ((float)fuelUnits * 0.05f + f > 1.0f)
+            if (fuelUnits * 0.05f + f > 1.0f)
             {
                 fuelUnits -= 1;
             }

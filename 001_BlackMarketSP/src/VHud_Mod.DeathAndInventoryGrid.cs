@@ -591,10 +591,10 @@ public partial class VHud_Mod : Script
             Function.Call(Hash.DRAW_SPRITE,
                 sollatix.bct.k(),
                 sollatix.bct.agT(),
-                (float)centerX / 1280f,
-                (float)centerY / 720f,
-                (float)boxTotalWidth / 1280f,
-                (float)totalHeight / 720f,
+                centerX / 1280f,
+                centerY / 720f,
+                boxTotalWidth / 1280f,
+                totalHeight / 720f,
                 0f,
                 255, 255, 255, 255);
 
@@ -603,10 +603,10 @@ public partial class VHud_Mod : Script
         {
             Function.Call(Hash.REQUEST_STREAMED_TEXTURE_DICT, sollatix.bct.k(), false);
             Function.Call(Hash.DRAW_RECT,
-                (float)centerX / 1280f,
-                (float)centerY / 720f,
-                (float)boxTotalWidth / 1280f,
-                (float)totalHeight / 720f,
+                centerX / 1280f,
+                centerY / 720f,
+                boxTotalWidth / 1280f,
+                totalHeight / 720f,
                 0, 0, 0, 200, false
             );
         }
@@ -684,8 +684,8 @@ public partial class VHud_Mod : Script
                 spriteToDraw,
                 (float)(slotX + inventorySlotSize.Width / 2f) / 1280f,
                 (float)(slotY + inventorySlotSize.Height / 2f) / 720f,
-                (float)inventorySlotSize.Width / 1280f,
-                (float)inventorySlotSize.Height / 720f,
+                inventorySlotSize.Width / 1280f,
+                inventorySlotSize.Height / 720f,
                 0f,
                 255, 255, 255, 255
             );
@@ -698,8 +698,8 @@ public partial class VHud_Mod : Script
             Function.Call(Hash.DRAW_RECT,
                 (float)(slotX + inventorySlotSize.Width / 2f) / 1280f,
                 (float)(slotY + inventorySlotSize.Height / 2f) / 720f,
-                (float)inventorySlotSize.Width / 1280f,
-                (float)inventorySlotSize.Height / 720f,
+                inventorySlotSize.Width / 1280f,
+                inventorySlotSize.Height / 720f,
                 boxColor.R, boxColor.G, boxColor.B, boxColor.A,
                 false
             );
@@ -841,7 +841,7 @@ public partial class VHud_Mod : Script
             scrollbarX / 1280f,
             (scrollbarY + scrollbarHeight / 2) / 720f,
             5 / 1280f,
-            (float)scrollbarHeight / 720f,
+            scrollbarHeight / 720f,
             inventoryTrackColor.R, inventoryTrackColor.G, inventoryTrackColor.B, inventoryTrackColor.A,
             false
         );
@@ -868,7 +868,7 @@ public partial class VHud_Mod : Script
             scrollbarX / 1280f,
             (indicatorY + indicatorHeight / 2) / 720f,
             5 / 1280f,
-            (float)indicatorHeight / 720f,
+            indicatorHeight / 720f,
             scrollbarThumbColor.R, scrollbarThumbColor.G, scrollbarThumbColor.B, scrollbarThumbColor.A,
             false
         );

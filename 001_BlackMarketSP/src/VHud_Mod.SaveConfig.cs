@@ -92,8 +92,8 @@ public partial class VHud_Mod : Script
             sb.AppendLine(string.Format(sollatix.bct.aEy(), _speedometerPreset));
             sb.AppendLine(sollatix.bct.aEZ());
             sb.AppendLine(String.Format(sollatix.bct.aEz(), cashScale));
-            sb.AppendLine(String.Format(sollatix.bct.aeA(), (object)cashPosX));
-            sb.AppendLine(String.Format(sollatix.bct.aea(), (object)cashPosY));
+            sb.AppendLine(String.Format(sollatix.bct.aeA(), cashPosX));
+            sb.AppendLine(String.Format(sollatix.bct.aea(), cashPosY));
             sb.AppendLine(string.Format(sollatix.bct.aeB(), cashIconPosX));
             sb.AppendLine(string.Format(sollatix.bct.aeb(), cashIconPosY));
             sb.AppendLine(string.Format(sollatix.bct.aeC(), cashIconWidth));
@@ -111,8 +111,8 @@ public partial class VHud_Mod : Script
             // two apart, so it must stay directly before the bank lines.
             sb.AppendLine(sollatix.bct.aeg());
             sb.AppendLine(String.Format(sollatix.bct.aEz(), bankcashScale));
-            sb.AppendLine(String.Format(sollatix.bct.aeA(), (object)bankcashPosX));
-            sb.AppendLine(String.Format(sollatix.bct.aea(), (object)bankcashPosY));
+            sb.AppendLine(String.Format(sollatix.bct.aeA(), bankcashPosX));
+            sb.AppendLine(String.Format(sollatix.bct.aea(), bankcashPosY));
             sb.AppendLine(String.Format(sollatix.bct.aeB(), bankIconPosX));
             sb.AppendLine(String.Format(sollatix.bct.aeb(), bankIconPosY));
             sb.AppendLine(string.Format(sollatix.bct.aeC(), bankIconWidth));
@@ -298,8 +298,8 @@ public partial class VHud_Mod : Script
             sb.AppendLine(string.Format(sollatix.bct.afi(), highSpeedColor.A, highSpeedColor.R, highSpeedColor.G, highSpeedColor.B));
             sb.AppendLine(sollatix.bct.afJ());
             sb.AppendLine(String.Format(sollatix.bct.aEz(), gearScale));
-            sb.AppendLine(String.Format(sollatix.bct.aeA(), (object)gearPosX));
-            sb.AppendLine(String.Format(sollatix.bct.aea(), (object)gearPosY));
+            sb.AppendLine(String.Format(sollatix.bct.aeA(), gearPosX));
+            sb.AppendLine(String.Format(sollatix.bct.aea(), gearPosY));
             sb.AppendLine(sollatix.bct.afj());
             sb.AppendLine(string.Format(sollatix.bct.afH(), unitScale));
             sb.AppendLine(string.Format(sollatix.bct.aeA(), unitPosX));

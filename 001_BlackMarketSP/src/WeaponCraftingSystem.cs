@@ -534,7 +534,7 @@ public class WeaponCraftingSystem : Script
         {
             // This runs from 0 up to just under 1. The 100% frame is drawn separately after the
             // loop.
-            float progressSec = (float)i / (float)durationMs;
+            float progressSec = i / (float)durationMs;
             ShowLoadingBar(progressSec, name);
             Script.Wait(50);
         }

@@ -6,7 +6,7 @@
             var mileageV = MileageV.Instance;
             // Cast to object forces a reference null check, bypassing any overloaded equality;
             // when the add-on isn't running both results are null.
-            if ((object)mileageV == null) return (null, null);
+            if (mileageV == null) return (null, null);
             var state = mileageV.GetVehicleState(vehicle);
             var config = MileageV.GetConfig();
             return (state, config);

@@ -337,7 +337,7 @@ namespace BlackMarketSP
                     int defaultBuy = item.MinPrice; // Default from config
                     // The default sell price is 70% of the base price, rounded down. Example:
                     // MinPrice 143 gives 100.
-                    int defaultSell = (int)Math.Floor((float)item.MinPrice * 0.7f); // 70% of base price for selling
+                    int defaultSell = (int)Math.Floor(item.MinPrice * 0.7f); // 70% of base price for selling
                     
                     // Override with settings if they exist
                     int buyPrice = Math.Max(0, _settings.GetValue(section, buyKey, defaultBuy));
@@ -1044,7 +1044,7 @@ namespace BlackMarketSP
                 int gained = currentXp - currentLevelXp;
                 // The ratio is clamped to 0 to 1 and treated as full when the span is zero.
                 // Example: thresholds 100 and 250 with XP 175 gives 0.5.
-                progressRatio = span > 0 ? Math.Max(0f, Math.Min(1f, (float)gained / (float)span)) : 1f;
+                progressRatio = span > 0 ? Math.Max(0f, Math.Min(1f, gained / (float)span)) : 1f;
             }
 
             // Dim the background

@@ -10,7 +10,7 @@ namespace BlackMarketSP
         {
             int width = 0;
             int height = 0;
-            Function.Call(Hash.GET_ACTUAL_SCREEN_RESOLUTION, (void*)&width, (void*)&height);
+            Function.Call(Hash.GET_ACTUAL_SCREEN_RESOLUTION, &width, &height);
             // A zero or negative width from the native falls back to 1920.
             if (width > 0)
             {
@@ -23,7 +23,7 @@ namespace BlackMarketSP
         {
             int width = 0;
             int height = 0;
-            Function.Call(Hash.GET_ACTUAL_SCREEN_RESOLUTION, (void*)&width, (void*)&height);
+            Function.Call(Hash.GET_ACTUAL_SCREEN_RESOLUTION, &width, &height);
             if (height > 0)
             {
                 return height;
@@ -51,8 +51,8 @@ namespace BlackMarketSP
             // to the top-left pixel. E.g. X 100, width 200 at 1920 wide gives 200/1920 ≈ 0.104.
             float x = (_pos.X + (_size.Width / 2f)) / UI.GetScreenWidth();
             float y = (_pos.Y + (_size.Height / 2f)) / UI.GetScreenHeight();
-            float width = ((float)_size.Width / (float)UI.GetScreenWidth());
-            float height = ((float)_size.Height / (float)UI.GetScreenHeight());
+            float width = (_size.Width / (float)UI.GetScreenWidth());
+            float height = (_size.Height / (float)UI.GetScreenHeight());
 
             Function.Call(Hash.DRAW_RECT, x, y, width, height, _color.R, _color.G, _color.B, _color.A);
         }

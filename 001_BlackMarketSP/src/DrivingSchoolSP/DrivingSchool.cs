@@ -550,7 +550,7 @@ namespace DrivingSchoolSP
             DrawRect(0.5f, _progTop + _progH / 2f, _progW, _progH, 50, 50, 70, 255);
             // Before question 4 is answered, 3 answers are done, so the ratio is 0.3. On the first
             // question the ratio is 0 and no fill is drawn.
-            float _progFillRatio = (float)currentQuestion / 10f;
+            float _progFillRatio = currentQuestion / 10f;
             if (_progFillRatio > 0f)
             {
                 // DrawRect positions by centre. Shifting left by half the unfilled width keeps the
