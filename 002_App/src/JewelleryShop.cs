@@ -325,7 +325,7 @@ public class JewelleryShop : Script
         int maleModel = new Model(pa.qs.I()).Hash;
         int femaleModel = new Model(pa.qs.i()).Hash;
         string gender = currentModel == maleModel ? pa.qs.cN() : (currentModel == femaleModel ? pa.qs.cm() : pa.qs.cM());
-        return string.Format(pa.qs.cn(), gender, (int)currentModel);
+        return string.Format(pa.qs.cn(), gender, currentModel);
     }
     private bool IsPlayerReady()
     {
@@ -498,7 +498,7 @@ public class JewelleryShop : Script
     private void EnsureSelectedVisible()
     {
         float rowHeight = 0.12f;
-        float totalHeight = (float)menuCategories[pa.qs.fk()].Count * rowHeight;
+        float totalHeight = menuCategories[pa.qs.fk()].Count * rowHeight;
         float visibleHeight = GetMenuHeight() - 0.04f;
         float rowTop = selectedIndex * rowHeight;
         float rowBottom = rowTop + rowHeight;
@@ -517,7 +517,7 @@ public class JewelleryShop : Script
         int count = menuCategories[pa.qs.fk()].Count;
         float rowHeight = 0.12f;
         // Rows are 0.12 each plus a 0.04 header, capped at 0.8. Four rows give 0.52.
-        return Math.Min((float)count * rowHeight + 0.04f, 0.8f);
+        return Math.Min(count * rowHeight + 0.04f, 0.8f);
     }
     private void DrawMenu(float cursorX, float cursorY, int totalPrice)
     {
@@ -616,7 +616,7 @@ public class JewelleryShop : Script
                         }
                         else
                         {
-                            priceText = string.Format(pa.qs.m(), (object)price);
+                            priceText = string.Format(pa.qs.m(), price);
                         }
                     }
                 }
