@@ -906,7 +906,9 @@ public class JewelleryShop : Script
                 }
                 if (prices.TryGetValue(kv.Key, out int price))
                 {
-                    total += price;
+                    // The same discount as the row's label, from the first store of this type.
+                    var store = JewelleryConfig.Stores.FirstOrDefault(st => st.ShopType == shopType);
+                    total += store != null && store.DiscountPercent > 0 ? (int)(price * (1f - store.DiscountPercent / 100f)) : price;
                 }
             }
         }
