@@ -37,6 +37,22 @@ namespace Tests
                 Assert.Contains(bct.Oy(), game.Do("key Right\nkey Down\nkey Enter\nat -1300 -1600 0\ntick 950").Output);
         }
         [Fact]
+        public void AfterAQuitTheNextStartStillHasTheDefaultKeys()
+        {
+            using (var game = new GameRun(new[] { typeof(GymMod) }))
+            {
+                // The quit saves the skills: the settings file then holds only its save section.
+                game.Do("tick 3\nquit");
+                // A new game process starts with the static key settings unset.
+                var config = typeof(GymMod).GetNestedType("Config", System.Reflection.BindingFlags.NonPublic);
+                foreach (var type in new[] { config, config.GetNestedType("MiniGame") })
+                    foreach (var key in type.GetFields().Where(f => f.FieldType.Name == "Control")) key.SetValue(null, System.Activator.CreateInstance(key.FieldType));
+                ScriptDomain.Start(new[] { typeof(GymMod) });
+                Assert.Contains(bct.Oy(), game.Do("key Right\nkey Down\nkey Enter\nat -1300 -1600 0\ntick 950").Output);
+            }
+        }
+
+        [Fact]
         public void TheHunterShopSellsBaitAfterTheDialogue()
         {
             using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(HuntingJobSHVDN3) }))
