@@ -208,17 +208,17 @@ public class Bicycledealership : Script
 
 		// Disable all controls while the menu is open, then re-enable cursor and menu input
 		Function.Call(Hash.DISABLE_ALL_CONTROL_ACTIONS, 0);
-		Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, 239, true);
-		Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, 240, true);
+		Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, (int)GTA.Control.CursorX, true);
+		Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, (int)GTA.Control.CursorY, true);
 		Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, (int)Control.Attack, true);
 		Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, (int)Control.PhoneLeft, true);
 		Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, (int)Control.PhoneRight, true);
-		Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, 241, true);
-		Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, 242, true);
+		Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, (int)GTA.Control.CursorScrollUp, true);
+		Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, (int)GTA.Control.CursorScrollDown, true);
 		Function.Call(Hash.SET_MOUSE_CURSOR_THIS_FRAME);
 		Function.Call(Hash.REQUEST_STREAMED_TEXTURE_DICT, Strings.ThumbnailDict, false);
-		float mouseX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 239);
-		float mouseY = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 240);
+		float mouseX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorX);
+		float mouseY = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorY);
 		bool clicked = Game.IsControlJustPressed(Control.Attack);
 		float areaX = 0.3f;
 		float areaY = 0.15f;
@@ -230,7 +230,7 @@ public class Bicycledealership : Script
 		if (Game.IsControlJustPressed(Control.Attack) & overPreview)
 		{
 			isRotating = true;
-			lastMouseX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 239);
+			lastMouseX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorX);
 		}
 		if (Game.IsControlJustReleased(Control.Attack))
 		{
@@ -238,7 +238,7 @@ public class Bicycledealership : Script
 		}
 		if (isRotating && previewVehicle != null)
 		{
-			float currentX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 239);
+			float currentX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorX);
 			float delta = currentX - lastMouseX;
 			Vehicle vehicle = previewVehicle;
 			// Mouse X is normalised 0..1, so dragging across the whole screen turns the bike by

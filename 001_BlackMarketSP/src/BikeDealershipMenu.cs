@@ -306,17 +306,17 @@ public class BikeDealershipMenu : Script
         // All game controls are disabled while browsing, then the cursor, click, scroll and arrow
         // controls read below are enabled again.
         Function.Call(Hash.DISABLE_ALL_CONTROL_ACTIONS, 0);
-        Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, 239, true);
-        Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, 240, true);
+        Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, (int)GTA.Control.CursorX, true);
+        Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, (int)GTA.Control.CursorY, true);
         Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, (int)GTA.Control.Attack, true);
         Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, (int)GTA.Control.PhoneLeft, true);
         Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, (int)GTA.Control.PhoneRight, true);
-        Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, 241, true);
-        Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, 242, true);
+        Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, (int)GTA.Control.CursorScrollUp, true);
+        Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, (int)GTA.Control.CursorScrollDown, true);
         Function.Call(Hash.SET_MOUSE_CURSOR_THIS_FRAME);
         Function.Call(Hash.REQUEST_STREAMED_TEXTURE_DICT, "DellMenu2", false);
-        float mouseX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 239);
-        float mouseY = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 240);
+        float mouseX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorX);
+        float mouseY = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorY);
         if (Game.IsControlJustPressed(GTA.Control.Attack))
         {
             // This hit box must match the input box drawn in DrawHeader. Both use
@@ -342,13 +342,13 @@ public class BikeDealershipMenu : Script
         if (Game.IsControlJustPressed(GTA.Control.Attack) && inView)
         {
             isDragging = true;
-            lastMouseX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 239);
+            lastMouseX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorX);
         }
         if (Game.IsControlJustReleased(GTA.Control.Attack))
             isDragging = false;
         if (isDragging && dealershipVehicle != null)
         {
-            float curX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 239);
+            float curX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorX);
             float deltaX = curX - lastMouseX;
             // The change in horizontal cursor position, on a 0-1 scale, is multiplied by 120. A
             // drag across the full screen width turns the bike 120 degrees.

@@ -440,13 +440,13 @@ public class BoatDealershipMenu : Script
         Function.Call(Hash.DISABLE_ALL_CONTROL_ACTIONS, 0);
         // Raw control ids 239 and 240 are read below as the cursor's normalised X and Y. They are
         // re-enabled here after DISABLE_ALL_CONTROL_ACTIONS.
-        Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, 239, true);
-        Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, 240, true);
+        Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, (int)GTA.Control.CursorX, true);
+        Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, (int)GTA.Control.CursorY, true);
         Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, GTA.Control.Attack,     true);
         Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, GTA.Control.PhoneLeft,  true);
         Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, GTA.Control.PhoneRight, true);
-        Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, 241, true);
-        Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, 242, true);
+        Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, (int)GTA.Control.CursorScrollUp, true);
+        Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, (int)GTA.Control.CursorScrollDown, true);
         // This has to be called every frame, otherwise the cursor disappears.
         Function.Call(Hash.SET_MOUSE_CURSOR_THIS_FRAME);
 
@@ -455,8 +455,8 @@ public class BoatDealershipMenu : Script
         Function.Call(Hash.REQUEST_STREAMED_TEXTURE_DICT, VehicleImageDict, false);
 
         // Mouse input / rotation drag
-        float mouseX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 239);
-        float mouseY = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 240);
+        float mouseX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorX);
+        float mouseY = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorY);
         bool  mouseClicked = Game.IsControlJustPressed(GTA.Control.Attack);
 
         float boxX      = 0.3f;
@@ -478,14 +478,14 @@ public class BoatDealershipMenu : Script
         if (Game.IsControlJustPressed(GTA.Control.Attack) && overBoatWindow)
         {
             boatRotating     = true;
-            lastMouseXNorm   = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 239);
+            lastMouseXNorm   = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorX);
         }
         if (Game.IsControlJustReleased(GTA.Control.Attack))
             boatRotating = false;
 
         if (boatRotating && previewVehicle != null)
         {
-            float currentMouseX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 239);
+            float currentMouseX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorX);
             // Uses the change in normalised X since the last frame. Moving across the full screen
             // width turns the boat 120 degrees.
             float dragDx        = (currentMouseX - lastMouseXNorm) * boatRotationSpeed;

@@ -459,21 +459,21 @@ public class DealershipMenu : Script
 
         // désactiver tous les contrôles sauf souris et navigation
         Function.Call(Hash.DISABLE_ALL_CONTROL_ACTIONS, 0);
-        Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, 239, true);
-        Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, 240, true);
+        Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, (int)GTA.Control.CursorX, true);
+        Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, (int)GTA.Control.CursorY, true);
         Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, (int)GTA.Control.Attack, true);
         Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, (int)GTA.Control.PhoneLeft, true);
         Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, (int)GTA.Control.PhoneRight, true);
         Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, (int)GTA.Control.PhoneUp, true);
         Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, (int)GTA.Control.PhoneDown, true);
-        Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, 241, true);
-        Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, 242, true);
+        Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, (int)GTA.Control.CursorScrollUp, true);
+        Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, (int)GTA.Control.CursorScrollDown, true);
         Function.Call(Hash.SET_MOUSE_CURSOR_THIS_FRAME);
         Function.Call(Hash.REQUEST_STREAMED_TEXTURE_DICT, "0", false);
 
         // Gestion mouvements multiples:
-        float mouseX = Function.Call<float>(Hash.GET_DISABLED_CONTROL_NORMAL, 0, 239);
-        float mouseY = Function.Call<float>(Hash.GET_DISABLED_CONTROL_NORMAL, 0, 240);
+        float mouseX = Function.Call<float>(Hash.GET_DISABLED_CONTROL_NORMAL, 0, (int)GTA.Control.CursorX);
+        float mouseY = Function.Call<float>(Hash.GET_DISABLED_CONTROL_NORMAL, 0, (int)GTA.Control.CursorY);
         bool checkTest = Game.IsControlJustPressed(GTA.Control.Attack);
 
         float rectX = 0.3f;
@@ -516,7 +516,7 @@ public class DealershipMenu : Script
             && isMouseOverMenu)
         {
             _isRotatingVehicle = true;
-            _oldPitch = Function.Call<float>(Hash.GET_DISABLED_CONTROL_NORMAL, 0, 239);
+            _oldPitch = Function.Call<float>(Hash.GET_DISABLED_CONTROL_NORMAL, 0, (int)GTA.Control.CursorX);
         }
         if (Game.IsControlJustReleased(GTA.Control.Attack))
         {
@@ -537,7 +537,7 @@ public class DealershipMenu : Script
 
         if (_isRotatingVehicle && _selectedVehicle != null)
         {
-            float newX = Function.Call<float>(Hash.GET_DISABLED_CONTROL_NORMAL, 0, 239);
+            float newX = Function.Call<float>(Hash.GET_DISABLED_CONTROL_NORMAL, 0, (int)GTA.Control.CursorX);
             // Horizontal cursor travel is scaled by 120, so dragging across the full screen width
             // turns the car 120 degrees.
             float rotationDelta = (newX - _oldPitch) * rotationModMultiplier;

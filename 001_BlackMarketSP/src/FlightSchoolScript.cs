@@ -620,8 +620,8 @@ public class FlightSchoolScript : Script
         // The exam draws and reads input every frame in which it is active.
         if (isTheoryActive)
         {
-            Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 27, true);
-            Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 24, true);
+            Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.Phone, true);
+            Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.Attack, true);
 
             DrawTheoryExam();
             HandleTheoryInput();

@@ -334,27 +334,27 @@ public class HuntingJobSHVDN3 : Script
 
     private void DisableMap()
     {
-        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 37, true); // TAB --> INVENTORY USE
-        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 157, true);
-        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 158, true);
-        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 159, true);
-        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 160, true);
-        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 161, true);
-        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 162, true);
-        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 163, true);
-        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 164, true);
-        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 165, true);
-        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 262, true);
-        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 261, true);
+        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.SelectWeapon, true); // TAB --> INVENTORY USE
+        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.SelectWeaponUnarmed, true);
+        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.SelectWeaponMelee, true);
+        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.SelectWeaponHandgun, true);
+        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.SelectWeaponShotgun, true);
+        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.SelectWeaponSmg, true);
+        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.SelectWeaponAutoRifle, true);
+        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.SelectWeaponSniper, true);
+        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.SelectWeaponHeavy, true);
+        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.SelectWeaponSpecial, true);
+        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.NextWeapon, true);
+        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.PrevWeapon, true);
         Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 14, true);
         Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 15, true);
-        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 24, true);
-        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 25, true);
+        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.Attack, true);
+        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.Aim, true);
         Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 263, true);
         Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 264, true);
         Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 142, true);
-        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 1, true);
-        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 2, true);
+        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.LookLeftRight, true);
+        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.LookUpDown, true);
     }
 
     // -------------------- Corpse fading --------------------
@@ -882,11 +882,11 @@ public class HuntingJobSHVDN3 : Script
         // tick work.
         if (skinning) {
             // block attacking, sprinting and jumping while skinning
-            Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 24, true);
-            Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 25, true);
+            Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.Attack, true);
+            Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.Aim, true);
             Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 263, true);
-            Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 21, true);
-            Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 22, true);
+            Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.Sprint, true);
+            Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.Jump, true);
 
             // Progress bar
             float elapsed = (Game.GameTime - skinStartTime) / 1000f;
@@ -1012,8 +1012,8 @@ public class HuntingJobSHVDN3 : Script
             if (!currentHuntArea.AllowedWeapons.Any(w => Game.GenerateHash(w) == (int)weaponHash))
             {
                 Screen.ShowSubtitle("~r~That weapon is not allowed in this hunting zone.", 1);
-                Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 24, true);
-                Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 25, true);
+                Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.Attack, true);
+                Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.Aim, true);
             }
         }
     }
@@ -1362,10 +1362,10 @@ public class HuntingJobSHVDN3 : Script
         Color panelBg = Color.FromArgb(180, 10, 10, 10);
         Color tabBg = Color.FromArgb(210, npcColor.R, npcColor.G, npcColor.B);
 
-        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 25, true);
-        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 24, true);
+        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.Aim, true);
+        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.Attack, true);
         Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 263, true);
-        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 22, true);
+        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.Jump, true);
 
         DrawRect(dialoguePanel, panelBg);
         DrawRect(dialogueHeader, tabBg);
@@ -1433,8 +1433,8 @@ public class HuntingJobSHVDN3 : Script
 
     private Vector2 GetMousePosition2D()
     {
-        float x = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 239);
-        float y = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 240);
+        float x = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorX);
+        float y = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorY);
         return new Vector2(x, y);
     }
 
@@ -1486,8 +1486,8 @@ public class HuntingJobSHVDN3 : Script
         Function.Call(Hash.DRAW_SPRITE, textureDict, textureName, centerX, centerY, rect.Width, rect.Height, 0f, color.R, color.G, color.B, color.A);
     }
 
-    private bool ScrollUpPressed() => Function.Call<bool>(Hash.IS_DISABLED_CONTROL_JUST_PRESSED, 0, 241);
-    private bool ScrollDownPressed() => Function.Call<bool>(Hash.IS_DISABLED_CONTROL_JUST_PRESSED, 0, 242);
+    private bool ScrollUpPressed() => Function.Call<bool>(Hash.IS_DISABLED_CONTROL_JUST_PRESSED, 0, (int)GTA.Control.CursorScrollUp);
+    private bool ScrollDownPressed() => Function.Call<bool>(Hash.IS_DISABLED_CONTROL_JUST_PRESSED, 0, (int)GTA.Control.CursorScrollDown);
 
     // ======================= BUY MENU =======================
     private void DrawInventoryMenu_Modern()
@@ -1495,12 +1495,12 @@ public class HuntingJobSHVDN3 : Script
         StoreCfg hunterStore = Stores[openStoreName];
         List<StoreItem> items = GetItems(openStoreName);
 
-        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 25, true);
-        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 24, true);
+        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.Aim, true);
+        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.Attack, true);
         Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 263, true);
-        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 22, true);
-        Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, 239, true);
-        Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, 240, true);
+        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.Jump, true);
+        Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, (int)GTA.Control.CursorX, true);
+        Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, (int)GTA.Control.CursorY, true);
 
         Color bgColor = Color.FromArgb(205, 18, 18, 18);
         Color headBg = Color.FromArgb(225, 28, 28, 28);
@@ -1639,12 +1639,12 @@ public class HuntingJobSHVDN3 : Script
         StoreCfg sellStore = Stores[openStoreName];
         List<StoreItem> items = GetItems(openStoreName);
 
-        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 25, true);
-        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 24, true);
+        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.Aim, true);
+        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.Attack, true);
         Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 263, true);
-        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 22, true);
-        Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, 239, true);
-        Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, 240, true);
+        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.Jump, true);
+        Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, (int)GTA.Control.CursorX, true);
+        Function.Call(Hash.ENABLE_CONTROL_ACTION, 0, (int)GTA.Control.CursorY, true);
 
         Color bgColor = Color.FromArgb(205, 18, 18, 18);
         Color headBg = Color.FromArgb(225, 28, 28, 28);

@@ -236,11 +236,11 @@ public class LevelingSystem : Script
             // While the panel is open, the cursor is shown and these controls are suppressed for
             // this frame only. That is why this runs every tick.
             Function.Call(Hash.SET_MOUSE_CURSOR_THIS_FRAME);
-            Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 1, true);
-            Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 2, true);
-            Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 24, true);
-            Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 188, true);
-            Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 187, true);
+            Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.LookLeftRight, true);
+            Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.LookUpDown, true);
+            Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.Attack, true);
+            Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.FrontendUp, true);
+            Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.FrontendDown, true);
         }
     }
 
@@ -318,8 +318,8 @@ public class LevelingSystem : Script
             bool upPressed = Game.IsControlJustPressed(GTA.Control.FrontendUp);
             // Mouse wheel inputs are read through the disabled-control call because the panel
             // disables mouse input while open.
-            float upArrow = Function.Call<float>(Hash.GET_DISABLED_CONTROL_NORMAL, 0, 241);
-            float downArrow = Function.Call<float>(Hash.GET_DISABLED_CONTROL_NORMAL, 0, 242);
+            float upArrow = Function.Call<float>(Hash.GET_DISABLED_CONTROL_NORMAL, 0, (int)GTA.Control.CursorScrollUp);
+            float downArrow = Function.Call<float>(Hash.GET_DISABLED_CONTROL_NORMAL, 0, (int)GTA.Control.CursorScrollDown);
 
             // Scrolling is throttled to one step per 150 ms of game time, so a held key or wheel
             // does not skip through the list.
@@ -507,8 +507,8 @@ public class LevelingSystem : Script
 
     private bool IsMouseOverArea(float x, float y, float width, float height)
     {
-        float mouseX = Function.Call<float>(Hash.GET_DISABLED_CONTROL_NORMAL, 0, 239);
-        float mouseY = Function.Call<float>(Hash.GET_DISABLED_CONTROL_NORMAL, 0, 240);
+        float mouseX = Function.Call<float>(Hash.GET_DISABLED_CONTROL_NORMAL, 0, (int)GTA.Control.CursorX);
+        float mouseY = Function.Call<float>(Hash.GET_DISABLED_CONTROL_NORMAL, 0, (int)GTA.Control.CursorY);
         // Positions are rectangle centres in normalised screen units, matching DRAW_RECT, so the
         // hit test spans half the size each way.
         return mouseX >= (x - width / 2) && mouseX <= (x + width / 2) && mouseY >= (y - height / 2) && mouseY <= (y + height / 2);

@@ -609,8 +609,8 @@ public class RadialMenu : Script
         Game.DisableControlThisFrame(GTA.Control.LookUpDown);
 
         // 取得游標位置
-        float lx = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 239); // CursorX
-        float ly = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 240); // CursorY
+        float lx = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorX); // CursorX
+        float ly = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorY); // CursorY
         float dx = lx - menuCenterX;
         float dy = ly - menuCenterY;
 

@@ -2578,7 +2578,7 @@ public class SPPhone : Script
         {
             // Disables controls 27 and 172 to 178 in group 0 while the phone is open, so the phone
             // buttons do not also act in the game. The numbers are the game's control indices.
-            Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 27, true);
+            Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.Phone, true);
             Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 172, true);
             Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 173, true);
             Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 174, true);

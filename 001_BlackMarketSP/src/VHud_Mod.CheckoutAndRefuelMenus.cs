@@ -228,8 +228,8 @@ public partial class VHud_Mod : Script
         float confirmCenterX = centerX;
         float confirmYPos = centerY + (panelHeight / 2.0f) - (confirmH / 2.0f) - 0.03f;
 
-        float relX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 239);
-        float relY = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 240);
+        float relX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorX);
+        float relY = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorY);
         float confirmMinX = confirmCenterX - (confirmW / 2.0f);
         float confirmMaxX = confirmCenterX + (confirmW / 2.0f);
         float confirmMinY = confirmYPos - (confirmH / 2.0f);
@@ -353,8 +353,8 @@ public partial class VHud_Mod : Script
         float confirmH = 0.04f;
         float confirmYPos = centerY + (panelHeight / 2.0f) - (confirmH / 2.0f) - 0.03f;
 
-        float relX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 239);
-        float relY = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 240);
+        float relX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorX);
+        float relY = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorY);
 
         float confirmMinX = centerX - (confirmW / 2.0f);
         float confirmMaxX = centerX + (confirmW / 2.0f);
@@ -400,7 +400,7 @@ public partial class VHud_Mod : Script
 
         // Disabling a control lasts a single frame, so it is repeated on every call while the menu
         // is open.
-        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 27, true);
+        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.Phone, true);
         // Once paid, the amount is fixed until the timed refuel finishes.
         if (isFuelFilling) return;
 
@@ -463,7 +463,7 @@ public partial class VHud_Mod : Script
             return;
         }
 
-        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 27, true);
+        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.Phone, true);
         // Once paid, the amount is fixed until the timed refuel finishes.
         if (isFuelFilling) return;
 

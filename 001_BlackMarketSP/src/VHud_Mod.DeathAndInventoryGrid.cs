@@ -380,8 +380,8 @@ public partial class VHud_Mod : Script
     private void HandleInventoryDragAndDropInput()
     {
         // Get cursor pos
-        float cursorNormX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 239);
-        float cursorNormY = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 240);
+        float cursorNormX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorX);
+        float cursorNormY = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorY);
 
         // On Left Click Over an Item Box => Begin Drag
         bool justClicked = Function.Call<bool>(Hash.IS_DISABLED_CONTROL_JUST_PRESSED, 0, (int)GTA.Control.Attack);
@@ -512,8 +512,8 @@ public partial class VHud_Mod : Script
         if (draggedItem == null || draggedItem.IsEmpty) return;
 
         // where you compute the final screen position for the dragged item
-        float cursorNormX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 239);
-        float cursorNormY = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 240);
+        float cursorNormX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorX);
+        float cursorNormY = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorY);
 
         // Convert normalized cursor to actual pixels in your "menu coordinate system"
         float cursorScreenX = cursorNormX * 1280f;

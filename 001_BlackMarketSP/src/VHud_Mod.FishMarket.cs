@@ -74,7 +74,7 @@ public partial class VHud_Mod : Script
         var validItems = playerInventory.GetItems().Where(item => fishPrices.ContainsKey(item.Key)).ToList();
         // The click is read from the disabled-control state, so it still reports while that input
         // is disabled for the menu.
-        bool mouseClicked = Function.Call<bool>(Hash.IS_DISABLED_CONTROL_JUST_PRESSED, 0, 24); // Left click
+        bool mouseClicked = Function.Call<bool>(Hash.IS_DISABLED_CONTROL_JUST_PRESSED, 0, (int)GTA.Control.Attack); // Left click
         
         if (Game.IsControlJustPressed(Control.FrontendCancel))
         {
@@ -148,8 +148,8 @@ public partial class VHud_Mod : Script
         }
         
         // Mouse click for cash station checkout
-        float mouseX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 239); // MOUSE_X
-        float mouseY = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 240); // MOUSE_Y
+        float mouseX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorX); // MOUSE_X
+        float mouseY = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorY); // MOUSE_Y
         if (mouseClicked && IsPointInRect(mouseX, mouseY, fishSellButtonLeft, fishSellButtonTop, fishSellButtonRight, fishSellButtonBottom))
         {
             // Complete sale

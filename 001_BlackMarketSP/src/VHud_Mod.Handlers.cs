@@ -291,7 +291,7 @@ public partial class VHud_Mod : Script
             // Disable sprinting while out of stamina
             if (isStaminaCritical)
             {
-                Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 21, true); // 21 = sprint
+                Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.Sprint, true); // 21 = sprint
             }
             // The set is applied only when it differs from the one in use, so the once-a-second
             // check does not reload it each time.

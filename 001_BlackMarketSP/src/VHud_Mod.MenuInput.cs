@@ -82,8 +82,8 @@ public partial class VHud_Mod : Script
         float btnX = innerX;
         float btnY = innerY + (menuHeight / 2) - (btnHeight / 2) - 0.015f;
         // Cursor position in normalised 0..1 screen space, matching the rectangle coordinates.
-        float mouseX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 239);
-        float mouseY = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 240);
+        float mouseX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorX);
+        float mouseY = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorY);
         float btnLeft = btnX - btnWidth / 2, btnRight = btnX + btnWidth / 2, btnTop = btnY - btnHeight / 2, btnBottom = btnY + btnHeight / 2;
         bool isHovered = IsPointInRect(mouseX, mouseY, btnLeft, btnTop, btnRight, btnBottom);
         System.Drawing.Color btnColor = isHovered ? System.Drawing.Color.FromArgb(200, 255, 255, 255) : System.Drawing.Color.FromArgb(200, 100, 100, 100);
@@ -123,7 +123,7 @@ public partial class VHud_Mod : Script
         if (!isChargerAttached || chargerVehicle == null) { isChargingMenuOpen = false; return; }
 
         // Disabling a control lasts one frame, so this must run every tick the menu is open.
-        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 27, true);
+        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.Phone, true);
         // Once paid, the amount is fixed until DrawChargingMenu finishes the charge.
         if (isCharging) return;
 
@@ -182,11 +182,11 @@ public partial class VHud_Mod : Script
     {
         if (!isShopMenuOpen) return;
 
-        float mouseX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 239);
-        float mouseY = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 240);
+        float mouseX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorX);
+        float mouseY = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorY);
         // Reads the disabled-control state so the click still registers while that action is
         // disabled.
-        bool leftClick = Function.Call<bool>(Hash.IS_DISABLED_CONTROL_JUST_PRESSED, 0, 24);
+        bool leftClick = Function.Call<bool>(Hash.IS_DISABLED_CONTROL_JUST_PRESSED, 0, (int)GTA.Control.Attack);
 
         // The button rectangle is built in 1280x720 pixels from the grid layout. With fishMarketSlotSize.Width
         // 50, offsetX is 10 + 310 + 5 + 225 + 10 = 560.
@@ -226,9 +226,9 @@ public partial class VHud_Mod : Script
     {
         if (!isPharmacyMenuOpen) return;
 
-        float mouseX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 239);
-        float mouseY = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 240);
-        bool leftClick = Function.Call<bool>(Hash.IS_DISABLED_CONTROL_JUST_PRESSED, 0, 24);
+        float mouseX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorX);
+        float mouseY = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorY);
+        bool leftClick = Function.Call<bool>(Hash.IS_DISABLED_CONTROL_JUST_PRESSED, 0, (int)GTA.Control.Attack);
 
         // Same layout as the shop with four columns and a 6-pixel gap, so changes to either grid
         // must be mirrored here.
@@ -253,9 +253,9 @@ public partial class VHud_Mod : Script
     {
         if (!isFuelMenuOpen) return;
 
-        float mouseX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 239);
-        float mouseY = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 240);
-        bool leftClick = Function.Call<bool>(Hash.IS_DISABLED_CONTROL_JUST_PRESSED, 0, 24);
+        float mouseX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorX);
+        float mouseY = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorY);
+        bool leftClick = Function.Call<bool>(Hash.IS_DISABLED_CONTROL_JUST_PRESSED, 0, (int)GTA.Control.Attack);
 
         float arrowX = 0.88f;
         float menuY = 0.355f;
@@ -326,9 +326,9 @@ public partial class VHud_Mod : Script
         // button. It still starts the refuel through isFuelFilling.
         if (!isMethanolMenuOpen) return;
 
-        float mouseX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 239);
-        float mouseY = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 240);
-        bool leftClick = Function.Call<bool>(Hash.IS_DISABLED_CONTROL_JUST_PRESSED, 0, 24);
+        float mouseX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorX);
+        float mouseY = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorY);
+        bool leftClick = Function.Call<bool>(Hash.IS_DISABLED_CONTROL_JUST_PRESSED, 0, (int)GTA.Control.Attack);
 
         float arrowX = 0.88f;
         float menuY = 0.355f;
@@ -360,9 +360,9 @@ public partial class VHud_Mod : Script
     {
         if (!isChargingMenuOpen) return;
 
-        float mouseX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 239);
-        float mouseY = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 240);
-        bool leftClick = Function.Call<bool>(Hash.IS_DISABLED_CONTROL_JUST_PRESSED, 0, 24);
+        float mouseX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorX);
+        float mouseY = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorY);
+        bool leftClick = Function.Call<bool>(Hash.IS_DISABLED_CONTROL_JUST_PRESSED, 0, (int)GTA.Control.Attack);
 
         float arrowX = 0.88f;
         float menuY = 0.355f;
@@ -529,8 +529,8 @@ public partial class VHud_Mod : Script
         float menuX = 0.423f;
         float menuY = 0.425f;
 
-        float mouseX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 239);
-        float mouseY = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 240);
+        float mouseX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorX);
+        float mouseY = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorY);
 
         for (int row = 0; row < 3; row++)
         {

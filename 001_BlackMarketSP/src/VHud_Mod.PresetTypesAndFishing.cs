@@ -277,7 +277,7 @@ public class FishingScript : Script
         _displayValue = ProgressY + (float)Math.Sin(time) * ((ProgressHeight - MarkerWidth) / 2f);
 
         // Get analog input for vertical movement
-        float analogY = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, 240);
+        float analogY = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 0, (int)GTA.Control.CursorY);
 
         _movementDirection = 0.3f + (analogY * 0.4f);
 

@@ -283,8 +283,8 @@ public partial class VHud_Mod : Script
 
         // The cursor position is read as disabled-control values, which still report while game
         // controls are disabled. They are already in 0–1 screen fractions.
-        float mouseX_eng = Function.Call<float>(Hash.GET_DISABLED_CONTROL_NORMAL, 0, 239);
-        float mouseY_eng = Function.Call<float>(Hash.GET_DISABLED_CONTROL_NORMAL, 0, 240);
+        float mouseX_eng = Function.Call<float>(Hash.GET_DISABLED_CONTROL_NORMAL, 0, (int)GTA.Control.CursorX);
+        float mouseY_eng = Function.Call<float>(Hash.GET_DISABLED_CONTROL_NORMAL, 0, (int)GTA.Control.CursorY);
 
         // Button edges are converted to the same 0–1 fractions so they compare directly with the
         // cursor.
@@ -590,8 +590,8 @@ public partial class VHud_Mod : Script
         int buybtnX = pharmacy_menu_pos.X + totalWidth - 10 - buybtnWidth;
         int buybtnY = pharmacy_menu_pos.Y + total_navbarHeight_pixels - 60;
 
-        float mouseX_eng = Function.Call<float>(Hash.GET_DISABLED_CONTROL_NORMAL, 0, 239);
-        float mouseY_eng = Function.Call<float>(Hash.GET_DISABLED_CONTROL_NORMAL, 0, 240);
+        float mouseX_eng = Function.Call<float>(Hash.GET_DISABLED_CONTROL_NORMAL, 0, (int)GTA.Control.CursorX);
+        float mouseY_eng = Function.Call<float>(Hash.GET_DISABLED_CONTROL_NORMAL, 0, (int)GTA.Control.CursorY);
 
         float buybtnLeft = buybtnX / 1280f;
         float buybtnRight = (buybtnX + buybtnWidth) / 1280f;

@@ -139,13 +139,13 @@ public partial class VHud_Mod : Script
                 if (isCasinoGameOpen)
                 {
                     Function.Call(Hash.HIDE_HUD_COMPONENT_THIS_FRAME, 19);
-                    Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 37, true);  // INPUT_SELECT_WEAPON
-                    Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 262, true);
-                    Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 261, true);
+                    Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.SelectWeapon, true);  // INPUT_SELECT_WEAPON
+                    Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.NextWeapon, true);
+                    Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.PrevWeapon, true);
                     Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 14, true);  // Scroll up
                     Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 15, true);  // Scroll down
-                    Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 1, true);
-                    Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 2, true);
+                    Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.LookLeftRight, true);
+                    Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.LookUpDown, true);
                 }
 
                 await CheckPlayerChange();
@@ -217,9 +217,9 @@ public partial class VHud_Mod : Script
                     HandleBankMenuInput();
                                 // Deshabilitar controles durante el menú del banco
                     Function.Call(Hash.DISABLE_ALL_CONTROL_ACTIONS, 0);
-                    Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 1, true);
-                    Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 2, true);
-                    Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 24, true);
+                    Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.LookLeftRight, true);
+                    Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.LookUpDown, true);
+                    Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.Attack, true);
                     Function.Call(Hash.HIDE_HUD_AND_RADAR_THIS_FRAME);
                 }
                 if (isAtmMenuOpen)
@@ -228,19 +228,19 @@ public partial class VHud_Mod : Script
                     HandleATMMenuInput();
                                 // Deshabilitar controles durante el menú del cajero
                     Function.Call(Hash.DISABLE_ALL_CONTROL_ACTIONS, 0);
-                    Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 1, true);
-                    Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 2, true);
-                    Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 24, true);
+                    Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.LookLeftRight, true);
+                    Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.LookUpDown, true);
+                    Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.Attack, true);
                     Function.Call(Hash.HIDE_HUD_AND_RADAR_THIS_FRAME);
                 }
 
                 if (isShopMenuOpen || isPharmacyMenuOpen || isFuelMenuOpen || isChargingMenuOpen)
                 {
                     Function.Call(Hash.DISABLE_ALL_CONTROL_ACTIONS, 0);
-                    Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 27, true);  // INPUT_PHONE
-                    Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 1, true);   // mouse look
-                    Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 2, true);   // mouse look
-                    Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 24, true);
+                    Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.Phone, true);  // INPUT_PHONE
+                    Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.LookLeftRight, true);   // mouse look
+                    Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.LookUpDown, true);   // mouse look
+                    Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.Attack, true);
                     Function.Call(Hash.HIDE_HUD_AND_RADAR_THIS_FRAME);
                 }
 
@@ -249,10 +249,10 @@ public partial class VHud_Mod : Script
                     DrawFishMarketMenu();
                     HandleFishMarketMenuInput();
                     Function.Call(Hash.DISABLE_ALL_CONTROL_ACTIONS, 0);
-                    Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 27, true);
-                    Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 1, true);
-                    Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 2, true);
-                    Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 24, true);
+                    Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.Phone, true);
+                    Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.LookLeftRight, true);
+                    Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.LookUpDown, true);
+                    Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.Attack, true);
                     Function.Call(Hash.HIDE_HUD_AND_RADAR_THIS_FRAME);
                 }
 
@@ -272,9 +272,9 @@ public partial class VHud_Mod : Script
                     {
                         // Disable controls when inventory menu is visible
                         Function.Call(Hash.DISABLE_ALL_CONTROL_ACTIONS, 0);
-                        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 24, true);
-                        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 1, true);
-                        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 2, true);
+                        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.Attack, true);
+                        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.LookLeftRight, true);
+                        Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.LookUpDown, true);
 
                         // Returning here skips everything below for this frame, including shop
                         // menus, cash saving and HUD drawing.
@@ -430,7 +430,7 @@ public partial class VHud_Mod : Script
                         if (GTA.Math.Vector3.Distance(playerPosition, orePos) < 1.8f)
                         {
                             isNearGasStationPump = true;
-                            Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 51, true);
+                            Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.Context, true);
                             // Mostrar el HelpText (por defecto en 0,0 o ajusta la posición si tu versión lo permite)
                             GTA.UI.Screen.ShowHelpTextThisFrame(LanguageManager.GetRefuelText());
                             AddHelpText(LanguageManager.GetRefuelText(), GTA.Control.Context);
@@ -480,12 +480,12 @@ public partial class VHud_Mod : Script
 
                                 if (!_fuelButtonDown)
                                 {
-                                    Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 51, true);
+                                    Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.Context, true);
                                     GTA.UI.Screen.ShowSubtitle(LanguageManager.GetPumpStartRefuelMessage(), 2500);
                                 }
                                 else
                                 {
-                                    Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 51, true);
+                                    Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.Context, true);
                                     AddHelpText(LanguageManager.GetRefuelText(), GTA.Control.Context);
 
                                 }
@@ -614,8 +614,8 @@ public partial class VHud_Mod : Script
                             // Asegurar que el cinturón permanezca activo mientras esté abrochado
                             if ((isSeatBeltOn || _ejectTriggered) && isInVehicle)
                             {
-                                Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 75, true);
-                                Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 75, false);
+                                Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.VehicleExit, true);
+                                Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.VehicleExit, false);
                                 playerPed.CanBeDraggedOutOfVehicle = false;
                                 playerPed.CanFlyThroughWindscreen = false;
                             }
@@ -660,7 +660,7 @@ public partial class VHud_Mod : Script
                             if ((seatBeltType == 1 && (isSeatBeltOn || _ejectTriggered)) ||
                                 (seatBeltType == 2 && isSeatBeltOn))
                             {
-                                Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 75, true);
+                                Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.VehicleExit, true);
                                 playerPed.CanBeDraggedOutOfVehicle = false;
                                 playerPed.CanFlyThroughWindscreen = false;
                             }

@@ -359,9 +359,9 @@ public class WeaponCraftingSystem : Script
 
         // This is the cursor position in normalised screen units from 0 to 1, the same space
         // DRAW_RECT and DRAW_SPRITE use.
-        float mx = Function.Call<float>(Hash.GET_DISABLED_CONTROL_NORMAL, 0, 239);
-        float my = Function.Call<float>(Hash.GET_DISABLED_CONTROL_NORMAL, 0, 240);
-        if (Function.Call<bool>(Hash.IS_DISABLED_CONTROL_JUST_PRESSED, 0, 237))
+        float mx = Function.Call<float>(Hash.GET_DISABLED_CONTROL_NORMAL, 0, (int)GTA.Control.CursorX);
+        float my = Function.Call<float>(Hash.GET_DISABLED_CONTROL_NORMAL, 0, (int)GTA.Control.CursorY);
+        if (Function.Call<bool>(Hash.IS_DISABLED_CONTROL_JUST_PRESSED, 0, (int)GTA.Control.CursorAccept))
         {
             float cardWidth = 0.105f;
             float cardHeight = 0.2f;
@@ -405,8 +405,8 @@ public class WeaponCraftingSystem : Script
     // Utility methods for NativeUI-free drawing
     private bool IsMouseHovering(float x, float y, float width, float height)
     {
-        float mx = Function.Call<float>(Hash.GET_DISABLED_CONTROL_NORMAL, 0, 239);
-        float my = Function.Call<float>(Hash.GET_DISABLED_CONTROL_NORMAL, 0, 240);
+        float mx = Function.Call<float>(Hash.GET_DISABLED_CONTROL_NORMAL, 0, (int)GTA.Control.CursorX);
+        float my = Function.Call<float>(Hash.GET_DISABLED_CONTROL_NORMAL, 0, (int)GTA.Control.CursorY);
         return mx > x && mx < x + width && my > y && my < y + height;
     }
 

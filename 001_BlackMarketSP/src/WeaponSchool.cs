@@ -152,10 +152,10 @@ public class WeaponSchool : Script
         // re-enabled, so the frozen player cannot shoot or open menus while answering. This has to
         // repeat every tick because the native call lasts one frame.
         Function.Call(Hash.DISABLE_ALL_CONTROL_ACTIONS,0);
-        Function.Call(Hash.ENABLE_CONTROL_ACTION,0,201);
-        Function.Call(Hash.ENABLE_CONTROL_ACTION,0,202);
-        Function.Call(Hash.ENABLE_CONTROL_ACTION,0,189);
-        Function.Call(Hash.ENABLE_CONTROL_ACTION,0,190);
+        Function.Call(Hash.ENABLE_CONTROL_ACTION,0,(int)GTA.Control.FrontendAccept);
+        Function.Call(Hash.ENABLE_CONTROL_ACTION,0,(int)GTA.Control.FrontendCancel);
+        Function.Call(Hash.ENABLE_CONTROL_ACTION,0,(int)GTA.Control.FrontendLeft);
+        Function.Call(Hash.ENABLE_CONTROL_ACTION,0,(int)GTA.Control.FrontendRight);
         // Slots 0 to 3 are the answers and slot 4 is the next button; slot 4 only becomes
         // reachable once the current question has been answered.
         int max=theoryAnswered?4:3;

@@ -810,8 +810,8 @@ public class BarberShop : Script
 
             // Cursor position comes back normalised to 0..1 screen space, which matches the
             // DRAW_RECT coordinates used by the menu.
-            float mouseX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 2, 239);
-            float mouseY = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 2, 240);
+            float mouseX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 2, (int)GTA.Control.CursorX);
+            float mouseY = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 2, (int)GTA.Control.CursorY);
 
             Game.EnableControlThisFrame(0, GTA.Control.FrontendUp);
             Game.EnableControlThisFrame(0, GTA.Control.FrontendDown);
@@ -1699,7 +1699,7 @@ public class BarberShop : Script
         Vector3 playerPos = Game.Player.Character.Position;
 
         // --- Mouse drag rotation ---
-        float mouseX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 2, 239);
+        float mouseX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 2, (int)GTA.Control.CursorX);
         if (Game.IsControlPressed(2, GTA.Control.CursorAccept))
         {
             if (!_isDragging)

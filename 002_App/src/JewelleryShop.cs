@@ -443,8 +443,8 @@ public class JewelleryShop : Script
             // The cursor position read below drives all hover and click tests for the menu, the
             // prompt and the camera drag.
             Function.Call((Hash)0xEDE476E5EE29EDB1, 2, 237);
-            float cursorX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 2, 239);
-            float cursorY = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 2, 240);
+            float cursorX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 2, (int)GTA.Control.CursorX);
+            float cursorY = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 2, (int)GTA.Control.CursorY);
             Game.EnableControlThisFrame(0, Control.FrontendUp);
             Game.EnableControlThisFrame(0, Control.FrontendDown);
             List<MenuCategory> categories = menuCategories[pa.qs.fk()];
@@ -1034,7 +1034,7 @@ public class JewelleryShop : Script
         Ped gameChar = Game.Player.Character;
         if (gameChar == null || !gameChar.Exists())
             return;
-        float cursorX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 2, 239);
+        float cursorX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 2, (int)GTA.Control.CursorX);
         if (Game.IsControlPressed(2, Control.CursorAccept))
         {
             if (!isDragging)

@@ -541,8 +541,8 @@ public class MaskShop : Script
             Function.Call(Hash.SET_INPUT_EXCLUSIVE, 2, 242);
             // The mouse position is normalised screen space, 0 to 1, which is the same space the
             // menu rectangles use.
-            float mouseX = Function.Call<float>(Hash.GET_DISABLED_CONTROL_NORMAL, 2, 239);
-            float mouseY = Function.Call<float>(Hash.GET_DISABLED_CONTROL_NORMAL, 2, 240);
+            float mouseX = Function.Call<float>(Hash.GET_DISABLED_CONTROL_NORMAL, 2, (int)GTA.Control.CursorX);
+            float mouseY = Function.Call<float>(Hash.GET_DISABLED_CONTROL_NORMAL, 2, (int)GTA.Control.CursorY);
             Game.EnableControlThisFrame(0, GTA.Control.FrontendUp);
             Game.EnableControlThisFrame(0, GTA.Control.FrontendDown);
 
@@ -1423,7 +1423,7 @@ public class MaskShop : Script
         }
 
         // Rotate by dragging with the mouse
-        float axisX = Function.Call<float>(Hash.GET_DISABLED_CONTROL_NORMAL, 2, 239);
+        float axisX = Function.Call<float>(Hash.GET_DISABLED_CONTROL_NORMAL, 2, (int)GTA.Control.CursorX);
         if (Game.IsControlPressed(2, GTA.Control.CursorAccept))
         {
             if (!mouseDragging)

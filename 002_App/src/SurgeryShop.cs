@@ -592,8 +592,8 @@ public class SurgeryShop : Script
                 Function.Call((Hash)0xEDE476E5EE29EDB1, 2, 242);
                 Function.Call((Hash)0xEDE476E5EE29EDB1, 2, 237);
 
-                float mouseX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 2, 239);
-                float mouseY = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 2, 240);
+                float mouseX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 2, (int)GTA.Control.CursorX);
+                float mouseY = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 2, (int)GTA.Control.CursorY);
 
                 Game.EnableControlThisFrame(0, GTA.Control.FrontendUp);
                 Game.EnableControlThisFrame(0, GTA.Control.FrontendDown);
@@ -1174,7 +1174,7 @@ public class SurgeryShop : Script
     {
         Vector3 pedPos = GTA.Game.Player.Character.Position;
 
-        float mouseX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 2, 239);
+        float mouseX = Function.Call<float>(Hash.GET_CONTROL_NORMAL, 2, (int)GTA.Control.CursorX);
 
         if (Game.IsControlPressed(2, GTA.Control.CursorAccept))
         {

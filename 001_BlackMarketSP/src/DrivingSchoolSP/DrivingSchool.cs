@@ -357,8 +357,8 @@ namespace DrivingSchoolSP
             {
                 // Disabling a control lasts only the current frame, so it is repeated every tick
                 // while the quiz is open.
-                Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 27, true);
-                Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 24, true);
+                Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.Phone, true);
+                Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.Attack, true);
                 this.DrawTheoryTest();
                 this.HandleTheoryInput();
             }

@@ -1145,7 +1145,7 @@ namespace RealStateV
             {
                 // Control 37 stays blocked while the menu is drawn, including during the open and
                 // close animations.
-                Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 37, true);
+                Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.SelectWeapon, true);
 
                 NUI_Render();
 
@@ -1159,9 +1159,9 @@ namespace RealStateV
                 Function.Call(Hash.SET_MOUSE_CURSOR_THIS_FRAME);
                 // Camera look (1, 2) and attack (24) are disabled while the menu shows.
                 // HandleInput reads them through the disabled-control natives.
-                Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 1, true);
-                Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 2, true);
-                Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, 24, true);
+                Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.LookLeftRight, true);
+                Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.LookUpDown, true);
+                Function.Call(Hash.DISABLE_CONTROL_ACTION, 0, (int)GTA.Control.Attack, true);
             }
 
             // Runs once each 60000 ms of game time.
@@ -2391,21 +2391,21 @@ namespace RealStateV
 
         private void HandleInput()
         {
-            float cursorX = Function.Call<float>(Hash.GET_DISABLED_CONTROL_NORMAL, 0, 239);
-            float cursorY = Function.Call<float>(Hash.GET_DISABLED_CONTROL_NORMAL, 0, 240);
+            float cursorX = Function.Call<float>(Hash.GET_DISABLED_CONTROL_NORMAL, 0, (int)GTA.Control.CursorX);
+            float cursorY = Function.Call<float>(Hash.GET_DISABLED_CONTROL_NORMAL, 0, (int)GTA.Control.CursorY);
 
             // Mouse wheel scroll for the carousel
-            if (Function.Call<bool>(Hash.IS_DISABLED_CONTROL_JUST_PRESSED, 0, 241))
+            if (Function.Call<bool>(Hash.IS_DISABLED_CONTROL_JUST_PRESSED, 0, (int)GTA.Control.CursorScrollUp))
             { // ScrollUp
                 if (CurrentCarouselScroll > 0) CurrentCarouselScroll--;
             }
-            else if (Function.Call<bool>(Hash.IS_DISABLED_CONTROL_JUST_PRESSED, 0, 242))
+            else if (Function.Call<bool>(Hash.IS_DISABLED_CONTROL_JUST_PRESSED, 0, (int)GTA.Control.CursorScrollDown))
             { // ScrollDown
                 // When all items fit, the bound is zero or negative, so the scroll stays at 0.
                 if (CurrentCarouselScroll < TotalItems - MaxVisibleItems) CurrentCarouselScroll++;
             }
 
-            if (Function.Call<bool>(Hash.IS_DISABLED_CONTROL_JUST_PRESSED, 0, 24))
+            if (Function.Call<bool>(Hash.IS_DISABLED_CONTROL_JUST_PRESSED, 0, (int)GTA.Control.Attack))
             { // Mouse Click
                 // Click close button (X)
                 float closeBtnSize = 0.028f;
