@@ -60,6 +60,7 @@ public class JewelleryShop : Script
     private bool isShopOpen = false;
     private Dictionary<string, ComponentData> currentSelection = new Dictionary<string, ComponentData>();
     private string activePresetName;
+    private bool presetPreviewActive;
     private bool showPresets = false;
     private List<Blip> storeBlips = new List<Blip>();
     private int selectedIndex = 0;
@@ -801,11 +802,15 @@ public class JewelleryShop : Script
             if (JewelleryConfig.Presets.Count == 0)
             {
                 DrawText(pa.qs.fo(), panelX + panelWidth / 2f, panelY + 0.02f, 0.35f, 255, 255, 255, 255, true);
+                if (presetPreviewActive)
+                    RestorePendingLook();
+                presetPreviewActive = false;
             }
             else
             {
                 float entryHeight = 0.035f;
                 float entryTop = 0.01f;
+                bool anyHovered = false;
                 for (int presetIndex = 0; presetIndex < JewelleryConfig.Presets.Count; presetIndex++)
                 {
                     // Entries are 0.035 tall with a 0.005 gap and are not scrolled. A long preset
@@ -815,8 +820,9 @@ public class JewelleryShop : Script
                     if (entryHovered)
                     {
                         // Hovering an entry previews it on the ped each frame, with no snapshot
-                        // taken. Moving off the entry does not revert the preview.
+                        // taken. Once no entry is hovered, the pending look is put back.
                         PreviewPreset(JewelleryConfig.Presets[presetIndex]);
+                        anyHovered = true;
                         Function.Call(Hash.DRAW_RECT, panelX + panelWidth / 2f, entryY + entryHeight / 2f, panelWidth, entryHeight, 255, 255, 255, 40);
                     }
                     DrawText(JewelleryConfig.Presets[presetIndex].Name, panelX + 0.01f, entryY + 0.005f, 0.32f, 255, 255, 255, 255, false);
@@ -829,6 +835,7 @@ public class JewelleryShop : Script
                     {
                         ApplyPreset(JewelleryConfig.Presets[presetIndex]);
                         showPresets = false;
+                        anyHovered = presetPreviewActive = false;
                     }
                     if (entryHovered && Game.IsControlJustPressed(2, Control.FrontendDelete))
                     {
@@ -842,7 +849,25 @@ public class JewelleryShop : Script
                         UI.ShowSubtitle(pa.qs.fP(), 3000);
                     }
                 }
+                if (!anyHovered && presetPreviewActive)
+                    RestorePendingLook();
+                presetPreviewActive = anyHovered;
             }
+        }
+    }
+    private void RestorePendingLook()
+    {
+        int playerHandle = Game.Player.Character.Handle;
+        foreach (var kv in pendingSelection)
+        {
+            if (!slotMappings.TryGetValue(kv.Key, out var mapping) || !CanApply(kv.Key))
+                continue;
+            if (mapping.Item1 == pa.qs.aN())
+                Function.Call(Hash.SET_PED_COMPONENT_VARIATION, playerHandle, mapping.Item2, kv.Value.Item, kv.Value.Texture, 0);
+            else if (mapping.Item1 == pa.qs.am() && kv.Value.Item < 0)
+                Function.Call(Hash.CLEAR_PED_PROP, playerHandle, mapping.Item2);
+            else if (mapping.Item1 == pa.qs.am())
+                Function.Call(Hash.SET_PED_PROP_INDEX, playerHandle, mapping.Item2, kv.Value.Item, kv.Value.Texture, true);
         }
     }
     private void PreviewPreset(JewelleryConfig.Preset preset)
