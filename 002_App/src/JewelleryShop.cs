@@ -1281,12 +1281,28 @@ public class JewelleryShop : Script
         foreach (var kv in preset.Props)
         {
             // Presets set props directly, without the repeat steps used elsewhere; a -1 drawable
-            // clears the slot. They also leave currentSelection unchanged.
+            // clears the slot.
             if (kv.Value.Item1 < 0)
                 Function.Call(Hash.CLEAR_PED_PROP, Game.Player.Character.Handle, kv.Key);
             else
                 Function.Call(Hash.SET_PED_PROP_INDEX, Game.Player.Character.Handle, kv.Key, kv.Value.Item1, kv.Value.Item2, true);
         }
+        // The preset also becomes the worn, pending and opening look, so leaving the shop keeps it.
+        foreach (var mapping in slotMappings)
+        {
+            var pieces = mapping.Value.Item1 == pa.qs.am() ? preset.Props : preset.Components;
+            if (!pieces.TryGetValue(mapping.Value.Item2, out var piece))
+                continue;
+            foreach (var selection in new[] { currentSelection, pendingSelection, originalSelection })
+            {
+                if (selection != null && selection.ContainsKey(mapping.Key))
+                {
+                    selection[mapping.Key].Item = piece.Item1;
+                    selection[mapping.Key].Texture = piece.Item2;
+                }
+            }
+        }
+        SaveSelection();
     }
     private (int drawableId, int textureId) ParsePair(string text)
     {
