@@ -5,14 +5,13 @@ public static class ItemPicker
     private static Random random = new Random();
 
     /// <summary>
-    /// The combined weight is computed once and cached; a later call with a different array reuses
-    /// the first total.
+    /// The combined weight is computed for each array picked from, as the array changes with the
+    /// player's level.
     /// </summary>
     private static int totalItomFishes = 0;
     public static Fish PickFromFishes(Fish[] fishes)
     {
-        if (totalItomFishes == 0)
-            totalItomFishes = CombinedRarity(fishes);
+        totalItomFishes = CombinedRarity(fishes);
 
         return (Fish)PickObjFromArr(fishes, totalItomFishes);
     }
@@ -20,8 +19,7 @@ public static class ItemPicker
     private static int totalItomItems = 0;
     public static FishItem PickFromItems(FishItem[] fishItems)
     {
-        if (totalItomItems == 0)
-            totalItomItems = CombinedRarity(fishItems);
+        totalItomItems = CombinedRarity(fishItems);
 
         return PickObjFromArr(fishItems, totalItomItems);
     }
