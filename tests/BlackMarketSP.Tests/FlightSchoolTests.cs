@@ -31,7 +31,7 @@ namespace Tests
                 game.Do("hold W 2\ntick 2\nat -1178.32 -2845.85 215\nat -1090.09 -2666.45 225.29\ntick 2");
                 Assert.Contains("Climbed 200 m", game.Output);
                 Assert.Contains("Hover turn 1/3 completed.", game.Output);
-                for (int i = 0; i < 8; i++) { heli.Health -= 10; game.Do("tick 1"); }
+                for (int i = 0; i < 8; i++) game.Do("crash 10");
                 game.Do("tick 1");
                 Assert.Contains("[menu] Школа полетов > >Аварийное приземление (Хеликоптер)<", game.Output);
                 Assert.False(heli.Exists);

@@ -66,8 +66,7 @@ namespace Tests
                 var boat = GameState.Get(game.Player.Vehicle);
                 Assert.Equal(22500, game.Money);
                 Assert.Contains(GameState.Entities.Values, e => e.Model == GameState.Joaat("ig_fbisuit_01") && e.Vehicle == boat.Handle);
-                boat.Health -= 10;
-                game.Do("tick 1\nkey Enter\ntick 40");
+                game.Do("crash 10\nkey Enter\ntick 40");
                 Assert.Contains("[menu] Licence to Drive Boat > >Licence Information<", game.Output);
                 Assert.Equal(5000, game.Money);
                 boat = GameState.Get(game.Player.Vehicle);
