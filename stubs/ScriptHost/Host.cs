@@ -136,6 +136,7 @@ namespace ScriptHost
                     case "up": Hold(ParseKey(p[1]), false); Frames(1); break;
                     case "type": foreach (char ch in string.Join(" ", p.Skip(1))) Press(ch == ' ' ? Keys.Space : (Keys)Enum.Parse(typeof(Keys), char.IsDigit(ch) ? "D" + ch : ch.ToString(), true)); break;
                     case "tick": Frames(p.Length > 1 ? int.Parse(p[1]) : 1); break;
+                    case "wait": GameState.GameTime += int.Parse(p[1]); GameState.ClockMinutes += int.Parse(p[1]) / 2000.0; Frames(1); break;
                     case "at":
                         var pl = GameState.Player;
                         pl.Position = new V3(F(p[1]), F(p[2]), F(p[3]));

@@ -22,11 +22,10 @@ namespace Tests
             using (var game = Estate())
             {
                 game.Do(Office + "mouse 0.67 0.79\nclick\ntick 5");
-                GameState.GameTime += 60000;
-                game.Do("tick 2");
+                game.Do("wait 60000\ntick 1");
                 Assert.Equal(500000 - 10587, game.Money);
                 game.Do("money 0");
-                for (int i = 0; i < 3; i++) { GameState.GameTime += 60000; game.Do("tick 2"); }
+                for (int i = 0; i < 3; i++) game.Do("wait 60000\ntick 1");
                 Assert.Contains("no longer owned", game.Output);
                 Assert.Contains("Owner = 0", File.ReadAllText(Estates));
             }
@@ -73,9 +72,7 @@ namespace Tests
                 game.Do("at -276.906 -1529.573 27\nroad -276.906 -1529.573 27 50 258\nhold W 20\ntick 100");
                 Assert.Contains("[notify] SPEED CAM | ~r~$250 ~w~ | ~w~Speeding", game.Output);
                 Assert.Contains("SpeedCamera = 250", game.Read(Fines));
-                GameState.ClockMinutes += 10 * 1440;
-                GameState.GameTime += 60000;
-                game.Do("tick 2");
+                game.Do("wait 28800000\ntick 1");
                 Assert.Equal(1, GameState.WantedLevel);
             }
         }

@@ -88,8 +88,7 @@ namespace Tests
         [Fact]
         public void ThePartsShopSellsEveryPartPricedByStockBuysUsedPartsAndRestocks()
         {
-            var stock = (MileageFile(StringTable.GetString3()), "{\"Counters\":{\"" + StringTable.GetString19() + "\":7},\"LastRestockTime\":-20160000}");
-            using (var game = new GameRun(Scripts, stock))
+            using (var game = new GameRun(Scripts))
             {
                 game.Do("tick 2\nat 1930.46 3721.23 32.83\ntick 2\nkey E\ntick 2");
                 Assert.Equal(11, game.Output.Split('\n').Last(l => l.StartsWith("[menu]")).Split('|').Length);
@@ -103,6 +102,8 @@ namespace Tests
                 game.Do("key X\ntick 2\nkey Enter\ntick 3");
                 Assert.Equal(4141 + 10, game.Money);
                 Assert.False(inventory.ContainsKey(StringTable.GetString63()));
+                game.Do("wait 20160000");
+                Assert.Contains("\": 7", game.Read(MileageFile(StringTable.GetString3())));
             }
         }
 
