@@ -1747,8 +1747,8 @@ public class WeaponShop : Script
 	private void AddAmmoToPlayerArsenalInventory(BulletDef ammo)
 	{
 		Ped player = Game.Player.Character;
-		// Ammo is added only for one weapon per ammo type, and only if the player owns that
-		// weapon. Any other type or weapon adds nothing.
+		// Ammo is added for one weapon per ammo type (pistol, SMG, MG, rifle, shotgun, sniper), and
+		// only if the player owns that weapon. Any other type or weapon adds nothing.
 		if (ammo.AmmoType.Equals(sollatix.bct.aQb(), StringComparison.OrdinalIgnoreCase))
 		{
 			if (player.Weapons.HasWeapon(WeaponHash.CarbineRifle))
@@ -1759,6 +1759,22 @@ public class WeaponShop : Script
 		else if (ammo.AmmoType.Equals(sollatix.bct.apy(), StringComparison.OrdinalIgnoreCase) && player.Weapons.HasWeapon(WeaponHash.Pistol))
 		{
 			Function.Call(Hash.ADD_AMMO_TO_PED, player.Handle, 453432689u, 12);
+		}
+		else if (ammo.AmmoType.Equals(sollatix.bct.apz(), StringComparison.OrdinalIgnoreCase) && player.Weapons.HasWeapon(WeaponHash.SMG))
+		{
+			Function.Call(Hash.ADD_AMMO_TO_PED, player.Handle, 736523883u, 30);
+		}
+		else if (ammo.AmmoType.Equals(sollatix.bct.aQa(), StringComparison.OrdinalIgnoreCase) && player.Weapons.HasWeapon(WeaponHash.CombatMG))
+		{
+			Function.Call(Hash.ADD_AMMO_TO_PED, player.Handle, 2144741730u, 100);
+		}
+		else if (ammo.AmmoType.Equals(sollatix.bct.aQc(), StringComparison.OrdinalIgnoreCase) && player.Weapons.HasWeapon(WeaponHash.PumpShotgun))
+		{
+			Function.Call(Hash.ADD_AMMO_TO_PED, player.Handle, 487013001u, 8);
+		}
+		else if (ammo.AmmoType.Equals(sollatix.bct.aQd(), StringComparison.OrdinalIgnoreCase) && player.Weapons.HasWeapon(WeaponHash.SniperRifle))
+		{
+			Function.Call(Hash.ADD_AMMO_TO_PED, player.Handle, 100416529u, 10);
 		}
 	}
 
