@@ -47,8 +47,8 @@ public partial class MoneyLaundering : Script
         float firstButtonX = centreX - totalButtons / 2f + buttonWidth / 2f;
 
         DrawDialogButton(firstButtonX, buttonY, buttonWidth, buttonHeight, "$900", cashSelectedButton == 1);
-        DrawDialogButton(firstButtonX + buttonWidth + gap, buttonY, buttonWidth, buttonHeight, "$18,900", cashSelectedButton == 2);
-        DrawDialogButton(firstButtonX + (buttonWidth + gap) * 2f, buttonY, buttonWidth, buttonHeight, "$189,000", cashSelectedButton == 3);
+        DrawDialogButton(firstButtonX + buttonWidth + gap, buttonY, buttonWidth, buttonHeight, "$9,000", cashSelectedButton == 2);
+        DrawDialogButton(firstButtonX + (buttonWidth + gap) * 2f, buttonY, buttonWidth, buttonHeight, "$90,000", cashSelectedButton == 3);
 
         float continueY = 785f * scaleY;
         float continueWidth = 220f * scaleX;
