@@ -2704,8 +2704,8 @@ public class VHud : Script
         {
             isBlackedOut = true;
 
-            // Continue triggering effects until conditions are resolved
-            while (isStarving || isExhausted)
+            // Trigger the effects once; they trigger again on later ticks until conditions are resolved
+            if (isStarving || isExhausted)
             {
                 TriggerEffect();
 
