@@ -333,10 +333,6 @@ public void ForceCloseInventory()
 
 
             // -------- Apply effects & consume on success ----------
-            Updatehungerbar(consumption.HungerEffect);
-            Updatethirstbar(consumption.ThirstEffect);
-            Updatestressbar(consumption.StressEffect);
-
             // Example extra handling (e.g., coffee)
             if (itemName == ItemNames.Coffee || itemName == ItemNames.InsideTrack)
             {
@@ -345,7 +341,6 @@ public void ForceCloseInventory()
                 // maximum.
                 if (Game.Player.Character.Health >= Game.Player.Character.MaxHealth)
                 {
-                    items[itemName]++; // Give back the item if already at full health
                     Notification.Show("This item must be 100% to use.", false);
                     if (useConsumeScenario)
                     {
@@ -370,6 +365,9 @@ public void ForceCloseInventory()
                 // Heals by 50 up to the maximum: 180 of 200 becomes 200.
                 Game.Player.Character.Health = Math.Min(Game.Player.Character.Health + healAmount, Game.Player.Character.MaxHealth);
             }
+            Updatehungerbar(consumption.HungerEffect);
+            Updatethirstbar(consumption.ThirstEffect);
+            Updatestressbar(consumption.StressEffect);
                     // Stop current scenario for unarmed
             if (useConsumeScenario)
             {
