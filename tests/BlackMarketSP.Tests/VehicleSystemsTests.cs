@@ -125,7 +125,8 @@ namespace Tests
                 Assert.True(Nozzle(car));
                 Assert.Contains("<" + sollatix.bct.aHH() + ">@0.88,0.35", GameState.ScreenText);
                 Assert.Equal(3, game.Money);
-                game.Do("money 5000" + string.Concat(Enumerable.Repeat("\nkey Up", 20)) + "\nkey Enter\ntick 900");
+                // Once paid, Back does not stop the fill.
+                game.Do("money 5000" + string.Concat(Enumerable.Repeat("\nkey Up", 20)) + "\nkey Enter\ntick 2\nkey Back\ntick 900");
                 int steps = (5000 - game.Money) / 5;
                 Assert.True(steps > 0 && tank + steps * 0.05f > 0.95f);
                 Assert.Equal(tank + steps * 0.05f, fuel[car.Handle], 3);
