@@ -262,13 +262,15 @@ public class MaskShop : Script
 
     private void CreateDefaultComponents()
     {
-        currentComponents[DEFAULT_POSITION] = new ComponentData
-        {
-            Item = -1,
-            Texture = 0,
-            DefaultItem = -1,
-            DefaultTexture = 0,
-        };
+        // One entry per category, which is the fallback entry when no category is configured.
+        foreach (string key in componentTypeHashes.Keys)
+            currentComponents[key] = new ComponentData
+            {
+                Item = -1,
+                Texture = 0,
+                DefaultItem = -1,
+                DefaultTexture = 0,
+            };
     }
 
     private void CreateBlips()
