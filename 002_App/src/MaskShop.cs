@@ -150,7 +150,8 @@ public class MaskShop : Script
 
     /// <summary>
     /// Reads Category1 to Category20. Each line needs at least four comma fields, with the third
-    /// and fourth numeric and the fourth being the slot. An optional fifth field is the camera key.
+    /// the slot type (component or prop) and the fourth the numeric slot. An optional fifth field
+    /// is the camera key.
     /// Gaps in the numbering are skipped.
     /// </summary>
     private void LoadShopCategories()
@@ -165,7 +166,7 @@ public class MaskShop : Script
             if (string.IsNullOrWhiteSpace(line)) continue;
 
             string[] parts = line.Split(CATEGORY_DELIMITER[0]);
-            if (parts.Length >= 3 && int.TryParse(parts[2], out _))
+            if (parts.Length >= 3 && (parts[2].Trim() == COMPONENT_TYPE || parts[2].Trim() == PROP_TYPE))
             {
                 string entryName = parts[0].Trim();
                 string displayName = parts[1].Trim();
