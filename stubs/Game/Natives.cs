@@ -211,11 +211,17 @@ namespace GameStandIn
             On("SET_VEHICLE_CUSTOM_PRIMARY_COLOUR", a => { var e = E(a[0]); if (e != null) e.Extra["primaryColor"] = System.Drawing.Color.FromArgb(I(a[1]), I(a[2]), I(a[3])); return null; });
 
             // Called by the weapon school: a weapon given to or taken from a ped, its ammo kept on the ped where Weapon.Ammo reads it;
-            // one given with force-in-hand is put in hand, one taken from the hand leaves it unarmed.
+            // one given with force-in-hand is put in hand, one taken from the hand leaves it unarmed. The weapon shop adds ammo to one.
             On("GIVE_WEAPON_TO_PED", a =>
             {
                 var e = E(a[0]); uint w = unchecked((uint)Convert.ToInt64(a[1])); string k = "ammo:" + w;
                 if (e != null) { e.Extra[k] = (e.Extra.TryGetValue(k, out var n) ? (int)n : 0) + I(a[2]); if (a.Length > 4 && B(a[4])) e.Extra["weapon"] = w; }
+                return null;
+            });
+            On("ADD_AMMO_TO_PED", a =>
+            {
+                var e = E(a[0]); string k = "ammo:" + unchecked((uint)Convert.ToInt64(a[1]));
+                if (e != null) e.Extra[k] = (e.Extra.TryGetValue(k, out var n) ? (int)n : 0) + I(a[2]);
                 return null;
             });
             On("REMOVE_WEAPON_FROM_PED", a =>

@@ -40,6 +40,18 @@ namespace Tests
         }
 
         [Fact]
+        public void WithoutTheInventoryModSmgAmmoBoughtAtTheWeaponShopReachesTheOwnedSmg()
+        {
+            WeaponLicenseManager.HasWeaponLicence = true;
+            using (var game = new GameRun(new[] { typeof(WeaponShop) }))
+            {
+                game.Do("tick 3\nweapon smg 0\nat -662.1 -935.3 20.8\nkey E\ntick 2" + Keys("E", 8) + "\nkey Right\nkey Enter\ntick 2");
+                Assert.Equal(5000 - 400, game.Money);
+                Assert.Equal(30, game.Player.Extra["ammo:" + GameState.Joaat("weapon_smg")]);
+            }
+        }
+
+        [Fact]
         public void CraftingRefusesMissingIngredientsThenTurnsThemIntoTheProductAndSavesTheLevel()
         {
             using (var game = With(typeof(WeaponCraftingSystem), ("alum", 2), ("plastic", 5), ("metalscrap", 1)))
