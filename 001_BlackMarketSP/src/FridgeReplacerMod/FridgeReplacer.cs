@@ -530,10 +530,10 @@ namespace FridgeReplacerMod
             if (_displayItems.Count > 16)
             {
                 // Drawn only when there are more than sixteen items. With 24 items the thumb is
-                // 16/24 of 400, about 266 pixels. Position is offset / (24 - 16), so offset 8 puts
-                // the thumb at the bottom of the track.
+                // 16/24 of 400, about 266 pixels. Position is the row offset / (6 rows - 4), so
+                // offset 2 puts the thumb at the bottom of the track.
                 float thumbHeight = (float)16 / _displayItems.Count;
-                float thumbPosition = (float)_scrollOffset / (_displayItems.Count - 16);
+                float thumbPosition = (float)_scrollOffset / ((_displayItems.Count + 3) / 4 - 4);
                 
                 int actualThumbHeight = (int)(indicatorHeight * thumbHeight);
                 int thumbY = indicatorY + (int)((indicatorHeight - actualThumbHeight) * thumbPosition);
@@ -676,14 +676,16 @@ namespace FridgeReplacerMod
                 return;
             }
             
-            int visibleItems = 16;
-            if (_selectedIndex >= _scrollOffset + visibleItems)
+            // The offset counts rows, as the grid draws it.
+            int visibleRows = 4;
+            int selectedRow = _selectedIndex / 4;
+            if (selectedRow >= _scrollOffset + visibleRows)
             {
-                _scrollOffset = _selectedIndex - visibleItems + 1;
+                _scrollOffset = selectedRow - visibleRows + 1;
             }
-            else if (_selectedIndex < _scrollOffset)
+            else if (selectedRow < _scrollOffset)
             {
-                _scrollOffset = _selectedIndex;
+                _scrollOffset = selectedRow;
             }
         }
         
