@@ -86,7 +86,8 @@ namespace Tests
                 Assert.Contains("Alcohol1=1", game.Read(Inv));
                 Assert.Contains("[" + owner + "]\nAlcohol1=1", game.Read(FridgeIni));
                 Thread.Sleep(350);
-                game.Do("key E\ntick 2");
+                // 1.8 units off is within the 2 units the fridge opens from, so its menu stays open there.
+                game.Do("at 11.8 10 72\nkey E\ntick 2");
                 Thread.Sleep(5100); // the opening animation runs up to 5 s of real time
                 game.Do("tick 2\nkey Enter\ntick 2\nkey Back\ntick 2");
                 Assert.Contains("Alcohol1=2", game.Read(Inv));

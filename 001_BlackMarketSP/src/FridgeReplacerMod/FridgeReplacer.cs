@@ -757,9 +757,9 @@ namespace FridgeReplacerMod
                 // Check if player is too far from the fridge
                 if (_currentFridgeObject != null)
                 {
-                    // The menu closes once the player is more than 1.5 units from the fridge. This
-                    // is tighter than the 2-unit range used to open it.
-                    if (playerEntity.Position.DistanceTo(_currentFridgeObject.Location) > 1.5f)
+                    // The menu closes once the player is more than 2 units from the fridge, the
+                    // same range used to open it.
+                    if (playerEntity.Position.DistanceTo(_currentFridgeObject.Location) > 2f)
                     {
                         _isMenuOpen = false;
                         _fridgeMenuOpen = false;
