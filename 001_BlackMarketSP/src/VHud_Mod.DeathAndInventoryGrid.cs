@@ -1023,13 +1023,12 @@ public partial class VHud_Mod : Script
     // ----------------------------------------
     private void StoreItemToFridge(InventoryItem item)
     {
-        // If RemoveItem throws, the reload and save are skipped and only the error message shows.
+        // The fridge script moves one unit from the inventory into the fridge here and shows its
+        // own message. Without it loaded, the reload and save are skipped and only the error
+        // message shows.
         try
         {
-            // Remove from inventory
-            playerInventory.RemoveItem(item.Name);
-
-            Notification.Show(sollatix.bct.kY() + item.Name + sollatix.bct.agW(), false);
+            FridgeReplacer.Instance.AddItemToFridge(item.Name);
 
             // Reload items
             LoadInventoryItems();
