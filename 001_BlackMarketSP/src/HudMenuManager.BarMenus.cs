@@ -45,18 +45,18 @@ public partial class HudMenuManager
             float minValueWidth = 0.001f;
             float maxValueWidth = 0.1f;
 
-            int closestIndexWidth = FindClosestIndex(barWidth.Items, hud.stressBarWidth);
             // The existing item keeps its identity and only its Collection is swapped. The
             // OnListChanged handlers below therefore stay attached, and because they read
             // barWidth.Items when they fire, they index into the new list.
             barWidth.Collection = CreateStepListMenuItem(sollatix.ModText.stressBarWidth, minValueWidth, maxValueWidth, selectedStep, hud.stressBarWidth).Items;
+            int closestIndexWidth = FindClosestIndex(barWidth.Items, hud.stressBarWidth);
             barWidth.Index = closestIndexWidth;
 
             float minValueHeight = 0.001f;
             float maxValueHeight = 0.1f;
 
-            int closestIndexHeight = FindClosestIndex(barLength.Items, hud.stressBarHeight);
             barLength.Collection = CreateStepListMenuItem(sollatix.ModText.stressBarHeight, minValueHeight, maxValueHeight, selectedStep, hud.stressBarHeight).Items;
+            int closestIndexHeight = FindClosestIndex(barLength.Items, hud.stressBarHeight);
             barLength.Index = closestIndexHeight;
         };
 
@@ -101,15 +101,15 @@ public partial class HudMenuManager
             float minValueWidth = 0.001f;
             float maxValueWidth = 0.1f;
 
-            int closestIndexWidth = FindClosestIndex(barWidth.Items, hud.fuelBarWidth);
             barWidth.Collection = CreateStepListMenuItem(sollatix.ModText.fuelBarWidth, minValueWidth, maxValueWidth, selectedStepF, hud.fuelBarWidth).Items;
+            int closestIndexWidth = FindClosestIndex(barWidth.Items, hud.fuelBarWidth);
             barWidth.Index = closestIndexWidth;
 
             float minValueHeight = 0.001f;
             float maxValueHeight = 0.1f;
 
-            int closestIndexHeight = FindClosestIndex(barLength.Items, hud.fuelBarHeight);
             barLength.Collection = CreateStepListMenuItem(sollatix.ModText.fuelBarHeight, minValueHeight, maxValueHeight, selectedStepF, hud.fuelBarHeight).Items;
+            int closestIndexHeight = FindClosestIndex(barLength.Items, hud.fuelBarHeight);
             barLength.Index = closestIndexHeight;
         };
 
@@ -151,15 +151,15 @@ public partial class HudMenuManager
             float minValueWidth = 0.001f;
             float maxValueWidth = 0.1f;
 
-            int closestIndexWidth = FindClosestIndex(barWidth.Items, hud.batteryBarWidth);
             barWidth.Collection = CreateStepListMenuItem(sollatix.ModText.batteryBarWidth, minValueWidth, maxValueWidth, selectedStepF, hud.batteryBarWidth).Items;
+            int closestIndexWidth = FindClosestIndex(barWidth.Items, hud.batteryBarWidth);
             barWidth.Index = closestIndexWidth;
 
             float minValueHeight = 0.001f;
             float maxValueHeight = 0.1f;
 
-            int closestIndexHeight = FindClosestIndex(barLength.Items, hud.batteryBarHeight);
             barLength.Collection = CreateStepListMenuItem(sollatix.ModText.batteryBarHeight, minValueHeight, maxValueHeight, selectedStepF, hud.batteryBarHeight).Items;
+            int closestIndexHeight = FindClosestIndex(barLength.Items, hud.batteryBarHeight);
             barLength.Index = closestIndexHeight;
         };
 
@@ -202,15 +202,15 @@ public partial class HudMenuManager
             float minValueWidth = 0.001f;
             float maxValueWidth = 0.1f;
 
-            int closestIndexWidth = FindClosestIndex(barWidth.Items, hud.seatBeltBarWidth);
             barWidth.Collection = CreateStepListMenuItem(sollatix.ModText.seatBeltBarWidth, minValueWidth, maxValueWidth, selectedStepF, hud.seatBeltBarWidth).Items;
+            int closestIndexWidth = FindClosestIndex(barWidth.Items, hud.seatBeltBarWidth);
             barWidth.Index = closestIndexWidth;
 
             float minValueHeight = 0.001f;
             float maxValueHeight = 0.1f;
 
-            int closestIndexHeight = FindClosestIndex(barLength.Items, hud.seatBeltBarHeight);
             barLength.Collection = CreateStepListMenuItem(sollatix.ModText.seatBeltBarHeight, minValueHeight, maxValueHeight, selectedStepF, hud.seatBeltBarHeight).Items;
+            int closestIndexHeight = FindClosestIndex(barLength.Items, hud.seatBeltBarHeight);
             barLength.Index = closestIndexHeight;
         };
 
@@ -253,15 +253,15 @@ public partial class HudMenuManager
             float minValueWidth = 0.001f;
             float maxValueWidth = 0.1f;
 
-            int closestIndexWidth = FindClosestIndex(barWidth.Items, hud.engineBarWidth);
             barWidth.Collection = CreateStepListMenuItem(sollatix.ModText.engineBarWidth, minValueWidth, maxValueWidth, selectedStepF, hud.engineBarWidth).Items;
+            int closestIndexWidth = FindClosestIndex(barWidth.Items, hud.engineBarWidth);
             barWidth.Index = closestIndexWidth;
 
             float minValueHeight = 0.001f;
             float maxValueHeight = 0.1f;
 
-            int closestIndexHeight = FindClosestIndex(barLength.Items, hud.engineBarHeight);
             barLength.Collection = CreateStepListMenuItem(sollatix.ModText.engineBarHeight, minValueHeight, maxValueHeight, selectedStepF, hud.engineBarHeight).Items;
+            int closestIndexHeight = FindClosestIndex(barLength.Items, hud.engineBarHeight);
             barLength.Index = closestIndexHeight;
         };
 
@@ -302,15 +302,15 @@ public partial class HudMenuManager
             float selectedStepF = stepValues[index];
             float minValueWidth = 0.001f;
             float maxValueWidth = 0.1f;
-            int closestIndexWidth = FindClosestIndex(barWidth.Items, hud.bodyhealthBarWidth);
             barWidth.Collection = CreateStepListMenuItem(sollatix.ModText.bodyhealthBarWidth, minValueWidth, maxValueWidth, selectedStepF, hud.bodyhealthBarWidth).Items;
+            int closestIndexWidth = FindClosestIndex(barWidth.Items, hud.bodyhealthBarWidth);
             barWidth.Index = closestIndexWidth;
 
             float minValueHeight = 0.001f;
             float maxValueHeight = 0.1f;
 
-            int closestIndexHeight = FindClosestIndex(barLength.Items, hud.bodyhealthBarHeight);
             barLength.Collection = CreateStepListMenuItem(sollatix.ModText.bodyhealthBarHeight, minValueHeight, maxValueHeight, selectedStepF, hud.bodyhealthBarHeight).Items;
+            int closestIndexHeight = FindClosestIndex(barLength.Items, hud.bodyhealthBarHeight);
             barLength.Index = closestIndexHeight;
         };
 
@@ -351,15 +351,15 @@ public partial class HudMenuManager
             float selectedStepF = stepValues[index];
             float minValueWidth = 0.001f;
             float maxValueWidth = 0.1f;
-            int closestIndexWidth = FindClosestIndex(barWidth.Items, hud.lightBarWidth);
             barWidth.Collection = CreateStepListMenuItem(sollatix.ModText.lightsBarWidth, minValueWidth, maxValueWidth, selectedStepF, hud.lightBarWidth).Items;
+            int closestIndexWidth = FindClosestIndex(barWidth.Items, hud.lightBarWidth);
             barWidth.Index = closestIndexWidth;
 
             float minValueHeight = 0.001f;
             float maxValueHeight = 0.1f;
 
-            int closestIndexHeight = FindClosestIndex(barLength.Items, hud.lightBarHeight);
             barLength.Collection = CreateStepListMenuItem(sollatix.ModText.lightsBarHeight, minValueHeight, maxValueHeight, selectedStepF, hud.lightBarHeight).Items;
+            int closestIndexHeight = FindClosestIndex(barLength.Items, hud.lightBarHeight);
             barLength.Index = closestIndexHeight;
         };
 
@@ -404,15 +404,15 @@ public partial class HudMenuManager
             float minValueWidth = 0.001f;
             float maxValueWidth = 0.1f;
 
-            int closestIndexWidth = FindClosestIndex(r300.Items, hud.mainBarWidth);
             r300.Collection = CreateStepListMenuItem(sollatix.ModText.mainBarWidth, minValueWidth, maxValueWidth, selectedStepF, hud.mainBarWidth).Items;
+            int closestIndexWidth = FindClosestIndex(r300.Items, hud.mainBarWidth);
             r300.Index = closestIndexWidth;
 
             float minValueHeight = 0.001f;
             float maxValueHeight = 0.1f;
 
-            int closestIndexHeight = FindClosestIndex(r310.Items, hud.mainBarHeight);
             r310.Collection = CreateStepListMenuItem(sollatix.ModText.mainBarHeight, minValueHeight, maxValueHeight, selectedStepF, hud.mainBarHeight).Items;
+            int closestIndexHeight = FindClosestIndex(r310.Items, hud.mainBarHeight);
             r310.Index = closestIndexHeight;
         };
 
@@ -543,19 +543,20 @@ public partial class HudMenuManager
         float selectedStep = stepValues[stepList.Index];
 
         (string, float, float, Action<float, float>)[] menuItems = { 
-            (sollatix.ModText.healthBarText, hud.healthTextPosX, hud.healthTextPosY, (val, index) => hud.healthTextPosX = val), 
-            (sollatix.ModText.armourBarText, hud.armourTextPosX, hud.armourTextPosY, (val, index) => hud.armourTextPosX = val),
-            (sollatix.ModText.hungerBarText, hud.hungerTextPosX, hud.hungerTextPosY, (val, index) => hud.hungerTextPosY = val),
-            (sollatix.ModText.thirstBarText, hud.thirstTextPosX, hud.thirstTextPosY, (val, index) => hud.thirstTextPosX = val), 
-            (sollatix.ModText.fuelBarText, hud.fuelTextPosX, hud.fuelTextPosY, (val, index) => hud.fuelTextPosX = val),
-            (sollatix.ModText.batteryBarText, hud.batteryTextPosX, hud.batteryTextPosY, (val, index) => hud.batteryTextPosX = val),
-            (sollatix.ModText.runningBarText, hud.runningTextPosX, hud.runningTextPosY, (val, index) => hud.runningTextPosX = val),
-            (sollatix.ModText.lungBarText, hud.lungTextPosX, hud.lungTextPosY, (val, index) => hud.lungTextPosX = val),
-            (sollatix.ModText.stressBarText, hud.stressTextPosX, hud.stressTextPosY, (val, index) => hud.stressTextPosX = val),
+            (sollatix.ModText.healthBarText, hud.healthTextPosX, hud.healthTextPosY, (x, y) => { hud.healthTextPosX = x; hud.healthTextPosY = y; }), 
+            (sollatix.ModText.armourBarText, hud.armourTextPosX, hud.armourTextPosY, (x, y) => { hud.armourTextPosX = x; hud.armourTextPosY = y; }),
+            (sollatix.ModText.hungerBarText, hud.hungerTextPosX, hud.hungerTextPosY, (x, y) => { hud.hungerTextPosX = x; hud.hungerTextPosY = y; }),
+            (sollatix.ModText.thirstBarText, hud.thirstTextPosX, hud.thirstTextPosY, (x, y) => { hud.thirstTextPosX = x; hud.thirstTextPosY = y; }), 
+            (sollatix.ModText.fuelBarText, hud.fuelTextPosX, hud.fuelTextPosY, (x, y) => { hud.fuelTextPosX = x; hud.fuelTextPosY = y; }),
+            (sollatix.ModText.batteryBarText, hud.batteryTextPosX, hud.batteryTextPosY, (x, y) => { hud.batteryTextPosX = x; hud.batteryTextPosY = y; }),
+            (sollatix.ModText.runningBarText, hud.runningTextPosX, hud.runningTextPosY, (x, y) => { hud.runningTextPosX = x; hud.runningTextPosY = y; }),
+            (sollatix.ModText.lungBarText, hud.lungTextPosX, hud.lungTextPosY, (x, y) => { hud.lungTextPosX = x; hud.lungTextPosY = y; }),
+            (sollatix.ModText.stressBarText, hud.stressTextPosX, hud.stressTextPosY, (x, y) => { hud.stressTextPosX = x; hud.stressTextPosY = y; }),
         };
 
-        // Kept so that a step change can rebuild every X and Y list in this menu at once.
-        List<UIMenuListItem> colorItems = new List<UIMenuListItem>();
+        // Kept, each with the position it last stored, so that a step change can rebuild every X
+        // and Y list in this menu at once.
+        List<(UIMenuListItem item, Func<float> value)> colorItems = new List<(UIMenuListItem, Func<float>)>();
         // Each pass gets its own deconstructed variables. The handlers below therefore capture
         // this entry's setValue, lastValue1 and lastValue2, not those of the last entry.
         foreach ((string itemText, float posX, float posY, Action<float, float> setValue) in menuItems)
@@ -572,16 +573,16 @@ public partial class HudMenuManager
                 // selectedItem is the item that raised the event, so this reads that item's
                 // current list.
                 lastValue1 = (float)selectedItem.Items[index];
-                setValue(lastValue1, index);
+                setValue(lastValue1, lastValue2);
             };
             item2.OnListChanged += (sender, selectedItem, index) =>
             {
                 lastValue2 = (float)selectedItem.Items[index];
-                setValue(lastValue2, index);
+                setValue(lastValue1, lastValue2);
             };
 
-            colorItems.Add(item1);
-            colorItems.Add(item2);
+            colorItems.Add((item1, () => lastValue1));
+            colorItems.Add((item2, () => lastValue2));
 
             colorOptionsMenu.AddItem(item1);
             colorOptionsMenu.AddItem(item2);
@@ -590,7 +591,7 @@ public partial class HudMenuManager
         stepList.OnListChanged += (menu, item, index) =>
         {
             float selectedStepF = stepValues[index];
-            colorItems.ForEach(colorItem => colorItem.Collection = CreateStepListMenuItem(colorItem.Text, 0f, 1f, selectedStepF, hud.healthTextPosY).Items);
+            colorItems.ForEach(colorItem => { var rebuilt = CreateStepListMenuItem(colorItem.item.Text, 0f, 1f, selectedStepF, colorItem.value()); colorItem.item.Collection = rebuilt.Items; colorItem.item.Index = rebuilt.Index; });
         };
         return colorOptionsMenu;
     }
@@ -619,7 +620,9 @@ public partial class HudMenuManager
         {
             float selectedStep = stepValues[index];
             r300.Collection = CreateStepListMenuItem(sollatix.ModText.stressBarText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, hud.stressBarPosX).Items;
+            r300.Index = FindClosestIndex(r300.Items, hud.stressBarPosX);
             r310.Collection = CreateStepListMenuItem(sollatix.ModText.stressBarText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, hud.stressBarPosY).Items;
+            r310.Index = FindClosestIndex(r310.Items, hud.stressBarPosY);
         };
 
         // The handlers read r300.Items and r310.Items when the event fires, so after a step change
@@ -651,7 +654,9 @@ public partial class HudMenuManager
         {
             float selectedStep = stepValues[index];
             r300.Collection = CreateStepListMenuItem(sollatix.ModText.runningBarText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, hud.runningBarPosX).Items;
+            r300.Index = FindClosestIndex(r300.Items, hud.runningBarPosX);
             r310.Collection = CreateStepListMenuItem(sollatix.ModText.runningBarText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, hud.runningBarPosY).Items;
+            r310.Index = FindClosestIndex(r310.Items, hud.runningBarPosY);
         };
 
         r300.OnListChanged += (menu, item, index) => { hud.runningBarPosX = (float)r300.Items[index]; };
@@ -681,7 +686,9 @@ public partial class HudMenuManager
         {
             float selectedStep = stepValues[index];
             r300.Collection = CreateStepListMenuItem(sollatix.ModText.lungBarText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, hud.lungBarPosX).Items;
+            r300.Index = FindClosestIndex(r300.Items, hud.lungBarPosX);
             r310.Collection = CreateStepListMenuItem(sollatix.ModText.lungBarText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, hud.lungBarPosY).Items;
+            r310.Index = FindClosestIndex(r310.Items, hud.lungBarPosY);
         };
 
         r300.OnListChanged += (menu, item, index) => { hud.lungBarPosX = (float)r300.Items[index]; };
@@ -723,22 +730,30 @@ public partial class HudMenuManager
         textOptionsMenu.AddItem(r360);
         textOptionsMenu.AddItem(r370);
 
-        // Rebuilds all eight lists from 0 to 1 with the new step. Only the Items of each newly
-        // built item are used.
+        // Rebuilds all eight lists from 0 to 1 with the new step, each set back on its stored
+        // position. Only the Items of each newly built item are used.
         stepList.OnListChanged += (menu, item, index) =>
         {
             float selectedStep = stepValues[index];
             r300.Collection = CreateStepListMenuItem(sollatix.ModText.moneyImageText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, hud.cashPosX).Items;
+            r300.Index = FindClosestIndex(r300.Items, hud.cashPosX);
             r310.Collection = CreateStepListMenuItem(sollatix.ModText.moneyImageText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, hud.cashPosY).Items;
+            r310.Index = FindClosestIndex(r310.Items, hud.cashPosY);
 
             r320.Collection = CreateStepListMenuItem(sollatix.ModText.uiBankText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, hud.bankcashPosX).Items;
+            r320.Index = FindClosestIndex(r320.Items, hud.bankcashPosX);
             r330.Collection = CreateStepListMenuItem(sollatix.ModText.uiBankText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, hud.bankcashPosY).Items;
+            r330.Index = FindClosestIndex(r330.Items, hud.bankcashPosY);
 
             r340.Collection = CreateStepListMenuItem(sollatix.ModText.moneyImageText + " " + sollatix.ModText.backgroundText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, hud.cashBgPosX).Items;
+            r340.Index = FindClosestIndex(r340.Items, hud.cashBgPosX);
             r350.Collection = CreateStepListMenuItem(sollatix.ModText.moneyImageText + " " + sollatix.ModText.backgroundText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, hud.cashBgPosY).Items;
+            r350.Index = FindClosestIndex(r350.Items, hud.cashBgPosY);
 
             r360.Collection = CreateStepListMenuItem(sollatix.ModText.uiBankText + " " + sollatix.ModText.backgroundText + sollatix.ModText.textOptionsPosX, 0f, 1f, selectedStep, hud.bankBgPosX).Items;
+            r360.Index = FindClosestIndex(r360.Items, hud.bankBgPosX);
             r370.Collection = CreateStepListMenuItem(sollatix.ModText.uiBankText + " " + sollatix.ModText.backgroundText + sollatix.ModText.textOptionsPosY, 0f, 1f, selectedStep, hud.bankBgPosY).Items;
+            r370.Index = FindClosestIndex(r370.Items, hud.bankBgPosY);
         };
 
         r300.OnListChanged += (menu, item, index) => { hud.cashPosX = (float)r300.Items[index]; };

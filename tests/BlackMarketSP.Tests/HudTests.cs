@@ -55,6 +55,28 @@ namespace Tests
         }
 
         [Fact]
+        public void TextPositionListsStoreTheirOwnAxisAndKeepItAfterAStepChange()
+        {
+            using (var game = Start())
+            {
+                var hud = VHud_Mod.Instance;
+                float x = hud.healthTextPosX, y = hud.healthTextPosY, hungerY = hud.hungerTextPosY;
+                game.Do("tick 5\nkey F12\ntick 2\nkey Down\ntick 1\nkey Return\ntick 2\nkey Down\ntick 1\nkey Return\ntick 2");
+                game.Do("key Down\ntick 1\nkey Down\ntick 1\nkey Right\ntick 1\nkey Down\ntick 1\nkey Down\ntick 1\nkey Down\ntick 1\nkey Right\ntick 1");
+                Assert.Equal(x, hud.healthTextPosX);
+                Assert.Equal(y + 0.001f, hud.healthTextPosY, 3);
+                Assert.Equal(hungerY, hud.hungerTextPosY);
+                // The step goes to 0.01; one step right on the health X list then moves it by 0.01.
+                game.Do("key Up\ntick 1\nkey Up\ntick 1\nkey Up\ntick 1\nkey Up\ntick 1\nkey Up\ntick 1\nkey Left\ntick 1\nkey Down\ntick 1\nkey Right\ntick 1");
+                Assert.Equal(x + 0.01f, hud.healthTextPosX, 2);
+                // The cash position list, likewise.
+                float cashX = hud.cashPosX;
+                game.Do("key F12\ntick 2\nkey F12\ntick 2\nkey Return\ntick 2\nkey Up\ntick 1\nkey Return\ntick 2\nkey Left\ntick 1\nkey Down\ntick 1\nkey Right\ntick 1");
+                Assert.Equal(cashX + 0.01f, hud.cashPosX, 2);
+            }
+        }
+
+        [Fact]
         public void AfterADeathAndAfterAnArrestThePlayerStandsAgainWithNeedsRefilledAndTheWantedLevelCleared()
         {
             using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(HuntingJobSHVDN3) }))
