@@ -79,7 +79,7 @@ public partial class HudMenuManager
         // new index; it only calls UpdateUnit().
         var kmphOrMphList = new UIMenuListItem(
             language.UnitType(),
-            new List<object> { language.MPH(), language.Kmph() },
+            new List<object> { language.Kmph(), language.MPH() },
             hud.isUnitKmph ? 0 : 1
         );
         kmphOrMphList.OnListChanged += (_, __) => { UpdateUnit(); };
@@ -344,7 +344,7 @@ public partial class HudMenuManager
         miscMenu.AddItem(seatBeltList);
 
         // showTextPercentage true selects index 1 and false selects index 0.
-        UIMenuListItem showTextPercentageItem = new UIMenuListItem(language.play_Text(), new List<object>() { language.percentage(), language.value() }, hud.showTextPercentage ? 1 : 0);
+        UIMenuListItem showTextPercentageItem = new UIMenuListItem(language.play_Text(), new List<object>() { language.value(), language.percentage() }, hud.showTextPercentage ? 1 : 0);
         showTextPercentageItem.OnListChanged += OnShowtextPercentageChanged;
 
         miscMenu.AddItem(showTextPercentageItem);

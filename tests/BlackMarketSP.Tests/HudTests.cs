@@ -77,6 +77,17 @@ namespace Tests
         }
 
         [Fact]
+        public void ThePercentageChoiceTurnsOnThePercentageText()
+        {
+            using (var game = Start())
+            {
+                game.Do("tick 5\nkey F12\ntick 2\nkey Up\ntick 1\nkey Up\ntick 1\nkey Up\ntick 1\nkey Up\ntick 1\nkey Return\ntick 2\nkey Down\ntick 1\nkey Right\ntick 2");
+                Assert.True(VHud_Mod.Instance.showTextPercentage);
+                Assert.Contains(">Play text <Percentage><", game.Output.Split('\n').Last(l => l.StartsWith("[menu]")));
+            }
+        }
+
+        [Fact]
         public void AfterADeathAndAfterAnArrestThePlayerStandsAgainWithNeedsRefilledAndTheWantedLevelCleared()
         {
             using (var game = new GameRun(new[] { typeof(VHud_Mod), typeof(HuntingJobSHVDN3) }))
