@@ -1168,9 +1168,8 @@ public class FlightSchoolScript : Script
                 if (!stageInitialized[currentStage])
                 {
                     ShowInstructorMessage("Touch & go: bring the helicopter to a stop.");
-                    // The engine is switched off on entry and back on once speed drops below 2
-                    // m/s.
-                    flightVehicle.IsEngineRunning = false;
+                    // The stage begins in the air at the 275 m checkpoint, so the engine is left
+                    // running; the stage completes once speed drops below 2 m/s.
                     stageInitialized[currentStage] = true;
                 }
                 if (flightVehicle.Speed < 2f)
@@ -1453,7 +1452,7 @@ public class FlightSchoolScript : Script
         public static readonly int GroundCheckpointType = 48;
         public static readonly float AirCheckpointRadius = 20f;
         public static float GroundCheckpointRadius = 11f;
-        public static readonly Vector3 HelicopterFinish = new Vector3(-724.76f, -1444.14f, 3f);
+        public static readonly Vector3 HelicopterFinish = new Vector3(-1271.22f, -3380.2f, 12.94f);
         public static readonly Vector3 PlaneFinish = new Vector3(2125.72f, 4805.75f, 40.2f);
     }
 
