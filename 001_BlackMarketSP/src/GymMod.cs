@@ -330,8 +330,9 @@ public class GymMod : Script
 
     /// <summary>
     /// Per-frame driver. Its order is: disabled reset, stat sync, decay and passive gains, menu
-    /// toggles, proximity prompts, then whichever menu is open. Several menus can be open at once
-    /// because the toggles are independent.
+    /// toggles, proximity prompts, then whichever menu is open. A toggle acts only while no other
+    /// menu is open, and not in free training, because the default toggles are the arrows those
+    /// menus move with.
     /// </summary>
     private void OnTick(object sender, EventArgs e)
     {
@@ -396,7 +397,7 @@ public class GymMod : Script
             _lastPassiveGainTime = Game.GameTime;
         }
 
-        if (Game.IsControlJustPressed(Config.OpenMenuKey))
+        if (!_freeTraining && !_gymMenu && Game.IsControlJustPressed(Config.OpenMenuKey))
         {
             if (_menuState == MenuState.Main)
             {
@@ -412,13 +413,13 @@ public class GymMod : Script
             _menuState = MenuState.Main;
         }
 
-        if (Game.IsControlJustPressed(Config.FreeTrainingKey))
+        if (!_freeTraining && !_gymMenu && _menuState == MenuState.Main && Game.IsControlJustPressed(Config.FreeTrainingKey))
         {
             _freeTraining = !_freeTraining;
             _selectedTrainingIndex = 0;
         }
 
-        if (Game.IsControlJustPressed(Config.PassiveMenuKey))
+        if (!_freeTraining && _menuState == MenuState.Main && Game.IsControlJustPressed(Config.PassiveMenuKey))
         {
             _gymMenu = !_gymMenu;
         }

@@ -31,6 +31,17 @@ namespace Tests
         }
 
         [Fact]
+        public void TheArrowsMoveInsideFreeTrainingWithoutClosingItOrOpeningAnotherMenu()
+        {
+            using (var game = new GameRun(new[] { typeof(GymMod) }))
+            {
+                game.Do("key Left\ntick 1\nkey Left\nkey Right\nkey Up\ntick 1");
+                Assert.Contains(GameState.ScreenText, s => s.Contains(bct.nV()));
+                Assert.DoesNotContain(GameState.ScreenText, s => s.Contains(bct.Oc()) || s.Contains(bct.Od()));
+            }
+        }
+
+        [Fact]
         public void TheSwimTaskSucceedsAfterThirtySecondsInTheSea()
         {
             using (var game = new GameRun(new[] { typeof(GymMod) }))
