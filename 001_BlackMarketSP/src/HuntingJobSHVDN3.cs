@@ -144,6 +144,8 @@ public class HuntingJobSHVDN3 : Script
     private WildAnimal currentTrackedAnimal;
     private int trackExpireTime;
     private int trackRestoreTime;
+    // Whether the radar was hidden when the track began, so its end restores it as it was.
+    private bool radarHiddenBeforeTrack;
 
     private readonly List<BaitState> activeBaits = new List<BaitState>();
 
@@ -1938,6 +1940,7 @@ public class HuntingJobSHVDN3 : Script
 
         // Cooldown start
         trackCooldownOk = false;
+        radarHiddenBeforeTrack = Function.Call<bool>((Hash)0x157F93B036700462); // IS_RADAR_HIDDEN
         Function.Call(Hash.DISPLAY_RADAR, true);
         Notification.Show("New animal marked on map", false);
 
@@ -1954,7 +1957,7 @@ public class HuntingJobSHVDN3 : Script
             if (currentTrackedAnimal.Handle != null && currentTrackedAnimal.Handle.Exists())
                 currentTrackedAnimal.TrackMarkedByPlayer = false;
             currentTrackedAnimal = null;
-            Function.Call(Hash.DISPLAY_RADAR, false);
+            Function.Call(Hash.DISPLAY_RADAR, !radarHiddenBeforeTrack);
             lastTrackEndTime = Game.GameTime;
         }
         // The cooldown is restored only once no animal is tracked and the restore time has passed.
