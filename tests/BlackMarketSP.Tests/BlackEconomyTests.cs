@@ -48,6 +48,7 @@ namespace Tests
                 game.Do("tick 3\nweapon smg 0\nat -662.1 -935.3 20.8\nkey E\ntick 2" + Keys("E", 8) + "\nkey Right\nkey Enter\ntick 2");
                 Assert.Equal(5000 - 400, game.Money);
                 Assert.Equal(30, game.Player.Extra["ammo:" + GameState.Joaat("weapon_smg")]);
+                game.Do("key Escape\ntick 2");
             }
         }
 
