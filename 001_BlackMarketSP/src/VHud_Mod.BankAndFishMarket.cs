@@ -381,8 +381,16 @@ public partial class VHud_Mod : Script
 
     private async void HandleDepositTransaction()
     {
+        // Only what the debt still needs is paid, and only from cash the player carries.
+        int paid = Math.Min(deposit, bankBalance);
+        if (GTA.Game.Player.Money < paid)
+        {
+            GTA.UI.Notification.Show(sollatix.bct.abr(), false);
+            return;
+        }
+
         // Display notification for deposit
-        GTA.UI.Notification.Show(String.Format(sollatix.bct.aHx(), deposit), false);
+        GTA.UI.Notification.Show(String.Format(sollatix.bct.aHx(), paid), false);
 
         // Perform the deposit transaction
         if (bankBalance - deposit <= 0)
@@ -391,11 +399,11 @@ public partial class VHud_Mod : Script
         }
         else
             bankBalance -= deposit;
-        GTA.Game.Player.Money -= deposit;
+        GTA.Game.Player.Money -= paid;
 
-        // A tenth of the deposit is taken as dirty money, truncated. Depositing 20000 removes
-        // 2000, and depositing 15 removes 1.
-        playerInventory.RemoveItem(ItemDatabase.DirtyMoney.GetName(), (int)(deposit * 0.1), true, true);
+        // A tenth of the payment is taken as dirty money, truncated. Paying 20000 removes
+        // 2000, and paying 15 removes 1.
+        playerInventory.RemoveItem(ItemDatabase.DirtyMoney.GetName(), (int)(paid * 0.1), true, true);
         // Save the money in the player's profile
         SaveBank(lastPlayerSection);
         SaveInventory(lastPlayerSection);

@@ -39,7 +39,10 @@ namespace Tests
                 game.Do("tick 18\nmouse 0.423 0.505\nclick\ntick 3");
                 Assert.Equal(5500, game.Money);
                 Assert.Contains(sollatix.bct.vP() + "=", game.Read(Inventory));
-                game.Do("mouse 0.573 0.425\nclick\ntick 20\nmouse 0.573 0.585\nclick\ntick 3");
+                // With less cash than the debt nothing is paid; the debt is then paid, and a second deposit finds none left.
+                game.Do("money 500\nmouse 0.573 0.425\nclick\ntick 20");
+                Assert.Equal(500, game.Money);
+                game.Do("money 5500\nclick\ntick 20\nclick\ntick 20\nmouse 0.573 0.585\nclick\ntick 3");
                 Assert.Equal(4500, game.Money);
                 Assert.Contains("[player_zero]\nLg043=0\nLg044=True", game.Read("scripts/V_Hud/bank.ini"));
             }
