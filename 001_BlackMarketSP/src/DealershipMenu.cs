@@ -301,7 +301,8 @@ public class DealershipMenu : Script
     /// <summary>
     /// Queues a new preview for the current vehicle. If the shown preview already has the same
     /// model, only the colour is reapplied and no swap starts. It does nothing while a swap is in
-    /// progress, so a second request cannot orphan the temporary vehicle.
+    /// progress, so a second request cannot orphan the temporary vehicle; the swap's end starts
+    /// the preview of a selection made meanwhile.
     /// </summary>
     private void StartBuyVehicle()
     {
@@ -768,6 +769,10 @@ public class DealershipMenu : Script
 
                 _useTempVehicle = false;
                 _adjustingOpacity = false;
+
+                // A selection made during the swap was not queued, so its preview starts now.
+                if (_currentVehicleData != null && _selectedVehicle.Model.Hash != new Model(_currentVehicleData.ModelName).Hash)
+                    StartBuyVehicle();
             }
         }
 

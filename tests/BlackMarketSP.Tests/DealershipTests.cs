@@ -52,6 +52,9 @@ namespace Tests
                 Assert.Equal(-1102.2f, game.Player.Position.Y, 1);
                 game.Do("key E\ntick 5");
                 Assert.True(Spawned("asterope"));
+                // A second Right during the preview's swap still ends on the vehicle selected.
+                game.Do("tick 40\nkey Right\ntick 3\nkey Right\ntick 60");
+                Assert.True(Spawned("surge") && !Spawned("fugitive"));
             }
         }
 
