@@ -843,8 +843,8 @@ public class JewelleryShop : Script
                         // keeps using the same index, so the entry that moved into this position
                         // is drawn this frame.
                         JewelleryConfig.Presets.RemoveAt(presetIndex);
-                        // SavePresets rewrites sections 1..Count and leaves any higher-numbered
-                        // sections already in the file.
+                        // SavePresets rewrites sections 1..Count and empties the name of the
+                        // next one, where loading stops.
                         SavePresets();
                         UI.ShowSubtitle(pa.qs.fP(), 3000);
                     }
@@ -1247,12 +1247,12 @@ public class JewelleryShop : Script
         GTA.ScriptSettings ini = GTA.ScriptSettings.Load(settingsPath);
         JewelleryConfig.Presets.Clear();
         // Presets are numbered from 1 with no upper bound. Loading stops at the first section
-        // without a name, so a gap hides every later preset.
+        // without a name or with an empty one, so a gap hides every later preset.
         for (int presetNumber = 1; ; presetNumber++)
         {
             string section = string.Format(pa.qs.fE(), characterKey, presetNumber);
             string presetName = ini.GetValue(section, pa.qs.BH(), null);
-            if (presetName == null)
+            if (string.IsNullOrEmpty(presetName))
                 break;
             var p = new JewelleryConfig.Preset { Name = presetName };
             foreach (var kv in slotMappings)
@@ -1318,6 +1318,9 @@ public class JewelleryShop : Script
     private void SavePresets()
     {
         GTA.ScriptSettings ini = GTA.ScriptSettings.Load(settingsPath);
+        // An empty name after the last preset ends loading there, so a deleted preset's old
+        // section is not read back.
+        ini.SetValue(string.Format(pa.qs.fE(), characterKey, JewelleryConfig.Presets.Count + 1), pa.qs.BH(), "");
         for (int index = 0; index < JewelleryConfig.Presets.Count; index++)
         {
             var p = JewelleryConfig.Presets[index];

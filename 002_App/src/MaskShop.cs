@@ -1532,7 +1532,7 @@ public class MaskShop : Script
         {
             string section = $"outfits{outfitIndex}";
             string name = ini.GetValue(section, "Name", null);
-            if (name == null) break;
+            if (string.IsNullOrEmpty(name)) break;
 
             var outfit = new MaskConfig.Outfit { Name = name };
 
@@ -1594,6 +1594,9 @@ public class MaskShop : Script
     private void SaveOutfits()
     {
         var ini = ScriptSettings.Load(iniFile);
+        // An empty name after the last outfit ends loading there, so a deleted outfit's old
+        // section is not read back.
+        ini.SetValue($"outfits{MaskConfig.Outfits.Count + 1}", "Name", "");
 
         // Sections are renumbered from 1 by list position on each save, so LoadOutfits finds them
         // without gaps.

@@ -118,6 +118,11 @@ namespace Tests
                 Assert.Equal(0, game.Player.Props[1][0]);
                 game.Do("mouse 0.18 0.60\nclick\nmouse 0.30 0.03\nkey Delete\ntick 2");
                 Assert.Empty(JewelleryConfig.Presets);
+                // After a new start the deleted preset stays deleted.
+                ScriptDomain.AbortAll();
+                ScriptDomain.Start(new[] { typeof(JewelleryShop) });
+                game.Do("tick 2");
+                Assert.Empty(JewelleryConfig.Presets);
             }
         }
     }
