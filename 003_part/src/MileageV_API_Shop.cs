@@ -40,8 +40,9 @@ public partial class MileageV
 				var loaded = JsonConvert.DeserializeObject<StockData>(File.ReadAllText(StockPath()));
 				_partStock = loaded?.Counters ?? new Dictionary<string, int>();
 				// If the file has no restock time it loads as 0, and the first check then restocks
-				// at once.
-				_lastRestockTime = loaded?.LastRestockTime ?? Game.GameTime;
+				// at once. Game time starts again each session, so a time past the current one is
+				// from an earlier session and the wait starts now.
+				_lastRestockTime = Math.Min(loaded?.LastRestockTime ?? Game.GameTime, Game.GameTime);
 			}
 
 			// Initialize if empty

@@ -104,6 +104,12 @@ namespace Tests
                 Assert.False(inventory.ContainsKey(StringTable.GetString63()));
                 game.Do("wait 20160000");
                 Assert.Contains("\": 7", game.Read(MileageFile(StringTable.GetString3())));
+                // The game starts again in the same folder, its clock from 0: the next restock still comes a full interval later.
+                ScriptDomain.AbortAll();
+                GameState.Reset();
+                ScriptDomain.Start(Scripts);
+                game.Do("tick 2\nwait 20160000");
+                Assert.Contains("\": 8", game.Read(MileageFile(StringTable.GetString3())));
             }
         }
 
