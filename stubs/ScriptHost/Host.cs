@@ -159,6 +159,7 @@ namespace ScriptHost
                         Natives.Call("GIVE_WEAPON_TO_PED", new object[] { GameState.Player.Handle, GameState.Joaat(weapon), p.Length > 2 ? int.Parse(p[2]) : 100, false, true });
                         Frames(1);
                         break;
+                    case "model": GameState.ChangePlayerModel(GameState.Joaat(p[1])); Frames(1); break;
                     case "crash": if (GameState.Get(GameState.Player.Vehicle) is EntityData car) car.Health -= int.Parse(p[1]); Frames(1); break;
                     case "die": GameState.Player.Health = 0; Frames(1); break;
                     case "arrest": GameState.Arrest(); Frames(1); break;
