@@ -13,6 +13,8 @@ namespace Tests
         static readonly string Estates = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "scripts", "VHud.Properties.ini");
         const string Office = "money 500000\nat -704.3737 267.8156 82.9774\ntick 5\nkey E\ntick 60\nmouse 0.30 0.30\nclick\ntick 5\n";
 
+        const string Stairs = "\nmouse 0.48 0.12\nclick\ntick 2\n";
+
         static GameRun Estate() => new GameRun(new[] { typeof(RealStateV.RealStateV) });
 
         [Fact]
@@ -24,7 +26,10 @@ namespace Tests
                 game.Do(Office + "mouse 0.67 0.79\nclick\ntick 5");
                 game.Do("wait 60000\ntick 1");
                 Assert.Equal(500000 - 10587, game.Money);
-                game.Do("money 0");
+                // Another character pays nothing on it.
+                game.Do("model player_one\nwait 60000\ntick 1");
+                Assert.Equal(500000 - 10587, game.Money);
+                game.Do("model player_zero\nmoney 0");
                 for (int i = 0; i < 3; i++) game.Do("wait 60000\ntick 1");
                 Assert.Contains("no longer owned", game.Output);
                 Assert.Contains("Owner = 0", File.ReadAllText(Estates));
@@ -35,12 +40,23 @@ namespace Tests
         public void ABoughtPropertySellsForItsPriceAfterARestart()
         {
             if (File.Exists(Estates)) File.Delete(Estates);
-            using (var game = Estate()) Assert.Equal(500000 - 121000, game.Do(Office + "mouse 0.54 0.79\nclick\ntick 5").Money);
+            using (var game = Estate())
+            {
+                Assert.Equal(500000 - 121000, game.Do(Office + "mouse 0.54 0.79\nclick\ntick 5").Money);
+                // Held for several frames, the HUD key hides the bought property's blip once.
+                int blips = GameState.Blips.Count;
+                game.Do("hold F3 4\ntick 2");
+                Assert.Equal(blips - 1, GameState.Blips.Count);
+                // The second card of the interiors is the second of the listings named Stairs Hollywood.
+                Assert.Equal(500000 - 391000, game.Do("money 500000" + Stairs + "mouse 0.30 0.55\nclick\ntick 2\nmouse 0.54 0.79\nclick\ntick 5").Money);
+            }
             using (var game = Estate())
             {
                 game.Do(Office + "mouse 0.61 0.79\nclick\ntick 5");
                 Assert.Contains("[notify] You sold Shack in the Mojave", game.Output);
                 Assert.True(game.Money > 500000 + 121000 * 0.7);
+                // The first listing of that name is still for sale.
+                Assert.Equal(500000 - 400000, game.Do("money 500000" + Stairs + "mouse 0.30 0.30\nclick\ntick 2\nmouse 0.54 0.79\nclick\ntick 5").Money);
             }
         }
 

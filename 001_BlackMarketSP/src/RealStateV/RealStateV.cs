@@ -65,6 +65,7 @@ namespace RealStateV
         private int _lastGameTime;
         private int _lastMortgageGameTime;
         private uint VT_JOIN = 114;
+        private bool _joinKeyWasDown;
         private bool VT_HUD = true;
         private bool VT_REALSTATEV;
         private bool VT_REALSTATEVMARKERS = true;
@@ -854,13 +855,13 @@ namespace RealStateV
             {
                 Function.Call(Hash.REGISTER_NAMED_RENDERTARGET, tvscreen, false);
             }
-            // The render id is fetched only when this call links the model. An already linked
-            // model gets 0.
+            // The model is linked once; the render id is fetched on every call, so a TV turned
+            // on again draws to its screen too.
             if (!Function.Call<bool>(Hash.IS_NAMED_RENDERTARGET_LINKED, tv.Model))
             {
                 Function.Call(Hash.LINK_NAMED_RENDERTARGET, tv.Model);
-                renderTargetId = Function.Call<int>(Hash.GET_NAMED_RENDERTARGET_RENDER_ID, tvscreen);
             }
+            renderTargetId = Function.Call<int>(Hash.GET_NAMED_RENDERTARGET_RENDER_ID, tvscreen);
             Function.Call(Hash.SET_TV_CHANNEL, channel);
             Function.Call(Hash.SET_TV_VOLUME, vol);
             Function.Call(Hash.ENABLE_MOVIE_SUBTITLES, false);
@@ -1013,8 +1014,9 @@ namespace RealStateV
                 }
             }
 
-            // The toggle acts on every tick the key is held, not once per press.
-            if (IsKeyDown((Keys)(int)VT_JOIN))
+            // The toggle acts once per press, on the tick the key goes down.
+            bool joinKeyDown = IsKeyDown((Keys)(int)VT_JOIN);
+            if (joinKeyDown && !_joinKeyWasDown)
             {
                 if (VT_HUD)
                 {
@@ -1027,6 +1029,7 @@ namespace RealStateV
                     UpdateBlipsDisplay();
                 }
             }
+            _joinKeyWasDown = joinKeyDown;
 
             int currentDay = Function.Call<int>(Hash.GET_CLOCK_DAY_OF_MONTH);
             if (currentDay != _lastDay)
@@ -1168,8 +1171,9 @@ namespace RealStateV
             if (Game.GameTime - _lastMortgageGameTime >= 60000)
             {
                 _lastMortgageGameTime = Game.GameTime;
+                // Only the current character's mortgages are paid from its money, as rent is.
                 foreach (var property in _properties
-                    .Where(x => x.IsMortgaged && x.IsOwned))
+                    .Where(x => x.IsMortgaged && x.IsOwned && x.OwnerHash == currentModelHash))
                 {
                     // A balance at or below zero ends the mortgage. The last installment can
                     // overshoot, which leaves a negative balance.
@@ -1597,27 +1601,27 @@ namespace RealStateV
 
             foreach (var location in _properties)
             {
-                // Properties are read by Name, so entries sharing a name read the same ini
-                // section. The "Stairs Hollywood", "7/11 Barbecue Station" and similar groups all
-                // load identical state.
-                location.OwnerHash = scriptSettings.GetValue<uint>(location.Name, "Owner", 0u);
-                location.RenterHash = scriptSettings.GetValue<uint>(location.Name, "Renter", 0u);
-                location.IsMortgaged = scriptSettings.GetValue<bool>(location.Name, "Mortgage", false);
-                location.IsOwned = scriptSettings.GetValue<bool>(location.Name, "Owned", false);
+                // Each listing reads its own section, so of the listings sharing a name only the
+                // one bought or rented loads as such.
+                string section = SectionOf(location);
+                location.OwnerHash = scriptSettings.GetValue<uint>(section, "Owner", 0u);
+                location.RenterHash = scriptSettings.GetValue<uint>(section, "Renter", 0u);
+                location.IsMortgaged = scriptSettings.GetValue<bool>(section, "Mortgage", false);
+                location.IsOwned = scriptSettings.GetValue<bool>(section, "Owned", false);
 
                 // MORTGAGE VALUES
-                location.RemainingBalance = scriptSettings.GetValue<float>(location.Name, "RemainingBalance", 0f);
-                location.MonthlyInstallment = scriptSettings.GetValue<float>(location.Name, "MonthlyInstallment", 0f);
-                location.MissedPayments = scriptSettings.GetValue<int>(location.Name, "MissedPayments", 0);
-                location.PurchasePrice = scriptSettings.GetValue<float>(location.Name, "PurchasePrice", 0f);
+                location.RemainingBalance = scriptSettings.GetValue<float>(section, "RemainingBalance", 0f);
+                location.MonthlyInstallment = scriptSettings.GetValue<float>(section, "MonthlyInstallment", 0f);
+                location.MissedPayments = scriptSettings.GetValue<int>(section, "MissedPayments", 0);
+                location.PurchasePrice = scriptSettings.GetValue<float>(section, "PurchasePrice", 0f);
 
                 // RENT VALUES
                 if (location.RenterHash != 0u)
                 {
-                    location.RentDueYear = scriptSettings.GetValue<int>(location.Name, "RentDueYear", Function.Call<int>(Hash.GET_CLOCK_YEAR));
+                    location.RentDueYear = scriptSettings.GetValue<int>(section, "RentDueYear", Function.Call<int>(Hash.GET_CLOCK_YEAR));
                     // A renter without a stored due date is treated as due next month, wrapped
                     // into the 0–11 range below.
-                    location.RentDueMonth = scriptSettings.GetValue<int>(location.Name, "RentDueMonth", Function.Call<int>(Hash.GET_CLOCK_MONTH) + 1);
+                    location.RentDueMonth = scriptSettings.GetValue<int>(section, "RentDueMonth", Function.Call<int>(Hash.GET_CLOCK_MONTH) + 1);
                     if (location.RentDueMonth > 11)
                     {
                         location.RentDueMonth -= 12;
@@ -1626,6 +1630,16 @@ namespace RealStateV
                 }
             }
             UpdatePlayerPositionChange();
+        }
+
+        /// <summary>
+        /// A property's ini section: its name, and for the second and later listings of one name
+        /// also their place among them, e.g. "Stairs Hollywood 2".
+        /// </summary>
+        private string SectionOf(Property property)
+        {
+            int place = _properties.Where(p => p.Name == property.Name).ToList().IndexOf(property);
+            return place == 0 ? property.Name : property.Name + " " + (place + 1);
         }
 
         private void SaveProperty(Property data)
@@ -1637,29 +1651,30 @@ namespace RealStateV
             // are kept when this one is saved.
             ScriptSettings scriptSettings = ScriptSettings.Load(filePath);
 
-            // The section is keyed by Name. Saving one property of a shared-name group overwrites
-            // the stored values for the whole group.
-            scriptSettings.SetValue<uint>(data.Name, "Owner", data.OwnerHash);
-            scriptSettings.SetValue<uint>(data.Name, "Renter", data.RenterHash);
+            // Each listing has its own section, so saving one of a shared-name group leaves the
+            // others as they are.
+            string section = SectionOf(data);
+            scriptSettings.SetValue<uint>(section, "Owner", data.OwnerHash);
+            scriptSettings.SetValue<uint>(section, "Renter", data.RenterHash);
             if (data.RenterHash != 0u)
             {
-                scriptSettings.SetValue<int>(data.Name, "RentDueYear", data.RentDueYear);
-                scriptSettings.SetValue<int>(data.Name, "RentDueMonth", data.RentDueMonth);
+                scriptSettings.SetValue<int>(section, "RentDueYear", data.RentDueYear);
+                scriptSettings.SetValue<int>(section, "RentDueMonth", data.RentDueMonth);
             }
             else
             {
                 // Limpa quando não há mais inquilino
-                scriptSettings.SetValue<int>(data.Name, "RentDueYear", 0);
-                scriptSettings.SetValue<int>(data.Name, "RentDueMonth", 0);
+                scriptSettings.SetValue<int>(section, "RentDueYear", 0);
+                scriptSettings.SetValue<int>(section, "RentDueMonth", 0);
             }
 
-            scriptSettings.SetValue<bool>(data.Name, "Mortgage", data.IsMortgaged);
-            scriptSettings.SetValue<bool>(data.Name, "Owned", data.IsOwned);
+            scriptSettings.SetValue<bool>(section, "Mortgage", data.IsMortgaged);
+            scriptSettings.SetValue<bool>(section, "Owned", data.IsOwned);
 
-            scriptSettings.SetValue<float>(data.Name, "RemainingBalance", data.RemainingBalance);
-            scriptSettings.SetValue<float>(data.Name, "MonthlyInstallment", data.MonthlyInstallment);
-            scriptSettings.SetValue<int>(data.Name, "MissedPayments", data.MissedPayments);
-            scriptSettings.SetValue<float>(data.Name, "PurchasePrice", data.PurchasePrice);
+            scriptSettings.SetValue<float>(section, "RemainingBalance", data.RemainingBalance);
+            scriptSettings.SetValue<float>(section, "MonthlyInstallment", data.MonthlyInstallment);
+            scriptSettings.SetValue<int>(section, "MissedPayments", data.MissedPayments);
+            scriptSettings.SetValue<float>(section, "PurchasePrice", data.PurchasePrice);
 
             scriptSettings.Save();
             UpdatePlayerPositionChange();
@@ -1857,7 +1872,7 @@ namespace RealStateV
             // heading changes, depending on whether it is raining.
             if (entity == null)
             {
-                entity = World.CreateProp(new Model((int)modelHash), new GTA.Math.Vector3(coord.X, coord.Y, 76.3f), false, false);
+                entity = World.CreateProp(new Model((int)modelHash), coord, false, false);
                 entity.IsPositionFrozen = true;
                 return;
             }
