@@ -1773,15 +1773,24 @@ public class VHud : Script
     }
 
     /// <summary>
-    /// Waits by polling the wall clock every 10 ms, so the delay is real time, not game time.
+    /// Waits on the wall clock, so the delay is real time, not game time. It completes from a Tick
+    /// of this script, so the awaiting code resumes on the script thread.
     /// </summary>
-    private async Task Delay(int milliseconds)
+    private Task Delay(int milliseconds)
     {
+        TaskCompletionSource<bool> tcs = new TaskCompletionSource<bool>();
         var endTime = DateTime.Now + TimeSpan.FromMilliseconds(milliseconds);
-        while (DateTime.Now < endTime)
+        EventHandler handler = null;
+        handler = (sender, e) =>
         {
-            await Task.Delay(10);
-        }
+            if (DateTime.Now >= endTime)
+            {
+                Tick -= handler;
+                tcs.SetResult(true);
+            }
+        };
+        Tick += handler;
+        return tcs.Task;
     }
     private void UpdateDoorState(MotelDoor door)
     {
@@ -2240,6 +2249,12 @@ public class VHud : Script
                         player.CanBeDraggedOutOfVehicle = false;
                         player.CanFlyThroughWindscreen = false;
                     }
+                    else
+                    {
+                        // Unbuckled, the default ejection and drag-out behaviour is back.
+                        player.CanBeDraggedOutOfVehicle = true;
+                        player.CanFlyThroughWindscreen = true;
+                    }
                 }
                 else
                 {
@@ -2413,6 +2428,11 @@ public class VHud : Script
                     Function.Call(Hash.SET_VEHICLE_ENGINE_ON, vehicle.Handle, false, true, false);
                     GTA.UI.Notification.Show("~r~Out of fuel!~s~");
                 }
+            }
+            else if (vehicle.IsEngineRunning)
+            {
+                // An empty tank keeps the engine off when it is started again.
+                Function.Call(Hash.SET_VEHICLE_ENGINE_ON, vehicle.Handle, false, true, false);
             }
         }
     }
@@ -3616,11 +3636,13 @@ public class VHud : Script
     private bool ParseBool(string value) => value.Equals("true", StringComparison.OrdinalIgnoreCase);
     private void ParseLocation(string value, List<Vector3> list)
     {
+        // Locations are written and read in the invariant culture, so the comma only separates
+        // the three coordinates.
         string[] parts = value.Split(',');
         if (parts.Length == 3 &&
-            float.TryParse(parts[0], out var x) &&
-            float.TryParse(parts[1], out var y) &&
-            float.TryParse(parts[2], out var z))
+            float.TryParse(parts[0], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var x) &&
+            float.TryParse(parts[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var y) &&
+            float.TryParse(parts[2], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var z))
         {
             list.Add(new Vector3(x, y, z));
         }
@@ -3749,7 +3771,7 @@ public class VHud : Script
             for (int i = 0; i < storeLocations.Count; i++)
             {
                 var store = storeLocations[i];
-                content.AppendLine($"Store{i + 1}={store.X},{store.Y},{store.Z}");
+                content.AppendLine(FormattableString.Invariant($"Store{i + 1}={store.X},{store.Y},{store.Z}"));
             }
 
             // Save fuel locations
@@ -3757,7 +3779,7 @@ public class VHud : Script
             for (int i = 0; i < gasStations.Count; i++)
             {
                 var fuel = gasStations[i];
-                content.AppendLine($"FuelStation{i + 1}={fuel.X},{fuel.Y},{fuel.Z}");
+                content.AppendLine(FormattableString.Invariant($"FuelStation{i + 1}={fuel.X},{fuel.Y},{fuel.Z}"));
             }
 
             //Pharmacy
@@ -3765,7 +3787,7 @@ public class VHud : Script
             for (int i = 0; i < pharmacyLocations.Count; i++)
             {
                 var pharmacy = pharmacyLocations[i];
-                content.AppendLine($"Pharmacy{i + 1}={pharmacy.X},{pharmacy.Y},{pharmacy.Z}");
+                content.AppendLine(FormattableString.Invariant($"Pharmacy{i + 1}={pharmacy.X},{pharmacy.Y},{pharmacy.Z}"));
             }
 
             // Rewrites the whole file on every call, and callers save after each individual
